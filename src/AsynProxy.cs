@@ -1,0 +1,54 @@
+using UnityEngine;
+using System.Threading;
+
+public class AsynProxy
+{
+	protected bool _isReady;
+	protected string _xmlText;
+
+	public AsynProxy()
+	{
+		init();
+	}
+
+	/// <summary>
+	/// setXMLText runs synchronously and setSource then runs on a background thread. isReady turns
+	/// true as soon as the thread starts, without waiting for setSource.
+	/// </summary>
+	protected void init()
+	{
+		setXMLText();
+		parseXMLAsyn();
+		_isReady = true;
+	}
+
+
+	/// <summary>
+	/// Called from the base constructor, so a subclass override runs before the subclass
+	/// constructor body.
+	/// </summary>
+	protected virtual void setXMLText()
+	{
+		_xmlText = string.Empty;
+	}
+
+
+	private void parseXMLAsyn()
+	{
+		Thread thread = new Thread(new ThreadStart(setSource));
+		// A background thread does not keep the process alive at exit.
+		thread.IsBackground = true;
+		thread.Start();
+	}
+
+	public virtual void setSource()
+	{
+		
+	}
+		
+	public bool isReady{
+		get{
+			return _isReady;
+		}
+	}
+}

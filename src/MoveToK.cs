@@ -1,0 +1,96 @@
+using UnityEngine;
+using System.Collections;
+using DG.Tweening;
+
+public class MoveToK : MonoBehaviour
+{
+    Coroutine _cor;
+    public int k;
+    Tweener _tween;
+    public static int targetK = -1;
+
+    void Start()
+    {
+        if (targetK == -1)
+        {
+            k = LoginService.Instance.userPosition.k;
+        }
+        else
+        {
+            k = targetK;
+        }
+        StartCoroutine(moveToMyK());
+    }
+
+    IEnumerator moveToMyK()
+    {
+        targetK = -1;
+        while (true)
+        {
+            yield return new WaitForSeconds(0.1f);
+            if (!LoginService.hasInstance || LoginService.Instance.loginInfo == null)
+            {
+                yield break;
+            }
+            GameObject world = GameObject.Find("World").gameObject;
+            GameObject g = world.GetComponent<RefreshKingdomManager>().getISOObjectInTile(k);
+            if (g != null)
+            {
+                this.moveTo(LoginService.Instance.userPosition.k, true);
+                yield break;
+            }
+        }
+    }
+
+    void Update()
+    {
+        if (Input.GetMouseButtonDown(0))
+        {
+            if (_cor != null)
+            {
+                StopCoroutine(_cor);
+            }
+            _cor = null;
+            if (_tween != null)
+            {
+                _tween.Kill(false);
+            }
+            _tween = null;
+        }
+    }
+
+    public bool moveTo(int k, bool instantGo = false)
+    {
+        targetK = -1;
+        GameObject g = GameObject.Find("World").GetComponent<RefreshKingdomManager>().getISOObjectInTile(k);
+        if (g != null)
+        {
+            Vector3 v3 = g.transform.position;
+            v3.z = Camera.main.camera.transform.position.z;
+            v3.y += 1f;
+            float dist = Vector3.Distance(Camera.main.transform.position, v3);
+            float time1 = dist / 10;
+            if (time1 >= 2)
+            {
+                time1 = 2f;
+            }
+            if (time1 < 1)
+            {
+                time1 = 1f;
+            }
+            if (_tween != null)
+            {
+                _tween.Kill(false);
+            }
+            if (instantGo)
+            {
+                time1 = 0;    
+            }
+            
+            _tween = Camera.main.transform.DOMove(v3, time1);
+            return true;
+        }
+        Alert.Show(null, LM.getText("com@inputGoodPos"), null, string.Empty);
+        return false;
+    }
+}

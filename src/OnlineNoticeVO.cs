@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+public class OnlineNoticeVO
+{
+	public OnlineNoticeVO()
+	{
+	}
+	
+	public int nID;
+	public int nResID;
+	public string strTitle;
+	public string strMessage;
+	
+	public virtual string strIcon {
+		get {
+			return "icon/onlinenotice/" + nResID;
+		}
+	}
+
+	/// <summary>
+	/// Overwrites the stored template text, so a second call on the same shared instance finds no
+	/// placeholders left.
+	/// </summary>
+	public void InitText(List<string> pParamList){
+		strTitle = Replace(strTitle, pParamList);
+		strMessage = Replace(strMessage, pParamList);
+	}
+	
+	/// <summary>
+	/// Placeholders are "{" + format letter + single digit index + "}", e.g. "{d0}" with param
+	/// "12345" becomes "12,345" and "{p1}" with "2500" becomes "0.25%". Only one letter and one
+	/// digit are read, so two-letter formats and indexes above 9 are not parsed.
+	/// </summary>
+	private string Replace(string strText, List<string> pParamList){
+		for(int i = strText.IndexOf('{'); i != -1; i = strText.IndexOf('{')){
+			var num = int.Parse(Encoding.ASCII.GetString(new byte[]{(byte)strText[i + 2]}));
+			var format = Encoding.ASCII.GetString(new byte[]{(byte)strText[i + 1]});
+			var str = string.Empty;
+
+			// Stops at the first placeholder whose index exceeds the params, leaving it and later
+			// ones in place.
+			if(pParamList.Count - 1 < num){
+				break;	
+			}
+
+			switch(format){
+			case "d":
+				str = int.Parse(pParamList[num]).ToString("N0");
+				break;
+			case "s":
+				str = pParamList[num];
+				break;
+			case "t":
+				str = DateUtil.getTimeStr(int.Parse(pParamList[num]));
+				break;
+			case "p":
+				str = (float.Parse(pParamList[num])/10000f).ToString("0.00") + "%";
+				break;
+			//区域名字
+			case "K":
+				str = KingdomProxy.instance.getKingdomVOByID(int.Parse(pParamList[num])).name;
+				break;
+			//玩家称号
+			case "N":
+				str = LoginService.Instance.loginInfo.home_user_data.base_info.user_name;
+				break;
+			//联盟名字
+			case "U":
+				str = LoginService.Instance.loginInfo.union_data != null ? LoginService.Instance.loginInfo.union_data.union_name : string.Empty;
+				break;
+			//联盟简称
+			case "UL":
+				str = LoginService.Instance.loginInfo.union_data != null ? LoginService.Instance.loginInfo.union_data.union_nick : string.Empty;
+				break;
+			default:
+				break;
+			}
+			
+			// Replaces every occurrence of the same token at once, so the loop moves to the next
+			// distinct '{'.
+			strText = strText.Replace("{" + format + num + "}", str);
+		}
+		return strText;
+	}
+	
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Component with no behaviour.
+/// </summary>
+public class ResourceBuilding:MonoBehaviour
+{
+	void Start()
+	{
+	}
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Has no fields or behaviour.
+/// </summary>
+public class StrongStringVO
+{
+	public StrongStringVO ()
+	{
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Text-only step ending on an info view click.
+/// </summary>
+public class Tuto2 : ATuto {
+	
+	override protected GameObject getHighLightObject()
+	{
+		return null;
+	}
+	
+	override  public bool isComplete()
+	{
+		return _infoViewClicked;
+	}
+
+}

@@ -1,0 +1,37 @@
+namespace data
+{
+	/// <summary>
+	/// Request to buy items from the alliance store; item_id picks the item and item_num the
+	/// quantity.
+	/// </summary>
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CmdReqBuyUnionItem")]
+	public class CmdReqBuyUnionItem : global::ProtoBuf.IExtensible
+	{
+		
+		private int _item_id = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"item_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValueAttribute(default(int))]
+		public int item_id
+		{
+			get { return _item_id; }
+			set { _item_id = value; }
+		}
+		
+		/// <summary>
+		/// Quantity is a signed int sent as given; a zero count is omitted from the message like
+		/// any default.
+		/// </summary>
+		private int _item_num = default(int);
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"item_num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValueAttribute(default(int))]
+		public int item_num
+		{
+			get { return _item_num; }
+			set { _item_num = value; }
+		}
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}

@@ -1,0 +1,63 @@
+namespace data {
+  #region Usings
+  using ProtoBuf;
+  using System;
+  using System.ComponentModel;
+  #endregion
+  
+  #region CmdReqCenterAttackArmyConcer
+  #region Message
+  /// <summary>
+  /// Like the army-back messages but without pos, so fight_data takes tag 4 here, not 5.
+  /// </summary>
+  [global::ProtoBuf.ProtoContract(Name = @"CmdReqCenterAttackArmyConcer")]
+  [System.Serializable]
+  public class CmdReqCenterAttackArmyConcer : IExtensible
+  {
+    private int _army_user = default(int);
+    private int _army_inst_id = default(int);
+    private UserArmyResult _user_army_result = default(UserArmyResult);
+    private FightData _fight_data = default(FightData);
+    #region IExtensible
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+    { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    #endregion
+    
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"army_user", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [DefaultValue(default(int))]
+    public int army_user
+    {
+      get { return _army_user; }
+      set { _army_user = value; }
+    }
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"army_inst_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [DefaultValue(default(int))]
+    public int army_inst_id
+    {
+      get { return _army_inst_id; }
+      set { _army_inst_id = value; }
+    }
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"user_army_result", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [DefaultValue(null)]
+    public UserArmyResult user_army_result
+    {
+      get { return _user_army_result; }
+      set { _user_army_result = value; }
+    }
+    /// <summary>
+    /// Tag 4 here differs from fight_data's tag 5 in the other army messages, so the types are not
+    /// interchangeable on the wire.
+    /// </summary>
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"fight_data", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [DefaultValue(null)]
+    public FightData fight_data
+    {
+      get { return _fight_data; }
+      set { _fight_data = value; }
+    }
+  }
+    
+  #endregion
+  #endregion
+}
