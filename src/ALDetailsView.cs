@@ -4,8 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using DG.Tweening;
-using FunctionElementsStruct;
-using TImageExtensions;
 
 
 /// <summary>

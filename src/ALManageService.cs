@@ -2,8 +2,6 @@ using System;
 using System.Net.Sockets;
 using UnityEngine;
 using data;
-using FunctionElementsStruct;
-using TNetSdTools;
 
 /// <summary>
 /// Sends alliance management requests and turns server replies with result 0 into events or login

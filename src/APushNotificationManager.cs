@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DebugUtil;
 using data;
-using OrangeAPI;
 
 public class APushNotificationManager : TInstance<APushNotificationManager>
 {
@@ -50,7 +48,7 @@ public class APushNotificationManager : TInstance<APushNotificationManager>
 
     protected virtual void OnDeviceRegisted()
     {
-        DebugUtil.DebugUtil.Log("OnDeviceRegisted | " + m_strRegistrationID);
+        DebugUtil.Log("OnDeviceRegisted | " + m_strRegistrationID);
     }
 
     public virtual void Login()
@@ -111,7 +109,7 @@ public class APushNotificationManager : TInstance<APushNotificationManager>
             }
             catch (System.Exception e)
             {
-                DebugUtil.DebugUtil.LogError(e.Message);
+                DebugUtil.LogError(e.Message);
             }
         }
         else

@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using data;
 using DG.Tweening;
-using TalkingDataGA;
-using com.torsania.sgh.net;
 
 public class AcademyMoreInfoRender:ARender
 {

@@ -4,8 +4,6 @@ using UnityEngine.UI;
 using data;
 using DG.Tweening;
 using System;
-using TalkingDataGA;
-using com.torsania.sgh.net;
 
 public class AcademyMoreInfoView : MonoBehaviour {
 	public BuildingVO data;

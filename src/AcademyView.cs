@@ -5,8 +5,6 @@ using UnityEngine.UI;
 using data;
 using DG.Tweening;
 using System;
-using TalkingDataGA;
-using com.torsania.sgh.net;
 
 public class AcademyView : MonoBehaviour {
 	private bool _invalidate = false;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TExtensionMethods;
 
 /// <summary>
 /// Lists the quick-buy shop items for a VIP point or VIP time function.

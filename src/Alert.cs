@@ -19,7 +19,7 @@ public class Alert : MonoBehaviour {
     /// <summary>
     /// Two-button form. Empty labels fall back to localized yes/no in Start.
     /// </summary>
-    public static Alert Show(string desc, System.Action<object> okAction, System.Action<object> cancelAction, object param = null,string okLabel = "",string cancelLabel = "")
+    public static Alert Show(string desc, System.Action<object> okAction, System.Action<object> cancelAction = null, object param = null,string okLabel = "",string cancelLabel = "")
     {
 		GameObject prefab = Resources.Load<GameObject>("ui/Alert");
 		GameObject go = Instantiate(prefab) as GameObject;

@@ -39,30 +39,30 @@ public class AllianceHelpRender : ARender {
 		// yields a non-finite value.
 		transform.Find("Slider").GetComponent<Slider>().value = helpInfo.uin_list.Count * 1f / helpInfo.max_num;
 
-		if (helpInfo.type == (int)data.HelpType.hFirstBuild) {//首次建造建筑
+		if (helpInfo.type == (int)global::data.HelpType.hFirstBuild) {//首次建造建筑
 			BuildAdvancedVO buildVO = BuildConfProxy.instance.getBuildAdvancedVOByID(helpInfo.id);
 			// Unknown build or tech ids leave the description text as it was.
 			if (buildVO != null) {
 				this.GetTText("descTxt").text = LM.getText("com@helpMeBuild", buildVO.name);
 			}
-		} else if (helpInfo.type == (int)data.HelpType.hFirstResearch) {//首次研究
+		} else if (helpInfo.type == (int)global::data.HelpType.hFirstResearch) {//首次研究
 			TecAdvancedVO tecVO = TecConfProxy.instance.getTecAdvancedVOByID(helpInfo.id);
 			if (tecVO != null) {
 				this.GetTText("descTxt").text = LM.getText("com@helpMeResearch", tecVO.name);
 			}
-		} else if (helpInfo.type == (int)data.HelpType.hBuildUpgrade) {//建筑升级
+		} else if (helpInfo.type == (int)global::data.HelpType.hBuildUpgrade) {//建筑升级
 			BuildAdvancedVO buildVO = BuildConfProxy.instance.getBuildAdvancedVOByID(helpInfo.id);
 			if (buildVO != null) {
 				this.GetTText("descTxt").text = LM.getText("com@helpMeUpgrade", buildVO.name);
 			}
-		} else if (helpInfo.type == (int)data.HelpType.hBuildDestroy) {//建筑拆除
+		} else if (helpInfo.type == (int)global::data.HelpType.hBuildDestroy) {//建筑拆除
 			BuildAdvancedVO buildVO = BuildConfProxy.instance.getBuildAdvancedVOByID(helpInfo.id);
 			if (buildVO != null) {
 				this.GetTText("descTxt").text = LM.getText("com@helpMeDestruct", buildVO.name);
 			}
-		} else if (helpInfo.type == (int)data.HelpType.hTreatment) {//治疗兵种
+		} else if (helpInfo.type == (int)global::data.HelpType.hTreatment) {//治疗兵种
 			this.GetTText("descTxt").text = LM.getText("com@helpMeFixTroop");
-		} else if (helpInfo.type == (int)data.HelpType.hRepairDef) {//修复防御
+		} else if (helpInfo.type == (int)global::data.HelpType.hRepairDef) {//修复防御
 			this.GetTText("descTxt").text = LM.getText("com@helpMeFixDefence");
 		}
 

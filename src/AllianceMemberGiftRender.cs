@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using TMVCFrameWork;
 
 /// <summary>
 /// One row in the gift shop list, built from a ShopItemVO.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using data;
-using TMVCFrameWork;
 
 /// <summary>
 /// Gift shop for the member stored in AllianceMemberGiftSession. That session must be set before

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using data;
-using TMVCFrameWork;
 
 /// <summary>
 /// Action popup for one member: gift, message, change rank or kick. Each action opens its own view

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using data;
-using TMVCFrameWork;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using data;
-using TMVCFrameWork;
 
 /// <summary>
 /// One member row with rank icon, name and score.

@@ -6,6 +6,7 @@ using UnityEngine.UI;
 /// Lists the other alliance members for reinforcement, grouped by level.
 /// </summary>
 public class AllianceReinforceView : MonoBehaviour {
+	private bool _invalidate;
 
 	public static AllianceReinforceView create ()
 	{

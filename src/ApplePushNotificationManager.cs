@@ -1,5 +1,4 @@
 using UnityEngine;
-using DebugUtil;
 using data;
 
 /// <summary>
@@ -36,7 +35,7 @@ public class ApplePushNotificationManager : APushNotificationManager
         // Login does nothing until a token has been received.
         m_bIsInit = true;
         m_strRegistrationID = token.tokenString;
-        if (DebugUtil.DebugUtil.EnableLog)
+        if (DebugUtil.EnableLog)
             IOSMessage.Create("OnTokenReceived", m_strRegistrationID, LM.getText("com@OK"));
 
         OnDeviceRegisted();
@@ -70,7 +69,7 @@ public class ApplePushNotificationManager : APushNotificationManager
             info += "Notification scheduling failed";
         }
 
-        DebugUtil.DebugUtil.Log("On Notification Schedule Result : " + info);
+        DebugUtil.Log("On Notification Schedule Result : " + info);
     }
 
     public override void Login()

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using data;
 using DG.Tweening;
-using DG;
 
 using Debug = DebugUtil;
 

@@ -3,6 +3,7 @@ class ArmyActionType
 	public const int SPY = 1;
 	public const int ATTACK = 2;
 	public const int CONNECT = 3;
+	public const int COLLECT_RESOURCE = CONNECT;
 	public const int REINFORCE = 4;
 	public const int OCCUPY = 5;
 	/// <summary>

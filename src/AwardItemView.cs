@@ -1,9 +1,6 @@
 using global::data;
 using UnityEngine;
 using UnityEngine.UI;
-using GameProtocol.Version1_0.Enum;
-using GameProtocol.Version1_0.Message;
-using GameProtocol.Version1_0.Struct;
 
 /// <summary>
 /// Popup that shows one item reward; fields are set right after instantiation and read in Start, so

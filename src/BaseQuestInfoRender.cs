@@ -1,8 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GameProtocol.Version1_0.Enum;
-using GameProtocol.Version1_0.Message;
-using GameProtocol.Version1_0.Struct;
 
 /// <summary>
 /// Row for one reward line in the quest detail; data is object[] {Sprite, label, amount string}.

@@ -1,8 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GameProtocol.Version1_0.Enum;
-using GameProtocol.Version1_0.Message;
-using GameProtocol.Version1_0.Struct;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,6 +1,3 @@
-using GameProtocol.Version1_0.Enum;
-using GameProtocol.Version1_0.Message;
-using GameProtocol.Version1_0.Struct;
 using System.Collections.Generic;
 using data;
 

@@ -1,8 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GameProtocol.Version1_0.Enum;
-using GameProtocol.Version1_0.Message;
-using GameProtocol.Version1_0.Struct;
 
 /// <summary>
 /// Single quest row inside a category: claim button when finished, info icon otherwise.

@@ -194,7 +194,7 @@ public class BattleCityView : MonoBehaviour
 			}
 		}
 		
-		PosStruct _currKingdomPos = LoginService.Instance.userPosition;
+		Position _currKingdomPos = LoginService.Instance.userPosition;
 		bool _isTheSameKingdom = _currKingdomPos.k == this.data.position.k;
 		
 		transform.Find ("Panel/btnsPanel/list/assignBtn1").GetComponent<SwitchVisible> ().setVisible (LoginService.Instance.canAssignTitleForUser && this.data.position.k == LoginService.Instance.userPosition.k && !_bool1 && _isTheSameKingdom);

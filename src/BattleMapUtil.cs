@@ -12,7 +12,7 @@ public class BattleMapUtil {
     /// <param name="y">地图局部点y</param>
     /// <param name="tileSize">地图每个点大小</param>
     /// <returns>全局地图位置</returns>
-    public static Vector3 getGlobalISOPos (int k, int x, int y, float tileSize) {
+    public static Vector3 getGlobalISOPos (int k, int x, int y, float tileSize = 1f) {
 		// Map index k is laid out 16 blocks per row, each block 512 tiles: k = 17 is row 1, column
 		// 1, so the tile origin is (512, 512).
 		int xidx = k / 16;
@@ -43,7 +43,7 @@ public class BattleMapUtil {
     /// <returns>世界坐标</returns>
     /// <param name="p">位置信息</param>
     /// <param name="tileSize">地图每个点大小</param>
-    public static Vector3 getWorldPos (data.Position p, float tileSize) {
+    public static Vector3 getWorldPos (data.Position p, float tileSize = 1f) {
 		return ISOUtil.isoToScreen (getGlobalISOPos (p.k, p.x, p.y, tileSize));
 	}
     
@@ -54,7 +54,7 @@ public class BattleMapUtil {
     /// <param name="x">世界坐标x</param>
     /// <param name="y">世界坐标y</param>
     /// <param name="tileSize">地图每个点大小</param>
-    public static data.Position getLocalPosition (float x, float y, float tileSize) {
+    public static data.Position getLocalPosition (float x, float y, float tileSize = 1f) {
 		// Inverse of getGlobalISOPos: the block comes from dividing by 512 tiles, then the tile
 		// offset inside that block.
 		int xidx = (int)(x / (512f * tileSize));

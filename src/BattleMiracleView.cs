@@ -1,5 +1,4 @@
 using DG.Tweening;
-using SimpleJSON;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,6 +12,10 @@ using data;
 /// at once.
 /// </summary>
 public class BattleMiracleView : MonoBehaviour {
+    // The calls below are written without "this.", which extension methods need.
+    Text GetTText(string path) { return TExtensionMethods.GetTText(this, path); }
+    Button GetTButton(string path) { return TExtensionMethods.GetTButton(this, path); }
+    Image GetTImage(string path) { return TExtensionMethods.GetTImage(this, path); }
 
     public MapCenterNode data;
     Text _statusTxt;

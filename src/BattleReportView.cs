@@ -1,5 +1,4 @@
 using DG.Tweening;
-using SimpleJSON;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -12,6 +11,9 @@ using data;
 /// attacker's user results.
 /// </summary>
 public class BattleReportView : MonoBehaviour {
+    // The calls below are written without "this.", which extension methods need.
+    T GetTUI<T>(string path) where T : Component { return TExtensionMethods.GetTUI<T>(this, path); }
+    Text GetTText(string path) { return TExtensionMethods.GetTText(this, path); }
     public bool isInMail;
     FightData _data;
     public FightData data {

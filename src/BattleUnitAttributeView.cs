@@ -1,10 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using TWUtils;
 using System.Collections.Generic;
-using MetaDataEncoding;
-using TWHotfix;
 
 /// <summary>
 /// 战斗兵种属性面板

@@ -15,7 +15,7 @@ public class BattleUnitBuildSession : TEventDispatcher
 	#endregion
 
 	private BattleUnitVO m_pBattleUnitVO;
-	private MetaDataEncoding.BuildingVO m_pBuildingVO;
+	private BuildingVO m_pBuildingVO;
 	private bool m_bIsDefenceSystemSession;
 	private ulong m_ulMaxValue;
 	private ulong m_ulSelectCount;
@@ -49,7 +49,7 @@ public class BattleUnitBuildSession : TEventDispatcher
 	/// <summary>
 	/// 创建兵种建造Session
 	/// </summary>
-	public void CreateSession(MetaDataEncoding.BuildingVO pBuildingVO, bool bIsDefenceSystemSession = false)
+	public void CreateSession(BuildingVO pBuildingVO, bool bIsDefenceSystemSession = false)
 	{
 		// Resets the counts but keeps the previously active unit. Reading nMaxValue before setting
 		// a unit uses whatever unit was left from the last session.
@@ -62,7 +62,7 @@ public class BattleUnitBuildSession : TEventDispatcher
 	/// <summary>
 	/// 建筑
 	/// </summary>
-	public MetaDataEncoding.BuildingVO pBuildingVO
+	public BuildingVO pBuildingVO
 	{
 		get { return m_pBuildingVO; }
 	}

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
-using TWUtils;
 
 /// <summary>
 /// 战斗兵种锁定面板

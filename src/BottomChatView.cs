@@ -1,5 +1,4 @@
 using chat;
-using md.stat;
 using Assets.Scripts.translate;
 using System.Collections.Generic;
 using UnityEngine;

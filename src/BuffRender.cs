@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using data;
 using System.Linq;
 using UnityEngine.UI;
-using ui;
 
 /// <summary>
 /// One list row per boost type; data is the list of that type's boosts.

@@ -1,5 +1,3 @@
-using com.game.vo;
-using com.u3d.bases.manager;
 using data;
 using System.Collections.Generic;
 using UnityEngine;

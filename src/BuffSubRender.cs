@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using data;
 using UnityEngine.UI;
-using ui;
 /// <summary>
 /// Row for a single boost showing its icon and texts, and a countdown while it is active.
 /// </summary>

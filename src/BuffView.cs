@@ -1,5 +1,4 @@
 using UnityEngine;
-using ui;
 using data;
 using System.Collections.Generic;
 

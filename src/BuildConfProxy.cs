@@ -51,7 +51,7 @@ public class BuildConfProxy {
 			// The function column is the only optional one; when it is empty, buildFuc keeps its
 			// default.
 			if (curNode.GetValue("build_func>0>_text") != string.Empty) {
-				buildAVO.buildFuc 			= (BuildFuctionType)(int.Parse(curNode.GetValue("build_func>0>_text")));
+				buildAVO.buildFuc 			= (int)(BuildFuctionType)(int.Parse(curNode.GetValue("build_func>0>_text")));
 			}
 			buildAVO.param 					= int.Parse(curNode.GetValue("build_param1>0>_text"));
 			buildAVO.level 					= int.Parse(curNode.GetValue("build_level>0>_text"));

@@ -10,7 +10,7 @@ public class BuildingRequirementVO {
 	public int needSourceID;
 	public bool forTec;
 
-	public int needSourceNum;
+	public long needSourceNum;
 	public int needBuildingID;
 	public int needTechID;
 	public int needItemID;

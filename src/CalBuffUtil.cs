@@ -357,7 +357,7 @@ public class CalBuffUtil
     /// research for this unit, the first stronghold's troopMen, the VIP armycap, and a data center
     /// bonus while the prison boost lasts.
     /// </summary>
-    public static int getArmyNumPerTroopByTecAndStrongHoldAndVIPAndDataCenter(int unitID)
+    public static int getArmyNumPerTroopByTecAndStrongHoldAndVIPAndDataCenter(int unitID = 0)
     {
         BattleUnitVO pBattleUnitVO = BattleUnitProxy.instance.getUnitVOByID(unitID);
         int nNum = 0;

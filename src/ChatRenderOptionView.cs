@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using Inspector;
 using chat;
-using FastCollections;
 using System.Reflection;
 
 /**

@@ -90,7 +90,7 @@ public class ChatService : TEventDispatcher
     }
     private void onSeverMsg(chat.CSChatInfo info)
     {
-        switch (info.cmd)
+        switch ((int)info.cmd)
         {
             case (int)chat.ChatCmdID.RspChat:
                 {
@@ -221,7 +221,7 @@ public class ChatService : TEventDispatcher
     public uint reqChatRecord(int type, int from, int to, int param = 0)
     {
         chat.CSChatInfo info = new chat.CSChatInfo();
-        info.cmd = (uint)chat.ChatCmdID.ReqChat;
+        info.cmd = chat.ChatCmdID.ReqChat;
         info.req_chat = new chat.CmdReqChat();
         info.req_chat.begin_index = from;
         info.req_chat.end_index = to;
@@ -240,7 +240,7 @@ public class ChatService : TEventDispatcher
     public void reqSendMsg(int type, string msg, int param = 0)
     {
         chat.CSChatInfo info = new chat.CSChatInfo();
-        info.cmd = (uint)chat.ChatCmdID.ReqChatSay;
+        info.cmd = chat.ChatCmdID.ReqChatSay;
         info.req_chatsay = new chat.CmdReqChatSay();
         info.req_chatsay.chat_type = type;
         info.req_chatsay.word = msg;

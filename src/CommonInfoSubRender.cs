@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using SimpleUI;
 
 /// <summary>
 /// 通用的建筑详情弹窗中的Render

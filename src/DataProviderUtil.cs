@@ -21,4 +21,9 @@ public class DataProviderUtil
 		}
 		return tempList;
 	}
+
+	public static List<object> getDataProvier<T> (IList source)
+	{
+		return getDataProvier (source);
+	}
 }

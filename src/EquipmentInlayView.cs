@@ -88,22 +88,22 @@ public class EquipmentInlayView : MonoBehaviour {
 			switch(item.gem_pos){
 				case 1:
 					gemID_1 = item.gem_id;
-					this.GetTText(gemBtn_1,"Text").color = redC;
+					gemBtn_1.GetTText("Text").color = redC;
 					LM.setText(gemBtn_1.transform.Find("Text").GetComponent<Text>(),"com@remove");
 					break;
 				case 2:
 					gemID_2 = item.gem_id;
-					this.GetTText(gemBtn_2,"Text").color = redC;
+					gemBtn_2.GetTText("Text").color = redC;
 					LM.setText(gemBtn_2.transform.Find("Text").GetComponent<Text>(),"com@remove");
 					break;
 				case 3:
 					gemID_3 = item.gem_id;
-					this.GetTText(gemBtn_3,"Text").color = redC;
+					gemBtn_3.GetTText("Text").color = redC;
 					LM.setText(gemBtn_3.transform.Find("Text").GetComponent<Text>(),"com@remove");
 					break;
 				case 4:
 					gemID_4 = item.gem_id;
-					this.GetTText(gemBtn_4,"Text").color = redC;
+					gemBtn_4.GetTText("Text").color = redC;
 					LM.setText(gemBtn_4.transform.Find("Text").GetComponent<Text>(),"com@remove");
 					break;
 			}

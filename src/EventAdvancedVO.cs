@@ -86,7 +86,7 @@ public class EventAdvancedVO
         }
     }
 
-    public void SetEventInfo(data.EventInfo pEventInfo)
+    public void SetEventInfo(data.EventInfo pEventInfo = null)
     {
         m_pEventInfo = pEventInfo;
     }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using data;
-using DataConfig;
 using System.Collections.Generic;
 using UnityEngine.UI;
 

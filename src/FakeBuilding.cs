@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using data;
-using Model;
-using GameEnum;
 
 /// <summary>
 /// Placeholder on an empty BuildingArea. It hides while a real building stands at the area's

@@ -38,7 +38,7 @@ class FillNullLoginInfoManager
             u.kill_num = 10;
             u.score = 100;
             u.used_union_score = 20;
-            u.user_id = (uint)i;
+            u.user_id = i;
             u.user_level = (ushort)(i % 5);
             u.got_union_score = 250;
             loginInfo.union_data.user_list.Add(u);
@@ -68,12 +68,12 @@ class FillNullLoginInfoManager
         for (int i = 1; i < 8; i++)
         {
             DBFriendArmyInfo dbffo = new DBFriendArmyInfo();
-            dbffo.uin = (uint)i;
+            dbffo.uin = i;
             for (int j = 0; j < 3; j++)
             {
                 ArmyDesc desc = new ArmyDesc();
                 desc.soldier_num = 10;
-                desc.soldier_type = (uint)j + 1;
+                desc.soldier_type = j + 1;
                 dbffo.army_list.Add(desc);
             }
             loginInfo.home_user_data.friend_army.friend_army.Add(dbffo);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using SimpleUI;
 
 /// <summary>
 /// Storage row. data must be a StorshouseDataVO; any other type makes data1 null and the first

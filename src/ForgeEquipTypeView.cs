@@ -1,7 +1,6 @@
 using ArabicSupport;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 
 public class ForgeEquipTypeView : MonoBehaviour
 {

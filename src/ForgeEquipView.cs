@@ -1,11 +1,9 @@
 using data;
 using DG.Tweening;
-using SPACE;
 using System.Collections.Generic;
 using ArabicSupport;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 
 public class ForgeEquipView : MonoBehaviour
 {

@@ -111,14 +111,14 @@ public class ForgeItemView : MonoBehaviour
 		// again for the message text.
 		if(isToShop) {
 			Alert.Show(LM.getText("ForgeItemView@Alert",ForgeService.GetInstance.GetUnLockPackPrice()),
-			           _OnEquipConfirmed:(object pObject) =>
+			           okAction:(object pObject) =>
 			           {
 				           ForgeService.GetInstance.UnLockPack();
 			           },
-			           _OnCancelClicked:null,
-			           _data:null,
-			           _OKText:LM.getText("com@Unlock"),
-			           _CancelText:LM.getText("com@cancelLabel"));
+			           cancelAction:null,
+			           param:null,
+			           okLabel:LM.getText("com@Unlock"),
+			           cancelLabel:LM.getText("com@cancelLabel"));
 		}
 	}
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using SimpleUI;
 
 /// <summary>
 /// Resource-building row. data must be a ResocBuildDataVO; the order field fills the level column.

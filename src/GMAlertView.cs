@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataProvider;
 using UnityEngine.UI;
 using System.Collections.Generic;
 

@@ -24,7 +24,7 @@ public class GetAllianceUserSimpleInfoProcess : MonoBehaviour
     }
 
 
-    public static void run(Action callBack)
+    public static void run(Action callBack = null)
     {
         if (_instance != null)
         {

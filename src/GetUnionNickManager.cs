@@ -2,7 +2,6 @@ using data;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using TNetSdk;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using data;
-using fogs.proto.msg;
 
 /**
  * 寻路到指定建筑
@@ -111,7 +110,7 @@ public class GoTargetBuildingOrAreaCommand
     /// it. Failing that it tries a FakeBuilding of the type, and failing that a free plot through
     /// GoBuildingAreaCommand.
     /// </summary>
-    public void excute(int buildType, int buildLevel, int buildingAreaID)
+    public void excute(int buildType, int buildLevel, int buildingAreaID = 0)
     {
         GameObject city = GameObject.Find("City");
 		if (city == null)

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DebugUtil;
 using data;
 
 /// <summary>
@@ -40,7 +39,7 @@ public class GoogleCloudMessageManager : APushNotificationManager
         // user about it.
         m_bIsInit = false;
         SetLocalNotification(LM.getText("com@LocalNotification1"), LM.getText("com@LocalNotification2"), 1, true);   
-        DebugUtil.DebugUtil.Log("Reg Failed GCM Registration failed :(");
+        DebugUtil.Log("Reg Failed GCM Registration failed :(");
     }
 
 
@@ -71,12 +70,12 @@ public class GoogleCloudMessageManager : APushNotificationManager
             }
         }
 
-        DebugUtil.DebugUtil.Log("App was laucnhed with notification id: " + nNotificationid);
+        DebugUtil.Log("App was laucnhed with notification id: " + nNotificationid);
     }
 
     private void OnMessageLoaded()
     {
-        DebugUtil.DebugUtil.Log("Last GCM Message: " + SA_Singleton<GoogleCloudMessageService>.instance.lastMessage);
+        DebugUtil.Log("Last GCM Message: " + SA_Singleton<GoogleCloudMessageService>.instance.lastMessage);
     }
 
     public override void Login()

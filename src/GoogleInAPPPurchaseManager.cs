@@ -1,5 +1,4 @@
 using UnityEngine;
-using DebugUtil;
 
 /// <summary>
 /// Google Play billing front end. Products come from PurchaseIDConfProxy, prices from the store,
@@ -61,7 +60,7 @@ public class GoogleInAPPPurchaseManager : AInAppPurchaseManager
             AndroidMessage.Create("Connection Responce", pBillingResult.response + " " + pBillingResult.message, LM.getText("com@OK"));
         }
 
-        DebugUtil.DebugUtil.Log("BillingConnected Responce: " + pBillingResult.response + " " + pBillingResult.message);
+        DebugUtil.Log("BillingConnected Responce: " + pBillingResult.response + " " + pBillingResult.message);
     }
 
     private void OnRetriveProductsFinised(BillingResult pBillingResult)
@@ -72,15 +71,15 @@ public class GoogleInAPPPurchaseManager : AInAppPurchaseManager
         if (pBillingResult.isSuccess)
         {
             OnInitializeComplete(true);
-            DebugUtil.DebugUtil.Log("Success ,Billing Init Complete Inventory Contains: " + AndroidInAppPurchaseManager.instance.inventory.products.Count + " Products");
-            DebugUtil.DebugUtil.Log("Success ,Billing Init Complete Inventory Contains: " + AndroidInAppPurchaseManager.instance.inventory.purchases.Count + " Purchases");
+            DebugUtil.Log("Success ,Billing Init Complete Inventory Contains: " + AndroidInAppPurchaseManager.instance.inventory.products.Count + " Products");
+            DebugUtil.Log("Success ,Billing Init Complete Inventory Contains: " + AndroidInAppPurchaseManager.instance.inventory.purchases.Count + " Purchases");
             PurchaseIDVO pPurchaseIDVO = null;
             foreach (GoogleProductTemplate googleProductTemplate in AndroidInAppPurchaseManager.instance.inventory.products)
             {
                 pPurchaseIDVO = PurchaseIDConfProxy.GetInstance.GetPurchaseIDVOByPurchaseID(googleProductTemplate.SKU);
                 if (pPurchaseIDVO != null)
                 {
-                    DebugUtil.DebugUtil.Log("PriceCurrencyCode: " + googleProductTemplate.priceCurrencyCode.ToUpper() + " " + googleProductTemplate.price);
+                    DebugUtil.Log("PriceCurrencyCode: " + googleProductTemplate.priceCurrencyCode.ToUpper() + " " + googleProductTemplate.price);
                     // priceAmountMicros is a string in millionths of the currency unit. For
                     // example, "4990000" becomes 4.99. long.Parse throws on a non-numeric value.
                     pPurchaseIDVO.SetPriceData(googleProductTemplate.priceCurrencyCode.ToUpper(), (long.Parse(googleProductTemplate.priceAmountMicros) / 1000000.0));
@@ -104,7 +103,7 @@ public class GoogleInAPPPurchaseManager : AInAppPurchaseManager
             AndroidMessage.Create("Connection Responce", pBillingResult.response + " " + pBillingResult.message, LM.getText("com@OK"));
         }
 
-        DebugUtil.DebugUtil.Log("RetriveProductsFinised Responce: " + pBillingResult.response + " " + pBillingResult.message);
+        DebugUtil.Log("RetriveProductsFinised Responce: " + pBillingResult.response + " " + pBillingResult.message);
     }
 
     protected override void OnDispose()
@@ -147,7 +146,7 @@ public class GoogleInAPPPurchaseManager : AInAppPurchaseManager
             m_bIsPurchasing = false;
         }
 
-        DebugUtil.DebugUtil.Log("Purchased Responce: " + pBillingResult.response + " " + pBillingResult.message);
+        DebugUtil.Log("Purchased Responce: " + pBillingResult.response + " " + pBillingResult.message);
     }
 
     private void OnProductConsumed(BillingResult pBillingResult)
@@ -155,7 +154,7 @@ public class GoogleInAPPPurchaseManager : AInAppPurchaseManager
         if (pBillingResult.isSuccess)
         {
             // A successful consume only shows a dialog when logging is enabled.
-            if(DebugUtil.DebugUtil.EnableLog)
+            if(DebugUtil.EnableLog)
                 AndroidMessage.Create("Product Consumed", pBillingResult.purchase.SKU + "\n Full Response: " + pBillingResult.purchase.originalJson, LM.getText("com@OK"));
         }
         else
@@ -163,7 +162,7 @@ public class GoogleInAPPPurchaseManager : AInAppPurchaseManager
             AndroidMessage.Create("Product Cousume Failed", pBillingResult.response + " " + pBillingResult.message, LM.getText("com@OK"));
         }
 
-        DebugUtil.DebugUtil.Log("ProductConsumed Responce: " + pBillingResult.response + " " + pBillingResult.message);
+        DebugUtil.Log("ProductConsumed Responce: " + pBillingResult.response + " " + pBillingResult.message);
     }
 
     public override void VerifyComplete(object pObject, int nResult)
@@ -171,7 +170,7 @@ public class GoogleInAPPPurchaseManager : AInAppPurchaseManager
         GooglePurchaseTemplate pPurchase = pObject as GooglePurchaseTemplate;
         if (pPurchase != null)
         {
-            DebugUtil.DebugUtil.Log("VerifyComplete | " + pPurchase.originalJson + " | " + nResult);    
+            DebugUtil.Log("VerifyComplete | " + pPurchase.originalJson + " | " + nResult);    
             // SUCCESS and HOLD_ON both consume the item. Any other result keeps it unconsumed, so
             // it shows up again in inventory on the next init.
             if (nResult == (int)em_DT_EVENT_RESULT.SUCCESS || nResult == (int)em_DT_EVENT_RESULT.HOLD_ON)
@@ -210,7 +209,7 @@ public class GoogleInAPPPurchaseManager : AInAppPurchaseManager
 
     private void OnDialogResult(AndroidDialogResult pAndroidDialogResult)
     {
-        DebugUtil.DebugUtil.Log("OnDialogResult " + pAndroidDialogResult.ToString());
+        DebugUtil.Log("OnDialogResult " + pAndroidDialogResult.ToString());
         if (pAndroidDialogResult == AndroidDialogResult.YES)
         {
             System.Text.Encoding iEncoding = System.Text.Encoding.ASCII;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using XmlParser;
-using LanguageTemplate;
 public class HeroSkillTreeConfProxy
 {
 	private static HeroSkillTreeConfProxy _instance;

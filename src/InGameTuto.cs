@@ -1,5 +1,4 @@
 using UnityEngine;
-using model;
 
 /// <summary>
 /// Start is empty, so this component adds no behaviour.

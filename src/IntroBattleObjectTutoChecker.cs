@@ -1,5 +1,4 @@
 using UnityEngine;
-using model.store;
 
 public class IntroBattleObjectTutoChecker : ATutoChecker {
     /// <summary>

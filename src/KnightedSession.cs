@@ -3,7 +3,6 @@ using System.Collections.Generic ;
 using UnityEngine ;
 using clientProto ;
 using data ;
-using DataTable ;
 
 /// <summary>
 /// 头衔session

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using data;
 using UnityEngine;
-using SimpleFramework;
 using clientProto;
 
 public class LoginService : TEventDispatcher

@@ -5,11 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using clientProto;
-using PMVC.Command;
-using PMVC.Interfaces;
-using PMVC.Structs;
-using PMVC.Common;
-using PMVC.Services;
 using data;
 
 public class LoginView : MonoBehaviour

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using srvProtobuf;
 using Assets.Scripts.translate;
 using UnityEngine;
 using UnityEngine.UI;

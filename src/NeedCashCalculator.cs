@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// </summary>
 public class NeedCashCalculator
 {
-	public NeedCashCalculator( List<int> needSourceParam,int costTimeParam,int itemID,int itemNum)
+	public NeedCashCalculator( List<int> needSourceParam,int costTimeParam,int itemID = 0,int itemNum = 0)
 	{
 		costTime = costTimeParam;
 		needSource = needSourceParam;

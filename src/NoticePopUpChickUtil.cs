@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using game.command;
 
 /// <summary>
 /// Persistent poller that opens the notice pop-up once per session when the player qualifies.

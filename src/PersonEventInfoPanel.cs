@@ -1,6 +1,5 @@
 using UnityEngine;
 using data;
-using DataConfig;
 
 /// <summary>
 /// Personal-event counterpart of KingdomEventInfoPanel, without the VS and alliance sections.

@@ -9,6 +9,9 @@ using System.Collections.Generic;
 /// </summary>
 public class PlayerDetailsView : MonoBehaviour 
 {
+	// The calls below are written without "this.", which extension methods need.
+	T GetTUI<T>(string path) where T : Component { return TExtensionMethods.GetTUI<T>(this, path); }
+	Text GetTText(string path) { return TExtensionMethods.GetTText(this, path); }
 	System.Action ALorGiftBtn;
 	bool isInAlliance = false;
 	bool isAllyAndNotSelf = false;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using Mogo.Util;
-using Mogo.GameData;
 
 
 public class PositionUtil  {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using XmlParser;
-using FastString;
 
 /// <summary>
 /// Singleton that downloads the product catalogue, keeps it keyed by product ID and raises

@@ -1,7 +1,5 @@
 using System;
-using System.Flash;
 using System.Collections.Generic;
-using FastString;
 using XmlParser;
 
 /// <summary>

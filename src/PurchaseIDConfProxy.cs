@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using XmlParser;
-using FastString;
 
 /// <summary>
 /// Singleton that downloads the store purchase ID table, then starts the in-app purchase manager.

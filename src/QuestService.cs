@@ -111,7 +111,7 @@ public class QuestService : TEventDispatcher
      * 获取某类型的任务
      * instID：当前任务实例ID
      * */
-    public uint reqQuest(data.MissionKind kind, int instID)
+    public uint reqQuest(data.MissionKind kind, int instID = 0)
     {
         // Kind 0 means all kinds (QuestTypeView sends ALL_MISSION when no data is cached). It is
         // only logged, and the request still goes out.

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using data;
-using SimpleFramwork;
 
 /// <summary>
 /// Read-only view over one quest category of DBMissionData; every property branches on questKind,

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DataConfig;
 using UnityEngine.UI;
 
 /// <summary>

@@ -1,6 +1,7 @@
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
+using data;
 
 /// <summary>
 /// Confirmation before sending reinforcements, either to a player (k is -1) or to the area of

@@ -1,6 +1,7 @@
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
+using data;
 
 /// <summary>
 /// Row in the reinforcement troop list showing one soldier type and its count.

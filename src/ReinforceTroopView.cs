@@ -1,6 +1,7 @@
 using UnityEngine;
 using DG.Tweening;
 using System.Collections.Generic;
+using data;
 
 /// <summary>
 /// Popup listing the soldiers and optional hero of a reinforcement; shows a loading spinner until a

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using data;
-using proto;
 using UnityEngine;
 using UnityEngine.UI;
 

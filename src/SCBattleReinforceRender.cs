@@ -1,6 +1,7 @@
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
+using data;
 
 /// <summary>
 /// Row for one of the player's armies out in the field, with recall, troop detail and jump-to-map

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using data;
-using Brivara.Tea;
 
 /// <summary>
 /// Progress row for a marching army, looked up by the army index in param.

@@ -6,9 +6,6 @@ using data;
 using UnityEngine.UI;
 using DG.Tweening;
 using UnityEngine;
-using PureMVC.Interfaces;
-using PureMVC.Core;
-using PureMVC.Patterns;
 
 //建筑建造
 public class SCGenericBuildRender : SCGenericRender
@@ -915,4 +912,6 @@ public class SCProgressIcons : MonoBehaviour
     public Sprite massIcon;
     public Sprite fixTroopIcon;
     public Sprite produceTroopIcon;
+    public Sprite marchIcon, heroMarchIcon, heroBackIcon, backIcon, collectIcon, missileIcon, nukeIcon, sourceHelpIcon, spyIcon;
+    public Sprite dayMissionIcon, unionMissionIcon, vipMissionIcon, researchIcon;
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using data;
 
 /// <summary>
 /// Ban list mixing user and alliance rows, each with its own prefab.

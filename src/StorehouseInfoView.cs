@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using SimpleUI;
 using System.Collections.Generic;
 
 /// <summary>

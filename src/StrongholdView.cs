@@ -2,8 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using TExtensionMethods;
-using TUI;
 using data;
 
 /// <summary>

@@ -1,4 +1,5 @@
 using UnityEngine;
+using data;
 
 /// <summary>
 /// Two-column row accepting a member score, a string pair or a rank entry, told apart by data type.

@@ -13,7 +13,7 @@ public class TEvent {
 
     }
 
-    public TEvent(object target,string eventName,object data) {
+    public TEvent(object target,string eventName,object data = null) {
         this.target=target;
         this.name=eventName;
         this.data=data;

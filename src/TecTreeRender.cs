@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using data;
 
 /// <summary>
 /// One node of the research tree. type picks which upgrade line this node shows, and the background

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using data;
 
 /// <summary>
 /// Branch entry button. It shows lock state and whether research is running in this branch.

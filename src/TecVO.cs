@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using data;
 
 /// <summary>
 /// Wraps one research row with player state. The virtual members let hero skills use their own

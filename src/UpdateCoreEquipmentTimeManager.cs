@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using data;
-using DataUtil;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using DataUtil;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TExtensionMethods;
 using data;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using TExtensionMethods;
 using UnityEngine.UI;
 
 /// <summary>

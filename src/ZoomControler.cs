@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataUtil;
 
 /// <summary>
 /// Pinch zoom with two fingers: orthographic size is kept within min and max times the starting

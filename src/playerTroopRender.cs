@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
-using M;
-using com.u3d.bases.view;
 using data;
-using data.remote;
 using UnityEngine.UI;
 using UnityEngine;
 using Object = UnityEngine.Object;
-using com.game;
 
 /// <summary>
 /// Shows a player's side of a battle report, with troops in one list and traps in another.

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using com.net.u3d;
 using UnityEngine;
 using UnityEngine.UI;
-using M;
 using Object = UnityEngine.Object;
 
 public class ShowMonsterAwardListView : MonoBehaviour

@@ -101,5 +101,8 @@ namespace data {
 
         [global::ProtoBuf.ProtoEnum(Name = @"BuildingSuperWeapon", Value = 14)]
         BuildingSuperWeapon = 14,
+
+        [global::ProtoBuf.ProtoEnum(Name = @"RepearProgress", Value = 5)]
+        RepearProgress = 5, // alias of 5: compared with help types, where 5 is troop repair (HelpType.hTreatment)
     }
 }

@@ -1,0 +1,6 @@
+/// <summary>
+/// A building's function id (the build_func column); BuildConfProxy keeps it as an int.
+/// </summary>
+public enum BuildFuctionType
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Buff function ids of the city's buildings.
+/// </summary>
+public enum CityFunctionType
+{
+	MilitaryStation = 1
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// Item function ids (ItemVO.nItemFunc) HandleUseItemCommand handles.
+/// </summary>
+public enum ItemFuncVO
+{
+	CANCELMOVE = 1,
+	CHOOSEBIRTHPLACE,
+	RENAME,
+	REFRESH_TODAY_QUEST,
+	REFRESH_GUILD_QUEST,
+	REFRESH_VIP_QUEST,
+	RENAME_USER_INFO,
+	RESET_ATTR_TALENT,
+	RESET_LIFE_TALENT,
+	RESET_RANDRESET_GOLDPOINT
+}

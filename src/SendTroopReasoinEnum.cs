@@ -1,0 +1,18 @@
+/// <summary>
+/// Why the troop screen was opened, and so which request sending the troops makes
+/// (BattleTroopSession.reason).
+/// </summary>
+public enum SendTroopReasoinEnum
+{
+	NONE,
+	ARMY_ACTION,
+	REINFORCE,
+	REINFORCE_MIRACLE,
+	MASS_SUPPORT,
+	CREATE_MASS,
+	UNLOCK_AND_MASS,
+	CITY_MF,
+	MF,
+	MassAtk,
+	MassDefend
+}

@@ -1,0 +1,23 @@
+namespace data
+{
+	/// <summary>
+	/// Request for the comments left on an alliance.
+	/// </summary>
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CmdReqGetUnionComment")]
+	public class CmdReqGetUnionComment : global::ProtoBuf.IExtensible
+	{
+		
+		private int _union_id = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"union_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int union_id
+		{
+			get { return _union_id; }
+			set { _union_id = value; }
+		}
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}

@@ -1,0 +1,14 @@
+namespace data
+{
+	/// <summary>
+	/// Request; the client sets no field of it.
+	/// </summary>
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CmdReqInsertGraveInfo")]
+	public class CmdReqInsertGraveInfo : global::ProtoBuf.IExtensible
+	{
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}

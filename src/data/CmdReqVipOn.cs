@@ -1,0 +1,23 @@
+namespace data
+{
+	/// <summary>
+	/// Request to use an item that turns VIP on.
+	/// </summary>
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CmdReqVipOn")]
+	public class CmdReqVipOn : global::ProtoBuf.IExtensible
+	{
+		
+		private int _item_id = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"item_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int item_id
+		{
+			get { return _item_id; }
+			set { _item_id = value; }
+		}
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}

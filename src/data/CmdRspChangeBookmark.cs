@@ -1,0 +1,23 @@
+namespace data
+{
+	/// <summary>
+	/// Reply with the changed map bookmark.
+	/// </summary>
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CmdRspChangeBookmark")]
+	public class CmdRspChangeBookmark : global::ProtoBuf.IExtensible
+	{
+		
+		private data.BookmarkInfo _bookmark_info = null;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"bookmark_info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue(null)]
+		public data.BookmarkInfo bookmark_info
+		{
+			get { return _bookmark_info; }
+			set { _bookmark_info = value; }
+		}
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}

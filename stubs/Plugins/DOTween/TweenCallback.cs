@@ -1,0 +1,4 @@
+// Replacement for DOTween (DG.Tweening): TweenCallback, the delegate OnComplete takes.
+namespace DG.Tweening {
+	public delegate void TweenCallback();
+}

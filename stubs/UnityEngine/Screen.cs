@@ -1,0 +1,14 @@
+// Stand-in for the Unity engine (UnityEngine): Screen, a 1280x720 window.
+namespace UnityEngine {
+	public static class Screen {
+		public static int width {
+			get { return 1280; }
+		}
+
+		public static int height {
+			get { return 720; }
+		}
+
+		public static int sleepTimeout { get; set; }
+	}
+}

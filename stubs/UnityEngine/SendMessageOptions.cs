@@ -1,0 +1,7 @@
+// Stand-in for the Unity engine (UnityEngine): SendMessageOptions, whether a message must find a receiver.
+namespace UnityEngine {
+	public enum SendMessageOptions {
+		RequireReceiver = 0,
+		DontRequireReceiver = 1
+	}
+}

@@ -1,0 +1,6 @@
+// Stand-in for the Unity engine (UnityEngine): SleepTimeout, values for Screen.sleepTimeout.
+namespace UnityEngine {
+	public sealed class SleepTimeout {
+		public const int NeverSleep = -1;
+	}
+}

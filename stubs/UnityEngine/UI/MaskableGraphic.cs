@@ -1,0 +1,5 @@
+// Stand-in for the Unity engine (UnityEngine.UI): MaskableGraphic, a Graphic that a Mask can clip.
+namespace UnityEngine.UI {
+	public abstract class MaskableGraphic : Graphic {
+	}
+}
