@@ -41,7 +41,7 @@ public class GameConfig
 	/// <summary>
 	/// The URLs below are built by appending to this base, so it must keep its trailing slash.
 	/// </summary>
-	public static readonly string SOURCE_URL = "http://cdn.game.example/tgame/";
+	public static string SOURCE_URL = "http://cdn.game.example/tgame/";
 
 	public static string PURCHASE_CONF_URL {
 		get {

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// Singleton over the Conf_OnlineMessage rows, read from the conf_goods_c file, parsed on first
-/// access.
+/// Singleton over the Conf_OnlineMessage rows, read from the conf_onlinemessage_c file, parsed on
+/// first access.
 /// </summary>
 public class OnlineNoticeConfProxy
 {
@@ -31,7 +31,7 @@ public class OnlineNoticeConfProxy
 	public void SetSource(){
 		_pDictionary = new Dictionary<int, OnlineNoticeVO>();
 
-		string text = TResources.loadText("conf/conf_goods_c","xml");
+		string text = TResources.loadText("conf/conf_onlinemessage_c","xml");
 		var xmlParser = new XmlParser.XMLParser();
 		XmlParser.XMLNode xmlNode = xmlParser.Parse(text);
 		

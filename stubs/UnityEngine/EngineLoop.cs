@@ -111,6 +111,8 @@ namespace UnityEngine {
 			s_Loads.Clear();
 			foreach (PendingLoad load in loads) {
 				LoadScene(load.scene);
+				// What the scene's Awakes destroyed goes before any Start runs, as in Unity.
+				RunDestroys();
 				if (load.operation != null) {
 					load.operation.Finish();
 				}

@@ -1,0 +1,400 @@
+// Stand-in for the game's server: the answers on the game port.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using ProtoBuf;
+using data;
+
+namespace GameServer
+{
+	/// <summary>
+	/// Answers the CsInfo requests of the game port, each with the reply its client handler reads,
+	/// filled from the request and the world. A request not handled here is logged and gets no reply.
+	/// </summary>
+	internal class GameRequests
+	{
+		/// <summary>
+		/// A world-map zone is 32 by 32 tiles, 16 zones a row in a 512-tile kingdom (ReqMapInfoManager).
+		/// </summary>
+		private const int ZONE_SIZE = 32;
+		private const int ZONES_PER_ROW = 16;
+		/// <summary>
+		/// The login type of a Facebook account (data.LoginType.FB); 0 is a game account or guest.
+		/// </summary>
+		private const int FB_LOGIN = (int)LoginType.FB;
+
+		private readonly World _world;
+
+		public GameRequests(World world)
+		{
+			_world = world;
+		}
+
+		public void Handle(FrameConnection c, HeadStruct head, byte[] body)
+		{
+			CsInfo req;
+			try
+			{
+				req = Serializer.Deserialize<CsInfo>(new MemoryStream(body));
+			}
+			catch (Exception e)
+			{
+				Server.Log("game: unreadable frame " + head.frame_command + ": " + e.Message);
+				c.Close();
+				return;
+			}
+
+			CsInfo rsp;
+			byte[] bytes = null;
+			lock (_world)
+			{
+				rsp = answer(c, req);
+				if (rsp != null)
+				{
+					rsp.id = c.Uin;
+					rsp.svrtime = World.Now;
+					MemoryStream stream = new MemoryStream();
+					Serializer.Serialize<CsInfo>(stream, rsp);
+					bytes = stream.ToArray();
+				}
+			}
+
+			string line = "game <- " + req.cmd + " (" + (int)req.cmd + ") uin " + req.id + " trans " + head.transaction_id;
+			if (rsp == null)
+			{
+				Server.Log(line + ": not answered");
+				return;
+			}
+			Server.Log(line + " -> " + rsp.cmd + " result " + rsp.result);
+
+			HeadStruct h = new HeadStruct();
+			h.frame_command = (uint)rsp.cmd;
+			h.frame_id = (uint)c.Uin;
+			h.transaction_id = head.transaction_id;
+			c.Send(h, bytes);
+		}
+
+		private CsInfo answer(FrameConnection c, CsInfo req)
+		{
+			switch (req.cmd)
+			{
+				case CmdID.ReqNewLogin:
+					return login(c, req);
+				case CmdID.ReqRegist:
+					return regist(c, req);
+				case CmdID.ReqCheckLogin:
+					return checkLogin(req);
+				case CmdID.ReqChangeAccoutInfo:
+					return changeAccount(req);
+				case CmdID.ReqGetEventList:
+					return eventList();
+				case CmdID.ReqUpdateDeviceID:
+					return updateDeviceID(c, req);
+				case CmdID.ReqGetUserSimpleInfo:
+					return userSimpleInfo(req);
+				case CmdID.ReqGetMapInfo:
+					return mapInfo(req);
+				case CmdID.ReqHeart:
+					return heart(c, req);
+				default:
+					return null;
+			}
+		}
+
+		private static CsInfo reply(CmdID cmd, int result = ResultCode.OK)
+		{
+			CsInfo info = new CsInfo();
+			info.cmd = cmd;
+			info.result = result;
+			return info;
+		}
+
+		/// <summary>
+		/// The player of this connection: the one logged in on it, else the one the request's id names.
+		/// </summary>
+		private Player me(FrameConnection c, CsInfo req)
+		{
+			Player p = c.Uin != 0 ? _world.FindPlayer(c.Uin) : null;
+			if (p == null && req.id != 0)
+			{
+				p = _world.FindPlayer(req.id);
+				if (p != null)
+				{
+					c.Uin = p.Uin;
+				}
+			}
+			return p;
+		}
+
+		/// <summary>
+		/// A name the world does not know with an empty password is a new guest; a Facebook login
+		/// (type 1) of an unknown id makes a new player too and its token is not checked. Any other
+		/// known account needs its password.
+		/// </summary>
+		private CsInfo login(FrameConnection c, CsInfo req)
+		{
+			CmdReqLogin r = req.req_login;
+			if (r == null || string.IsNullOrEmpty(r.user_name))
+			{
+				return reply(CmdID.RspNewLogin, ResultCode.INVALID_REQUEST);
+			}
+			string password = r.password ?? string.Empty;
+			Player p = _world.FindPlayer(r.user_name);
+			if (p == null)
+			{
+				if (r.type != FB_LOGIN && password != string.Empty)
+				{
+					return reply(CmdID.RspNewLogin, ResultCode.NO_SUCH_ACCOUNT);
+				}
+				p = _world.CreatePlayer(r.user_name, string.Empty, r.type, r.phone_type, r.language);
+				Server.Log("new player " + p.Uin + " '" + p.LoginName + "'");
+			}
+			else if (p.Type != FB_LOGIN && p.Password != password)
+			{
+				return reply(CmdID.RspNewLogin, ResultCode.WRONG_PASSWORD);
+			}
+
+			c.Uin = p.Uin;
+			DBBaseInfo b = p.BaseInfo;
+			b.last_login_time = World.Now;
+			b.device_type = r.phone_type;
+			b.language = r.language ?? string.Empty;
+
+			CsInfo rsp = reply(CmdID.RspNewLogin);
+			CmdRspLogin l = new CmdRspLogin();
+			l.login_name = p.LoginName;
+			l.password = p.Type == FB_LOGIN ? password : p.Password;
+			l.type = p.Type;
+			l.client_version = GameConfig.appVer;
+			l.res_version = GameConfig.sourceVer;
+			l.home_user_data = p.UserData;
+			l.union_data = null;
+			rsp.rsp_login = l;
+			return rsp;
+		}
+
+		/// <summary>
+		/// Binds the player named old_user_name (the guest on this device) to the new login name and
+		/// password (type 0) or to a Facebook id (type 1); the player keeps its uin and city.
+		/// </summary>
+		private CsInfo regist(FrameConnection c, CsInfo req)
+		{
+			CmdReqRegist r = req.ext_info1 != null ? req.ext_info1.req_regist : null;
+			if (r == null || string.IsNullOrEmpty(r.login_name) || (r.type != FB_LOGIN && string.IsNullOrEmpty(r.password)))
+			{
+				return reply(CmdID.RspRegist, ResultCode.INVALID_REQUEST);
+			}
+			Player p = _world.FindPlayer(r.old_user_name) ?? me(c, req);
+			if (p == null)
+			{
+				return reply(CmdID.RspRegist, ResultCode.NO_SUCH_ACCOUNT);
+			}
+			if (!_world.Rename(p, r.login_name))
+			{
+				return reply(CmdID.RspRegist, ResultCode.NAME_TAKEN);
+			}
+			p.Type = r.type;
+			p.Password = r.type == FB_LOGIN ? string.Empty : r.password;
+
+			CsInfo rsp = reply(CmdID.RspRegist);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_regist = new CmdRspRegist();
+			rsp.ext_info1.rsp_regist.login_name = p.LoginName;
+			rsp.ext_info1.rsp_regist.password = r.password;
+			rsp.ext_info1.rsp_regist.type = p.Type;
+			return rsp;
+		}
+
+		/// <summary>
+		/// Switch account: succeeds when that account exists and the password is its own.
+		/// </summary>
+		private CsInfo checkLogin(CsInfo req)
+		{
+			CmdReqCheckLogin r = req.ext_info1 != null ? req.ext_info1.req_check_login : null;
+			if (r == null || string.IsNullOrEmpty(r.login_name))
+			{
+				return reply(CmdID.RspCheckLogin, ResultCode.INVALID_REQUEST);
+			}
+			Player p = _world.FindPlayer(r.login_name);
+			if (p == null)
+			{
+				return reply(CmdID.RspCheckLogin, ResultCode.NO_SUCH_ACCOUNT);
+			}
+			if (p.Type != FB_LOGIN && p.Password != (r.password ?? string.Empty))
+			{
+				return reply(CmdID.RspCheckLogin, ResultCode.WRONG_PASSWORD);
+			}
+			CsInfo rsp = reply(CmdID.RspCheckLogin);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_check_login = new CmdRspCheckLogin();
+			rsp.ext_info1.rsp_check_login.login_name = p.LoginName;
+			rsp.ext_info1.rsp_check_login.password = r.password;
+			rsp.ext_info1.rsp_check_login.type = p.Type;
+			return rsp;
+		}
+
+		/// <summary>
+		/// Type 1 stores a mail, type 2 sets a new password; both need the current password.
+		/// </summary>
+		private CsInfo changeAccount(CsInfo req)
+		{
+			CmdReqChangeAccoutInfo r = req.ext_info1 != null ? req.ext_info1.req_change_accout_info : null;
+			if (r == null || (r.type != 1 && r.type != 2))
+			{
+				return reply(CmdID.RspChangeAccoutInfo, ResultCode.INVALID_REQUEST);
+			}
+			Player p = _world.FindPlayer(r.login_name);
+			if (p == null)
+			{
+				return reply(CmdID.RspChangeAccoutInfo, ResultCode.NO_SUCH_ACCOUNT);
+			}
+			if (p.Password != (r.password ?? string.Empty))
+			{
+				return reply(CmdID.RspChangeAccoutInfo, ResultCode.WRONG_PASSWORD);
+			}
+			if (string.IsNullOrEmpty(r.param))
+			{
+				return reply(CmdID.RspChangeAccoutInfo, ResultCode.INVALID_REQUEST);
+			}
+			if (r.type == 2)
+			{
+				p.Password = r.param;
+			}
+			else
+			{
+				p.Mail = r.param;
+			}
+			CsInfo rsp = reply(CmdID.RspChangeAccoutInfo);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_change_accout_info = new CmdRspChangeAccoutInfo();
+			rsp.ext_info1.rsp_change_accout_info.login_name = p.LoginName;
+			rsp.ext_info1.rsp_change_accout_info.type = r.type;
+			rsp.ext_info1.rsp_change_accout_info.password = p.Password;
+			return rsp;
+		}
+
+		/// <summary>
+		/// No event runs: an empty list, which EventService takes without an alert.
+		/// </summary>
+		private CsInfo eventList()
+		{
+			CsInfo rsp = reply(CmdID.RspGetEventList);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_get_event_list = new CmdRspGetEventList();
+			return rsp;
+		}
+
+		private CsInfo updateDeviceID(FrameConnection c, CsInfo req)
+		{
+			CmdReqUpdateDeviceID r = req.ext_info1 != null ? req.ext_info1.req_update_deviceid : null;
+			Player p = me(c, req);
+			if (p != null && r != null)
+			{
+				p.BaseInfo.device_id = r.new_device_id;
+				p.BaseInfo.device_type = r.type;
+			}
+			CsInfo rsp = reply(CmdID.RspUpdateDeviceID);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_update_deviceid = new CmdRspUpdateDeviceID();
+			return rsp;
+		}
+
+		private CsInfo userSimpleInfo(CsInfo req)
+		{
+			CmdReqGetUserSimpleInfo r = req.ext_info != null ? req.ext_info.req_get_user_simple_info : null;
+			CsInfo rsp = reply(CmdID.RspGetUserSimpleInfo);
+			rsp.ext_info = new CsExtInfo();
+			rsp.ext_info.rsp_get_user_simple_info = new CmdRspGetUserSimpleInfo();
+			if (r == null)
+			{
+				return rsp;
+			}
+			rsp.ext_info.rsp_get_user_simple_info.trans_id = r.trans_id;
+			foreach (int uin in r.uin_list)
+			{
+				Player p = _world.FindPlayer(uin);
+				if (p != null)
+				{
+					rsp.ext_info.rsp_get_user_simple_info.user_simplet_info_list.Add(simpleInfo(p));
+				}
+			}
+			return rsp;
+		}
+
+		private static UserSimpleInfo simpleInfo(Player p)
+		{
+			CUserData u = p.UserData;
+			UserSimpleInfo s = new UserSimpleInfo();
+			s.uin = p.Uin;
+			s.name = u.base_info.user_name;
+			s.user_pic = u.base_info.user_pic;
+			s.notice = u.base_info.notice;
+			s.city_name = u.base_info.city_name;
+			s.score = u.city_count.city_score;
+			s.kill = u.hero_count.army_destroy;
+			s.union_id = u.union_user_info.union_id;
+			s.hero_id = u.hero_info.hero_id;
+			s.hero_name = u.hero_info.hero_name;
+			s.server = u.base_info.base_k;
+			s.vip = u.vip_info.vip_level;
+			s.title_id = u.base_info.title_id;
+			s.boss_title_id = u.base_info.boss_title_id;
+			return s;
+		}
+
+		/// <summary>
+		/// The cities standing in the asked zones (zone = (y / 32) * 16 + x / 32 within kingdom k);
+		/// the world has no other map objects yet.
+		/// </summary>
+		private CsInfo mapInfo(CsInfo req)
+		{
+			CsInfo rsp = reply(CmdID.RspGetMapInfo);
+			rsp.rsp_mapinfo = new CmdRspMapInfo();
+			if (req.req_mapinfo == null)
+			{
+				return rsp;
+			}
+			HashSet<int> added = new HashSet<int>();
+			foreach (Player p in _world.Players.Values)
+			{
+				Position pos = p.BaseInfo.city_position;
+				int zone = (pos.y / ZONE_SIZE) * ZONES_PER_ROW + pos.x / ZONE_SIZE;
+				foreach (AreaPosition area in req.req_mapinfo.begin)
+				{
+					if (area.k == pos.k && area.areaid == zone && added.Add(p.Uin))
+					{
+						rsp.rsp_mapinfo.mapcitynode_list.Add(cityNode(p));
+					}
+				}
+			}
+			return rsp;
+		}
+
+		private static MapCityNode cityNode(Player p)
+		{
+			DBBaseInfo b = p.BaseInfo;
+			MapCityNode node = new MapCityNode();
+			node.position = new Position();
+			node.position.k = b.city_position.k;
+			node.position.x = b.city_position.x;
+			node.position.y = b.city_position.y;
+			node.id = p.Uin;
+			node.name = b.user_name;
+			node.level = b.level;
+			node.base_k = b.base_k;
+			node.union_id = p.UnionId;
+			return node;
+		}
+
+		private CsInfo heart(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CsInfo rsp = reply(CmdID.RspHeart);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_heart = new CmdRspHeart();
+			rsp.ext_info1.rsp_heart.revert = (int)World.Now;
+			rsp.ext_info1.rsp_heart.sys_reward = p != null ? p.UserData.sys_reward : null;
+			return rsp;
+		}
+	}
+}
