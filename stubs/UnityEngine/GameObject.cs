@@ -171,8 +171,8 @@ namespace UnityEngine {
 		}
 
 		internal Component AddComponent(Type componentType, List<Type> chain) {
-			if (componentType.IsAbstract || componentType.IsInterface || !typeof(Component).IsAssignableFrom(componentType)) {
-				Debug.LogError("AddComponent: cannot add " + componentType.Name + " to " + name);
+			if (componentType == null || componentType.IsAbstract || componentType.IsInterface || !typeof(Component).IsAssignableFrom(componentType)) {
+				Debug.LogError("AddComponent: cannot add " + (componentType == null ? "a null type" : componentType.Name) + " to " + name);
 				return null;
 			}
 			if (typeof(Transform).IsAssignableFrom(componentType)) {
