@@ -10,8 +10,10 @@ namespace GameServer
 	/// <summary>
 	/// Answers the CsInfo requests of the game port, each with the reply its client handler reads,
 	/// filled from the request and the world. A request not handled here is logged and gets no reply.
+	/// Each area's answers stand in a file of their own (GameRequests.Area.cs), which adds them to
+	/// _answers from its add*Answers part.
 	/// </summary>
-	internal class GameRequests
+	internal partial class GameRequests
 	{
 		/// <summary>
 		/// A world-map zone is 32 by 32 tiles, 16 zones a row in a 512-tile kingdom (ReqMapInfoManager).
@@ -24,10 +26,174 @@ namespace GameServer
 		private const int FB_LOGIN = (int)LoginType.FB;
 
 		private readonly World _world;
+		private readonly Dictionary<CmdID, Func<FrameConnection, CsInfo, CsInfo>> _answers = new Dictionary<CmdID, Func<FrameConnection, CsInfo, CsInfo>>();
+		// The game connection of each logged-in uin, and the notices waiting to be sent to them.
+		private readonly Dictionary<int, FrameConnection> _online = new Dictionary<int, FrameConnection>();
+		private readonly List<KeyValuePair<int, CsInfo>> _notices = new List<KeyValuePair<int, CsInfo>>();
 
 		public GameRequests(World world)
 		{
 			_world = world;
+			addBuildingAnswers();
+			addCityAnswers();
+			addResearchAnswers();
+			addHeroAnswers();
+			addForgeAnswers();
+			addItemAnswers();
+			addQuestAnswers();
+			addAllianceAnswers();
+			addAllianceActivityAnswers();
+			addWorldAnswers();
+			addRallyAnswers();
+			addMailAnswers();
+			addEventAnswers();
+		}
+
+		partial void addBuildingAnswers();
+		partial void addCityAnswers();
+		partial void addResearchAnswers();
+		partial void addHeroAnswers();
+		partial void addForgeAnswers();
+		partial void addItemAnswers();
+		partial void addQuestAnswers();
+		partial void addAllianceAnswers();
+		partial void addAllianceActivityAnswers();
+		partial void addWorldAnswers();
+		partial void addRallyAnswers();
+		partial void addMailAnswers();
+		partial void addEventAnswers();
+
+		/// <summary>
+		/// Sends info to the player uin, if online, after the reply being made (a server-side notice,
+		/// transaction id 0). Called while holding lock(_world).
+		/// </summary>
+		private void notice(int uin, CsInfo info)
+		{
+			_notices.Add(new KeyValuePair<int, CsInfo>(uin, info));
+		}
+
+		/// <summary>
+		/// Runs action under lock(_world) after seconds (a march arriving, a timer ending), then sends
+		/// the notices it made.
+		/// </summary>
+		private void later(double seconds, Action action)
+		{
+			System.Threading.Timer timer = null;
+			timer = new System.Threading.Timer(_ =>
+			{
+				lock (_world)
+				{
+					action();
+				}
+				sendNotices();
+				timer.Dispose();
+			}, null, TimeSpan.FromSeconds(seconds), System.Threading.Timeout.InfiniteTimeSpan);
+		}
+
+		/// <summary>
+		/// The city's resources and scores as the client's HandleSourceChangeInfoCommand reads them
+		/// (absolute values, not changes).
+		/// </summary>
+		private static SourceChangeInfo sources(Player p)
+		{
+			DBBaseInfo b = p.BaseInfo;
+			CityCount c = p.UserData.city_count;
+			SourceChangeInfo s = new SourceChangeInfo();
+			s.source1 = b.source1;
+			s.source2 = b.source2;
+			s.source3 = b.source3;
+			s.source4 = b.source4;
+			s.source5 = b.source5;
+			s.source1_charge_time = b.source1_charge_time;
+			s.source2_charge_time = b.source2_charge_time;
+			s.source3_charge_time = b.source3_charge_time;
+			s.source4_charge_time = b.source4_charge_time;
+			s.source5_charge_time = b.source5_charge_time;
+			s.source1_recover = c.source1_recover;
+			s.source2_recover = c.source2_recover;
+			s.source3_recover = c.source3_recover;
+			s.source4_recover = c.source4_recover;
+			s.source5_recover = c.source5_recover;
+			s.source1_max = c.source1_max;
+			s.source2_max = c.source2_max;
+			s.source3_max = c.source3_max;
+			s.source4_max = c.source4_max;
+			s.source5_max = c.source5_max;
+			s.source1_recover_from = c.source1_recover_from;
+			s.source2_recover_from = c.source2_recover_from;
+			s.source3_recover_from = c.source3_recover_from;
+			s.source4_recover_from = c.source4_recover_from;
+			s.source5_recover_from = c.source5_recover_from;
+			s.city_cap = c.city_cap;
+			s.upkeep = c.upkeep;
+			s.city_score = c.city_score;
+			s.army_score = c.army_score;
+			s.building_score = c.building_score;
+			s.defence_score = c.defence_score;
+			s.hero_score = c.hero_score;
+			s.mission_score = c.mission_score;
+			s.reseach_score = c.reseach_score;
+			return s;
+		}
+
+		/// <summary>
+		/// Gives a player resources, gems and items (item id, count, ...) as the server's own
+		/// rewards do, and tells the client (RspCityStatusChange, RspNoticeCashOrGoodsUpdate).
+		/// </summary>
+		public void Grant(int uin, Cost cost, params int[] items)
+		{
+			lock (_world)
+			{
+				Player p = _world.FindPlayer(uin);
+				p.Give(cost);
+				CsInfo goods = reply(CmdID.RspNoticeCashOrGoodsUpdate);
+				goods.ext_info = new CsExtInfo();
+				goods.ext_info.rsp_notice_cash_or_goods_update = new CmdRspNoticeCashOrGoodsUpdate();
+				goods.ext_info.rsp_notice_cash_or_goods_update.cash = p.BaseInfo.cash;
+				for (int i = 0; i + 1 < items.Length; i += 2)
+				{
+					DBItemInfo item = p.AddItem(items[i], items[i + 1]);
+					goods.ext_info.rsp_notice_cash_or_goods_update.item_list.Add(item);
+				}
+				CsInfo city = reply(CmdID.RspCityStatusChange);
+				city.ext_info = new CsExtInfo();
+				city.ext_info.rsp_city_status_change = new CmdRspCityStatusChange();
+				city.ext_info.rsp_city_status_change.uin = uin;
+				city.ext_info.rsp_city_status_change.source_change_info = sources(p);
+				notice(uin, city);
+				notice(uin, goods);
+			}
+			sendNotices();
+		}
+
+		private void sendNotices()
+		{
+			List<KeyValuePair<int, CsInfo>> notices;
+			lock (_world)
+			{
+				notices = new List<KeyValuePair<int, CsInfo>>(_notices);
+				_notices.Clear();
+			}
+			foreach (KeyValuePair<int, CsInfo> n in notices)
+			{
+				FrameConnection c;
+				lock (_world)
+				{
+					if (!_online.TryGetValue(n.Key, out c))
+					{
+						continue;
+					}
+					n.Value.id = n.Key;
+					n.Value.svrtime = World.Now;
+				}
+				MemoryStream stream = new MemoryStream();
+				Serializer.Serialize<CsInfo>(stream, n.Value);
+				HeadStruct h = new HeadStruct();
+				h.frame_command = (uint)n.Value.cmd;
+				h.frame_id = (uint)n.Key;
+				Server.Log("game -> notice " + n.Value.cmd + " to uin " + n.Key);
+				c.Send(h, stream.ToArray());
+			}
 		}
 
 		public void Handle(FrameConnection c, HeadStruct head, byte[] body)
@@ -46,9 +212,14 @@ namespace GameServer
 
 			CsInfo rsp;
 			byte[] bytes = null;
+			bool noticed;
 			lock (_world)
 			{
 				rsp = answer(c, req);
+				if (c.Uin != 0)
+				{
+					_online[c.Uin] = c;
+				}
 				if (rsp != null)
 				{
 					rsp.id = c.Uin;
@@ -57,12 +228,15 @@ namespace GameServer
 					Serializer.Serialize<CsInfo>(stream, rsp);
 					bytes = stream.ToArray();
 				}
+				noticed = _notices.Count > 0;
 			}
 
 			string line = "game <- " + req.cmd + " (" + (int)req.cmd + ") uin " + req.id + " trans " + head.transaction_id;
 			if (rsp == null)
 			{
-				Server.Log(line + ": not answered");
+				// A request the client has no reply for is answered by the notices it made.
+				Server.Log(line + (noticed ? ": answered by notice" : ": not answered"));
+				sendNotices();
 				return;
 			}
 			Server.Log(line + " -> " + rsp.cmd + " result " + rsp.result);
@@ -72,6 +246,7 @@ namespace GameServer
 			h.frame_id = (uint)c.Uin;
 			h.transaction_id = head.transaction_id;
 			c.Send(h, bytes);
+			sendNotices();
 		}
 
 		private CsInfo answer(FrameConnection c, CsInfo req)
@@ -97,7 +272,8 @@ namespace GameServer
 				case CmdID.ReqHeart:
 					return heart(c, req);
 				default:
-					return null;
+					Func<FrameConnection, CsInfo, CsInfo> area;
+					return _answers.TryGetValue(req.cmd, out area) ? area(c, req) : null;
 			}
 		}
 

@@ -8,7 +8,7 @@ namespace GameServer
 	/// uin, the mail set by ReqChangeAccoutInfo, and the CUserData sent as rsp_login.home_user_data.
 	/// A guest has an empty password; registering binds a name and a password to the same player.
 	/// </summary>
-	public class Player
+	public partial class Player
 	{
 		public string LoginName;
 		public string Password = string.Empty;

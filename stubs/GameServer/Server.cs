@@ -45,6 +45,14 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// Gives the player uin resources, gems and items (item id, count, ...) and tells its client.
+		/// </summary>
+		public void Grant(int uin, Cost cost, params int[] items)
+		{
+			_game.Grant(uin, cost, items);
+		}
+
+		/// <summary>
 		/// The HTTP port listened on, after Start.
 		/// </summary>
 		public int HttpPort

@@ -10,7 +10,7 @@ namespace GameServer
 	/// each channel. Request handlers change it while holding lock(world); the methods here take the
 	/// same lock, so tests may call them while the server runs. Nothing is saved to disk.
 	/// </summary>
-	public class World
+	public partial class World
 	{
 		public const int FIRST_UIN = 10001;
 

@@ -118,6 +118,12 @@ public static class Game
 		return text;
 	}
 
+	// The server's record of the player this client is logged in as.
+	public static GameServer.Player Me
+	{
+		get { return Server.World.FindPlayer(LoginService.Instance.userID); }
+	}
+
 	public static clientProto.UserData User
 	{
 		get { return Cookie.instance.getData<clientProto.UserData>("USER_DATA"); }
