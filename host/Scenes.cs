@@ -16,6 +16,7 @@ public static class Scenes
 
 	public static void Register()
 	{
+		Prefabs.Register();
 		Scene("InitScene", InitScene);
 		Scene("LoginScene", LoginScene);
 		Scene("BuildingScene", BuildingScene);

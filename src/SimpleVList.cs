@@ -8,6 +8,7 @@ using UnityEngine;
 /// </summary>
 public class SimpleVList : MonoBehaviour
 {
+	// In place of the prefab files, host/Prefabs.cs sets which cell (ARender) each list's renderPrefab carries.
 	public GameObject renderPrefab;
 
 	/// <summary>

@@ -37,6 +37,7 @@ namespace UnityEngine {
 		private static readonly List<PendingLoad> s_Loads = new List<PendingLoad>();
 		private static readonly Dictionary<string, Action> s_Scenes = new Dictionary<string, Action>();
 		private static readonly List<string> s_SceneOrder = new List<string>();
+		internal static readonly Dictionary<string, Action<GameObject>> s_Prefabs = new Dictionary<string, Action<GameObject>>();
 		private static float s_FixedTime;
 		internal static bool s_Quit;
 		internal static int s_MainThread;
@@ -47,6 +48,13 @@ namespace UnityEngine {
 				s_SceneOrder.Add(name);
 			}
 			s_Scenes[name] = build;
+		}
+
+		// Registers parts of a prefab that a placeholder can't guess (in Unity they come from the prefab
+		// file): build runs on the placeholder when Resources.Load first makes the prefab at path.
+		public static void AddPrefab(string path, Action<GameObject> build) {
+			Action<GameObject> before;
+			s_Prefabs[path] = s_Prefabs.TryGetValue(path, out before) ? before + build : build;
 		}
 
 		// An active root object standing for one made by a scene file: Transform.Find makes the children

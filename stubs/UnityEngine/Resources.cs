@@ -37,6 +37,10 @@ namespace UnityEngine {
 				loaded.name = name;
 			} else if (systemTypeInstance == typeof(GameObject)) {
 				loaded = Prefab(name);
+				Action<GameObject> build;
+				if (EngineLoop.s_Prefabs.TryGetValue(path, out build)) {
+					build((GameObject)loaded);
+				}
 			} else if (typeof(Object).IsAssignableFrom(systemTypeInstance) && !systemTypeInstance.IsAbstract) {
 				loaded = Placeholders.Blank(systemTypeInstance, name);
 			}
