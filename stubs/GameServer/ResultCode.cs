@@ -14,5 +14,7 @@ namespace GameServer
 		public const int NO_SUCH_ACCOUNT = 4;
 		public const int NAME_TAKEN = 5;
 		public const int INVALID_REQUEST = 6;
+		public const int NOT_ENOUGH_CASH = 8;
+		public const int NOT_ENOUGH_ITEMS = 9;
 	}
 }
