@@ -34,6 +34,7 @@ public class ItemTests
 		// 20 gems are too few for the wood: the game offers the gem shop and sends nothing.
 		Cell<ItemRender>(List(pack), WOOD).OnBtnClick();
 		Assert.Equal(LM.getText("com@CashNotEnough"), Game.Ok());
+		Assert.Equal(LM.getText("com@IAPInitFail"), Game.Ok());
 		Assert.Equal(20, me.BaseInfo.cash);
 		Assert.Equal(0, me.ItemCount(WOOD));
 		Close(pack);
@@ -99,17 +100,16 @@ public class ItemTests
 		Game.Frames(0.2);
 	}
 
-	// The cell a view's list shows for an item, made as the list makes its cells; the list's render
-	// prefabs are not in the project, so the cell is the render script on a blank placeholder.
+	// The cell a view's list shows for an item (after the frame that makes it).
 	static T Cell<T>(SimpleVList list, int itemID) where T : ARender
 	{
-		object data = list.dataProvider.Find(d => (d is ShopItemVO ? (d as ShopItemVO).pItemVO : (d as PackItemVO).pItemVO).nID == itemID);
-		Assert.NotNull(data);
-		GameObject cell = (GameObject)Object.Instantiate(Resources.Load<GameObject>(typeof(T).Name));
-		cell.transform.SetParent(list.transform, false);
-		T render = cell.GetComponent<T>();
-		render.data = data;
-		EngineLoop.Frame();
-		return render;
+		T cell = null;
+		Game.Until(() => (cell = System.Array.Find(list.GetComponentsInChildren<T>(), r => ItemOf(r.data) == itemID)) != null);
+		return cell;
+	}
+
+	static int ItemOf(object data)
+	{
+		return data is ShopItemVO ? (data as ShopItemVO).pItemVO.nID : data is PackItemVO ? (data as PackItemVO).pItemVO.nID : 0;
 	}
 }
