@@ -344,7 +344,7 @@ namespace GameServer
 			l.client_version = GameConfig.appVer;
 			l.res_version = GameConfig.sourceVer;
 			l.home_user_data = p.UserData;
-			l.union_data = null;
+			l.union_data = _world.FindAlliance(p.UnionId);
 			rsp.rsp_login = l;
 			return rsp;
 		}
