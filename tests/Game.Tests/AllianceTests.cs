@@ -69,6 +69,64 @@ public class AllianceTests
 		Assert.Empty(Game.Exceptions);
 	}
 
+	[Fact]
+	public void Job64_FindAlliancesAndViewThem()
+	{
+		Guildless();
+		World world = Game.Server.World;
+		DBUnionData falcons = Alliance("Falcons", "F");
+		Player member = world.CreatePlayer("falcon" + falcons.union_id, "", 0);
+		world.AddMember(falcons, member);
+		while (world.Alliances.Count <= 10)
+		{
+			Alliance("Crows", "C");
+		}
+		int count = world.Alliances.FindAll(u => u.union_k == StartingCity.KINGDOM).Count;
+
+		AllianceJoinView find = OpenCreateAndJoin<AllianceJoinView>();
+		SimpleVListForAlliance list = Rows<SimpleVListForAlliance>(find, "mask/Panel/list", "AllianceSearchRender");
+		list.type = AllianceHandleType.SEARCH;
+		Game.Until(() => list.getRender(9) != null && ((AllianceSearchRender)Row(list, 0)).data != null);
+		ChangePageView pages = find.transform.Find("ChangePageView").GetComponent<ChangePageView>();
+		Assert.Equal((count + 9) / 10, pages.maxPage);
+		pages.onChange(pages.maxPage - 1);
+		Game.Until(() => list.getRender(count % 10 == 0 ? 9 : count % 10 - 1) != null && list.getRender(count % 10) == null);
+
+		find.GetTInputField("search/InputField").text = falcons.union_name.ToLower();
+		find.onInput();
+		Game.Until(() => list.getRender(0) != null && list.getRender(1) == null);
+		AllianceSearchRender row = (AllianceSearchRender)Row(list, 0);
+		Game.Frames(0.1);
+		Assert.Equal("(" + falcons.union_nick + ")" + falcons.union_name, row.GetTText("nameTxt").text);
+		Assert.Equal("2/100", row.GetTText("info/numInfo/txt").text);
+		Assert.Equal(LM.getText("com@join"), row.GetTText("btns/joinBtn/Text").text);
+
+		row.check();
+		ALDetailsView details = Game.View<ALDetailsView>("ALDetailsView(Clone)");
+		Game.Until(() => details.GetTText("Panel/headPanel/txtPanel/Panel_1/Text").text != "");
+		Assert.Equal("(" + falcons.union_nick + ")" + falcons.union_name, details.GetTText("Panel/headPanel/txtPanel/Panel_1/Text").text);
+		Assert.Equal(world.FindPlayer(falcons.union_boss).BaseInfo.user_name, details.GetTText("Panel/powerPanel/Panel_2/Text_1").text);
+		Assert.Equal("2", details.GetTText("Panel/powerPanel/Panel_2/Text_3").text);
+
+		details.fourBtn(2);
+		GameObject members = GameObject.Find("ALDetailsMenberListView(Clone)");
+		SimpleVList leaders = Rows<SimpleVList>(members.GetComponent<ALDetailsMenberListView>(), "mask/totalList/Lv.5List", "ALDetailsMenberListRender");
+		SimpleVList ones = Rows<SimpleVList>(members.GetComponent<ALDetailsMenberListView>(), "mask/totalList/Lv.1List", "ALDetailsMenberListRender");
+		Game.Until(() => ones.getRender(0) != null);
+		Game.Frames(0.1);
+		Assert.Equal(world.FindPlayer(falcons.union_boss).BaseInfo.user_name, Row(leaders, 0).GetTText("Panel_1/txtPanel/nameTxt").text);
+		Assert.Equal(member.BaseInfo.user_name, Row(ones, 0).GetTText("Panel_1/txtPanel/nameTxt").text);
+
+		details.fourBtn(3);
+		ALSummaryStatsView stats = GameObject.Find("ALSummaryStatsView(Clone)").GetComponent<ALSummaryStatsView>();
+		SimpleVList statsList = Rows<SimpleVList>(stats, "mask/totalList/statsList", "SummaryStatsRender");
+		Game.Until(() => statsList.getRender(1) != null);
+		Game.Frames(0.1);
+		Assert.Equal(LM.getText("com@statsName02"), Row(statsList, 1).GetTText("left/leftTxt").text);
+		Assert.Equal("0", Row(statsList, 1).GetTText("right/rightTxt").text);
+		Assert.Empty(Game.Exceptions);
+	}
+
 	// Brings the guest out of any alliance through the game's own leave job (#67), then closes
 	// every view.
 	static void Guildless()
@@ -97,6 +155,43 @@ public class AllianceTests
 	{
 		GameObject.Find("BottomMenuView").GetComponent<BottomMenuView>().onAlliance();
 		EngineLoop.Frame();
+	}
+
+	// A new player of the world leading a new alliance named name and its number, tagged with
+	// letter and the number's last two digits.
+	static DBUnionData Alliance(string name, string letter)
+	{
+		World world = Game.Server.World;
+		Player leader = world.CreatePlayer(name.ToLower() + "-leader-" + world.Players.Count, "", 0);
+		int n = world.Players.Count;
+		return world.CreateAlliance(leader, name + n, letter + (n % 100).ToString("00"));
+	}
+
+	// Opens the create-and-join window from the alliance button (through the first-time hint) and
+	// returns its part T.
+	static T OpenCreateAndJoin<T>() where T : Component
+	{
+		OpenAlliance();
+		if (!LoginService.Instance.haveUnionBefore)
+		{
+			Game.View<JoinUnionHintView>("JoinUnionHintView(Clone)").onJoin();
+		}
+		return Game.View<T>("AllianceCreateAndJoinView(Clone)/" + typeof(T).Name);
+	}
+
+	// The list at path of the view, given its list script and its row prefab (what the view's
+	// prefab holds in Unity) before it is filled.
+	static TList Rows<TList>(Component view, string path, string render) where TList : SimpleVList
+	{
+		Transform list = view.transform.Find(path);
+		TList rows = list.GetComponent<TList>();
+		rows.renderPrefab = Resources.Load<GameObject>("ui/alliance/" + render);
+		return rows;
+	}
+
+	static ARender Row(SimpleVList list, int index)
+	{
+		return list.getRender(index).GetComponent<ARender>();
 	}
 
 	// Opens a view whose list rows come from a prefab: the list at path gets its list script and
