@@ -6,6 +6,10 @@ public enum AllianceHandleType
 	INVITE,
 	SEARCH,
 	SENT,
-	ApplicantJoin,
-	UserSent
+	/// <summary>
+	/// AllianceInviteView's names for its two tabs: the player's own applications (shown as SENT)
+	/// and the invitations it got (shown as INVITE).
+	/// </summary>
+	ApplicantJoin = SENT,
+	UserSent = INVITE
 }

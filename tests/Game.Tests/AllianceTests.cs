@@ -127,6 +127,56 @@ public class AllianceTests
 		Assert.Empty(Game.Exceptions);
 	}
 
+	[Fact]
+	public void Job65_JoinAnAlliance()
+	{
+		Guildless();
+		Player me = Game.Me;
+		DBUnionData closed = Alliance("Owls", "O");
+		DBUnionData hawks = Alliance("Hawks", "H");
+		DBUnionData eagles = Alliance("Eagles", "E");
+
+		AllianceJoinView find = OpenCreateAndJoin<AllianceJoinView>();
+		SimpleVListForAlliance list = Rows<SimpleVListForAlliance>(find, "mask/Panel/list", "AllianceSearchRender");
+		list.type = AllianceHandleType.SEARCH;
+		find.GetTInputField("search/InputField").text = closed.union_name;
+		find.onInput();
+		Game.Until(() => list.getRender(0) != null && ((UnionSimpleInfo)Row(list, 0).data).union_id == closed.union_id);
+		((AllianceSearchRender)Row(list, 0)).join();
+		Game.Until(() => closed.join_id_list.Contains(me.Uin));
+		Game.Until(() => Row(list, 0).GetTText("btns/joinBtn/Text").text == LM.getText("com@haveSentApplicant"));
+		Assert.False(Row(list, 0).GetTButton("btns/joinBtn").interactable);
+
+		AllianceInviteView mine = Game.View<AllianceInviteView>("AllianceCreateAndJoinView(Clone)/AllianceInviteView");
+		SimpleVListForAlliance sent = Rows<SimpleVListForAlliance>(mine, "mask/Panel/list", "AllianceSearchRender");
+		Game.Until(() => sent.getRender(0) != null);
+		Game.Frames(0.1);
+		Assert.Equal(LM.getText("com@revoke"), Row(sent, 0).GetTText("btns/joinBtn/Text").text);
+		((AllianceSearchRender)Row(sent, 0)).join();
+		Game.Until(() => mine.transform.Find("noRecord").gameObject.activeSelf);
+		Assert.Empty(closed.join_id_list);
+		Assert.Empty(me.UserData.union_user_info.join_union);
+
+		As(hawks.union_boss, new CsInfo { cmd = CmdID.ReqInviteUnion, req_invite_union = new CmdReqInviteUnion { invite_uin = me.Uin } });
+		As(eagles.union_boss, new CsInfo { cmd = CmdID.ReqInviteUnion, req_invite_union = new CmdReqInviteUnion { invite_uin = me.Uin } });
+		mine.GetTUI<SimpleTab>("SimpleTab").onBtnClick(1);
+		Game.Until(() => sent.getRender(1) != null);
+		Game.Frames(0.1);
+		AllianceSearchRender eagle = (AllianceSearchRender)Row(sent, ((UnionSimpleInfo)Row(sent, 0).data).union_id == eagles.union_id ? 0 : 1);
+		Assert.Equal(LM.getText("com@decline"), eagle.GetTText("btns/declineBtn/Text").text);
+		eagle.cancel();
+		Game.Until(() => sent.getRender(1) == null);
+		Assert.Empty(eagles.invite_id_list);
+		((AllianceSearchRender)Row(sent, 0)).join();
+		Assert.Equal(LM.getText("com@joinedAlliance", hawks.union_name), Game.Ok());
+		Assert.Equal(hawks.union_id, me.UnionId);
+		Assert.NotNull(Game.Server.World.FindMember(hawks, me.Uin));
+		Assert.Null(GameObject.Find("AllianceCreateAndJoinView(Clone)"));
+		Game.View<AllianceMainView>("AllianceMainView(Clone)");
+		Assert.Equal(hawks.union_id, LoginService.Instance.loginInfo.union_data.union_id);
+		Assert.Empty(Game.Exceptions);
+	}
+
 	// Brings the guest out of any alliance through the game's own leave job (#67), then closes
 	// every view.
 	static void Guildless()
@@ -192,6 +242,32 @@ public class AllianceTests
 	static ARender Row(SimpleVList list, int index)
 	{
 		return list.getRender(index).GetComponent<ARender>();
+	}
+
+	// Another player's own session (a second login on the game port) sends req; returns the first
+	// message it then gets.
+	static CsInfo As(int uin, CsInfo req)
+	{
+		Player p = Game.Server.World.FindPlayer(uin);
+		JFSocket<CsInfo> socket = new JFSocket<CsInfo>();
+		List<CsInfo> got = new List<CsInfo>();
+		socket.OnSeverMsg += (info, head) => { lock (got) { got.Add(info); } };
+		socket.Connect("127.0.0.1", GameConfig.PORT);
+		Game.Until(() => socket.isConnected);
+		Send(socket, new CsInfo { cmd = CmdID.ReqNewLogin, req_login = new CmdReqLogin { user_name = p.LoginName, password = p.Password } });
+		Game.Until(() => { lock (got) { return got.Count == 1; } });
+		req.id = uin;
+		Send(socket, req);
+		Game.Until(() => { lock (got) { return got.Count == 2; } });
+		socket.Closed();
+		return got[1];
+	}
+
+	static void Send(JFSocket<CsInfo> socket, CsInfo req)
+	{
+		System.IO.MemoryStream stream = new System.IO.MemoryStream();
+		ProtoBuf.Serializer.Serialize(stream, req);
+		socket.SendMessage(stream, new HeadStruct { frame_command = (uint)req.cmd });
 	}
 
 	// Opens a view whose list rows come from a prefab: the list at path gets its list script and
