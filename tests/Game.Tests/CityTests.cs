@@ -1,0 +1,187 @@
+using System.Collections.Generic;
+using data;
+using GameServer;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// The city jobs of issue 13 (#18-#23 of notes/JOBS.md): renames, a city monster, the fund, super
+/// weapons and alliance reinforcements, each from the building or item the player taps.
+/// </summary>
+public class CityTests
+{
+	const int FUND = 33;
+	const int SUPER_WEAPON = 32;
+	const int FUND_PLOT = 39;
+	const int SUPER_WEAPON_PLOT = 40;
+
+	// Job 20: 10,000 gems go into the 7-day plan, then come back early (without interest) after the
+	// player confirms.
+	[Fact]
+	public void Job20_DepositGemsInTheFundAndWithdrawThem()
+	{
+		Game.Boot();
+		Reload(city => CityHas(city, FUND, FUND_PLOT));
+		Game.Server.Grant(Game.Me.Uin, new Cost { cash = 20000 });
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.cash >= 20000);
+		int cash = Game.Me.BaseInfo.cash;
+
+		FundBuildingView fund = Open<FundBuildingView>(FUND_PLOT, "FundBuildingView(Clone)");
+		fund.renderBtn(1);
+		FundInfoView plan = Game.View<FundInfoView>("FundInfoView(Clone)");
+		Game.Frames(0.1);
+		Game.Fill(plan, "Panel/Panel_3/Panel_1/Panel_2/InputField", "10000");
+		plan.getFundBtn();
+		Assert.Equal(LM.getText("com@saveCashSuccess"), Game.Ok());
+		Assert.Equal(10000, Game.Me.UserData.bank_info.capital);
+		Assert.Equal(cash - 10000, Game.Me.BaseInfo.cash);
+		Assert.Equal(cash - 10000, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
+
+		fund.renderBtn(1);
+		plan = Game.View<FundInfoView>("FundInfoView(Clone)");
+		Game.Frames(0.1);
+		Assert.True(plan.transform.Find("Panel/Panel_3/Button").gameObject.activeSelf);
+		plan.noInterestGetCashBtn();
+		Assert.Equal(LM.getText("com@confirmToNoInterestGetFund"), Game.Ok());
+		Assert.Equal(LM.getText("com@ReceiveSuccess"), Game.Ok());
+		Assert.Equal(0, Game.Me.UserData.bank_info.capital);
+		Assert.Equal(cash, Game.Me.BaseInfo.cash);
+		Assert.Equal(cash, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
+	}
+
+	// Job 21: the shield is built for resources with a timer; the iron dome can't start meanwhile.
+	[Fact]
+	public void Job21_BuildASuperWeapon()
+	{
+		Game.Boot();
+		Reload(city => SuperWeaponsResearched(city));
+		Game.Server.Grant(Game.Me.Uin, new Cost { source1 = 5000, source2 = 5000, source3 = 5000, source4 = 5000, source5 = 500 });
+		ulong wood = Game.Me.BaseInfo.source1;
+
+		SuperWeaponView view = Open<SuperWeaponView>(SUPER_WEAPON_PLOT, "SuperWeaponView(Clone)");
+		SuperWeaponRender shield = Card(view, 2);
+		SuperWeaponRender iron = Card(view, 3);
+		shield.OnPointerClick(null);
+		Game.View<SuperWeaponDetailView>("SuperWeaponDetailView(Clone)").build();
+		Game.Until(() => GameObject.Find("SuperWeaponDetailView(Clone)") == null);
+		Game.Frames(0.1);
+		Assert.Equal(LM.getText("com@buildBuilding"), shield.GetTText("baseInfo/statusTxt").text);
+		Assert.Equal(string.Empty, iron.GetTText("baseInfo/statusTxt").text);
+		Assert.True(view.transform.Find("mask1/list/pPanel").GetComponent<CanvasGroup>().interactable);
+		SuperWeaponInfo weapon = Assert.Single(Game.Me.UserData.super_weapon_info.super_weapon_list);
+		Assert.Equal(1, weapon.status);
+		Assert.Contains(Game.Me.UserData.progress_info.progress_info, p => p.type == ProgressType.BuildingSuperWeapon && p.param == weapon.inst_id.ToString());
+		Assert.Equal(wood - 1000, Game.Me.BaseInfo.source1);
+
+		iron.OnPointerClick(null);
+		SuperWeaponDetailView detail = Game.View<SuperWeaponDetailView>("SuperWeaponDetailView(Clone)");
+		Assert.True(detail.transform.Find("Panel/hintTxt").gameObject.activeSelf);
+		Assert.False(detail.GetTButton("Panel/btn2").interactable);
+		detail.close();
+	}
+
+	// Job 22: a shield and an iron dome, each built at once for gems, are put to use one after the
+	// other and both show among the weapons in use.
+	[Fact]
+	public void Job22_ActivateFinishedSuperWeapons()
+	{
+		Game.Boot();
+		Reload(city => SuperWeaponsResearched(city));
+		Game.Server.Grant(Game.Me.Uin, new Cost { cash = 20000 });
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.cash >= 20000);
+
+		SuperWeaponView view = Open<SuperWeaponView>(SUPER_WEAPON_PLOT, "SuperWeaponView(Clone)");
+		Assert.True(view.transform.Find("mask2/noRecord").gameObject.activeSelf);
+		foreach (int type in new[] { 2, 3 })
+		{
+			SuperWeaponRender card = Card(view, type);
+			card.OnPointerClick(null);
+			Game.View<SuperWeaponDetailView>("SuperWeaponDetailView(Clone)").quickBuild();
+			Game.Until(() => GameObject.Find("SuperWeaponDetailView(Clone)") == null);
+			Game.Frames(0.1);
+			Assert.Equal(LM.getText("com@finished"), card.GetTText("baseInfo/statusTxt").text);
+			card.OnPointerClick(null);
+			Game.View<UseSuperWeaponView>("UseSuperWeaponView(Clone)").use();
+			Game.Until(() => Game.Me.UserData.super_weapon_info.super_weapon_list.Exists(w => w.type == type && w.status == 3));
+			Game.Frames(0.1);
+			Assert.Equal(string.Empty, card.GetTText("baseInfo/statusTxt").text);
+		}
+		DBSuperWeaponInfo weapons = Game.Me.UserData.super_weapon_info;
+		Assert.Equal(28800, weapons.energy_circle.energy);
+		Assert.Equal(3600, weapons.protect_circle.last_time);
+		Assert.Equal(3600, LoginService.Instance.loginInfo.home_user_data.super_weapon_info.protect_circle.last_time);
+		Assert.False(view.transform.Find("mask2/noRecord").gameObject.activeSelf);
+		Assert.Equal("2", view.GetTText("SimpleTab/Button_ItemType2/numTxt/Text").text);
+	}
+
+	// The super weapon building on its plot, its three researches done, no weapon built or in use.
+	static void SuperWeaponsResearched(CUserData city)
+	{
+		CityHas(city, SUPER_WEAPON, SUPER_WEAPON_PLOT);
+		foreach (int id in new[] { 6010, 6020, 6030 })
+		{
+			if (!city.building_info.reseach_info.id_list.Exists(t => t.id == id))
+			{
+				city.building_info.reseach_info.id_list.Add(new ReaeachClassInfo { id = id, class_type = id / 10 });
+			}
+		}
+		city.super_weapon_info = new DBSuperWeaponInfo();
+		city.progress_info.progress_info.RemoveAll(p => p.type == ProgressType.BuildingSuperWeapon);
+	}
+
+	// The view's card of a weapon type (a part of its prefab, which sets the card's type).
+	static SuperWeaponRender Card(SuperWeaponView view, int type)
+	{
+		Transform part = view.transform.Find("mask0/cards/card" + type);
+		SuperWeaponRender card = part.GetComponent<SuperWeaponRender>();
+		card.type = type;
+		Game.Frames(0.1);
+		return card;
+	}
+
+	// The city's world gets a level 1 building of type on plot placeID (if none stands there).
+	static void CityHas(CUserData city, int type, int placeID)
+	{
+		DBBuilding buildings = city.building_info;
+		if (buildings.building_list.Exists(b => b.pos == placeID))
+		{
+			return;
+		}
+		BuildingBaseInfo building = new BuildingBaseInfo();
+		building.inst = ++buildings.base_inst;
+		building.type = type;
+		building.level = 1;
+		building.pos = placeID;
+		buildings.building_list.Add(building);
+	}
+
+	// Changes the player's city in the server's world; the client learns it when it logs in again
+	// after a dropped connection.
+	static void Reload(System.Action<CUserData> change)
+	{
+		lock (Game.Server.World)
+		{
+			change(Game.Me.UserData);
+		}
+		Reconnect();
+	}
+
+	// The connection drops; the game logs in again on its own and comes back to the city with the
+	// world's data.
+	static void Reconnect()
+	{
+		SocketWrapper.Instance.Close();
+		Game.Until(() => Application.loadedLevelName == "ReconnectingScene");
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+		Game.Frames(0.5);
+	}
+
+	// Taps the building on plot placeID and returns the view it opens.
+	static T Open<T>(int placeID, string path) where T : Component
+	{
+		Game.Until(() => Game.Plot(placeID).building != null);
+		Game.Plot(placeID).building.onClick();
+		return Game.View<T>(path);
+	}
+}
