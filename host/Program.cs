@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// The start: `--server ADDRESS` (default 127.0.0.1) points the game's own settings at the server,
-/// `--data DIR` (default ~/.strategy-game) holds its saved settings; then the scenes are registered,
+/// and the chat's translator at the server's stand-in for it, `--data DIR` (default ~/.strategy-game)
+/// holds its saved settings; then the scenes are registered,
 /// InitScene is loaded and frames run until the game quits.
 /// </summary>
 public static class Program
@@ -28,6 +29,9 @@ public static class Program
 		PlayerPrefs.SetString("IP", server);
 		PlayerPrefs.SetString("CHAT_IP", server);
 		GameConfig.SOURCE_URL = "http://" + server + ":9529/";
+		Assets.Scripts.translate.AdmAuthentication.DatamarketAccessUri = GameConfig.SOURCE_URL + "translator/token";
+		TranslateManager.Detect_URL = GameConfig.SOURCE_URL + "translator/Detect";
+		TranslateManager.Translate_URL = GameConfig.SOURCE_URL + "translator/Translate";
 		Scenes.Register();
 		Application.LoadLevel("InitScene");
 		EngineLoop.Run();

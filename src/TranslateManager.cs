@@ -12,8 +12,12 @@ using Assets.Scripts.translate;
 /// </summary>
 public class TranslateManager : TInstance<TranslateManager>
 {
-	public static readonly string Detect_URL = "http://api.microsofttranslator.com/v2/Http.svc/Detect";
-	public static readonly string Translate_URL = "http://api.microsofttranslator.com/v2/Http.svc/Translate";
+	/// <summary>
+	/// The translator's addresses, like AdmAuthentication.DatamarketAccessUri; the start points
+	/// all three at the server it is given.
+	/// </summary>
+	public static string Detect_URL = "http://api.microsofttranslator.com/v2/Http.svc/Detect";
+	public static string Translate_URL = "http://api.microsofttranslator.com/v2/Http.svc/Translate";
 
 	private List<TranslateRequest> m_pRequestList = new List<TranslateRequest>();
 	private Dictionary<string, TranslateVO> m_pTranslateVODictionary = new Dictionary<string, TranslateVO>();

@@ -12,6 +12,7 @@ namespace GameServer
 	/// A small HTTP/1.1 file server on a TcpListener: GET (or HEAD) of a path under the web root
 	/// answers the file, anything else 404; the query string is ignored. server_config.xml is made
 	/// from the server's own address (PingIP reads Servers>running, Servers>login>ip, Servers>chat>ip).
+	/// The translator's paths (Translator) are answered from the query or the POSTed form.
 	/// </summary>
 	internal class HttpFiles
 	{
@@ -97,7 +98,19 @@ namespace GameServer
 
 					byte[] body = null;
 					string type = "application/octet-stream";
-					if (method == "GET" || method == "HEAD")
+					string fields = query >= 0 ? target.Substring(query + 1) : string.Empty;
+					if (method == "POST")
+					{
+						fields = readBody(stream, request);
+					}
+					string answerType;
+					string answer = Translator.Answer(path, Translator.Fields(fields), out answerType);
+					if (answer != null)
+					{
+						body = Encoding.UTF8.GetBytes(answer);
+						type = answerType;
+					}
+					else if (method == "GET" || method == "HEAD")
 					{
 						if (path == SERVER_CONFIG)
 						{
@@ -137,6 +150,33 @@ namespace GameServer
 			{
 				Server.Log("http: " + e.Message);
 			}
+		}
+
+		/// <summary>
+		/// Reads the body of Content-Length bytes that follows the head, as text.
+		/// </summary>
+		private static string readBody(NetworkStream stream, string head)
+		{
+			int length = 0;
+			foreach (string line in head.Split(new string[] { "\r\n" }, StringSplitOptions.None))
+			{
+				if (line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
+				{
+					length = int.Parse(line.Substring("Content-Length:".Length).Trim());
+				}
+			}
+			byte[] body = new byte[length];
+			int read = 0;
+			while (read < length)
+			{
+				int n = stream.Read(body, read, length - read);
+				if (n <= 0)
+				{
+					break;
+				}
+				read += n;
+			}
+			return Encoding.UTF8.GetString(body, 0, read);
 		}
 
 		/// <summary>

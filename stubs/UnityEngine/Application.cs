@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): Application, a desktop player (OSXPlayer, not the editor) on
+// Stand-in for the Unity engine (UnityEngine): Application, a desktop player (LinuxPlayer, not the editor) on
 // this machine: scene loads through EngineLoop, the machine's language, a local-network connection, and a
 // persistentDataPath the host or tests may set.
 using System;
@@ -29,7 +29,7 @@ namespace UnityEngine {
 		}
 
 		public static RuntimePlatform platform {
-			get { return RuntimePlatform.OSXPlayer; }
+			get { return RuntimePlatform.LinuxPlayer; }
 		}
 
 		public static bool isEditor {

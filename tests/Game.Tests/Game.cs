@@ -31,6 +31,9 @@ public static class Game
 		PlayerPrefs.SetString("IP", "127.0.0.1");
 		PlayerPrefs.SetString("CHAT_IP", "127.0.0.1");
 		GameConfig.SOURCE_URL = server.SourceUrl;
+		Assets.Scripts.translate.AdmAuthentication.DatamarketAccessUri = server.SourceUrl + "translator/token";
+		TranslateManager.Detect_URL = server.SourceUrl + "translator/Detect";
+		TranslateManager.Translate_URL = server.SourceUrl + "translator/Translate";
 		Application.RegisterLogCallback((condition, stack, type) =>
 		{
 			if (type == LogType.Exception)

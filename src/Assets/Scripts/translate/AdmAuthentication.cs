@@ -12,7 +12,7 @@ namespace Assets.Scripts.translate
 	/// </summary>
 	public class AdmAuthentication : TInstance<AdmAuthentication>
 	{
-		public static readonly string DatamarketAccessUri = "https://datamarket.accesscontrol.windows.net/v2/OAuth2-13";
+		public static string DatamarketAccessUri = "https://datamarket.accesscontrol.windows.net/v2/OAuth2-13";
 		
 		AdmAccessToken m_pAdmAccessToken;
 		WWW m_pWWW;

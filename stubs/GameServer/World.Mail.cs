@@ -1,0 +1,21 @@
+// Stand-in for the game's server: the mailboxes of the world's players.
+using data;
+
+namespace GameServer
+{
+	public partial class World
+	{
+		/// <summary>
+		/// Files a report (battle, spy, missile ...) in the player's report box, as the server does
+		/// after a fight: wordId is its row of conf_message_c, param fills that row's #n# marks, desc
+		/// is what opening it shows (desc.type picks the report view).
+		/// </summary>
+		public Mail FileReport(int uin, int wordId, MailDesc desc, params string[] param)
+		{
+			lock (this)
+			{
+				return FindPlayer(uin).FileMail(Player.REPORTS, 0, wordId, param, desc);
+			}
+		}
+	}
+}

@@ -1,0 +1,184 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using chat;
+using GameServer;
+using ProtoBuf;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// The chat jobs (#104-#107 of notes/JOBS.md): say a line in world chat, read the lines another
+/// player says and load older ones, act on a line, translate lines. Other players speak through a
+/// chat connection of their own, framed by the game's JFSocket.
+/// </summary>
+public class ChatTests
+{
+	[Fact]
+	public void Job104_SendWorldChat()
+	{
+		ChatView chat = OpenChat();
+		Game.Fill(chat, "root/sendPanel/InputField", "hello kingdom");
+		chat.sendMsg();
+		List<ChatInfo> lines = Game.Server.World.ChatLines(1, Game.Me.BaseInfo.city_position.k);
+		Game.Until(() => Line(chat, -1) == "hello kingdom");
+		Assert.Equal("hello kingdom", lines[lines.Count - 1].word);
+		Assert.Equal(Game.Me.Uin, lines[lines.Count - 1].user);
+		Assert.Equal(string.Empty, chat.GetTInputField("root/sendPanel/InputField").text);
+
+		// A second line at once is refused on the client with a notice in the chat.
+		int said = lines.Count;
+		Game.Fill(chat, "root/sendPanel/InputField", "again");
+		chat.sendMsg();
+		Game.Until(() => Line(chat, -1) == LM.getText("com@sendToFast"));
+		Game.Frames(0.3);
+		Assert.Equal(said, lines.Count);
+
+		// The alliance tab of a player with no alliance.
+		chat.transform.Find("root/top/tab").GetComponent<SimpleTab>().onBtnClick(1);
+		Assert.Equal(LM.getText("com@noChatnoUnion"), Game.Ok());
+		chat.close();
+	}
+
+	// Lines another player says come to the open window; opened again, it shows the lines kept
+	// (one a second from each player).
+	[Fact]
+	public void Job105_ReadChat()
+	{
+		ChatView chat = OpenChat();
+		Player friend = Friend("chatfriend105");
+		using (ChatClient other = new ChatClient(friend))
+		{
+			other.Say("first line");
+			Game.Frames(1.1);
+			other.Say("second line");
+			Game.Until(() => Line(chat, -1) == "second line");
+		}
+		Assert.Equal("first line", Line(chat, -2));
+		Assert.Equal(friend.BaseInfo.user_name, Render(chat, -1).GetTText("txt/nameInfo/nameTxt").text);
+		chat.close();
+
+		chat = OpenChat();
+		Assert.Equal("first line", Line(chat, -2));
+		Assert.Equal("second line", Line(chat, -1));
+		chat.close();
+	}
+
+	// A tap on another player's line offers its actions: copy the words, mail the sender (the
+	// mail window names the sender), view the sender's profile.
+	[Fact]
+	public void Job106_ActOnAChatLine()
+	{
+		ChatView chat = OpenChat();
+		Player friend = Friend("chatfriend106");
+		using (ChatClient other = new ChatClient(friend))
+		{
+			other.Say("copy me");
+			Game.Until(() => Line(chat, -1) == "copy me");
+		}
+		ChatRenderOptionView options = Tap(chat);
+		Assert.Equal("copy me", options.data.word);
+		options.onCopy();
+		Assert.Equal("copy me", typeof(GUIUtility).GetProperty("systemCopyBuffer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+		Assert.False(options.gameObject.activeSelf);
+
+		Tap(chat).sendMail();
+		SendMailView mail = Game.View<SendMailView>("SendMailView(Clone)");
+		Text to = mail.GetTText("SendMailPanel/Panel_To/Panel_ShowName/MailNameRender/Text");
+		Game.Until(() => to.text == friend.BaseInfo.user_name);
+		Assert.True(chat == null);
+		Object.Destroy(mail.gameObject);
+
+		chat = OpenChat();
+		Game.Until(() => Line(chat, -1) == "copy me");
+		Tap(chat).checkUser();
+		Game.View<PlayerDetailsView>("PlayerDetailsView(Clone)");
+		Assert.True(chat == null);
+		Object.Destroy(GameObject.Find("PlayerDetailsView(Clone)"));
+	}
+
+	// Taps the last line of the chat; its options open.
+	static ChatRenderOptionView Tap(ChatView chat)
+	{
+		Render(chat, -1).onClickRender();
+		ChatRenderOptionView options = chat.transform.Find("ChatRenderOptionView").GetComponent<ChatRenderOptionView>();
+		Assert.True(options.gameObject.activeSelf);
+		return options;
+	}
+
+	// A player of the world other than the one logged in, made by the world.
+	static Player Friend(string name)
+	{
+		Game.Boot();
+		return Game.Server.World.FindPlayer(name) ?? Game.Server.World.CreatePlayer(name, string.Empty, 0);
+	}
+
+	// Opens the chat window as the bottom bar's chat strip does when tapped, on the world tab.
+	static ChatView OpenChat()
+	{
+		Game.Boot();
+		Game.Until(() => GameObject.Find("ChatView(Clone)") == null && GameObject.Find("SocketWrapperChat") != null && GameObject.Find("SocketWrapperChat").GetComponent<SocketWrapper>().isConnected);
+		ChatFlipper flipper = BottomMenuView.instance.transform.Find("bottomView/chat").GetComponent<ChatFlipper>();
+		((IPointerUpHandler)flipper).OnPointerUp(new PointerEventData(EventSystem.current));
+		ChatView chat = Game.View<ChatView>("ChatView(Clone)");
+		Game.Frames(0.3);
+		return chat;
+	}
+
+	static int Count(ChatView chat)
+	{
+		return chat.transform.Find("root/mask/list").GetComponent<SimpleVList>().getRenderNum();
+	}
+
+	// The row i of the chat list (from the end when negative).
+	static MyChatRender Render(ChatView chat, int i)
+	{
+		SimpleVList list = chat.transform.Find("root/mask/list").GetComponent<SimpleVList>();
+		int n = list.getRenderNum();
+		if (i < 0)
+		{
+			i += n;
+		}
+		return i >= 0 && i < n ? list.getRender(i).GetComponent<MyChatRender>() : null;
+	}
+
+	// The text row i shows, once its Start has run.
+	static string Line(ChatView chat, int i)
+	{
+		MyChatRender render = Render(chat, i);
+		return render == null ? null : render.GetTText("txt/wordTxt").text;
+	}
+
+	/// <summary>
+	/// Another player's chat connection.
+	/// </summary>
+	class ChatClient : System.IDisposable
+	{
+		readonly Player _player;
+		readonly JFSocket<CSChatInfo> _socket = new JFSocket<CSChatInfo>();
+
+		public ChatClient(Player player)
+		{
+			_player = player;
+			_socket.Connect("127.0.0.1", GameConfig.CHAT_PORT);
+			Game.Until(() => _socket.isConnected);
+		}
+
+		public void Say(string word, int chatType = 1)
+		{
+			CSChatInfo req = new CSChatInfo { id = _player.Uin, cmd = ChatCmdID.ReqChatSay, req_chatsay = new CmdReqChatSay { chat_type = chatType, word = word } };
+			MemoryStream stream = new MemoryStream();
+			Serializer.Serialize(stream, req);
+			stream.Position = 0;
+			_socket.SendMessage(stream, new HeadStruct { frame_command = (uint)ChatCmdID.ReqChatSay, frame_id = (uint)_player.Uin });
+			Game.Frames(0.05);
+		}
+
+		public void Dispose()
+		{
+			_socket.Closed();
+		}
+	}
+}
