@@ -1,4 +1,4 @@
-// Stand-in for the Helpshift SDK: HelpshiftSdk, the support desk; it shows and sends nothing.
+// Stand-in for the Helpshift SDK: HelpshiftSdk, the support desk; it sends nothing and logs what it would show.
 namespace Helpshift {
 	public class HelpshiftSdk {
 		static HelpshiftSdk instance;
@@ -20,6 +20,7 @@ namespace Helpshift {
 		}
 
 		public void showFAQs() {
+			System.Console.WriteLine("[Helpshift] FAQ");
 		}
 
 		public void showAlertToRateAppWithURL(string url) {
