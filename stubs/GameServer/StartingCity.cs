@@ -88,7 +88,11 @@ namespace GameServer
 			c.city_score = 120;
 			user.city_count = c;
 
+			// The first prize box opens at once and holds item 1 of items_c.
 			user.reward_info = new DBReward();
+			user.reward_info.begin_time = now;
+			user.reward_info.last_get_time = now;
+			user.reward_info.gift_id = 1;
 			user.mission_info = new DBMissionData();
 			user.defence_info = new DBDefenceInfo();
 			user.union_user_info = new DBUnionUserData();

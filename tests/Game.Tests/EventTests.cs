@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using data;
+using GameServer;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// The events, rankings and daily reward jobs (#112-#115 of notes/JOBS.md) and the tutorial (#116).
+/// </summary>
+public class EventTests
+{
+	[Fact]
+	public void Job114_LoginNoticesAndTheDailyGift()
+	{
+		Game.Boot();
+		Player me = Game.Me;
+		me.BaseInfo.login_gift_flag = 0;
+		me.BaseInfo.login_day = 2;
+		StartAgain();
+		ulong stone = LoginService.Instance.getSourceNum(3);
+		int items = me.ItemCount(102);
+		GameObject.Find("QuickHintView/pShortcutPanel/NoticeBtn").GetComponent<NoticeBtn>().OnBtnClick();
+		NoticePopUpView notice = Game.View<NoticePopUpView>("NoticePopUpView(Clone)");
+		Game.Until(() => notice.GetTUI<SimpleVList>("Panel/Mask/List").getRenderNum() > 0);
+		Assert.Equal(LM.getText("com@receive"), notice.GetTText("Panel/Panel_Gift/Button_Get/Text").text);
+
+		notice.OnGetBtnClick();
+		ShowAwardListView awards = Game.View<ShowAwardListView>("ShowAwardListView(Clone)");
+		Assert.Equal(LM.getText("LoginGift@Success"), awards.GetTText("Panel/Panel_Title/Text").text);
+		Assert.Equal(3, awards.GetTUI<SimpleVList>("Panel/Mask/List").getRenderNum());
+		Assert.Equal(LM.getText("com@Received"), notice.GetTText("Panel/Panel_Gift/Button_Get/Text").text);
+		Assert.Equal(items + 2, me.ItemCount(102));
+		Assert.Equal(items + 2, PackService.GetInstance.GetUserItemCountByID(102));
+		Assert.Equal(stone + 5000, me.BaseInfo.source3);
+		Game.Until(() => LoginService.Instance.getSourceNum(3) == stone + 5000);
+		Assert.Equal(1, me.BaseInfo.login_gift_flag);
+
+		// A second claim the same day: the server's refusal, then the gift's own message.
+		notice.OnGetBtnClick();
+		Assert.Equal(ServerErrorProxy.instance.getErrMsg(ResultCode.INVALID_REQUEST), Game.Ok());
+		Assert.Equal(LM.getText("LoginGift@Fail"), Game.Ok());
+	}
+
+	// The prize box gives its item once its wait is over; a server gift given by the world shows on the
+	// next start and gives its awards.
+	[Fact]
+	public void Job115_PrizeBoxAndServerGift()
+	{
+		Game.Boot();
+		Player me = Game.Me;
+		me.UserData.reward_info.last_get_time = World.Now - 100;
+		me.UserData.reward_info.gift_id = 2;
+		Game.Server.World.GiveServerGift(me, 1, new AwardInfo { type = AwardType.AWARD_CASH, param = 50 }, new AwardInfo { type = AwardType.AWARD_ITEM, id = 3, param = 2 });
+		StartAgain();
+		int boxItems = me.ItemCount(2);
+		int giftItems = me.ItemCount(3);
+		int cash = me.BaseInfo.cash;
+
+		GameObject.Find("QuickHintView/pShortcutPanel/PrizeBox").GetComponent<PrizeBox>().OnClick();
+		PrizeDialogView prize = Game.View<PrizeDialogView>("PrizeDialogView(Clone)");
+		Game.Frames(0.1);
+		Assert.Equal(ItemConfProxy.GetInstance.GetItemVOByID(2).strName, prize.transform.Find("Dialog/countdown/Text").GetComponent<Text>().text);
+		prize.okBtnOnClick();
+		Assert.Equal(LM.getText("com@GetUnionGiftSuccess") + ItemConfProxy.GetInstance.GetItemVOByID(2).strName, Game.Hint());
+		Assert.Equal(boxItems + 1, me.ItemCount(2));
+		Assert.Equal(boxItems + 1, PackService.GetInstance.GetUserItemCountByID(2));
+		Assert.Equal(1, me.UserData.reward_info.get_times);
+
+		QuickHintView hints = GameObject.Find("QuickHintView").GetComponent<QuickHintView>();
+		hints.pGiftPanel.GetComponent<GiftBtn>().onClick();
+		GiftDialogView gift = Game.View<GiftDialogView>("GiftDialogView(Clone)");
+		Assert.Equal(ServerGiftProxy.instance.getDescVOByID(1).name, gift.GetTText("Dialog/titleTxt").text);
+		gift.okBtnOnClick();
+		ShowAwardListView awards = Game.View<ShowAwardListView>("ShowAwardListView(Clone)");
+		Assert.Equal(2, awards.GetTUI<SimpleVList>("Panel/Mask/List").getRenderNum());
+		Assert.Equal(cash + 50, me.BaseInfo.cash);
+		Assert.Equal(cash + 50, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
+		Assert.Equal(giftItems + 2, PackService.GetInstance.GetUserItemCountByID(3));
+		Assert.Empty(me.UserData.sys_reward.reward_list);
+		Assert.Null(hints.pGiftPanel.GetComponent<GiftBtn>().data);
+	}
+
+	// The game quit; it is started again on the same saved settings.
+	static void StartAgain()
+	{
+		Application.LoadLevel("InitScene");
+		Game.Until(() => Application.loadedLevelName != "BuildingScene");
+		Game.Until(Game.CityBuilt, 30);
+	}
+}
