@@ -63,10 +63,24 @@ public class JFSocket<T> where T : class, new()
 		IPAddress mIp = IPAddress.Parse(ip);
 		IPEndPoint endPoint = new IPEndPoint(mIp, port);
 
-		IAsyncResult result = clientSocket.BeginConnect(endPoint, new AsyncCallback(connectCallback), clientSocket);
+		IAsyncResult result;
+		try
+		{
+			result = clientSocket.BeginConnect(endPoint, new AsyncCallback(connectCallback), clientSocket);
+		}
+		catch (ObjectDisposedException)
+		{
+			return;
+		}
 		// Waits up to five seconds; connect events fire on this worker thread, not Unity's main
 		// thread.
 		bool success = result.AsyncWaitHandle.WaitOne(TIME_OUT, false);
+		// A newer Connect has closed this attempt: its Thread.Abort, which ends this thread on Mono,
+		// is not supported on .NET, so the attempt ends here.
+		if (_threadConnect != Thread.CurrentThread || clientSocket == null)
+		{
+			return;
+		}
 		if (!success) {
 			if (OnConnectFail != null) {
 				OnConnectFail();

@@ -14,7 +14,7 @@ public class EventTests
 	public void Job114_LoginNoticesAndTheDailyGift()
 	{
 		Game.Boot();
-		Player me = Game.Me;
+		Player me = NextLogin();
 		me.BaseInfo.login_gift_flag = 0;
 		me.BaseInfo.login_day = 2;
 		StartAgain();
@@ -48,7 +48,7 @@ public class EventTests
 	public void Job115_PrizeBoxAndServerGift()
 	{
 		Game.Boot();
-		Player me = Game.Me;
+		Player me = NextLogin();
 		me.UserData.reward_info.last_get_time = World.Now - 100;
 		me.UserData.reward_info.gift_id = 2;
 		Game.Server.World.GiveServerGift(me, 1, new AwardInfo { type = AwardType.AWARD_CASH, param = 50 }, new AwardInfo { type = AwardType.AWARD_ITEM, id = 3, param = 2 });
@@ -79,6 +79,12 @@ public class EventTests
 		Assert.Equal(giftItems + 2, PackService.GetInstance.GetUserItemCountByID(3));
 		Assert.Empty(me.UserData.sys_reward.reward_list);
 		Assert.Null(hints.pGiftPanel.GetComponent<GiftBtn>().data);
+	}
+
+	// The player the next start logs in as (the saved account).
+	static Player NextLogin()
+	{
+		return Game.Server.World.FindPlayer(Game.User.name);
 	}
 
 	// The game quit; it is started again on the same saved settings.
