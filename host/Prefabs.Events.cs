@@ -11,6 +11,10 @@ public static partial class Prefabs
 		Cells("ui/alliance/ChooseLangView", "mask/list", typeof(LangRender));
 		Cells("ui/notice/ShowAwardListView", "Panel/Mask/List", typeof(AwardInfoRender));
 		Cells("ui/notice/NoticePopUpView", "Panel/Mask/List", typeof(NoticePopUpRender));
+		Cells("ui/setting/rankinglist/RankingListMainView", "Panel/Panel/Mask/List", typeof(RankingListMainRender));
+		Cells("ui/setting/rankinglist/RankingDetalView", "Panel/Panel/Mask/List", typeof(RankingDetalRender));
+		// The medals of the first three rows.
+		EngineLoop.AddPrefab("cells/RankingDetalRender", cell => cell.GetComponent<RankingDetalRender>().RankSprite = new[] { Resources.Load<Sprite>("rank1"), Resources.Load<Sprite>("rank2"), Resources.Load<Sprite>("rank3") });
 		// The login gift's icon in each language, and its three award slots.
 		EngineLoop.AddPrefab("ui/notice/NoticePopUpView", prefab =>
 		{

@@ -1,4 +1,5 @@
 // Stand-in for the game's server: the answers of the events, rankings, daily rewards and tutorial jobs.
+using System;
 using System.Collections.Generic;
 using data;
 
@@ -18,6 +19,125 @@ namespace GameServer
 			_answers[CmdID.ReqGetAwardInfo] = prizeBoxInfo;
 			_answers[CmdID.ReqGetSysRward] = serverGift;
 			_answers[CmdID.ReqGuideSet] = guideSet;
+			_answers[CmdID.ReqAllianceRankInfo] = rankings;
+			_answers[CmdID.ReqSpecialRank] = specialRank;
+		}
+
+		/// <summary>
+		/// The value a player (rankings of type 0) or an alliance (type 1) is ranked by in each
+		/// ranking of conf_ranklist_c: power, kills, stronghold level, hero level, battles won (%);
+		/// an alliance's power, kills and gift score.
+		/// </summary>
+		private static int rankValue(int rankId, Player p)
+		{
+			CUserData u = p.UserData;
+			switch (rankId)
+			{
+				case 1:
+					return u.city_count.city_score;
+				case 2:
+					return u.hero_count.army_destroy;
+				case 3:
+					return u.base_info.level;
+				case 4:
+					return u.hero_info.hero_level;
+				default:
+					int battles = u.hero_count.win_count + u.hero_count.lose_count;
+					return battles == 0 ? 0 : u.hero_count.win_count * 100 / battles;
+			}
+		}
+
+		private int rankValue(int rankId, DBUnionData alliance)
+		{
+			if (rankId == 103)
+			{
+				return alliance.gift_score;
+			}
+			int sum = 0;
+			foreach (DBUnionUser member in alliance.user_list)
+			{
+				Player p = _world.FindPlayer(member.user_id);
+				sum += p == null ? 0 : rankValue(rankId == 101 ? 1 : 2, p);
+			}
+			return sum;
+		}
+
+		/// <summary>
+		/// One ranking of the kingdom, best first: (id, value) of every player or alliance.
+		/// </summary>
+		private List<CmdAllianceInfo> ranking(int rankId, int kingdom)
+		{
+			List<CmdAllianceInfo> rows = new List<CmdAllianceInfo>();
+			if (RankingListConfProxy.GetInstance.GetRankingListVOByID(rankId).nType == 1)
+			{
+				foreach (DBUnionData a in _world.Alliances)
+				{
+					rows.Add(new CmdAllianceInfo { alliance_id = a.union_id, alliance_value = rankValue(rankId, a) });
+				}
+			}
+			else
+			{
+				foreach (Player p in _world.Players.Values)
+				{
+					if (p.BaseInfo.base_k == kingdom)
+					{
+						rows.Add(new CmdAllianceInfo { alliance_id = p.Uin, alliance_value = rankValue(rankId, p) });
+					}
+				}
+			}
+			rows.Sort((a, b) => b.alliance_value != a.alliance_value ? b.alliance_value - a.alliance_value : a.alliance_id - b.alliance_id);
+			for (int i = 0; i < rows.Count; i++)
+			{
+				rows[i].rank = i + 1;
+			}
+			return rows;
+		}
+
+		/// <summary>
+		/// The first rank_num rows of each asked ranking.
+		/// </summary>
+		private CsInfo rankings(FrameConnection c, CsInfo req)
+		{
+			CmdReqRankInfo r = req.ext_info != null ? req.ext_info.req_alliance_rank : null;
+			if (r == null)
+			{
+				return reply(CmdID.RspAllianceRankInfo, ResultCode.INVALID_REQUEST);
+			}
+			CsInfo rsp = reply(CmdID.RspAllianceRankInfo);
+			rsp.ext_info = new CsExtInfo();
+			rsp.ext_info.rsp_alliance_rank = new CmdRspRankInfo();
+			foreach (int id in r.rank_id)
+			{
+				CmdAllianceRankInfo rank = new CmdAllianceRankInfo();
+				rank.rank_id = id;
+				List<CmdAllianceInfo> rows = ranking(id, r.server_id);
+				rank.alliance_info.AddRange(rows.GetRange(0, Math.Min(r.rank_num, rows.Count)));
+				rsp.ext_info.rsp_alliance_rank.alliance_rank_info.Add(rank);
+			}
+			return rsp;
+		}
+
+		/// <summary>
+		/// The row of one player or alliance (id) in each asked ranking.
+		/// </summary>
+		private CsInfo specialRank(FrameConnection c, CsInfo req)
+		{
+			CmdReqSpecialRank r = req.ext_info1 != null ? req.ext_info1.req_special_rank : null;
+			if (r == null)
+			{
+				return reply(CmdID.RspSpecialRank, ResultCode.INVALID_REQUEST);
+			}
+			CsInfo rsp = reply(CmdID.RspSpecialRank);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_special_rank = new CmdRspSpecialRank();
+			foreach (int id in r.rank_id)
+			{
+				CmdAllianceRankInfo rank = new CmdAllianceRankInfo();
+				rank.rank_id = id;
+				rank.alliance_info.AddRange(ranking(id, r.server_id).FindAll(row => row.alliance_id == r.id));
+				rsp.ext_info1.rsp_special_rank.alliance_rank_info.Add(rank);
+			}
+			return rsp;
 		}
 
 		/// <summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using data;
 using GameServer;
 using UnityEngine;
@@ -79,6 +80,37 @@ public class EventTests
 		Assert.Equal(giftItems + 2, PackService.GetInstance.GetUserItemCountByID(3));
 		Assert.Empty(me.UserData.sys_reward.reward_list);
 		Assert.Null(hints.pGiftPanel.GetComponent<GiftBtn>().data);
+	}
+
+	// A stronger player of the kingdom, in an alliance, leads the power rankings of players and of
+	// alliances; the detail shows the whole ranking and my own place.
+	[Fact]
+	public void Job113_Leaderboards()
+	{
+		Game.Boot();
+		World world = Game.Server.World;
+		Player rival = world.CreatePlayer("rival113", "", 0);
+		rival.UserData.city_count.city_score = Game.Me.UserData.city_count.city_score + 1000;
+		world.CreateAlliance(rival, "Rivals", "RIV");
+
+		BasicSettingView.create().onRank();
+		RankingListMainView main = Game.View<RankingListMainView>("RankingListMainView(Clone)");
+		SimpleVList list = main.GetTUI<SimpleVList>("Panel/Panel/Mask/List");
+		Game.Until(() => list.getRenderNum() == 5 && list.getRender(0).GetComponent<RankingListMainRender>().GetTText("Text_Desc").text == "[RIV] " + rival.BaseInfo.user_name);
+		RankingListMainRender power = list.getRender(0).GetComponent<RankingListMainRender>();
+		Assert.Equal(RankingListConfProxy.GetInstance.GetRankingListVOByID(1).strName, power.GetTText("Text_Name").text);
+		Assert.Equal(rival.UserData.city_count.city_score.ToString("N0"), power.GetTText("Text_Point").text);
+
+		power.OnPointerClick(null);
+		RankingDetalView detail = Game.View<RankingDetalView>("RankingDetalView(Clone)");
+		SimpleVList rows = detail.GetTUI<SimpleVList>("Panel/Panel/Mask/List");
+		Game.Until(() => rows.getRenderNum() >= 2 && rows.getRender(0).GetComponent<RankingDetalRender>().GetTText("Text_Name").text == "[RIV] " + rival.BaseInfo.user_name);
+		int mine = 1 + world.Players.Values.Count(p => p.BaseInfo.base_k == Game.Me.BaseInfo.base_k && p.UserData.city_count.city_score > Game.Me.UserData.city_count.city_score);
+		Assert.Equal(LM.getText("com@MyRank", mine.ToString("N0")), detail.GetTText("Panel/Panel_MyInfo/Text").text);
+
+		main.GetTUI<SimpleTab>("Panel/TabPanel").onBtnClick(1);
+		Game.Until(() => list.getRenderNum() == 3 && list.getRender(0).GetComponent<RankingListMainRender>().GetTText("Text_Desc").text == "[RIV] Rivals");
+		Assert.Equal(RankingListConfProxy.GetInstance.GetRankingListVOByID(101).strName, list.getRender(0).GetComponent<RankingListMainRender>().GetTText("Text_Name").text);
 	}
 
 	// The player the next start logs in as (the saved account).
