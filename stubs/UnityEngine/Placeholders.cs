@@ -2,7 +2,8 @@
 // parts. A missing child looked up on a placeholder is made as a placeholder child; a component added to a
 // placeholder gets its null serialized fields filled (a component or GameObject as a placeholder child named
 // after the field, an asset as a blank asset; a type already on the chain above stays null; as Unity's loading
-// leaves them, null arrays and lists become empty, strings "" and serializable classes new).
+// leaves them, null arrays and lists become empty, strings "" and serializable classes new; arrays of art
+// hold blank assets).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -10,6 +11,7 @@ using System.Reflection;
 namespace UnityEngine {
 	internal static class Placeholders {
 		private const int MaxDepth = 12;
+		private const int ArtCount = 32;
 
 		internal static Transform CreateChild(Transform parent, string name) {
 			GameObject owner = parent.m_GameObject;
@@ -40,8 +42,8 @@ namespace UnityEngine {
 				Type type = field.FieldType;
 				object value = field.GetValue(component);
 				if (type.IsArray) {
-					if (value == null && type.GetArrayRank() == 1) {
-						field.SetValue(component, Array.CreateInstance(type.GetElementType(), 0));
+					if ((value == null || ((Array)value).Length == 0) && type.GetArrayRank() == 1) {
+						field.SetValue(component, BlankArray(type.GetElementType(), field.Name));
 					}
 					continue;
 				}
@@ -89,6 +91,17 @@ namespace UnityEngine {
 					}
 				}
 			}
+		}
+
+		// An array of art (sprites, textures, sounds ...) holds ArtCount blank assets, since the game indexes
+		// such arrays by kind or level; an array of anything else stays empty.
+		static Array BlankArray(Type element, string name) {
+			bool art = typeof(Object).IsAssignableFrom(element) && !element.IsAbstract && element != typeof(GameObject) && !typeof(Component).IsAssignableFrom(element);
+			Array array = Array.CreateInstance(element, art ? ArtCount : 0);
+			for (int i = 0; i < array.Length; i++) {
+				array.SetValue(Blank(element, name + i), i);
+			}
+			return array;
 		}
 
 		// A class Unity serializes by value (and so never leaves null in a loaded object).
