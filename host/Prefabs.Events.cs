@@ -13,12 +13,21 @@ public static partial class Prefabs
 		Cells("ui/notice/NoticePopUpView", "Panel/Mask/List", typeof(NoticePopUpRender));
 		Cells("ui/setting/rankinglist/RankingListMainView", "Panel/Panel/Mask/List", typeof(RankingListMainRender));
 		Cells("ui/setting/rankinglist/RankingDetalView", "Panel/Panel/Mask/List", typeof(RankingDetalRender));
-		// The medals of the first three rows.
-		EngineLoop.AddPrefab("cells/RankingDetalRender", cell => cell.GetComponent<RankingDetalRender>().RankSprite = new[] { Resources.Load<Sprite>("rank1"), Resources.Load<Sprite>("rank2"), Resources.Load<Sprite>("rank3") });
-		// The login gift's icon in each language, and its three award slots.
+		Cells("ui/event/EventMainView", "Mask/List", typeof(EventMainRender));
+		// The event view's rows: the panel of each kind of event (types 1-4), then a history row.
+		EngineLoop.AddPrefab("ui/event/EventView", prefab => prefab.transform.Find("Mask/List").gameObject.AddComponent<EventVList>().RenderPrefabs = new[]
+		{
+			Resources.Load<GameObject>("cells/KingdomEventInfoPanel"), Resources.Load<GameObject>("cells/AllianceEventInfoPanel"),
+			Resources.Load<GameObject>("cells/PersonEventInfoPanel"), Resources.Load<GameObject>("cells/ChallengeEventInfoPanel"),
+			Resources.Load<GameObject>("cells/EventHistoryRender")
+		});
+		Cells("cells/PersonEventInfoPanel", "Panel_1/EventFuncPanel", typeof(EventFuncRender));
+		Cells("cells/PersonEventInfoPanel", "EventAwardPanel/List", typeof(EventAwardRender));
+		// The colours of the time left before and after an event's start.
+		EngineLoop.AddPrefab("cells/PersonEventInfoPanel", cell => cell.transform.Find("Panel_1/EventInfoPanel").gameObject.AddComponent<EventInfoPanel>().StatusColor = new[] { Color.green, Color.red });
+		// The login gift's three award slots.
 		EngineLoop.AddPrefab("ui/notice/NoticePopUpView", prefab =>
 		{
-			prefab.GetComponent<NoticePopUpView>().pSprites = new[] { Resources.Load<Sprite>("en"), Resources.Load<Sprite>("zh"), Resources.Load<Sprite>("ar") };
 			Transform slots = prefab.transform.Find("Panel/Panel_Gift/Panel");
 			for (int i = 1; i <= 3; i++)
 			{

@@ -20,6 +20,7 @@ namespace GameServer
 			_answers[CmdID.ReqGetSysRward] = serverGift;
 			_answers[CmdID.ReqGuideSet] = guideSet;
 			_answers[CmdID.ReqAllianceRankInfo] = rankings;
+			_answers[CmdID.ReqGetEventInfo] = eventInfo;
 			_answers[CmdID.ReqSpecialRank] = specialRank;
 		}
 
@@ -137,6 +138,24 @@ namespace GameServer
 				rank.alliance_info.AddRange(ranking(id, r.server_id).FindAll(row => row.alliance_id == r.id));
 				rsp.ext_info1.rsp_special_rank.alliance_rank_info.Add(rank);
 			}
+			return rsp;
+		}
+
+		/// <summary>
+		/// The rules, rewards and sections of a running event.
+		/// </summary>
+		private CsInfo eventInfo(FrameConnection c, CsInfo req)
+		{
+			CmdReqGetEventInfo r = req.ext_info1 != null ? req.ext_info1.req_get_event_info : null;
+			EventInfo info = r == null ? null : _world.FindEvent(r.event_type);
+			if (info == null)
+			{
+				return reply(CmdID.RspGetEventInfo, ResultCode.INVALID_REQUEST);
+			}
+			CsInfo rsp = reply(CmdID.RspGetEventInfo);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_get_event_info = new CmdRspGetEventInfo();
+			rsp.ext_info1.rsp_get_event_info.event_info = info;
 			return rsp;
 		}
 

@@ -450,13 +450,15 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// No event runs: an empty list, which EventService takes without an alert.
+		/// The events the world runs (World.StartEvent); none, an empty list, which EventService
+		/// takes without an alert.
 		/// </summary>
 		private CsInfo eventList()
 		{
 			CsInfo rsp = reply(CmdID.RspGetEventList);
 			rsp.ext_info1 = new CsExtInfo1();
 			rsp.ext_info1.rsp_get_event_list = new CmdRspGetEventList();
+			rsp.ext_info1.rsp_get_event_list.event_base_info.AddRange(_world.EventTimes);
 			return rsp;
 		}
 

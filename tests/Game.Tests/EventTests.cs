@@ -82,6 +82,44 @@ public class EventTests
 		Assert.Null(hints.pGiftPanel.GetComponent<GiftBtn>().data);
 	}
 
+	// A personal event the world runs shows in the event list; its view shows my points, the point
+	// tiers' rewards and the ways to score.
+	[Fact]
+	public void Job112_FollowAnEvent()
+	{
+		Game.Boot();
+		World world = Game.Server.World;
+		Player me = NextLogin();
+		EventInfo info = new EventInfo { event_id = 7, type = (int)EventConst.EventTypePersional, diff_type = 1, person_event_info = new PersonEventInfo() };
+		info.point_type.AddRange(new[] { 1, 2 });
+		info.point_ratio.AddRange(new[] { 10, 20 });
+		info.person_event_info.point_section.AddRange(new[] { 500, 1000, 2000 });
+		info.person_event_info.prize.AddRange(new[] { 1, 2, 3 });
+		info.person_event_info.rank_section.Add(new RankSection { min = 1, max = 10 });
+		info.person_event_info.rank_gift.Add(6);
+		world.StartEvent(info, 3600);
+		world.SetEventPoints(me, info.type, 750);
+		StartAgain();
+
+		GameObject.Find("QuickHintView").GetComponent<QuickHintView>().pEventPanel.GetComponent<EventPanel>().OnPanelClick();
+		SimpleVList events = Game.View<EventMainView>("EventMainView(Clone)").GetTUI<SimpleVList>("Mask/List");
+		Game.Until(() => events.getRenderNum() == 1);
+		EventMainRender row = events.getRender(0).GetComponent<EventMainRender>();
+		Game.Frames(0.1);
+		Assert.Equal(LM.getText("com@PersionEvent"), row.GetTText("LayOut/Text_Name").text);
+		Assert.Equal(LM.getText("com@Active"), row.GetTText("LayOut/Text_Status").text);
+
+		row.OnPointerClick(null);
+		SimpleVList panels = Game.View<EventView>("EventView(Clone)").GetTUI<SimpleVList>("Mask/List");
+		Game.Until(() => panels.getRenderNum() == 1);
+		Game.Frames(0.1);
+		PersonEventInfoPanel panel = panels.getRender(0).GetComponent<PersonEventInfoPanel>();
+		Assert.Equal("750", panel.GetTText("Panel_1/EventInfoPanel/Text_Point").text);
+		Assert.Equal(3, panel.GetTUI<SimpleVList>("EventAwardPanel/List").getRenderNum());
+		Assert.Equal(2, panel.GetTUI<SimpleVList>("Panel_1/EventFuncPanel").getRenderNum());
+		Assert.Equal("2,000", panel.GetTText("RankAwardPanel/Panel_RankSlider/Text").text);
+	}
+
 	// A stronger player of the kingdom, in an alliance, leads the power rankings of players and of
 	// alliances; the detail shows the whole ranking and my own place.
 	[Fact]
