@@ -14,5 +14,8 @@ namespace GameServer
 		public const int NO_SUCH_ACCOUNT = 4;
 		public const int NAME_TAKEN = 5;
 		public const int INVALID_REQUEST = 6;
+		public const int NOT_ENOUGH_RESOURCES = 7;
+		public const int NOT_ENOUGH_GEMS = 8;
+		public const int NOT_ENOUGH_ITEMS = 9;
 	}
 }

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// The lists of the city's building views: the building picker, a building's requirements and
+/// rewards, a building's information table, and the speed-up offers for a timer.
+/// </summary>
+public static partial class Prefabs
+{
+	static partial void building()
+	{
+		Cells("ui/building/ChooseBuildingView", "mask/list", typeof(ChooseBuildingRender));
+		Cells("ui/building/ChooseBuildingView", "mask/list/fixedBuildings", typeof(ChooseBuildingRender));
+		Cells("ui/building/BuildingDetailView", "mask/content/requireList", typeof(BuildingRequireRender));
+		Cells("ui/building/BuildingDetailView", "mask/content/rewardList", typeof(BuildingRewardRender));
+		Cells("ui/building/information/CommonInfoView", "MoreInformation/Mask/List", typeof(CommonInfoRender));
+		// A table's cell is itself the list of its rows.
+		EngineLoop.AddPrefab("cells/CommonInfoRender", prefab =>
+		{
+			prefab.GetComponent<SimpleVList>().renderPrefab = Resources.Load<GameObject>("cells/CommonInfoSubRender");
+		});
+		Cells("ui/quickbuy/QuickBuyItemView", "LayOut/Panel/Mask/List", typeof(QuickBuyItemRender), typeof(QuickBuyItemVList));
+	}
+}
