@@ -54,7 +54,7 @@ namespace GameServer
 			Cost cost = workCost(conf, r.quick != 0);
 			if (!p.Pay(cost))
 			{
-				return reply(CmdID.RspBuild, r.quick != 0 ? ResultCode.NOT_ENOUGH_GEMS : ResultCode.NOT_ENOUGH_RESOURCES);
+				return reply(CmdID.RspBuild, r.quick != 0 ? ResultCode.NOT_ENOUGH_CASH : ResultCode.NOT_ENOUGH_RESOURCES);
 			}
 			DBBuilding buildings = p.UserData.building_info;
 			BuildingBaseInfo b = new BuildingBaseInfo();
@@ -94,7 +94,7 @@ namespace GameServer
 			Cost cost = workCost(next, r.quick != 0);
 			if (!p.Pay(cost))
 			{
-				return reply(CmdID.RspBuildUpdate, r.quick != 0 ? ResultCode.NOT_ENOUGH_GEMS : ResultCode.NOT_ENOUGH_RESOURCES);
+				return reply(CmdID.RspBuildUpdate, r.quick != 0 ? ResultCode.NOT_ENOUGH_CASH : ResultCode.NOT_ENOUGH_RESOURCES);
 			}
 			CsInfo rsp = reply(CmdID.RspBuildUpdate);
 			rsp.rsp_build_update = new CmdRspBuildUpdate();
@@ -140,7 +140,7 @@ namespace GameServer
 			{
 				if (!takeItemOrGems(p, r.item_id))
 				{
-					return reply(CmdID.RspBuildCancel, ResultCode.NOT_ENOUGH_GEMS);
+					return reply(CmdID.RspBuildCancel, ResultCode.NOT_ENOUGH_CASH);
 				}
 				p.UserData.building_info.building_list.Remove(b);
 				rsp.rsp_build_cancel.building_info = emptyPlot(b.pos);
@@ -169,7 +169,7 @@ namespace GameServer
 			}
 			if (!takeItemOrGems(p, MOVE_ITEM))
 			{
-				return reply(CmdID.RspBuildMove, ResultCode.NOT_ENOUGH_GEMS);
+				return reply(CmdID.RspBuildMove, ResultCode.NOT_ENOUGH_CASH);
 			}
 			from.pos = r.to_pos;
 			if (to != null)
