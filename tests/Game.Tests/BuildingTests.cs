@@ -234,39 +234,59 @@ public class BuildingTests
 		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.cash == me.BaseInfo.cash);
 	}
 
-	// A running build is sped up from the timer row of a building panel: the speed-up item takes its
-	// seconds off (here the rest of the timer) and the building stands. (The free speed-up is in
-	// Job11.)
+	// A running build is sped up from the timer row of a building panel: an owned speed-up item
+	// takes its seconds off (here the rest of the timer) and the building stands; one not owned is
+	// bought with gems and used. (The free speed-up is in Job11.)
 	[Fact]
-	public void Job15_SpeedUpATimerWithAnItem()
+	public void Job15_SpeedUpATimerWithAnItemOrGems()
 	{
 		Boot();
 		Player me = Game.Me;
-		Game.Server.Grant(me.Uin, new Cost { source1 = 1000, source2 = 1000 }, 101, 2);
+		Game.Server.Grant(me.Uin, new Cost { source1 = 1000, source2 = 1000, cash = 1000 }, 101, 1);
+		int owned = me.ItemCount(101);
+		BuildingArea plot = SpeedUp(101, LM.getText("com@use"));
+		Assert.Equal(owned - 1, me.ItemCount(101));
+		Assert.Equal(owned - 1, PackService.GetInstance.GetUserItemCountByID(101));
+		Assert.Equal(0, ServerBuilding(plot).status);
+
+		int gems = me.BaseInfo.cash;
+		int price = ItemConfProxy.GetInstance.GetItemVOByID(102).nPrice;
+		lock (Game.Server.World)
+		{
+			me.AddItem(102, -me.ItemCount(102));
+		}
+		plot = SpeedUp(102, LM.getText("com@buyAndUse"));
+		Assert.Equal(gems - price, me.BaseInfo.cash);
+		Assert.Equal(0, me.ItemCount(102));
+		Assert.Equal(0, ServerBuilding(plot).status);
+	}
+
+	// Starts a timed build of a mine, speeds it up with item from the quick-buy panel that the timer
+	// row of another plot's building panel opens (its button reads label), and waits for the mine.
+	static BuildingArea SpeedUp(int item, string label)
+	{
 		BuildingArea plot = EmptyPlot();
 		Detail(plot, MINE).build();
 		Game.Until(() => plot.building != null);
 		ProgressInfo timer = plot.building.data.progressInfo;
-
 		BuildingDetailView detail = Detail(EmptyPlot(), FARM);
 		BuildingRequireRender row = null;
 		Game.Until(() => (row = Array.Find(detail.GetComponentsInChildren<BuildingRequireRender>(), r => ((BuildingRequirementVO)r.data).progressInfo != null)) != null);
 		row.getStuff();
 		QuickBuyItemView quickBuy = Game.View<QuickBuyItemView>("QuickBuyItemView(Clone)");
-		QuickBuyItemRender item = null;
-		Game.Until(() => (item = Array.Find(quickBuy.GetComponentsInChildren<QuickBuyItemRender>(), r => r.data is ShopItemVO && ((ShopItemVO)r.data).pItemVO.nID == 101)) != null);
-		Assert.Equal(LM.getText("com@use"), item.GetTText("Button/Text").text);
-		item.OnBtnClick();
+		QuickBuyItemRender offer = null;
+		Game.Until(() => (offer = Array.Find(quickBuy.GetComponentsInChildren<QuickBuyItemRender>(), r => r.data is ShopItemVO && ((ShopItemVO)r.data).pItemVO.nID == item)) != null);
+		Assert.Equal(label, offer.GetTText("Button/Text").text);
+		offer.OnBtnClick();
 		SeeHint(Conf(MINE).name + LM.getText("com@complete"));
-		Assert.Equal(1, me.ItemCount(101));
-		Assert.Equal(1, PackService.GetInstance.GetUserItemCountByID(101));
-		Assert.Null(me.FindTimer(timer.progress_inst));
-		Assert.Equal(0, ServerBuilding(plot).status);
+		Assert.Null(Game.Me.FindTimer(timer.progress_inst));
 		if (quickBuy != null)
 		{
 			UnityEngine.Object.Destroy(quickBuy.gameObject);
 		}
 		UnityEngine.Object.Destroy(detail.gameObject);
+		EngineLoop.Frame();
+		return plot;
 	}
 
 	// The information popup of a building to build, and of the stronghold from its view.
