@@ -11,10 +11,52 @@ using Xunit;
 /// </summary>
 public class CityTests
 {
+	const int CITY_RENAME = 6;
+	const int HERO_RENAME = 77;
+	const string NAME_FIELD = "CCNameInterface/InputAndTxt/InputField";
+	// The last step of the tutorial that starts with the hero (conf_newguide_c, steps 1-5).
+	const int TUTORIAL_END = 5;
 	const int FUND = 33;
 	const int SUPER_WEAPON = 32;
 	const int FUND_PLOT = 39;
 	const int SUPER_WEAPON_PLOT = 40;
+
+	// Job 18: the city is renamed from the stronghold and the hero with a rename item from the bag,
+	// each taking one owned item; a name of under 3 characters is refused first.
+	[Fact]
+	public void Job18_RenameTheCityAndTheHero()
+	{
+		Game.Boot();
+		Reload(city => HasHero(city));
+		Game.Server.Grant(Game.Me.Uin, new Cost(), CITY_RENAME, 1, HERO_RENAME, 1);
+		Game.Until(() => PackService.GetInstance.GetUserItemCountByID(HERO_RENAME) > 0);
+		string cityName = "Harbor" + Game.Me.Uin;
+		string heroName = "Ironside" + Game.Me.Uin;
+
+		StrongholdView stronghold = Open<StrongholdView>(StartingCity.STRONGHOLD_PLACE, "StrongholdView(Clone)");
+		stronghold.changeName();
+		ChangeCityNameView rename = Game.View<ChangeCityNameView>("ChangeCityNameView(Clone)");
+		Game.Fill(rename, NAME_FIELD, "ab");
+		rename.okBtnOnClick();
+		Assert.Equal(LM.getText("com@emptyNameAlert"), Game.Ok());
+		Game.Fill(rename, NAME_FIELD, cityName);
+		rename.okBtnOnClick();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.True(rename == null);
+		Assert.Equal(LM.getText("com@cityNameTxt") + cityName, stronghold.GetTText("StrongholdInterface/mask0/list/nameInfo/nameTxt/cityNameTxt").text);
+		Assert.Equal(cityName, Game.Me.BaseInfo.city_name);
+		Assert.Equal(0, Game.Me.ItemCount(CITY_RENAME));
+
+		new HandleUseItemCommand().Excute(new UseItemData { pItemVO = ItemConfProxy.GetInstance.GetItemVOByID(HERO_RENAME) });
+		rename = Game.View<ChangeCityNameView>("ChangeCityNameView(Clone)");
+		Game.Fill(rename, NAME_FIELD, heroName);
+		rename.okBtnOnClick();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal(heroName, Game.Me.UserData.hero_info.hero_name);
+		Assert.Equal(heroName, HeroService.GetInstance.heroInfo.hero_name);
+		Assert.Equal(0, Game.Me.ItemCount(HERO_RENAME));
+		Assert.Equal(0, PackService.GetInstance.GetUserItemCountByID(HERO_RENAME));
+	}
 
 	// Job 20: 10,000 gems go into the 7-day plan, then come back early (without interest) after the
 	// player confirms.
@@ -138,6 +180,22 @@ public class CityTests
 		card.type = type;
 		Game.Frames(0.1);
 		return card;
+	}
+
+	// The player has a hero, standing in the city, and is done with the tutorial that starts with
+	// the hero.
+	static void HasHero(CUserData city)
+	{
+		if (!city.base_info.step_list.Contains(TUTORIAL_END))
+		{
+			city.base_info.step_list.Add(TUTORIAL_END);
+		}
+		if (city.hero_info.hero_id == 0)
+		{
+			city.hero_info.hero_id = 1;
+			city.hero_info.hero_name = "Hero" + city.base_info.uin;
+			city.hero_info.hero_level = 1;
+		}
 	}
 
 	// The city's world gets a level 1 building of type on plot placeID (if none stands there).
