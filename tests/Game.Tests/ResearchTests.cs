@@ -28,6 +28,7 @@ public class ResearchTests
 	{
 		BaseBuilding academy = Building(ACADEMY);
 		GameServer.Player me = Game.Me;
+		Funds();
 		TecTreeView tree = OpenTree(academy);
 		TecTreeRender line199 = Node(tree, 199);
 		Assert.Equal("0/3", line199.transform.Find("lvTxt").GetComponent<Text>().text);
@@ -70,6 +71,7 @@ public class ResearchTests
 	{
 		BaseBuilding barracks = Building(BARRACKS);
 		GameServer.Player me = Game.Me;
+		Funds();
 		MilitaryFactoriesView factory = Open<MilitaryFactoriesView>(barracks);
 		MilitaryFactoriesRender locked = Row<MilitaryFactoriesRender>(factory, "LayOut/Mask/List", r => ((BattleUnitVO)r.data).id == 2);
 		Assert.True(locked.transform.Find("ImageMask").gameObject.activeSelf);
@@ -148,6 +150,7 @@ public class ResearchTests
 	{
 		BaseBuilding hospital = Building(HOSPITAL);
 		GameServer.Player me = Game.Me;
+		Funds();
 		Troops(0, 5);
 		RepairCenterView center = Open<RepairCenterView>(hospital);
 		Game.Until(() => Wounded(center) == "5");
@@ -182,6 +185,7 @@ public class ResearchTests
 	{
 		BaseBuilding defence = Building(DEFENCE);
 		GameServer.Player me = Game.Me;
+		Funds();
 		Defences(0, 0, 0);
 		DefenceSystemView view = Open<DefenceSystemView>(defence);
 		Assert.Equal("0", Count<DefenceSystemBuildRender>(view, TRAP));
@@ -219,6 +223,7 @@ public class ResearchTests
 	{
 		BaseBuilding defence = Building(DEFENCE);
 		GameServer.Player me = Game.Me;
+		Funds();
 		Defences(0, 0, 4);
 		DefenceSystemView view = Open<DefenceSystemView>(defence);
 		view.transform.Find("LayOut/ItemTab").GetComponent<SimpleTab>().onBtnClick(1);
@@ -280,6 +285,13 @@ public class ResearchTests
 		Assert.Empty(me.UserData.defence_info.destory_list);
 		UnityEngine.Object.Destroy(view.gameObject);
 		Assert.Empty(Game.Exceptions);
+	}
+
+	// Gives the player, through the server, resources and gems enough for what a test pays.
+	static void Funds()
+	{
+		Game.Server.Grant(Game.Me.Uin, new GameServer.Cost { source1 = 5000, source2 = 5000, source3 = 5000, source4 = 5000, source5 = 500, cash = 2000 });
+		Game.Frames(0.2);
 	}
 
 	// Puts healthy and wounded troops of UNIT into the player's city in the server's world.
@@ -433,10 +445,10 @@ public class ResearchTests
 				b.inst = ++city.base_inst;
 				b.type = buildClass;
 				b.level = 1;
-				b.pos = 40;
+				b.pos = 26;
 				while (city.building_list.Exists(i => i.pos == b.pos))
 				{
-					b.pos--;
+					b.pos++;
 				}
 				city.building_list.Add(b);
 			}
