@@ -25,7 +25,7 @@ public class HeroTests
 	public void Job31_RecruitTheHero()
 	{
 		Game.Boot();
-		Player me = Game.Me;
+		Player me = Account;
 		lock (Game.Server.World)
 		{
 			me.UserData.hero_info = new DBHeroInfo { prision_pos = new Position() };
@@ -117,7 +117,7 @@ public class HeroTests
 	static Player WithHero(Action<Player> setup = null)
 	{
 		Game.Boot();
-		Player me = Game.Me;
+		Player me = Account;
 		lock (Game.Server.World)
 		{
 			me.RecruitHero(HERO, "Hero" + me.Uin);
@@ -130,24 +130,39 @@ public class HeroTests
 		return me;
 	}
 
-	// The game started again (as the player does) on the same account, with the server's data of
-	// it; the new-player tutorials are marked done so that they leave the menus open.
+	// The game started again (as the player does) on the account it logs in as, with the server's
+	// data of it; the new-player tutorials are marked done so that they leave the menus open. It
+	// starts only once the chat socket is up, as a connect still under way would be cut off.
 	static void Restart()
 	{
+		Game.Until(ChatConnected);
 		lock (Game.Server.World)
 		{
 			string guide = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", "conf", "conf_newguide_c.xml");
 			foreach (XElement step in XDocument.Load(guide).Root.Elements())
 			{
 				int id = (int)step.Element("newguide_id");
-				if ((int)step.Element("newguide_islaststep") == 1 && !Game.Me.BaseInfo.step_list.Contains(id))
+				if ((int)step.Element("newguide_islaststep") == 1 && !Account.BaseInfo.step_list.Contains(id))
 				{
-					Game.Me.BaseInfo.step_list.Add(id);
+					Account.BaseInfo.step_list.Add(id);
 				}
 			}
 		}
 		Application.LoadLevel("InitScene");
-		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+		Game.Until(() => Application.loadedLevelName != "BuildingScene");
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt() && ChatConnected(), 30);
 		Game.Frames(0.3);
+	}
+
+	static bool ChatConnected()
+	{
+		GameObject chat = GameObject.Find("SocketWrapperChat");
+		return chat != null && chat.GetComponent<SocketWrapper>().isConnected;
+	}
+
+	// The server's record of the account the game logs in as when started.
+	static Player Account
+	{
+		get { return Game.Server.World.FindPlayer(Game.User.name); }
 	}
 }
