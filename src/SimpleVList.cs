@@ -19,6 +19,9 @@ public class SimpleVList : MonoBehaviour
 
 	private List<object> _dataProvider;
 	private bool _needRefreshView;
+	// Set when the list is emptied: the next rebuild makes new cells instead of reusing the old ones
+	// (PlayerCommentView empties its list so that it is rebuilt from scratch).
+	private bool _fromScratch;
 	private GameObject _selectedRender;
 	private List<GameObject> _reusePool = new List<GameObject>();
 
@@ -30,6 +33,7 @@ public class SimpleVList : MonoBehaviour
 		set {
 			_dataProvider = value;
 			_needRefreshView = true;
+			_fromScratch = _fromScratch || (value != null && value.Count == 0);
 		}
 	}
 
@@ -57,7 +61,7 @@ public class SimpleVList : MonoBehaviour
 		_reusePool.Clear();
 		foreach (GameObject pRender in getRenders())
 		{
-			if (reuseRenders)
+			if (reuseRenders && !_fromScratch)
 			{
 				_reusePool.Add(pRender);
 			}
@@ -66,6 +70,7 @@ public class SimpleVList : MonoBehaviour
 				Destroy(pRender);
 			}
 		}
+		_fromScratch = false;
 
 		if (_dataProvider != null)
 		{

@@ -104,6 +104,92 @@ public class HeroTests
 		Assert.Equal(LM.getText("com@heroSkill_fight:", 1), tree.GetTText("top/pointTxt").text);
 	}
 
+	// The other player writes on my board; from its comment I open their profile and hero.
+	[Fact]
+	public void Job42_ViewOwnAndAnotherPlayersProfile()
+	{
+		Player me = WithHero();
+		using (SecondPlayer other = new SecondPlayer("heroes-profile"))
+		{
+			other.Comment(me.Uin, "Hello");
+			PlayerDetailsView mine = OpenProfile();
+			Assert.Equal(me.BaseInfo.user_name, mine.GetTText("Panel/headPanel/Panel_1/Panel/namePanel/Text").text);
+			Assert.Equal(me.UserData.city_count.city_score.ToString("N0"), mine.GetTText("Panel/headPanel/Panel_2/powerPanel/Panel/Text").text);
+			Assert.True(mine.transform.Find("Panel/dataMask/totalList/powerList").gameObject.activeSelf);
+			Assert.False(mine.transform.Find("Panel/BtnPanel/Button_5").gameObject.activeSelf);
+			mine.BtnPanelBtn(4);
+			PlayerCommentRender comment = Comments()[0];
+			UnityEngine.Object.Destroy(mine.gameObject);
+			EngineLoop.Frame();
+			comment.goToProFile();
+			PlayerDetailsView theirs = Game.View<PlayerDetailsView>("PlayerDetailsView(Clone)");
+			Game.Until(() => theirs.GetTText("Panel/headPanel/Panel_1/Panel/namePanel/Text").text == other.Player.BaseInfo.user_name);
+			Assert.Equal("0", theirs.GetTText("Panel/headPanel/Panel_2/killPanel/Panel/Text").text);
+			Assert.True(theirs.transform.Find("Panel/BtnPanel/Button_5").gameObject.activeSelf);
+			theirs.Btn2HeroBtn();
+			HeroPropertyView hero = Game.View<HeroPropertyView>("HeroPropertyView(Clone)");
+			Game.Until(() => hero.GetTText("Panel/namePanel/Text").text == other.Player.Hero.hero_name);
+			Assert.False(hero.transform.Find("Panel/bottomPanel/haveHeroPanel").gameObject.activeSelf);
+			Assert.Equal(HERO, HeroService.GetInstance.heroInfo.hero_id);
+		}
+	}
+
+	// Read my board, answer a comment on its writer's board, delete it from mine.
+	[Fact]
+	public void Job44_UseAMessageBoard()
+	{
+		Player me = WithHero(p => p.Comments.Clear());
+		using (SecondPlayer other = new SecondPlayer("heroes-board"))
+		{
+			other.Comment(me.Uin, "Hello");
+			other.Comment(me.Uin, "Are you there?");
+			OpenProfile().BtnPanelBtn(4);
+			PlayerCommentRender[] board = Comments();
+			string[] texts = Array.ConvertAll(board, c => c.GetTText("TxtPanel/Panel_2/Text").text);
+			Assert.Equal(new[] { "Are you there?", "Hello" }, new SortedSet<string>(texts));
+			Assert.Equal(other.Player.BaseInfo.user_name, board[0].GetTText("TxtPanel/Panel_1/Text").text);
+
+			board[0].Reply();
+			PlayerCommentReplyView reply = Game.View<PlayerCommentReplyView>("PlayerCommentReplyView(Clone)");
+			Game.Fill(reply, "Panel/inputAndSendBtn/InputField", "Yes, hello");
+			reply.sendComment();
+			Game.Until(() => other.Player.Comments.Count == 1);
+			Assert.Equal(me.Uin, other.Player.Comments[0].user_id);
+			Assert.Equal("Yes, hello", Comments("PlayerCommentReplyView(Clone)")[0].GetTText("TxtPanel/Panel_2/Text").text);
+
+			board[Array.IndexOf(texts, "Hello")].deleteComment();
+			Game.Until(() => me.Comments.Count == 1);
+			Assert.Equal("Are you there?", me.Comments[0].desc);
+			Game.Frames(0.1);
+			board = Comments();
+			Assert.Single(board);
+			Assert.Equal("Are you there?", board[0].GetTText("TxtPanel/Panel_2/Text").text);
+		}
+	}
+
+	// The cells of the open message board, once its list is filled.
+	static PlayerCommentRender[] Comments(string view = "PlayerCommentView(Clone)")
+	{
+		SimpleVList list = Game.View<SimpleVList>(view + "/Panel/mask/list");
+		Game.Until(() => list.getRenderNum() > 0);
+		Game.Frames(0.1);
+		PlayerCommentRender[] cells = new PlayerCommentRender[list.getRenderNum()];
+		for (int i = 0; i < cells.Length; i++)
+		{
+			cells[i] = list.getRender(i).GetComponent<PlayerCommentRender>();
+		}
+		return cells;
+	}
+
+	// Opens the player's own profile from the top bar's power button, as the player does.
+	static PlayerDetailsView OpenProfile()
+	{
+		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnPowerBtnClick();
+		PlayerDetailsView view = Game.View<PlayerDetailsView>("PlayerDetailsView(Clone)");
+		Game.Until(() => view.GetTText("Panel/headPanel/Panel_1/Panel/namePanel/Text").text == LoginService.Instance.loginInfo.home_user_data.base_info.user_name);
+		return view;
+	}
+
 	// Opens the hero's screen from the top bar, as the player does.
 	static HeroPropertyView OpenHero()
 	{
@@ -164,5 +250,66 @@ public class HeroTests
 	static Player Account
 	{
 		get { return Game.Server.World.FindPlayer(Game.User.name); }
+	}
+
+	/// <summary>
+	/// Another player with a hero, logged in on a game socket of its own as another device would
+	/// be; it sends requests as that player does.
+	/// </summary>
+	sealed class SecondPlayer : IDisposable
+	{
+		readonly JFSocket<CsInfo> _socket = new JFSocket<CsInfo>();
+		readonly Dictionary<uint, CsInfo> _replies = new Dictionary<uint, CsInfo>();
+		uint _trans = 1000;
+		public readonly Player Player;
+
+		public SecondPlayer(string name)
+		{
+			_socket.OnSeverMsg += (info, head) =>
+			{
+				lock (_replies)
+				{
+					_replies[head.transaction_id] = info;
+				}
+			};
+			_socket.Connect("127.0.0.1", GameConfig.PORT);
+			Game.Until(() => _socket.isConnected);
+			Send(new CsInfo { cmd = CmdID.ReqNewLogin, req_login = new CmdReqLogin { user_name = name, password = "" } });
+			Player = Game.Server.World.FindPlayer(name);
+			if (Player.Hero.hero_id == 0)
+			{
+				Send(new CsInfo { cmd = CmdID.ReqHeroBuy, ext_info = new CsExtInfo { req_hero_buy = new CmdReqHeroBuy { hero_id = 1, hero_name = "Hero" + Player.Uin } } });
+			}
+		}
+
+		// Posts a comment on the board of player uin.
+		public void Comment(int uin, string text)
+		{
+			Send(new CsInfo { cmd = CmdID.ReqSendUserComment, ext_info = new CsExtInfo { req_send_user_comment = new CmdReqSendUserComment { to_uin = uin, from_uin = Player.Uin, content = text } } });
+		}
+
+		// Sends req and waits for its reply.
+		public CsInfo Send(CsInfo req)
+		{
+			uint trans = ++_trans;
+			System.IO.MemoryStream stream = new System.IO.MemoryStream();
+			ProtoBuf.Serializer.Serialize(stream, req);
+			_socket.SendMessage(stream, new HeadStruct { frame_command = (uint)req.cmd, transaction_id = trans });
+			CsInfo reply = null;
+			Game.Until(() =>
+			{
+				lock (_replies)
+				{
+					return _replies.TryGetValue(trans, out reply);
+				}
+			});
+			Assert.Equal(0, reply.result);
+			return reply;
+		}
+
+		public void Dispose()
+		{
+			_socket.Closed();
+		}
 	}
 }
