@@ -15,11 +15,12 @@ using Xunit;
 public class HeroTests
 {
 	// Hero 2 of startherodata_c; skill 101 (fight, tree 1) and 201 (work) of skill_c; item 24
-	// resets fight skills (items_c).
+	// resets fight skills and item 5 opens the head pictures (items_c).
 	const int HERO = 2;
 	const int FIGHT_SKILL = 101;
 	const int FIGHT_TREE = 1;
 	const int RESET_FIGHT_ITEM = 24;
+	const int AVATAR_ITEM = 5;
 
 	[Fact]
 	public void Job31_RecruitTheHero()
@@ -132,6 +133,38 @@ public class HeroTests
 			Assert.False(hero.transform.Find("Panel/bottomPanel/haveHeroPanel").gameObject.activeSelf);
 			Assert.Equal(HERO, HeroService.GetInstance.heroInfo.hero_id);
 		}
+	}
+
+	// The signature is edited on the own profile; the head picture through its item from the bag.
+	[Fact]
+	public void Job43_EditOwnSignatureAndAvatar()
+	{
+		Player me = WithHero(p =>
+		{
+			p.BaseInfo.notice = string.Empty;
+			p.BaseInfo.user_pic = 1;
+		});
+		Game.Server.Grant(me.Uin, new Cost(), AVATAR_ITEM, 1);
+		PlayerDetailsView profile = OpenProfile();
+		Game.Fill(profile, "Panel/headPanel/Panel_1/Panel/rollingPanel/InputField", "Ready for battle");
+		profile.inputFieldEditEnd();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal("Ready for battle", me.BaseInfo.notice);
+		Assert.Equal("Ready for battle", LoginService.Instance.loginInfo.home_user_data.base_info.notice);
+		Assert.True(profile.GetTUI<InputField>("Panel/headPanel/Panel_1/Panel/rollingPanel/InputField").interactable);
+
+		new HandleUseItemCommand().Excute(new UseItemData { pItemVO = TInstance<ItemConfProxy>.GetInstance.GetItemVOByID(AVATAR_ITEM) });
+		ChoosePlayerIconView icons = Game.View<ChoosePlayerIconView>("ChoosePlayerIconView(Clone)");
+		SimpleVList list = icons.transform.Find("mask/list").GetComponent<SimpleVList>();
+		Game.Until(() => list.getRenderNum() == 4);
+		Game.Frames(0.1);
+		Assert.Equal(1, (int)list.getSelectedRender().GetComponent<ARender>().data);
+		list.getRender(2).GetComponent<PlayerIconRender>().OnPointerClick(null);
+		icons.onOk();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Hint());
+		Assert.Equal(3, me.BaseInfo.user_pic);
+		Assert.Equal(3, LoginService.Instance.loginInfo.home_user_data.base_info.user_pic);
+		Assert.True(icons == null);
 	}
 
 	// Read my board, answer a comment on its writer's board, delete it from mine.
