@@ -9,5 +9,6 @@ public static partial class Prefabs
 		Cells("ui/heroAndEquipment/PlayerCommentView", "Panel/mask/list", typeof(PlayerCommentRender));
 		Cells("ui/heroAndEquipment/PlayerCommentReplyView", "Panel/mask/list", typeof(PlayerCommentRender));
 		Cells("ui/ChoosePlayerIconView", "mask/list", typeof(PlayerIconRender));
+		Cells("ui/building/HackBaseFirstView", "mask/list", typeof(HackBaseRender));
 	}
 }

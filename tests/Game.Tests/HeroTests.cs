@@ -21,6 +21,10 @@ public class HeroTests
 	const int FIGHT_TREE = 1;
 	const int RESET_FIGHT_ITEM = 24;
 	const int AVATAR_ITEM = 5;
+	// The Hack Base (prison, build_c type 30) on an inside plot; executing needs base level 15.
+	const int HACK_BASE = 30;
+	const int HACK_BASE_PLOT = 26;
+	const int KILL_LEVEL = 15;
 
 	[Fact]
 	public void Job31_RecruitTheHero()
@@ -197,6 +201,78 @@ public class HeroTests
 			board = Comments();
 			Assert.Single(board);
 			Assert.Equal("Are you there?", board[0].GetTText("TxtPanel/Panel_2/Text").text);
+		}
+	}
+
+	// Two heroes are held in the Hack Base: one is set free, the other executed.
+	[Fact]
+	public void Job39_ReleaseOrExecuteACapturedHero()
+	{
+		Player freed = null;
+		Player executed = null;
+		Player me = WithHero(p =>
+		{
+			p.BaseInfo.level = KILL_LEVEL;
+			Build(p, HACK_BASE, HACK_BASE_PLOT);
+			p.UserData.prision.hero_list_.Clear();
+			freed = Captured("heroes-prisoner-1", p);
+			executed = Captured("heroes-prisoner-2", p);
+		});
+		HackBaseRender[] cells = Prisoners();
+		Assert.Equal(freed.Hero.hero_name, cells[0].GetTText("leftPanel/upTxt").text);
+		cells[0].onClickRender();
+		Game.View<HackBaseSecondView>("HackBaseSecondView(Clone)").releaseBtn();
+		Assert.Equal(LM.getText("com@confirmRelease"), Game.Ok());
+		Game.Until(() => freed.Hero.status == Player.HERO_FREE);
+		Assert.Single(me.UserData.prision.hero_list_);
+
+		cells = Prisoners();
+		Assert.Single(cells);
+		Assert.Equal(executed.Hero.hero_name, cells[0].GetTText("leftPanel/upTxt").text);
+		cells[0].onClickRender();
+		Game.View<HackBaseSecondView>("HackBaseSecondView(Clone)").killBtn();
+		Assert.Equal(LM.getText("com@confirmKill"), Game.Ok());
+		Assert.Equal(LM.getText("com@KillSuccess"), Game.Ok());
+		Assert.Equal(Player.HERO_DEAD, executed.Hero.status);
+		Assert.Empty(me.UserData.prision.hero_list_);
+		Assert.Contains(Game.Server.World.FallenHeroes, d => d.show_info.uin == executed.Uin);
+		Game.Frames(0.1);
+		Assert.Empty(LoginService.Instance.loginInfo.home_user_data.prision.hero_list_);
+		me.BaseInfo.level = 1;
+	}
+
+	// Opens the Hack Base by tapping it in the city (once the last one has closed), and returns the cells of its prisoners.
+	static HackBaseRender[] Prisoners()
+	{
+		Game.Frames(0.1);
+		Game.Until(() => GameObject.Find("HackBaseFirstView(Clone)") == null);
+		Game.Plot(HACK_BASE_PLOT).building.onClick();
+		SimpleVList list = Game.View<SimpleVList>("HackBaseFirstView(Clone)/mask/list");
+		Game.Frames(0.2);
+		List<HackBaseRender> cells = new List<HackBaseRender>();
+		for (int i = 0; i < list.getRenderNum(); i++)
+		{
+			cells.Add(list.getRender(i).GetComponent<HackBaseRender>());
+		}
+		return cells.ToArray();
+	}
+
+	// A player (made as a login does) whose hero jailer holds.
+	static Player Captured(string name, Player jailer)
+	{
+		Player p = Game.Server.World.FindPlayer(name) ?? Game.Server.World.CreatePlayer(name, string.Empty, 0);
+		p.RecruitHero(1, "Hero" + p.Uin);
+		Game.Server.World.Imprison(jailer, p);
+		return p;
+	}
+
+	// Puts a level 1 building of type on plot placeID of p's city unless one stands there.
+	static void Build(Player p, int type, int placeID)
+	{
+		DBBuilding city = p.UserData.building_info;
+		if (!city.building_list.Exists(b => b.pos == placeID))
+		{
+			city.building_list.Add(new BuildingBaseInfo { inst = ++city.base_inst, type = type, level = 1, pos = placeID });
 		}
 	}
 
