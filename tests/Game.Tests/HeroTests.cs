@@ -45,6 +45,7 @@ public class HeroTests
 		Assert.Equal(HeroDataProxy.instance.getHeroVOByid(HERO).name, me.Hero.hero_name);
 		Assert.Equal("1", GameObject.Find("TopMenuView/Panel/head/lvTxt").GetComponent<Text>().text);
 		Assert.True(HeroService.GetInstance.hasEnbaleHero);
+		Assert.Empty(Game.Exceptions);
 	}
 
 	[Fact]
@@ -66,6 +67,7 @@ public class HeroTests
 		Assert.True(view.transform.Find("Panel/bottomPanel/haveHeroPanel").gameObject.activeSelf);
 		Assert.False(view.transform.Find("Panel/bottomPanel/noHeroPanel").gameObject.activeSelf);
 		Assert.Equal(cash - 10, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
+		Assert.Empty(Game.Exceptions);
 	}
 
 	// The skill tree's node opens the learn dialog of its tree (HeroTreeRender.onClickRender).
@@ -88,6 +90,7 @@ public class HeroTests
 		learn.research();
 		Assert.Equal(LM.getText("com@NoHeroFightPoint"), Game.Ok());
 		Assert.Single(me.Hero.id_list);
+		Assert.Empty(Game.Exceptions);
 	}
 
 	[Fact]
@@ -107,6 +110,7 @@ public class HeroTests
 		Assert.Equal(0, me.ItemCount(RESET_FIGHT_ITEM));
 		Assert.False(HeroSkillTreeService.instance.getTecFinished(FIGHT_SKILL));
 		Assert.Equal(LM.getText("com@heroSkill_fight:", 1), tree.GetTText("top/pointTxt").text);
+		Assert.Empty(Game.Exceptions);
 	}
 
 	// The other player writes on my board; from its comment I open their profile and hero.
@@ -137,6 +141,7 @@ public class HeroTests
 			Assert.False(hero.transform.Find("Panel/bottomPanel/haveHeroPanel").gameObject.activeSelf);
 			Assert.Equal(HERO, HeroService.GetInstance.heroInfo.hero_id);
 		}
+		Assert.Empty(Game.Exceptions);
 	}
 
 	// The signature is edited on the own profile; the head picture through its item from the bag.
@@ -169,6 +174,7 @@ public class HeroTests
 		Assert.Equal(3, me.BaseInfo.user_pic);
 		Assert.Equal(3, LoginService.Instance.loginInfo.home_user_data.base_info.user_pic);
 		Assert.True(icons == null);
+		Assert.Empty(Game.Exceptions);
 	}
 
 	// Read my board, answer a comment on its writer's board, delete it from mine.
@@ -202,9 +208,11 @@ public class HeroTests
 			Assert.Single(board);
 			Assert.Equal("Are you there?", board[0].GetTText("TxtPanel/Panel_2/Text").text);
 		}
+		Assert.Empty(Game.Exceptions);
 	}
 
-	// Two heroes are held in the Hack Base: one is set free, the other executed.
+	// Two heroes are held in the Hack Base: one is set free, the other executed. (Today's login gift
+	// is taken, so that its window, shown above base level 2, stays shut.)
 	[Fact]
 	public void Job39_ReleaseOrExecuteACapturedHero()
 	{
@@ -213,6 +221,7 @@ public class HeroTests
 		Player me = WithHero(p =>
 		{
 			p.BaseInfo.level = KILL_LEVEL;
+			p.BaseInfo.login_gift_flag = 1;
 			Build(p, HACK_BASE, HACK_BASE_PLOT);
 			p.UserData.prision.hero_list_.Clear();
 			freed = Captured("heroes-prisoner-1", p);
@@ -239,6 +248,7 @@ public class HeroTests
 		Game.Frames(0.1);
 		Assert.Empty(LoginService.Instance.loginInfo.home_user_data.prision.hero_list_);
 		me.BaseInfo.level = 1;
+		Assert.Empty(Game.Exceptions);
 	}
 
 	// Opens the Hack Base by tapping it in the city (once the last one has closed), and returns the cells of its prisoners.
@@ -326,10 +336,11 @@ public class HeroTests
 	}
 
 	// The game started again (as the player does) on the account it logs in as, with the server's
-	// data of it; the new-player tutorials are marked done so that they leave the menus open. It
+	// data of it (the exceptions logged before are dropped); the new-player tutorials are marked done so that they leave the menus open. It
 	// starts only once the chat socket is up, as a connect still under way would be cut off.
 	static void Restart()
 	{
+		Game.Exceptions.Clear();
 		Game.Until(ChatConnected);
 		lock (Game.Server.World)
 		{
