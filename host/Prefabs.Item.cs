@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The items area's lists: the bag's list makes a plain cell, a cell with the item's contents, or a
-/// locked cell (PackVList.RenderPrefabs 0, 1, 2).
+/// locked cell (PackVList.RenderPrefabs 0, 1, 2); the quick-buy views' lists make QuickBuyItemRender.
 /// </summary>
 public static partial class Prefabs
 {
@@ -13,5 +13,7 @@ public static partial class Prefabs
 			PackVList list = prefab.transform.Find("Panel/Panel/Mask/List").gameObject.AddComponent<PackVList>();
 			list.RenderPrefabs = new GameObject[] { Resources.Load<GameObject>("cells/ItemRender"), Resources.Load<GameObject>("cells/ShowItemRender"), Resources.Load<GameObject>("cells/ItemLockRender") };
 		});
+		Cells("ui/quickbuy/QuickBuyResourceView", "Panel/Mask/List", typeof(QuickBuyItemRender));
+		Cells("ui/quickbuy/QuickBuyItemView", "LayOut/Panel/Mask/List", typeof(QuickBuyItemRender), typeof(QuickBuyItemVList));
 	}
 }

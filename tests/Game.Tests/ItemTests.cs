@@ -11,8 +11,8 @@ using Xunit;
 /// </summary>
 public class ItemTests
 {
-	// Store products (conf_goods_c, product id = item id): 10,000 food for 80 gems, 10,000 wood for 80.
-	const int FOOD = 202;
+	// Store products (conf_goods_c, product id = item id): 10,000 stone for 80 gems, 10,000 wood for 80.
+	const int STONE = 202;
 	const int WOOD = 212;
 
 	[Fact]
@@ -21,15 +21,15 @@ public class ItemTests
 		Game.Boot();
 		Player me = Game.Me;
 		SetGems(100);
-		int had = me.ItemCount(FOOD);
+		int had = me.ItemCount(STONE);
 		PackView pack = OpenBag(0, 2);
-		ItemRender food = Cell<ItemRender>(List(pack), FOOD);
-		string name = food.GetTText("Text_Name").text;
-		food.OnBtnClick();
+		ItemRender stone = Cell<ItemRender>(List(pack), STONE);
+		string name = stone.GetTText("Text_Name").text;
+		stone.OnBtnClick();
 		Assert.Equal(LM.getText("com@BuySuccess", name), Game.Hint());
 		Assert.Equal(20, me.BaseInfo.cash);
-		Assert.Equal(had + 1, me.ItemCount(FOOD));
-		Assert.Equal(LM.getText("com@ownNumber", had + 1), Cell<ItemRender>(List(pack), FOOD).GetTText("Text_Num").text);
+		Assert.Equal(had + 1, me.ItemCount(STONE));
+		Assert.Equal(LM.getText("com@ownNumber", had + 1), Cell<ItemRender>(List(pack), STONE).GetTText("Text_Num").text);
 
 		// 20 gems are too few for the wood: the game offers the gem shop and sends nothing.
 		Cell<ItemRender>(List(pack), WOOD).OnBtnClick();
@@ -45,28 +45,52 @@ public class ItemTests
 	{
 		Game.Boot();
 		Player me = Game.Me;
-		Game.Server.Grant(me.Uin, new Cost(), FOOD, 2, WOOD, 1);
+		Game.Server.Grant(me.Uin, new Cost(), STONE, 2, WOOD, 1);
 		Game.Frames(0.3);
-		int foods = me.ItemCount(FOOD);
+		int stones = me.ItemCount(STONE);
 		int woods = me.ItemCount(WOOD);
-		ulong food = me.BaseInfo.source1;
+		ulong stone = me.BaseInfo.source1;
 		ulong wood = me.BaseInfo.source2;
 		PackView pack = OpenBag(1, 2);
-		ItemRender render = Cell<ItemRender>(List(pack), FOOD);
+		ItemRender render = Cell<ItemRender>(List(pack), STONE);
 		string name = render.GetTText("Text_Name").text;
 		render.OnBtnClick();
 		Assert.Equal(LM.getText("com@UseSuccess", name), Game.Hint());
 		Cell<ItemRender>(List(pack), WOOD).OnBtnClick();
 		Game.Hint();
-		Assert.Equal(foods - 1, me.ItemCount(FOOD));
+		Assert.Equal(stones - 1, me.ItemCount(STONE));
 		Assert.Equal(woods - 1, me.ItemCount(WOOD));
-		Assert.Equal(food + 10000, me.BaseInfo.source1);
+		Assert.Equal(stone + 10000, me.BaseInfo.source1);
 		Assert.Equal(wood + 10000, me.BaseInfo.source2);
-		Assert.Equal(LM.getText("com@ownNumber", foods - 1), Cell<ItemRender>(List(pack), FOOD).GetTText("Text_Num").text);
+		Assert.Equal(LM.getText("com@ownNumber", stones - 1), Cell<ItemRender>(List(pack), STONE).GetTText("Text_Num").text);
 		Game.Frames(1.2);
 		Assert.Equal(UserResourceUtil.GetResourceValueForShort(1), GameObject.Find("TopMenuView/Panel/sourcePanel/Button_Resource1/Text").GetComponent<Text>().text);
-		Assert.Equal(food + 10000, LoginService.Instance.loginInfo.home_user_data.base_info.source1);
+		Assert.Equal(stone + 10000, LoginService.Instance.loginInfo.home_user_data.base_info.source1);
 		Close(pack);
+	}
+
+	[Fact]
+	public void Job16_QuickBuyAMissingResource()
+	{
+		Game.Boot();
+		Player me = Game.Me;
+		Game.Server.Grant(me.Uin, new Cost(), STONE, -me.ItemCount(STONE));
+		SetGems(100);
+		ulong stone = me.BaseInfo.source1;
+		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnResourceBtnClick(1);
+		QuickBuyResourceView view = Game.View<QuickBuyResourceView>("QuickBuyResourceView(Clone)");
+		QuickBuyItemRender cell = Cell<QuickBuyItemRender>(view.transform.Find("Panel/Mask/List").GetComponent<SimpleVList>(), STONE);
+		Assert.Equal(LM.getText("com@buyAndUse"), cell.GetTText("Button/Text").text);
+		string name = cell.GetTText("Panel_2/Text_Name").text;
+		cell.OnBtnClick();
+		Assert.Equal(LM.getText("com@UseSuccess", name), Game.Hint());
+		Assert.Equal(20, me.BaseInfo.cash);
+		Assert.Equal(0, me.ItemCount(STONE));
+		Assert.Equal(stone + 10000, me.BaseInfo.source1);
+		Game.Frames(1.2);
+		Assert.Equal(UserResourceUtil.GetResourceValueForShort(1), GameObject.Find("TopMenuView/Panel/sourcePanel/Button_Resource1/Text").GetComponent<Text>().text);
+		Assert.Equal(stone + 10000, LoginService.Instance.loginInfo.home_user_data.base_info.source1);
+		Object.Destroy(view.gameObject);
 	}
 
 	// Sets the player's gems through the server.
