@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The items area's lists: the bag's list makes a plain cell, a cell with the item's contents, or a
-/// locked cell (PackVList.RenderPrefabs 0, 1, 2); the quick-buy views' lists make QuickBuyItemRender.
+/// locked cell (PackVList.RenderPrefabs 0, 1, 2); the boosts view and the quick-buy views make theirs.
 /// </summary>
 public static partial class Prefabs
 {
@@ -13,6 +13,10 @@ public static partial class Prefabs
 			PackVList list = prefab.transform.Find("Panel/Panel/Mask/List").gameObject.AddComponent<PackVList>();
 			list.RenderPrefabs = new GameObject[] { Resources.Load<GameObject>("cells/ItemRender"), Resources.Load<GameObject>("cells/ShowItemRender"), Resources.Load<GameObject>("cells/ItemLockRender") };
 		});
+		// The boosts view lists a BuffRender for each kind, itself a list of BuffSubRender.
+		EngineLoop.AddPrefab("cells/BuffRender", prefab => prefab.GetComponent<SimpleVList>().renderPrefab = Resources.Load<GameObject>("cells/BuffSubRender"));
+		Cells("ui/buff/BuffView", "Panel/Mask/List", typeof(BuffRender));
+		Cells("ui/buff/BuffQuickBuyView", "LayOut/Panel/Mask/List", typeof(QuickBuyItemRender), typeof(QuickBuyItemVList));
 		Cells("ui/quickbuy/QuickBuyResourceView", "Panel/Mask/List", typeof(QuickBuyItemRender));
 		Cells("ui/quickbuy/QuickBuyItemView", "LayOut/Panel/Mask/List", typeof(QuickBuyItemRender), typeof(QuickBuyItemVList));
 	}

@@ -18,6 +18,7 @@ namespace GameServer
 		{
 			_answers[CmdID.ReqBuyItem] = reqBuyItem;
 			_answers[CmdID.ReqUseItem] = reqUseItem;
+			_answers[CmdID.ReqAddBuff] = reqAddBuff;
 		}
 
 		/// <summary>
@@ -100,6 +101,62 @@ namespace GameServer
 			rsp.rsp_use_item.item_id = used.item_id;
 			rsp.rsp_use_item.item_num = used.item_num;
 			rsp.rsp_use_item.source_change_info = sources(p);
+			return rsp;
+		}
+
+		/// <summary>
+		/// Uses a boost item: the buff (buffset_c) runs for the item's item_duration from now, or
+		/// afresh if it was running; the buffs it conflicts with end (told by RspNoticeBuffChange with
+		/// end time 0).
+		/// Refused when the player holds none of the item.
+		/// </summary>
+		private CsInfo reqAddBuff(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqAddBuff r = req.ext_info1 != null ? req.ext_info1.req_add_buff : null;
+			Dictionary<string, string> item = r == null ? null : Conf.Row("items_c", "ItemsData", "item_id", r.item_id);
+			Dictionary<string, string> buff = r == null ? null : Conf.Row("buffset_c", "BuffSet", "buff_id", r.buff_id);
+			if (p == null || item == null || buff == null)
+			{
+				return reply(CmdID.RspAddBuff, ResultCode.INVALID_REQUEST);
+			}
+			if (p.ItemCount(r.item_id) <= 0)
+			{
+				return reply(CmdID.RspAddBuff, ResultCode.NOT_ENOUGH_ITEMS);
+			}
+			DBItemInfo used = p.AddItem(r.item_id, -1);
+			List<ItemBuff> buffs = p.UserData.buff_info.item_buff;
+			CsInfo ended = reply(CmdID.RspNoticeBuffChange);
+			ended.ext_info1 = new CsExtInfo1();
+			ended.ext_info1.rsp_notice_buff_change = new CmdRspNoticeBuffChange();
+			foreach (string conflict in buff["buff_conflictbuff"].Split('|'))
+			{
+				ItemBuff other = buffs.Find(b => b.buff_id.ToString() == conflict && b.end_time > World.Now);
+				if (other != null)
+				{
+					// An ended buff is told with end time 0.
+					buffs.Remove(other);
+					other.end_time = 0;
+					ended.ext_info1.rsp_notice_buff_change.item_buff.Add(other);
+				}
+			}
+			if (ended.ext_info1.rsp_notice_buff_change.item_buff.Count > 0)
+			{
+				notice(p.Uin, ended);
+			}
+			buffs.RemoveAll(b => b.buff_id == r.buff_id);
+			ItemBuff started = new ItemBuff();
+			started.buff_id = r.buff_id;
+			started.item_id = r.item_id;
+			started.end_time = World.Now + uint.Parse(item["item_duration"]);
+			buffs.Add(started);
+
+			CsInfo rsp = reply(CmdID.RspAddBuff);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_add_buff = new CmdRspAddBuff();
+			rsp.ext_info1.rsp_add_buff.item_info = used;
+			rsp.ext_info1.rsp_add_buff.source_change_info = sources(p);
+			rsp.ext_info1.rsp_add_buff.item_buff = started;
 			return rsp;
 		}
 

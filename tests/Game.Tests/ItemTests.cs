@@ -14,6 +14,9 @@ public class ItemTests
 	// Store products (conf_goods_c, product id = item id): 10,000 stone for 80 gems, 10,000 wood for 80.
 	const int STONE = 202;
 	const int WOOD = 212;
+	// Boosts (buffset_c): an attack boost (buff 3) and the peace shield (buff 1), which replaces it.
+	const int ATTACK_BOOST = 321;
+	const int PEACE_SHIELD = 301;
 
 	[Fact]
 	public void Job51_BuyAnItemInTheStore()
@@ -91,6 +94,45 @@ public class ItemTests
 		Assert.Equal(UserResourceUtil.GetResourceValueForShort(1), GameObject.Find("TopMenuView/Panel/sourcePanel/Button_Resource1/Text").GetComponent<Text>().text);
 		Assert.Equal(stone + 10000, LoginService.Instance.loginInfo.home_user_data.base_info.source1);
 		Object.Destroy(view.gameObject);
+	}
+
+	[Fact]
+	public void Job53_ActivateABuff()
+	{
+		Game.Boot();
+		Player me = Game.Me;
+		Game.Server.Grant(me.Uin, new Cost(), ATTACK_BOOST, 1, PEACE_SHIELD, 1);
+		Game.Frames(0.3);
+		BuffPanel panel = GameObject.Find("QuickHintView").GetComponent<QuickHintView>().pBuffPanel.GetComponent<BuffPanel>();
+		BuffQuickBuyView quick = ActivateBuff(panel, 3, ATTACK_BOOST);
+		Assert.Equal(LM.getText("com@GetBuff") + ItemConfProxy.GetInstance.GetItemVOByID(ATTACK_BOOST).strName, Game.Hint());
+		Object.Destroy(quick.gameObject);
+		Assert.True(panel.transform.Find("Button_Buff3").gameObject.activeSelf);
+
+		// The shield ends the attack boost: the game asks first.
+		quick = ActivateBuff(panel, 1, PEACE_SHIELD);
+		Assert.Equal(LM.getText("Buff@Conflict", BuffConfProxy.GetInstance.GetBuffVOByID(1).strName, BuffConfProxy.GetInstance.GetBuffVOByID(3).strName + " "), Game.Ok());
+		Assert.Equal(LM.getText("com@GetBuff") + ItemConfProxy.GetInstance.GetItemVOByID(PEACE_SHIELD).strName, Game.Hint());
+		Object.Destroy(quick.gameObject);
+		Assert.Equal(0, me.ItemCount(PEACE_SHIELD));
+		Assert.True(me.UserData.buff_info.item_buff.Find(b => b.buff_id == 1).end_time >= World.Now + 28800 - 5);
+		Assert.Null(me.UserData.buff_info.item_buff.Find(b => b.buff_id == 3));
+		Assert.False(panel.transform.Find("Button_Buff3").gameObject.activeSelf);
+		Assert.True(panel.transform.Find("Button_Buff1").gameObject.activeSelf);
+		Assert.False(panel.transform.Find("Button_Buff").gameObject.activeSelf);
+	}
+
+	// From the boosts column: the boosts view, the boost's row, its quick-buy view, the item's use button.
+	static BuffQuickBuyView ActivateBuff(BuffPanel panel, int buffID, int itemID)
+	{
+		panel.OnBuffBtnClick(0);
+		BuffView buffs = Game.View<BuffView>("BuffView(Clone)");
+		BuffSubRender row = null;
+		Game.Until(() => (row = System.Array.Find(buffs.GetComponentsInChildren<BuffSubRender>(), r => (r.data as BuffAdvancedVO).pBuffVO.nID == buffID)) != null);
+		row.onClickRender();
+		BuffQuickBuyView quick = Game.View<BuffQuickBuyView>("BuffQuickBuyView(Clone)");
+		Cell<QuickBuyItemRender>(quick.transform.Find("LayOut/Panel/Mask/List").GetComponent<SimpleVList>(), itemID).OnBtnClick();
+		return quick;
 	}
 
 	// Sets the player's gems through the server.
