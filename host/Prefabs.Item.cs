@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The items area's lists: the bag's list makes a plain cell, a cell with the item's contents, or a
-/// locked cell (PackVList.RenderPrefabs 0, 1, 2); the boosts view and the quick-buy views make theirs.
+/// locked cell (PackVList.RenderPrefabs 0, 1, 2); the boosts view, the VIP and
+/// the quick-buy views make theirs.
 /// </summary>
 public static partial class Prefabs
 {
@@ -17,6 +18,7 @@ public static partial class Prefabs
 		EngineLoop.AddPrefab("cells/BuffRender", prefab => prefab.GetComponent<SimpleVList>().renderPrefab = Resources.Load<GameObject>("cells/BuffSubRender"));
 		Cells("ui/buff/BuffView", "Panel/Mask/List", typeof(BuffRender));
 		Cells("ui/buff/BuffQuickBuyView", "LayOut/Panel/Mask/List", typeof(QuickBuyItemRender), typeof(QuickBuyItemVList));
+		Cells("ui/vip/VIPQuickView", "Panel/mask/list", typeof(QuickBuyItemRender));
 		Cells("ui/quickbuy/QuickBuyResourceView", "Panel/Mask/List", typeof(QuickBuyItemRender));
 		Cells("ui/quickbuy/QuickBuyItemView", "LayOut/Panel/Mask/List", typeof(QuickBuyItemRender), typeof(QuickBuyItemVList));
 	}

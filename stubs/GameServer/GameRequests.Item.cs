@@ -19,6 +19,9 @@ namespace GameServer
 			_answers[CmdID.ReqBuyItem] = reqBuyItem;
 			_answers[CmdID.ReqUseItem] = reqUseItem;
 			_answers[CmdID.ReqAddBuff] = reqAddBuff;
+			_answers[CmdID.ReqAddVipPoints] = reqAddVipPoints;
+			_answers[CmdID.ReqVipOn] = reqVipOn;
+			_answers[CmdID.ReqGetVipInfo] = reqGetVipInfo;
 		}
 
 		/// <summary>
@@ -157,6 +160,100 @@ namespace GameServer
 			rsp.ext_info1.rsp_add_buff.item_info = used;
 			rsp.ext_info1.rsp_add_buff.source_change_info = sources(p);
 			rsp.ext_info1.rsp_add_buff.item_buff = started;
+			return rsp;
+		}
+
+		/// <summary>
+		/// Uses a VIP point item: its item_param1 points are added and the VIP level follows them
+		/// (conf_viprank_c's points beside conf_vipfunc_c's levels). Refused when the player holds none.
+		/// </summary>
+		private CsInfo reqAddVipPoints(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqAddVipPoints r = req.ext_info1 != null ? req.ext_info1.req_add_vip_points : null;
+			Dictionary<string, string> item = r == null ? null : Conf.Row("items_c", "ItemsData", "item_id", r.item_id);
+			if (p == null || item == null)
+			{
+				return reply(CmdID.RspAddVipPoints, ResultCode.INVALID_REQUEST);
+			}
+			if (p.ItemCount(r.item_id) <= 0)
+			{
+				return reply(CmdID.RspAddVipPoints, ResultCode.NOT_ENOUGH_ITEMS);
+			}
+			DBVipInfo vip = p.UserData.vip_info;
+			vip.points += uint.Parse(item["item_param1"]);
+			List<Dictionary<string, string>> ranks = Conf.Rows("conf_viprank_c", "Conf_VIPRank");
+			List<Dictionary<string, string>> levels = Conf.Rows("conf_vipfunc_c", "Conf_VIPFunc");
+			for (int i = 0; i < ranks.Count && i < levels.Count; i++)
+			{
+				if (uint.Parse(ranks[i]["viprank_point"]) <= vip.points)
+				{
+					vip.vip_level = Math.Max(vip.vip_level, int.Parse(levels[i]["vipfunc_rank"]));
+				}
+			}
+			CsInfo rsp = reply(CmdID.RspAddVipPoints);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_add_vip_points = new CmdRspAddVipPoints();
+			rsp.ext_info1.rsp_add_vip_points.item_info = p.AddItem(r.item_id, -1);
+			rsp.ext_info1.rsp_add_vip_points.vip_info = vip;
+			rsp.ext_info1.rsp_add_vip_points.source_change_info = sources(p);
+			return rsp;
+		}
+
+		/// <summary>
+		/// Uses a VIP time item: VIP runs item_param1 seconds longer, or from now if it had run out.
+		/// Refused when the player holds none.
+		/// </summary>
+		private CsInfo reqVipOn(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqVipOn r = req.ext_info1 != null ? req.ext_info1.req_vip_on : null;
+			Dictionary<string, string> item = r == null ? null : Conf.Row("items_c", "ItemsData", "item_id", r.item_id);
+			if (p == null || item == null)
+			{
+				return reply(CmdID.RspVipOn, ResultCode.INVALID_REQUEST);
+			}
+			if (p.ItemCount(r.item_id) <= 0)
+			{
+				return reply(CmdID.RspVipOn, ResultCode.NOT_ENOUGH_ITEMS);
+			}
+			DBVipInfo vip = p.UserData.vip_info;
+			if (vip.begin_time + vip.total_time <= World.Now)
+			{
+				vip.begin_time = (int)World.Now;
+				vip.total_time = 0;
+			}
+			vip.total_time += uint.Parse(item["item_param1"]);
+			CsInfo rsp = reply(CmdID.RspVipOn);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_vip_on = new CmdRspVipOn();
+			rsp.ext_info1.rsp_vip_on.item_info = p.AddItem(r.item_id, -1);
+			rsp.ext_info1.rsp_vip_on.vip_info = vip;
+			rsp.ext_info1.rsp_vip_on.source_change_info = sources(p);
+			return rsp;
+		}
+
+		/// <summary>
+		/// The VIP state, asked when the client sees the VIP time run out; then it is off (total
+		/// time 0).
+		/// </summary>
+		private CsInfo reqGetVipInfo(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			if (p == null)
+			{
+				return reply(CmdID.RspGetVipInfo, ResultCode.INVALID_REQUEST);
+			}
+			DBVipInfo vip = p.UserData.vip_info;
+			if (vip.begin_time + vip.total_time <= World.Now)
+			{
+				vip.total_time = 0;
+			}
+			CsInfo rsp = reply(CmdID.RspGetVipInfo);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_get_vip_info = new CmdRspGetVipInfo();
+			rsp.ext_info1.rsp_get_vip_info.vip_info = vip;
+			rsp.ext_info1.rsp_get_vip_info.source_change_info = sources(p);
 			return rsp;
 		}
 

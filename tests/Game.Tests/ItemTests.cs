@@ -17,6 +17,9 @@ public class ItemTests
 	// Boosts (buffset_c): an attack boost (buff 3) and the peace shield (buff 1), which replaces it.
 	const int ATTACK_BOOST = 321;
 	const int PEACE_SHIELD = 301;
+	// VIP items: 1,000 VIP points (enough for level 2) and one day of VIP.
+	const int VIP_POINTS = 403;
+	const int VIP_DAY = 411;
 
 	[Fact]
 	public void Job51_BuyAnItemInTheStore()
@@ -120,6 +123,45 @@ public class ItemTests
 		Assert.False(panel.transform.Find("Button_Buff3").gameObject.activeSelf);
 		Assert.True(panel.transform.Find("Button_Buff1").gameObject.activeSelf);
 		Assert.False(panel.transform.Find("Button_Buff").gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void Job54_RaiseVIP()
+	{
+		Game.Boot();
+		Player me = Game.Me;
+		Game.Server.Grant(me.Uin, new Cost(), VIP_POINTS, 1, VIP_DAY, 1);
+		Game.Frames(0.3);
+		uint points = me.UserData.vip_info.points;
+		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnVIPBtnClick();
+		VIPView vip = Game.View<VIPView>("VIPView(Clone)");
+		Game.Frames(0.2);
+		Assert.Equal(LM.getText("com@notActive"), vip.GetTText("mask/list/Panel/Panel_5/render_1/Text_2").text);
+
+		vip.addVIPPoint();
+		VIPQuickView quick = Game.View<VIPQuickView>("VIPQuickView(Clone)");
+		Cell<QuickBuyItemRender>(quick.transform.Find("Panel/mask/list").GetComponent<SimpleVList>(), VIP_POINTS).OnBtnClick();
+		Assert.Equal(LM.getText("com@VipPointAddSuccess"), Game.Hint());
+		Assert.Equal(points + 1000, me.UserData.vip_info.points);
+		Assert.Equal(2, me.UserData.vip_info.vip_level);
+		StrongHoldAlertView levelUp = Game.View<StrongHoldAlertView>("StrongHoldAlertView(Clone)");
+		Game.Frames(0.1);
+		Assert.Equal(LM.getText("com@VIPLevelUp", "2"), levelUp.GetTText("Panel/Text").text);
+		Object.Destroy(levelUp.gameObject);
+		Object.Destroy(quick.gameObject);
+		Game.Frames(0.2);
+		Assert.Equal((points + 1000).ToString("N0") + LM.getText("com@vippoint"), vip.GetTText("mask/list/Panel/Panel_5/render_3/Text_2").text);
+		Assert.Equal(me.UserData.vip_info.vip_level.ToString(), vip.GetTText("mask/list/Panel/Panel_5/render_2/Text_2").text);
+
+		vip.addVIPTime();
+		quick = Game.View<VIPQuickView>("VIPQuickView(Clone)");
+		Cell<QuickBuyItemRender>(quick.transform.Find("Panel/mask/list").GetComponent<SimpleVList>(), VIP_DAY).OnBtnClick();
+		Assert.Equal(LM.getText("com@VipTimeAddSuccess"), Game.Hint());
+		Assert.Equal(86400u, me.UserData.vip_info.total_time);
+		Object.Destroy(quick.gameObject);
+		Game.Frames(1.2);
+		Assert.Contains(vip.GetTText("mask/list/Panel/Panel_5/render_1/Text_2").text, new[] { DateUtil.getTimeStr(86400), DateUtil.getTimeStr(86399), DateUtil.getTimeStr(86398) });
+		Object.Destroy(vip.gameObject);
 	}
 
 	// From the boosts column: the boosts view, the boost's row, its quick-buy view, the item's use button.
