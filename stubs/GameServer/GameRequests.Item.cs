@@ -13,6 +13,10 @@ namespace GameServer
 		// The item functions (items_c item_func) that add a resource: func_add_res1..5 of conf_config_c.
 		private const int FUNC_ADD_RES1 = 31;
 		private const int FUNC_ADD_RES5 = 35;
+		// A kingdom's tiles run 0..511 on each axis.
+		private const int KINGDOM_SIZE = ZONE_SIZE * ZONES_PER_ROW;
+
+		private readonly Random _random = new Random();
 
 		partial void addItemAnswers()
 		{
@@ -22,6 +26,7 @@ namespace GameServer
 			_answers[CmdID.ReqAddVipPoints] = reqAddVipPoints;
 			_answers[CmdID.ReqVipOn] = reqVipOn;
 			_answers[CmdID.ReqGetVipInfo] = reqGetVipInfo;
+			_answers[CmdID.ReqMove] = reqMove;
 		}
 
 		/// <summary>
@@ -255,6 +260,82 @@ namespace GameServer
 			rsp.ext_info1.rsp_get_vip_info.vip_info = vip;
 			rsp.ext_info1.rsp_get_vip_info.source_change_info = sources(p);
 			return rsp;
+		}
+
+		/// <summary>
+		/// Moves the city to target_position, or with no target to a free tile of its kingdom picked at
+		/// random, for one item_id (1 teleport, 2 random teleport, 3 new player's teleport, which
+		/// also makes the target's kingdom its home) or, with none held, for that item's store price in
+		/// gems. Refused when the tile holds a city or the gems are too few.
+		/// </summary>
+		private CsInfo reqMove(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqMove r = req.req_move;
+			if (p == null || r == null)
+			{
+				return reply(CmdID.RspMove, ResultCode.INVALID_REQUEST);
+			}
+			Position from = p.BaseInfo.city_position;
+			Position to = r.target_position;
+			if (to == null)
+			{
+				to = new Position();
+				to.k = from.k;
+				do
+				{
+					to.x = _random.Next(KINGDOM_SIZE);
+					to.y = _random.Next(KINGDOM_SIZE);
+				}
+				while (cityAt(to) != null);
+			}
+			else if (to.x < 0 || to.y < 0 || to.x >= KINGDOM_SIZE || to.y >= KINGDOM_SIZE || cityAt(to) != null)
+			{
+				return reply(CmdID.RspMove, ResultCode.INVALID_REQUEST);
+			}
+			if (p.ItemCount(r.item_id) > 0)
+			{
+				p.AddItem(r.item_id, -1);
+			}
+			else
+			{
+				Dictionary<string, string> goods = Conf.Rows("conf_goods_c", "Conf_Goods").Find(g => g["goods_itemid"] == r.item_id.ToString());
+				Cost cost = new Cost();
+				cost.cash = goods == null ? 0 : int.Parse(goods["goods_price"]);
+				if (goods == null || !p.Pay(cost))
+				{
+					return reply(CmdID.RspMove, ResultCode.NOT_ENOUGH_CASH);
+				}
+			}
+			p.BaseInfo.city_position = new Position();
+			p.BaseInfo.city_position.k = to.k;
+			p.BaseInfo.city_position.x = to.x;
+			p.BaseInfo.city_position.y = to.y;
+			if (r.item_id == 3)
+			{
+				p.BaseInfo.base_k = to.k;
+			}
+			CsInfo rsp = reply(CmdID.RspMove);
+			rsp.rsp_move = new CmdRspMove();
+			rsp.rsp_move.from_position = from;
+			rsp.rsp_move.target_position = p.BaseInfo.city_position;
+			rsp.rsp_move.item_id = r.item_id;
+			rsp.rsp_move.item_num = p.ItemCount(r.item_id);
+			rsp.rsp_move.cash = p.BaseInfo.cash;
+			return rsp;
+		}
+
+		private Player cityAt(Position pos)
+		{
+			foreach (Player other in _world.Players.Values)
+			{
+				Position at = other.BaseInfo.city_position;
+				if (at.k == pos.k && at.x == pos.x && at.y == pos.y)
+				{
+					return other;
+				}
+			}
+			return null;
 		}
 
 		/// <summary>

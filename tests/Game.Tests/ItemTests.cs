@@ -20,6 +20,10 @@ public class ItemTests
 	// VIP items: 1,000 VIP points (enough for level 2) and one day of VIP.
 	const int VIP_POINTS = 403;
 	const int VIP_DAY = 411;
+	// Relocation items: teleport (2,000 gems), random teleport, new player's teleport.
+	const int TELEPORT = 1;
+	const int RANDOM_TELEPORT = 2;
+	const int NEW_PLAYER_TELEPORT = 3;
 
 	[Fact]
 	public void Job51_BuyAnItemInTheStore()
@@ -162,6 +166,78 @@ public class ItemTests
 		Game.Frames(1.2);
 		Assert.Contains(vip.GetTText("mask/list/Panel/Panel_5/render_1/Text_2").text, new[] { DateUtil.getTimeStr(86400), DateUtil.getTimeStr(86399), DateUtil.getTimeStr(86398) });
 		Object.Destroy(vip.gameObject);
+	}
+
+	[Fact]
+	public void Job55_RelocateTheCity()
+	{
+		Game.Boot();
+		Player me = Game.Me;
+		int k = me.BaseInfo.city_position.k;
+		int other = k == 1 ? 2 : 1;
+
+		// A tapped free tile of the own kingdom, for the teleport's price in gems.
+		SetGems(2000);
+		UseSingleItemView use = Teleport(Tile(k, 120, 130));
+		Assert.Equal(LM.getText("com@telport"), use.GetTText("Panel/titleTxt").text);
+		Assert.Equal(LM.getText("com@getAndUse"), use.GetTText("Panel/Button/Text").text);
+		use.onClick();
+		Game.Until(() => LoginService.Instance.userPosition.x == 120);
+		Assert.Equal(130, me.BaseInfo.city_position.y);
+		Assert.Equal(0, me.BaseInfo.cash);
+		Assert.Equal(0, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
+
+		// A new player's teleport to another kingdom, with the item in the bag, makes it the home kingdom.
+		Game.Server.Grant(me.Uin, new Cost(), NEW_PLAYER_TELEPORT, 1);
+		Game.Frames(0.3);
+		use = Teleport(Tile(other, 200, 210));
+		Assert.Equal(LM.getText("com@telportForNewBee"), use.GetTText("Panel/titleTxt").text);
+		use.onClick();
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.base_k == other);
+		Assert.Equal(other, me.BaseInfo.base_k);
+		Assert.Equal(0, me.ItemCount(NEW_PLAYER_TELEPORT));
+
+		// A random teleport from the bag moves it within that kingdom.
+		Game.Server.Grant(me.Uin, new Cost(), RANDOM_TELEPORT, 1);
+		PackView pack = OpenBag(1, 3);
+		Cell<ItemRender>(List(pack), RANDOM_TELEPORT).OnBtnClick();
+		Game.Until(() => LoginService.Instance.userPosition.x != 200 || LoginService.Instance.userPosition.y != 210);
+		Assert.Equal(other, LoginService.Instance.userPosition.k);
+		Assert.Equal(me.BaseInfo.city_position.x, LoginService.Instance.userPosition.x);
+		Assert.Equal(me.BaseInfo.city_position.y, LoginService.Instance.userPosition.y);
+		Assert.Equal(0, me.ItemCount(RANDOM_TELEPORT));
+		Game.Until(() => System.Array.Find(List(pack).GetComponentsInChildren<ItemRender>(), r => ItemOf(r.data) == RANDOM_TELEPORT) == null);
+		Close(pack);
+
+		// Home again the same way.
+		Game.Server.Grant(me.Uin, new Cost(), NEW_PLAYER_TELEPORT, 1);
+		Game.Frames(0.3);
+		Teleport(Tile(k, 140, 150)).onClick();
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.base_k == k);
+		Assert.Equal(k, me.BaseInfo.city_position.k);
+	}
+
+	// A world-map tile as the map's background layer makes it (tiles are numbered x + y * 512).
+	static ISOBgVO Tile(int k, int x, int y)
+	{
+		ISOBgVO tile = new ISOBgVO();
+		tile.k = k;
+		tile.x = x;
+		tile.y = y;
+		tile.tileIndex = x + y * 512;
+		Assert.True(tile.canBuildOn);
+		return tile;
+	}
+
+	// The tapped tile's panel (as BattleObjectBg.onTouchClick opens it), its teleport button, and the
+	// use-item dialog that follows.
+	static UseSingleItemView Teleport(ISOBgVO tile)
+	{
+		BattleBgView.create().data = tile;
+		BattleBgView bg = Game.View<BattleBgView>("BattleBgView(Clone)");
+		Assert.True(bg.GetTButton("Panel/btns/telportBtn").interactable);
+		bg.onTelport();
+		return Game.View<UseSingleItemView>("UseSingleItemView(Clone)");
 	}
 
 	// From the boosts column: the boosts view, the boost's row, its quick-buy view, the item's use button.
