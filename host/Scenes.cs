@@ -169,6 +169,8 @@ public static class Scenes
 			events.IconSprite[i] = Resources.Load<Sprite>("EventPanel/IconSprite" + i);
 		}
 		hints.pGiftPanel.AddComponent<GiftBtn>();
+		// The store's offer button, with one icon for each offer look (richargegoods_showimages).
+		hints.pShopPanel.AddComponent<ShopPanel>().pIcon = new UnityEngine.UI.Image[] { hints.pShopPanel.transform.Find("pIcon0").GetComponent<UnityEngine.UI.Image>() };
 		if (city)
 		{
 			Child(hints.gameObject, "pShortcutPanel/NoticeBtn", typeof(NoticeBtn));

@@ -240,6 +240,35 @@ public class ItemTests
 		return Game.View<UseSingleItemView>("UseSingleItemView(Clone)");
 	}
 
+	// The store stand-in answers unpaid: the store does not open and no gems come.
+	[Fact]
+	public void Job56_BuyGemsWithRealMoney()
+	{
+		Game.Boot();
+		SetGems(100);
+		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnPruchaseBtnClick();
+		Assert.Equal(LM.getText("com@IAPInitFail"), Game.Ok());
+		Assert.Null(GameObject.Find("ShopView(Clone)"));
+		Game.Frames(0.3);
+		Assert.Equal(100, Game.Me.BaseInfo.cash);
+		Assert.Equal(100, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
+	}
+
+	[Fact]
+	public void Job57_BuyASpecialOfferPackage()
+	{
+		Game.Boot();
+		SetGems(100);
+		GameObject shop = GameObject.Find("QuickHintView").GetComponent<QuickHintView>().pShopPanel;
+		Assert.True(shop.transform.Find("pIcon0").gameObject.activeSelf);
+		shop.GetComponent<ShopPanel>().OnClick();
+		Assert.Equal(LM.getText("com@IAPInitFail"), Game.Ok());
+		Assert.Null(GameObject.Find("ShopPopUpView(Clone)"));
+		Game.Frames(0.3);
+		Assert.Equal(100, Game.Me.BaseInfo.cash);
+		Assert.Equal(100, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
+	}
+
 	// From the boosts column: the boosts view, the boost's row, its quick-buy view, the item's use button.
 	static BuffQuickBuyView ActivateBuff(BuffPanel panel, int buffID, int itemID)
 	{
