@@ -196,8 +196,33 @@ public class AllianceTests
 			Game.Until(() => LoginService.Instance.loginInfo.union_data == null);
 		}
 		Assert.Equal(0, Game.Me.UnionId);
-		new DestroyAllPopupViewsCommand().excute(null);
-		Game.Frames(0.2);
+		CloseAll();
+	}
+
+	// The alliance windows, closed one by one before a test opens its own (the placeholder prefabs
+	// lack the back-key part by which DestroyAllPopupViewsCommand finds them).
+	static readonly string[] WINDOWS = { "JoinUnionHintView", "AllianceCreateAndJoinView", "AllianceMainView", "ALDetailsView",
+		"ALDetailsMenberListView", "ALSummaryStatsView", "ChooseAllianceIconView", "ChooseLangView", "AllianceManageInviteView",
+		"ALManageView", "ConfirmQuitAllianceView", "ALDissolveView", "AllianceMemberView", "AllianceMemberSelectView",
+		"AllianceAuthorityChangeView", "AllianceBanishView", "ALChangeNameView", "ALChangeDetailsView", "ALChangeImg1stView",
+		"ALChangeImg2ndView", "ALChangeImg3rdView", "ALChangeAutoJoinView", "ALChangeLeaderView", "ALChangeLeaderAlertView", "Alert" };
+
+	static void CloseAll()
+	{
+		Game.Until(() =>
+		{
+			bool none = true;
+			foreach (string name in WINDOWS)
+			{
+				GameObject go = GameObject.Find(name + "(Clone)");
+				if (go != null)
+				{
+					Object.Destroy(go);
+					none = false;
+				}
+			}
+			return none;
+		});
 	}
 
 	// The alliance button of the bottom menu.
