@@ -177,6 +177,63 @@ public class AllianceTests
 		Assert.Empty(Game.Exceptions);
 	}
 
+	[Fact]
+	public void Job66_RecruitMembers()
+	{
+		DBUnionData mine = Lead();
+		World world = Game.Server.World;
+		Player invitee = world.CreatePlayer("invitee" + world.Players.Count, "", 0);
+		Player applicant = world.CreatePlayer("applicant" + world.Players.Count, "", 0);
+		Player refused = world.CreatePlayer("refused" + world.Players.Count, "", 0);
+		As(applicant.Uin, new CsInfo { cmd = CmdID.ReqJoinUnion, req_join_union = new CmdReqJoinUnion { union_id = mine.union_id } });
+		As(refused.Uin, new CsInfo { cmd = CmdID.ReqJoinUnion, req_join_union = new CmdReqJoinUnion { union_id = mine.union_id } });
+		Game.Until(() => LoginService.Instance.loginInfo.union_data.join_id_list.Count == 2);
+
+		OpenAlliance();
+		Game.View<AllianceMainView>("AllianceMainView(Clone)").OnProposerBtnClick();
+		const string WINDOW = "AllianceManageInviteView(Clone)/";
+		SimpleVListForAllianceInvite found = Rows<SimpleVListForAllianceInvite>(WINDOW + "AllianceSearchUserView/mask/list", "AllianceSearchUserRender");
+		found.type = AllianceInviteType.SEARCH;
+		SimpleVListForAllianceInvite sent = Rows<SimpleVListForAllianceInvite>(WINDOW + "AllianceInvitedUserView/mask/list", "AllianceSearchUserRender");
+		sent.type = AllianceInviteType.SENT;
+		SimpleVListForAllianceInvite asked = Rows<SimpleVListForAllianceInvite>(WINDOW + "AllianceApplicantView/mask/list", "AllianceSearchUserRender");
+		asked.type = AllianceInviteType.APPLICANT;
+		AllianceSearchUserView search = Game.View<AllianceSearchUserView>(WINDOW + "AllianceSearchUserView");
+		search.GetTInputField("search/InputField").text = invitee.BaseInfo.user_name;
+		search.checkInput();
+		Assert.True(search.GetTButton("search/Button").interactable);
+		search.search();
+		Game.Until(() => found.getRender(0) != null);
+		AllianceSearchUserRender row = (AllianceSearchUserRender)Row(found, 0);
+		Game.Frames(0.1);
+		Assert.Equal(invitee.BaseInfo.user_name, row.GetTText("nameTxt").text);
+		row.onOk();
+		Game.Until(() => row.GetTText("btns/okBtn/Text").text == LM.getText("com@haveBennInvited"));
+		Assert.Contains(invitee.Uin, mine.invite_id_list);
+		Assert.Contains(mine.union_id, invitee.UserData.union_user_info.invite_union);
+
+		AllianceInvitedUserView invited = Game.View<AllianceInvitedUserView>(WINDOW + "AllianceInvitedUserView");
+		Game.Until(() => sent.getRender(0) != null);
+		((AllianceSearchUserRender)Row(sent, 0)).onOk();
+		Game.Until(() => invited.transform.Find("noRecord").gameObject.activeSelf);
+		Assert.Empty(mine.invite_id_list);
+
+		AllianceApplicantView applicants = Game.View<AllianceApplicantView>(WINDOW + "AllianceApplicantView");
+		Game.Until(() => asked.getRender(1) != null);
+		Game.Frames(0.1);
+		AllianceSearchUserRender no = (AllianceSearchUserRender)Row(asked, ((UserSimpleInfo)Row(asked, 0).data).uin == refused.Uin ? 0 : 1);
+		Assert.Equal(LM.getText("com@decline"), no.GetTText("btns/cancelBtn/Text").text);
+		no.onCancel();
+		Game.Until(() => asked.getRender(1) == null);
+		Assert.DoesNotContain(refused.Uin, mine.join_id_list);
+		((AllianceSearchUserRender)Row(asked, 0)).onOk();
+		Game.Until(() => applicants.transform.Find("noRecord").gameObject.activeSelf);
+		Assert.Equal(mine.union_id, applicant.UnionId);
+		Assert.Equal(0, refused.UnionId);
+		Assert.NotNull(AllianceCreateAndJoinService.instance.getAllianceMemberByID(applicant.Uin));
+		Assert.Empty(Game.Exceptions);
+	}
+
 	// Brings the guest out of any alliance through the game's own leave job (#67), then closes
 	// every view.
 	static void Guildless()
@@ -197,6 +254,18 @@ public class AllianceTests
 		}
 		Assert.Equal(0, Game.Me.UnionId);
 		CloseAll();
+	}
+
+	// Makes the guest the leader of a new alliance of its own through the game's create request
+	// (#63) and returns it as the world holds it.
+	static DBUnionData Lead()
+	{
+		Guildless();
+		int n = Game.Server.World.Players.Count;
+		AllianceCreateAndJoinService.instance.reqCreateAlliance("Lions" + n, "L" + (n % 100).ToString("00"), 0, 1, "");
+		Game.Ok();
+		CloseAll();
+		return Game.Server.World.FindAlliance(Game.Me.UnionId);
 	}
 
 	// The alliance windows, closed one by one before a test opens its own (the placeholder prefabs
@@ -258,7 +327,16 @@ public class AllianceTests
 	// prefab holds in Unity) before it is filled.
 	static TList Rows<TList>(Component view, string path, string render) where TList : SimpleVList
 	{
-		Transform list = view.transform.Find(path);
+		return Rows<TList>(view.transform.Find(path), render);
+	}
+
+	static TList Rows<TList>(string path, string render) where TList : SimpleVList
+	{
+		return Rows<TList>(GameObject.Find(path).transform, render);
+	}
+
+	static TList Rows<TList>(Transform list, string render) where TList : SimpleVList
+	{
 		TList rows = list.GetComponent<TList>();
 		rows.renderPrefab = Resources.Load<GameObject>("ui/alliance/" + render);
 		return rows;
