@@ -234,6 +234,53 @@ public class AllianceTests
 		Assert.Empty(Game.Exceptions);
 	}
 
+	[Fact]
+	public void Job67_LeaveOrDisbandTheAlliance()
+	{
+		Guildless();
+		DBUnionData pack = Alliance("Deer", "D");
+		Join(pack);
+		OpenAlliance();
+		AllianceMainView main = Game.View<AllianceMainView>("AllianceMainView(Clone)");
+		Assert.Equal(LM.getText("com@AllianceLeave"), main.GetTText("Panel/Panel_Bottom/List/Button_Leave/Text").text);
+		main.OnLeaveBtnClick();
+		Game.View<ConfirmQuitAllianceView>("ConfirmQuitAllianceView(Clone)").quit();
+		Game.Until(() => LoginService.Instance.loginInfo.union_data == null);
+		Assert.Equal(0, Game.Me.UnionId);
+		Assert.Null(Game.Server.World.FindMember(pack, Game.Me.Uin));
+
+		DBUnionData mine = Lead();
+		Player member = Game.Server.World.CreatePlayer("deer" + Game.Server.World.Players.Count, "", 0);
+		Game.Server.World.AddMember(mine, member);
+		OpenAlliance();
+		main = Game.View<AllianceMainView>("AllianceMainView(Clone)");
+		// The window closes on leaving by the part its prefab holds.
+		main.gameObject.AddComponent<DestroyWhenLeaveAlliance>();
+		Assert.Equal(LM.getText("com@Authority_11"), main.GetTText("Panel/Panel_Bottom/List/Button_Leave/Text").text);
+		main.OnLeaveBtnClick();
+		ALDissolveView dissolve = Game.View<ALDissolveView>("ALDissolveView(Clone)");
+		dissolve.warning1Btn();
+		dissolve.warning2OKBtn();
+		Assert.True(dissolve.transform.Find("warning_3").gameObject.activeSelf);
+		dissolve.warning3OKBtn();
+		Game.Until(() => LoginService.Instance.loginInfo.union_data == null);
+		Game.Frames(0.1);
+		Assert.True(main == null);
+		Assert.Null(Game.Server.World.FindAlliance(mine.union_id));
+		Assert.Equal(0, member.UnionId);
+
+		DBUnionData rallying = Alliance("Boars", "B");
+		UnionArmy army = new UnionArmy { uin = Game.Me.Uin, progress_info = new ProgressInfo() };
+		rallying.union_attack_list.Add(new UnionAttack { create_user = Game.Me.Uin, main_army = army, start_time = World.Now, duration = 300 });
+		Join(rallying);
+		OpenAlliance();
+		Game.View<AllianceMainView>("AllianceMainView(Clone)").OnLeaveBtnClick();
+		Assert.Equal(LM.getText("com@noLeaveWhenInMass"), Game.Ok());
+		Assert.Null(GameObject.Find("ConfirmQuitAllianceView(Clone)"));
+		Assert.Equal(rallying.union_id, Game.Me.UnionId);
+		Assert.Empty(Game.Exceptions);
+	}
+
 	// Brings the guest out of any alliance through the game's own leave job (#67), then closes
 	// every view.
 	static void Guildless()
@@ -266,6 +313,15 @@ public class AllianceTests
 		Game.Ok();
 		CloseAll();
 		return Game.Server.World.FindAlliance(Game.Me.UnionId);
+	}
+
+	// The guest joins the alliance, made free to join, through the game's join request (#65).
+	static void Join(DBUnionData union)
+	{
+		union.open_flag = 1;
+		AllianceCreateAndJoinService.instance.reqJoinAlliance(union.union_id);
+		Game.Ok();
+		CloseAll();
 	}
 
 	// The alliance windows, closed one by one before a test opens its own (the placeholder prefabs
