@@ -281,6 +281,24 @@ public class AllianceTests
 		Assert.Empty(Game.Exceptions);
 	}
 
+	[Fact]
+	public void Job68_EditTheAnnouncement()
+	{
+		DBUnionData mine = Lead();
+		OpenAlliance();
+		AllianceMainView main = Game.View<AllianceMainView>("AllianceMainView(Clone)");
+		InputField notice = main.GetTInputField("Panel/Panel_Top/TextMask/InputField");
+		Assert.True(notice.interactable);
+		notice.text = "Gather at dawn";
+		main.inputFieldEditEnd();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal("Gather at dawn", mine.notice);
+		Assert.Equal("Gather at dawn", LoginService.Instance.loginInfo.union_data.notice);
+		Assert.Equal(string.Empty, notice.text);
+		Assert.True(notice.interactable);
+		Assert.Empty(Game.Exceptions);
+	}
+
 	// Brings the guest out of any alliance through the game's own leave job (#67), then closes
 	// every view.
 	static void Guildless()
