@@ -19,6 +19,13 @@ namespace GameServer
 		/// </summary>
 		private const int MEMBER_SET = 1;
 		private const int MEMBER_REMOVED = 0;
+		/// <summary>
+		/// Renaming an alliance takes this item, or its price in gems (conf_goods_c); a new banner costs
+		/// BANNER_PRICE gems (ALChangeImg3rdView).
+		/// </summary>
+		private const int RENAME_ITEM = 8;
+		private const int RENAME_PRICE = 500;
+		private const int BANNER_PRICE = 100;
 
 		partial void addAllianceAnswers()
 		{
@@ -547,6 +554,15 @@ namespace GameServer
 			{
 				return reply(CmdID.RspChangeUnionName, ResultCode.NAME_TAKEN);
 			}
+			Player p = me(c, req);
+			if (p.ItemCount(RENAME_ITEM) > 0)
+			{
+				p.AddItem(RENAME_ITEM, -1);
+			}
+			else if (!p.Pay(new Cost { cash = RENAME_PRICE }))
+			{
+				return reply(CmdID.RspChangeUnionName, ResultCode.INVALID_REQUEST);
+			}
 			u.union_name = r.name;
 			u.union_nick = r.nick;
 			CsInfo rsp = reply(CmdID.RspChangeUnionName);
@@ -554,6 +570,9 @@ namespace GameServer
 			rsp.ext_info.rsp_change_union_name = new CmdRspChangeUnionName();
 			rsp.ext_info.rsp_change_union_name.name = u.union_name;
 			rsp.ext_info.rsp_change_union_name.nick = u.union_nick;
+			rsp.ext_info.rsp_change_union_name.item_id = RENAME_ITEM;
+			rsp.ext_info.rsp_change_union_name.item_num = p.ItemCount(RENAME_ITEM);
+			rsp.ext_info.rsp_change_union_name.cash = p.BaseInfo.cash;
 			return rsp;
 		}
 
@@ -576,7 +595,16 @@ namespace GameServer
 			}
 			else if (r.type == 4)
 			{
+				if (!p.Pay(new Cost { cash = BANNER_PRICE }))
+				{
+					return reply(CmdID.RspNoticeUnionInfoChange, ResultCode.INVALID_REQUEST);
+				}
 				u.union_pic = r.param;
+				CsInfo cash = reply(CmdID.RspNoticeCashOrGoodsUpdate);
+				cash.ext_info = new CsExtInfo();
+				cash.ext_info.rsp_notice_cash_or_goods_update = new CmdRspNoticeCashOrGoodsUpdate();
+				cash.ext_info.rsp_notice_cash_or_goods_update.cash = p.BaseInfo.cash;
+				notice(p.Uin, cash);
 			}
 			else
 			{

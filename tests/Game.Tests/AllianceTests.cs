@@ -299,6 +299,68 @@ public class AllianceTests
 		Assert.Empty(Game.Exceptions);
 	}
 
+	[Fact]
+	public void Job69_EditNameDescriptionBannerAndLanguage()
+	{
+		DBUnionData mine = Lead();
+		Game.Server.Grant(Game.Me.Uin, new Cost(), 8, 1);
+		int cash = Game.Me.BaseInfo.cash;
+		OpenAlliance();
+		Game.View<AllianceMainView>("AllianceMainView(Clone)").OnManageBtnClick();
+		ALManageView manage = Game.View<ALManageView>("ALManageView(Clone)");
+		Game.Until(() => manage.transform.Find("mask/list/changeNameBtn").gameObject.activeSelf);
+
+		manage.OnChangeUnionNameBtn();
+		ALChangeNameView rename = Game.View<ALChangeNameView>("ALChangeNameView(Clone)");
+		string name = "Tigers" + mine.union_id;
+		string tag = "T" + (mine.union_id % 100).ToString("00");
+		Game.Frames(0.1);
+		rename.GetTInputField("mask/totalList/panel_2/content_2/Panel_1/InputField").text = name;
+		rename.panel2InputValueEnd();
+		rename.GetTInputField("mask/totalList/panel_3/content_3/Panel_1/InputField").text = tag;
+		rename.panel3InputValueEnd();
+		Game.Until(() => rename.transform.Find("mask/totalList/panel_3/content_3/Panel_1/InputField/trueImg").gameObject.activeSelf);
+		rename.okBtn();
+		Game.View<UseSingleItemView>("UseSingleItemView(Clone)").onClick();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal(name, mine.union_name);
+		Assert.Equal(tag, mine.union_nick);
+		Assert.Equal(0, Game.Me.ItemCount(8));
+		Assert.Equal("(" + tag + ")" + name, rename.GetTText("mask/totalList/panel_1/content_1/Panel_1/Text").text);
+		Object.Destroy(rename.gameObject);
+
+		manage.OnChangeDetailsBtn();
+		ALChangeDetailsView details = Game.View<ALChangeDetailsView>("ALChangeDetailsView(Clone)");
+		Game.Frames(0.1);
+		details.GetTInputField("panel/Panel_2/InputField").text = "We hold the river.";
+		details.okBtn();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal("We hold the river.", mine.desc);
+
+		manage.OnChangeUnionPicBtn();
+		Game.View<ALChangeImg1stView>("ALChangeImg1stView(Clone)").scanBtn();
+		Rows<SimpleVList>("ALChangeImg2ndView(Clone)/mask/list", "ALChangeImg2ndRender");
+		ALChangeImg2ndView banners = Game.View<ALChangeImg2ndView>("ALChangeImg2ndView(Clone)");
+		Game.Until(() => banners.transform.Find("mask/list").GetComponent<SimpleVList>().getRender(11) != null);
+		Pick(banners, "mask/list", 7);
+		banners.ONBtn();
+		Game.View<ALChangeImg3rdView>("ALChangeImg3rdView(Clone)").okBtn();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal(7, mine.union_pic);
+		Assert.Equal(cash - 100, Game.Me.BaseInfo.cash);
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.cash == cash - 100);
+
+		manage.OnChangeLangBtn();
+		ChooseLangView langs = Rows<ChooseLangView, SimpleVList>("ChooseLangView(Clone)", "mask/list", "LangRender");
+		Pick(langs, "mask/list", 1);
+		langs.onClose();
+		Assert.Equal(LM.getText("com@confirmChangeUnionLang"), Game.Ok());
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal(1, mine.word);
+		Assert.Equal(1, LoginService.Instance.loginInfo.union_data.word);
+		Assert.Empty(Game.Exceptions);
+	}
+
 	// Brings the guest out of any alliance through the game's own leave job (#67), then closes
 	// every view.
 	static void Guildless()
