@@ -305,10 +305,8 @@ public class AllianceTests
 		DBUnionData mine = Lead();
 		Game.Server.Grant(Game.Me.Uin, new Cost(), 8, 1);
 		int cash = Game.Me.BaseInfo.cash;
-		OpenAlliance();
-		Game.View<AllianceMainView>("AllianceMainView(Clone)").OnManageBtnClick();
-		ALManageView manage = Game.View<ALManageView>("ALManageView(Clone)");
-		Game.Until(() => manage.transform.Find("mask/list/changeNameBtn").gameObject.activeSelf);
+		ALManageView manage = Manage();
+		Assert.True(manage.transform.Find("mask/list/changeNameBtn").gameObject.activeSelf);
 
 		manage.OnChangeUnionNameBtn();
 		ALChangeNameView rename = Game.View<ALChangeNameView>("ALChangeNameView(Clone)");
@@ -361,6 +359,35 @@ public class AllianceTests
 		Assert.Empty(Game.Exceptions);
 	}
 
+	[Fact]
+	public void Job70_OpenOrCloseFreeRecruitment()
+	{
+		DBUnionData mine = Lead();
+		ALManageView manage = Manage();
+		manage.OnChangeAutoJoinBtn();
+		ALChangeAutoJoinView free = Game.View<ALChangeAutoJoinView>("ALChangeAutoJoinView(Clone)");
+		Slider slider = free.GetTUI<Slider>("Panel/content/Slider");
+		Assert.Equal(0f, slider.value);
+		free.clickSlider();
+		free.whenValueChange();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal(1, mine.open_flag);
+		Assert.Equal(1, LoginService.Instance.loginInfo.union_data.open_flag);
+
+		Player newcomer = Game.Server.World.CreatePlayer("newcomer" + Game.Server.World.Players.Count, "", 0);
+		CsInfo joined = As(newcomer.Uin, new CsInfo { cmd = CmdID.ReqJoinUnion, req_join_union = new CmdReqJoinUnion { union_id = mine.union_id } });
+		Assert.Equal(CmdID.RspCreateUnion, joined.cmd);
+		Assert.Equal(mine.union_id, newcomer.UnionId);
+		Game.Until(() => AllianceCreateAndJoinService.instance.getIsAllianceMember(newcomer.Uin));
+
+		free.clickSlider();
+		free.whenValueChange();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal(0, mine.open_flag);
+		Assert.Equal(0, LoginService.Instance.loginInfo.union_data.open_flag);
+		Assert.Empty(Game.Exceptions);
+	}
+
 	// Brings the guest out of any alliance through the game's own leave job (#67), then closes
 	// every view.
 	static void Guildless()
@@ -402,6 +429,16 @@ public class AllianceTests
 		AllianceCreateAndJoinService.instance.reqJoinAlliance(union.union_id);
 		Game.Ok();
 		CloseAll();
+	}
+
+	// Opens the alliance's manage window from its main window.
+	static ALManageView Manage()
+	{
+		OpenAlliance();
+		Game.View<AllianceMainView>("AllianceMainView(Clone)").OnManageBtnClick();
+		ALManageView manage = Game.View<ALManageView>("ALManageView(Clone)");
+		Game.Frames(0.1);
+		return manage;
 	}
 
 	// The alliance windows, closed one by one before a test opens its own (the placeholder prefabs
