@@ -99,6 +99,51 @@ public class ChatTests
 		Object.Destroy(GameObject.Find("PlayerDetailsView(Clone)"));
 	}
 
+	// Translation turned on and Chinese chosen in the settings, a line is shown translated by the
+	// translator; its button switches between the translation and the words said.
+	[Fact]
+	public void Job107_TranslateChat()
+	{
+		Game.Boot();
+		BasicSettingView.create().OnTranslateSetting();
+		TranslateSettingView settings = Game.View<TranslateSettingView>("TranslateSettingView(Clone)");
+		Slider on = settings.GetTSlider("Panel/Render/Slider");
+		on.value = 1;
+		settings.OnSettingChange();
+		settings.OnChooseLanguageBtnClick();
+		ChooseTranslateView choose = Game.View<ChooseTranslateView>("ChooseTranslateView(Clone)");
+		Game.Frames(0.1);
+		ChooseTranslateRender chinese = null;
+		foreach (ChooseTranslateRender language in choose.GetComponentsInChildren<ChooseTranslateRender>())
+		{
+			if ((language.data as LocalizationVO).strTranslateCode == "zh-CHS")
+			{
+				chinese = language;
+			}
+		}
+		chinese.onClickRender();
+		Game.Frames(0.1);
+		Assert.Equal(LocalizationConfProxy.GetInstance.GetCurrentLocalizationVO().strDesc, settings.GetTText("Panel/Panel_1/Text_Target").text);
+		Assert.Equal("zh-CHS", LocalizationConfProxy.GetInstance.GetCurrentTranslateCode());
+
+		ChatView chat = OpenChat();
+		using (ChatClient other = new ChatClient(Friend("chatfriend107")))
+		{
+			other.Say("good morning");
+			Game.Until(() => Line(chat, -1) == "[zh-CHS] good morning");
+		}
+		Render(chat, -1).SwitchLanguage();
+		Assert.Equal("good morning", Line(chat, -1));
+		Render(chat, -1).SwitchLanguage();
+		Assert.Equal("[zh-CHS] good morning", Line(chat, -1));
+		chat.close();
+
+		on.value = 0;
+		settings.OnSettingChange();
+		Assert.False(LocalizationConfProxy.GetInstance.IsTranslateEnable());
+		Object.Destroy(settings.gameObject);
+	}
+
 	// Taps the last line of the chat; its options open.
 	static ChatRenderOptionView Tap(ChatView chat)
 	{
