@@ -17,5 +17,16 @@ namespace GameServer
 				return FindPlayer(uin).FileMail(Player.REPORTS, 0, wordId, param, desc);
 			}
 		}
+
+		/// <summary>
+		/// Files a mail from the player fromUin in the inbox of toUin, as ReqSendMail does.
+		/// </summary>
+		public Mail SendMail(int fromUin, int toUin, string title, string content)
+		{
+			lock (this)
+			{
+				return FindPlayer(toUin).FileMail(Player.INBOX, fromUin, 0, new string[] { title, content }, null);
+			}
+		}
 	}
 }

@@ -1,0 +1,100 @@
+using System.Collections.Generic;
+using data;
+using GameServer;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// The mail jobs (#108-#111 of notes/JOBS.md): browse the mailbox, open mails and reports, write
+/// and reply, mark read, save and delete. Mails from other players and reports are filed by the
+/// server's world, as its fights and players do.
+/// </summary>
+public class MailTests
+{
+	// Each box lists its newest mails first, 5 at a time; load more shows the older ones.
+	[Fact]
+	public void Job108_BrowseTheMailboxByCategory()
+	{
+		Game.Boot();
+		Player friend = Friend("mailfriend108");
+		Clear();
+		for (int i = 1; i <= 7; i++)
+		{
+			Game.Server.World.FileReport(Game.Me.Uin, 11, new MailDesc { type = 1 }, "Camp " + i).Info.create_time -= (uint)(10 - i);
+		}
+		Game.Server.World.SendMail(friend.Uin, Game.Me.Uin, "hello", "see you at the camp");
+
+		MailView view = OpenMail();
+		Assert.Equal(new[] { "hello" }, Titles(view));
+		Assert.Equal(friend.BaseInfo.user_name, Row(view, 0).GetTText("Text_Form").text);
+		Assert.Equal("see you at the camp", Row(view, 0).GetTText("Text_Desc").text);
+
+		view.GetTUI<SimpleTab>("Panel/Panel_Read/Panel_Tab").onBtnClick(1);
+		Game.Until(() => Titles(view).Count == 5);
+		Assert.Equal("Attack on Camp 7 suc...", Titles(view)[0]);
+		Assert.Equal("Attack on Camp 3 suc...", Titles(view)[4]);
+		Button more = view.GetTButton("Panel/Panel_Read/Panel/Mask/List/Button");
+		Assert.True(more.gameObject.activeSelf);
+		view.OnLoadMoreBtnClick();
+		Game.Until(() => Titles(view).Count == 7);
+		Assert.Equal("Attack on Camp 1 suc...", Titles(view)[6]);
+		Assert.False(more.gameObject.activeSelf);
+		Close(view);
+	}
+
+	// A player of the world other than the one logged in, made by the world.
+	internal static Player Friend(string name)
+	{
+		return Game.Server.World.FindPlayer(name) ?? Game.Server.World.CreatePlayer(name, string.Empty, 0);
+	}
+
+	// Empties the player's mailbox on the server, as if every mail had been deleted.
+	static void Clear()
+	{
+		lock (Game.Server.World)
+		{
+			Game.Me.Mails.Clear();
+			Game.Me.CountMail();
+		}
+	}
+
+	// Opens the mailbox from the bottom menu's mail button, on its inbox, once the list has come.
+	static MailView OpenMail()
+	{
+		Game.Until(() => GameObject.Find("MailView(Clone)") == null);
+		BottomMenuView.instance.OnMail();
+		MailView view = Game.View<MailView>("MailView(Clone)");
+		Game.Until(() => !view.GetTGameObject("Panel/Panel_Read/Panel/Mask/LoadingPanel").activeSelf);
+		Game.Frames(0.1);
+		return view;
+	}
+
+	static void Close(MailView view)
+	{
+		Object.Destroy(view.gameObject);
+		Game.Frames(0.1);
+	}
+
+	static List<MailRender> Rows(MailView view)
+	{
+		SimpleVList list = view.GetTUI<SimpleVList>("Panel/Panel_Read/Panel/Mask/List");
+		List<MailRender> rows = new List<MailRender>();
+		for (int i = 0; i < list.getRenderNum(); i++)
+		{
+			rows.Add(list.getRender(i).GetComponent<MailRender>());
+		}
+		return rows;
+	}
+
+	static MailRender Row(MailView view, int i)
+	{
+		return Rows(view)[i];
+	}
+
+	// The titles the mailbox rows show, top first.
+	static List<string> Titles(MailView view)
+	{
+		return Rows(view).ConvertAll(r => r.GetTText("Text_Title").text);
+	}
+}
