@@ -43,6 +43,43 @@ public class MailTests
 		Close(view);
 	}
 
+	// A mail is opened from the inbox and answered; a mail with nobody to send to, or with no
+	// words, is not sent.
+	[Fact]
+	public void Job110_WriteAndReply()
+	{
+		Game.Boot();
+		Player friend = Friend("mailfriend110");
+		Clear();
+		MailView view = OpenMail();
+		view.GetTUI<SimpleTab>("Panel/Panel_Type").onBtnClick(1);
+		Game.Frames(0.1);
+		SendMailPanel blank = view.GetTUI<SendMailPanel>("Panel/Panel_Send");
+		Game.Fill(blank, "Panel_Message/Panel_Message/InputField", "to nobody");
+		blank.OnSendBtnClick();
+		Assert.Equal(LM.getText("com@MailInvalidateUser"), Game.Ok());
+		Close(view);
+
+		Game.Server.World.SendMail(friend.Uin, Game.Me.Uin, "hello", "see you at the camp");
+		view = OpenMail();
+		Row(view, 0).onClickRender();
+		MailMessageView mail = Game.View<MailMessageView>("MailMessageView(Clone)");
+		mail.OnReplyBtnClick();
+		SendMailView reply = Game.View<SendMailView>("SendMailView(Clone)");
+		SendMailPanel panel = reply.GetTUI<SendMailPanel>("SendMailPanel");
+		Assert.Equal(friend.BaseInfo.user_name, panel.GetTText("Panel_To/Panel_ShowName/MailNameRender/Text").text);
+		panel.OnSendBtnClick();
+		Assert.Equal(LM.getText("com@MailInvalidateMessage"), Game.Ok());
+		Game.Fill(panel, "Panel_Message/Panel_Message/InputField", "on my way");
+		panel.OnSendBtnClick();
+		Game.Until(() => reply == null);
+		Mail sent = friend.Mails[friend.Mails.Count - 1];
+		Assert.Equal(Game.Me.Uin, sent.Info.from_uin);
+		Assert.Equal(new[] { LM.getText("com@ReplyTitle") + "hello", "on my way" }, sent.Info.param);
+		Object.Destroy(mail.gameObject);
+		Close(view);
+	}
+
 	// A player of the world other than the one logged in, made by the world.
 	internal static Player Friend(string name)
 	{
