@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The chat and mail prefabs' lists (chat lines, the translation languages, the mailbox); the
-/// translation-language chooser goes back to the settings it was opened from.
+/// translation-language chooser, a mail or report and the mail writer go back to the view they were
+/// opened from.
 /// </summary>
 public static partial class Prefabs
 {
@@ -10,7 +11,12 @@ public static partial class Prefabs
 	{
 		Cells("ui/chat/ChatView", "root/mask/list", typeof(MyChatRender));
 		Cells("ui/setting/translate/ChooseTranslateView", "Mask/List", typeof(ChooseTranslateRender));
-		EngineLoop.AddPrefab("ui/setting/translate/ChooseTranslateView", prefab => prefab.GetComponent<PreView>().isBack = true);
+		foreach (string view in new[] { "ui/setting/translate/ChooseTranslateView", "ui/mail/MailMessageView", "ui/mail/MailSystemMessageView",
+			"ui/mail/CommonReportView", "ui/mail/MissileReportView", "ui/battle/BattleResultView", "ui/mail/SendMailView", "ui/mail/MailPositionSelectView" })
+		{
+			EngineLoop.AddPrefab(view, prefab => prefab.GetComponent<PreView>().isBack = true);
+		}
 		Cells("ui/mail/MailView", "Panel/Panel_Read/Panel/Mask/List", typeof(MailRender));
+		Cells("ui/mail/MailMessageView", "Panel/Mask/List/Panel_Position", typeof(MailPositionRender));
 	}
 }

@@ -80,6 +80,48 @@ public class MailTests
 		Close(view);
 	}
 
+	// Two mails chosen are marked read (the inbox badge counts the one left), one is saved (the
+	// saved box lists it), one opened is deleted.
+	[Fact]
+	public void Job111_MarkReadSaveDelete()
+	{
+		Game.Boot();
+		Player friend = Friend("mailfriend111");
+		Clear();
+		for (int i = 1; i <= 3; i++)
+		{
+			Game.Server.World.SendMail(friend.Uin, Game.Me.Uin, "news " + i, "words " + i).Info.create_time -= (uint)(10 - i);
+		}
+		MailView view = OpenMail();
+		Assert.Equal(new[] { "news 3", "news 2", "news 1" }, Titles(view));
+		Row(view, 0).OnToggleChanged();
+		Row(view, 1).OnToggleChanged();
+		Game.Frames(0.1);
+		Assert.True(view.GetTGameObject("Panel/Panel_Read/Panel/Panel_Bottom").activeSelf);
+		Assert.Equal("(2)", view.GetTText("Panel/Panel_Read/Panel/Panel_Bottom/Button_Read/Text").text);
+		view.OnReadBtnClick();
+		NumPanel unread = view.GetTUI<NumPanel>("Panel/Panel_Read/Panel_Tab/Button_InBox/Panel_Num");
+		Game.Until(() => unread.gameObject.activeSelf && unread.GetTText("Text").text == "1");
+		Assert.Equal(new[] { 0, 1, 1 }, Game.Me.Mails.ConvertAll(m => m.Info.read_flag));
+		Assert.True(((MailVO)Row(view, 1).data).bIsReaded);
+		Assert.False(((MailVO)Row(view, 2).data).bIsReaded);
+
+		Row(view, 2).OnSaveBtnClick();
+		Game.Until(() => ((MailVO)Row(view, 2).data).bIsSaved);
+		Assert.Equal(1, Game.Me.Mails[0].Info.save_flag);
+		view.GetTUI<SimpleTab>("Panel/Panel_Read/Panel_Tab").onBtnClick(2);
+		Game.Until(() => Titles(view).Count == 1 && Titles(view)[0] == "news 1");
+
+		view.GetTUI<SimpleTab>("Panel/Panel_Read/Panel_Tab").onBtnClick(0);
+		Game.Until(() => Titles(view).Count == 3);
+		Row(view, 0).onClickRender();
+		Game.View<MailMessageView>("MailMessageView(Clone)").OnDeleteBtnClick();
+		Game.Until(() => Titles(view).Count == 2);
+		Assert.Equal(new[] { "news 2", "news 1" }, Titles(view));
+		Assert.Equal(new[] { "news 1", "news 2" }, Game.Me.Mails.ConvertAll(m => m.Info.param[0]));
+		Close(view);
+	}
+
 	// A player of the world other than the one logged in, made by the world.
 	internal static Player Friend(string name)
 	{
