@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using chat;
+using data;
 using GameServer;
 using ProtoBuf;
 using UnityEngine;
@@ -19,6 +20,7 @@ public class ChatTests
 	[Fact]
 	public void Job104_SendWorldChat()
 	{
+		Guildless();
 		ChatView chat = OpenChat();
 		Game.Fill(chat, "root/sendPanel/InputField", "hello kingdom");
 		chat.sendMsg();
@@ -97,6 +99,66 @@ public class ChatTests
 		Game.View<PlayerDetailsView>("PlayerDetailsView(Clone)");
 		Assert.True(chat == null);
 		Object.Destroy(GameObject.Find("PlayerDetailsView(Clone)"));
+	}
+
+	// A tap on the line of a player in an open alliance joins that alliance; its chat then shows
+	// the newest lines, and more loads the older ones before them.
+	[Fact]
+	public void Job106_JoinTheSendersAllianceAnd105_LoadOlderLines()
+	{
+		Guildless();
+		Player friend = Friend("chatfriend106b");
+		DBUnionData wolves = Game.Server.World.FindAlliance(friend.UnionId) ?? Game.Server.World.CreateAlliance(friend, "Wolves", "WLV");
+		wolves.open_flag = 1;
+		List<ChatInfo> lines = Game.Server.World.ChatLines(2, wolves.union_id);
+		lock (Game.Server.World)
+		{
+			lines.Clear();
+			for (int i = 1; i <= 14; i++)
+			{
+				lines.Add(new ChatInfo { inst_id = i, user = friend.Uin, uer_name = friend.BaseInfo.user_name, word = "old " + i, char_time = World.Now - 100 + (uint)i, union_id = wolves.union_id, union_nick_name = string.Empty });
+			}
+		}
+		ChatView chat = OpenChat();
+		using (ChatClient other = new ChatClient(friend))
+		{
+			other.Say("join us");
+			Game.Until(() => Line(chat, -1) == "join us");
+		}
+		ChatRenderOptionView options = Tap(chat);
+		Assert.True(options.transform.Find("list/joinAlianBtn").gameObject.activeSelf);
+		options.joinAlliance();
+		Assert.Equal(LM.getText("com@joinedAlliance", wolves.union_name), Game.Ok());
+		Assert.Equal(wolves.union_id, Game.Me.UnionId);
+		Assert.True(chat == null);
+		Game.View<AllianceMainView>("AllianceMainView(Clone)");
+		new DestroyAllPopupViewsCommand().excute(null);
+		Game.Frames(0.2);
+
+		chat = OpenChat();
+		chat.transform.Find("root/top/tab").GetComponent<SimpleTab>().onBtnClick(1);
+		Game.Until(() => Count(chat) == 10 && Line(chat, -1) == "old 14");
+		Assert.Equal("old 5", Line(chat, 0));
+		Assert.True(chat.transform.Find("root/mask/list/moreControl/moreBtn").gameObject.activeSelf);
+		chat.moreChat();
+		Game.Until(() => Count(chat) == 14 && Line(chat, 0) == "old 1");
+		Assert.Equal("old 14", Line(chat, -1));
+		Assert.False(chat.transform.Find("root/mask/list/moreControl/moreBtn").gameObject.activeSelf);
+		chat.close();
+		Guildless();
+	}
+
+	// The player leaves its alliance, if in one, as the alliance window's leave button does.
+	static void Guildless()
+	{
+		Game.Boot();
+		if (LoginService.Instance.loginInfo.union_data != null)
+		{
+			ALManageService.instance.reqQuitUnion();
+			Game.Until(() => LoginService.Instance.loginInfo.union_data == null);
+			new DestroyAllPopupViewsCommand().excute(null);
+			Game.Frames(0.2);
+		}
 	}
 
 	// Translation turned on and Chinese chosen in the settings, a line is shown translated by the
