@@ -99,7 +99,10 @@ public static class Scenes
 		Root("SuggestBaseQuestView", typeof(SuggestBaseQuestView));
 		Root("ListenEvent", typeof(ListenEvent));
 		QuickHints(true);
-		Plain("StartTutoChecker", typeof(StartTutoChecker));
+		// The tutorial's camera, switched on when a tutorial begins, and its checker, which holds the
+		// click mask the tutorial puts over the screen.
+		Plain("TutoCamera", typeof(Camera), typeof(TutoCamera)).GetComponent<Camera>().enabled = false;
+		Plain("StartTutoChecker", typeof(StartTutoChecker), typeof(ClickMasklPrefab)).GetComponent<ClickMasklPrefab>().prefab = Resources.Load<GameObject>("ui/tuto/ClickMask");
 		Root("UpdateCoreEquipmentTimeManager", typeof(UpdateCoreEquipmentTimeManager));
 	}
 

@@ -151,6 +151,51 @@ public class EventTests
 		Assert.Equal(RankingListConfProxy.GetInstance.GetRankingListVOByID(101).strName, list.getRender(0).GetComponent<RankingListMainRender>().GetTText("Text_Name").text);
 	}
 
+	// A new player (level 1, no hero yet) recruits the hero; the first tutorial then runs its steps as
+	// they exist: three text steps, each closed by tapping its panel, until the chain ends at the
+	// first step with no class (TutoManager), after which the menus are free again.
+	[Fact]
+	public void Job116_TheFirstTutorial()
+	{
+		Game.Boot();
+		Player me = NextLogin();
+		lock (Game.Server.World)
+		{
+			me.UserData.hero_info = new DBHeroInfo { prision_pos = new Position() };
+			me.BaseInfo.level = 1;
+			me.BaseInfo.step_list.Clear();
+		}
+		StartAgain();
+		ChooseHeroView hero = Game.View<ChooseHeroView>("ChooseHeroView(Clone)");
+		hero.clickHeroRender(2);
+		hero.okBtn();
+		Game.Until(() => TutoManager.currentTutoID == 1);
+		for (int step = 1; step <= 4; step++)
+		{
+			Game.Until(() => TutoManager.currentTutoID == step);
+			TutoInfoView info = Game.View<TutoInfoView>("TutoInfoView(Clone)");
+			Assert.Equal(ConfText("newguide_messagecontent_" + step), info.transform.Find("Panel/info/Text").GetComponent<Text>().text);
+			info.onClick();
+			Game.Until(() => TutoManager.currentTutoID != step && info == null);
+		}
+		Game.Until(() => TutoManager.currentTutoID == 0);
+		Assert.Contains(5, LoginService.Instance.finishedTutoSteps);
+		Assert.Null(GameObject.Find("StartTutoChecker").GetComponent<TutoManager>());
+		Assert.Equal(2, me.UserData.hero_info.hero_id);
+		// No step of this chain reaches the server, so it is marked done there for the next starts.
+		lock (Game.Server.World)
+		{
+			me.BaseInfo.step_list.Add(5);
+		}
+	}
+
+	// A conf table's text in English (lang/conf_en.xml).
+	static string ConfText(string id)
+	{
+		string file = System.IO.Path.Combine(System.AppContext.BaseDirectory, "Resources", "lang", "conf_en.xml");
+		return System.Xml.Linq.XDocument.Load(file).Root.Descendants("lang").First(l => (string)l.Element("id") == id).Element("str").Value;
+	}
+
 	// The player the next start logs in as (the saved account).
 	static Player NextLogin()
 	{
