@@ -250,14 +250,11 @@ public class BuildingTests
 		Assert.Equal(0, ServerBuilding(plot).status);
 
 		int gems = me.BaseInfo.cash;
-		int price = ItemConfProxy.GetInstance.GetItemVOByID(102).nPrice;
-		lock (Game.Server.World)
-		{
-			me.AddItem(102, -me.ItemCount(102));
-		}
-		plot = SpeedUp(102, LM.getText("com@buyAndUse"));
+		int item = Array.Find(new[] { 102, 103, 104, 105, 106, 107 }, i => me.ItemCount(i) == 0 && PackService.GetInstance.GetUserItemCountByID(i) == 0);
+		int price = ItemConfProxy.GetInstance.GetItemVOByID(item).nPrice;
+		plot = SpeedUp(item, LM.getText("com@buyAndUse"));
 		Assert.Equal(gems - price, me.BaseInfo.cash);
-		Assert.Equal(0, me.ItemCount(102));
+		Assert.Equal(0, me.ItemCount(item));
 		Assert.Equal(0, ServerBuilding(plot).status);
 	}
 
@@ -300,10 +297,18 @@ public class BuildingTests
 		Game.Frames(0.1);
 		Assert.Equal(Conf(FARM).name, info.GetTText("MoreInformation/Head/Text").text);
 		Assert.Equal(BuildingDescProxy.instance.getBuildingDescVOByID(FARM).funcdesc, info.GetTText("MoreInformation/Description/Text").text);
-		CommonInfoSubRender[] rows = info.GetComponentsInChildren<CommonInfoSubRender>();
-		Assert.NotEmpty(rows);
+		Assert.NotEmpty(info.GetComponentsInChildren<CommonInfoSubRender>());
 		UnityEngine.Object.Destroy(info.gameObject);
 		UnityEngine.Object.Destroy(detail.gameObject);
+
+		BuildingHeadView head = Head(Game.Plot(25));
+		head.transform.root.GetComponent<StrongholdView>().moreInformationOnClick();
+		info = Game.View<CommonInfoView>("CommonInfoView(Clone)");
+		Game.Frames(0.1);
+		Assert.Equal(Game.Plot(25).building.data.advancedVO.name, info.GetTText("MoreInformation/Head/Text").text);
+		Assert.NotEmpty(info.GetComponentsInChildren<CommonInfoSubRender>());
+		UnityEngine.Object.Destroy(info.gameObject);
+		Close(head);
 	}
 
 	// Boots the game and takes away the hints earlier tests left.
