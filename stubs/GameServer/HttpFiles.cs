@@ -23,6 +23,11 @@ namespace GameServer
 		private TcpListener _listener;
 		private volatile bool _stopped;
 
+		/// <summary>
+		/// The files the world publishes (World.Published), served before those on disk.
+		/// </summary>
+		public Func<string, string> Published;
+
 		public HttpFiles(string address, int port, string root)
 		{
 			_address = address;
@@ -115,6 +120,10 @@ namespace GameServer
 						if (path == SERVER_CONFIG)
 						{
 							body = Encoding.UTF8.GetBytes(ServerConfig());
+						}
+						else if (Published != null && Published(path) != null)
+						{
+							body = Encoding.UTF8.GetBytes(Published(path));
 						}
 						else
 						{

@@ -37,6 +37,7 @@ namespace GameServer
 			_game = new GameRequests(_world);
 			_chat = new ChatRequests(_world);
 			_http = new HttpFiles(address, httpPort, wwwRoot ?? Path.Combine(AppContext.BaseDirectory, "www"));
+			_http.Published = _world.Published;
 		}
 
 		public World World

@@ -1,5 +1,7 @@
 // Stand-in for the game's server: the server gifts the world offers a player.
+using System;
 using System.Collections.Generic;
+using System.Xml.Linq;
 using data;
 
 namespace GameServer
@@ -16,6 +18,75 @@ namespace GameServer
 	{
 		private readonly List<EventInfo> _events = new List<EventInfo>();
 		private readonly List<EventBaseInfo> _eventTimes = new List<EventBaseInfo>();
+		private readonly Dictionary<string, string> _published = new Dictionary<string, string>();
+
+		/// <summary>
+		/// A file the world publishes on the HTTP port (an ended event's results), or null.
+		/// </summary>
+		public string Published(string path)
+		{
+			lock (this)
+			{
+				string text;
+				return _published.TryGetValue(path, out text) ? text : null;
+			}
+		}
+
+		/// <summary>
+		/// Ends the event of type: its players, best first by points, each with the reward of their
+		/// rank's section, are published as the history file the client fetches for the hour (types
+		/// 3, 4) or the day (types 1, 2, the kingdom's event in the starting kingdom) the event began
+		/// in, in the server's local time.
+		/// </summary>
+		public void EndEvent(int type)
+		{
+			lock (this)
+			{
+				EventInfo info = _events.Find(e => e.type == type);
+				EventBaseInfo time = _eventTimes.Find(e => e.type == type);
+				List<Player> players = new List<Player>(_players.Values);
+				players.RemoveAll(p => !p.UserData.event_info.event_info.Exists(e => e.event_type == type && e.event_id == info.event_id));
+				players.Sort((a, b) => points(b, type) - points(a, type));
+				XElement person = new XElement("PersonData", new XElement("section", "1_99"));
+				for (int i = 0; i < players.Count; i++)
+				{
+					Player p = players[i];
+					DBUnionData alliance = FindAlliance(p.UnionId);
+					person.Add(new XElement("Person",
+						new XElement("GiftID", rankGift(info, i + 1)),
+						new XElement("KingdomID", p.BaseInfo.base_k),
+						new XElement("UnionNick", alliance == null ? string.Empty : alliance.union_nick),
+						new XElement("UserName", p.BaseInfo.user_name)));
+				}
+				XElement history = new XElement("EventHistory",
+					new XElement("EventInfo", new XElement("Type", type), new XElement("BeginTime", time.begin_time), new XElement("EndTime", Now)),
+					person);
+				DateTime began = DateTimeOffset.FromUnixTimeSeconds(time.begin_time).LocalDateTime;
+				string name = type + "_" + (type == 1 ? StartingCity.KINGDOM + "_" : "") + (type <= 2 ? began.ToString("yyyyMMdd") : began.ToString("yyyyMMddHH"));
+				_published["event/history/" + name + ".xml"] = new XDocument(new XDeclaration("1.0", "utf-8", null), history).ToString();
+				_events.Remove(info);
+				_eventTimes.Remove(time);
+			}
+		}
+
+		private static int points(Player p, int type)
+		{
+			return p.UserData.event_info.event_info.Find(e => e.event_type == type).point;
+		}
+
+		// The reward of the personal rank section holding rank, 0 for none.
+		private static int rankGift(EventInfo info, int rank)
+		{
+			PersonEventInfo person = info.person_event_info;
+			for (int i = 0; person != null && i < person.rank_section.Count && i < person.rank_gift.Count; i++)
+			{
+				if (person.rank_section[i].min <= rank && rank <= person.rank_section[i].max)
+				{
+					return person.rank_gift[i];
+				}
+			}
+			return 0;
+		}
 
 		/// <summary>
 		/// The events running now (one a type): when each runs, and its rules and rewards.
@@ -40,9 +111,10 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Starts an event of info.type (data.EventConst) now for seconds, replacing one of that type.
+		/// Starts an event of info.type (data.EventConst) at begin (now when 0) for seconds, replacing
+		/// one of that type.
 		/// </summary>
-		public void StartEvent(EventInfo info, uint seconds)
+		public void StartEvent(EventInfo info, uint seconds, uint begin = 0)
 		{
 			lock (this)
 			{
@@ -51,7 +123,7 @@ namespace GameServer
 				_events.Add(info);
 				EventBaseInfo time = new EventBaseInfo();
 				time.type = info.type;
-				time.begin_time = Now;
+				time.begin_time = begin == 0 ? Now : begin;
 				time.total_time = seconds;
 				time.status = (int)EventConst.EventStatusBeginDone;
 				_eventTimes.Add(time);

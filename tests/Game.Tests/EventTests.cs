@@ -83,7 +83,7 @@ public class EventTests
 	}
 
 	// A personal event the world runs shows in the event list; its view shows my points, the point
-	// tiers' rewards and the ways to score.
+	// tiers' rewards and the ways to score; once it has ended, its history shows the players' ranks.
 	[Fact]
 	public void Job112_FollowAnEvent()
 	{
@@ -97,8 +97,10 @@ public class EventTests
 		info.person_event_info.prize.AddRange(new[] { 1, 2, 3 });
 		info.person_event_info.rank_section.Add(new RankSection { min = 1, max = 10 });
 		info.person_event_info.rank_gift.Add(6);
-		world.StartEvent(info, 3600);
+		world.StartEvent(info, 7200, World.Now - 3600);
 		world.SetEventPoints(me, info.type, 750);
+		Player rival = world.CreatePlayer("rival112", "", 0);
+		world.SetEventPoints(rival, info.type, 900);
 		StartAgain();
 
 		GameObject.Find("QuickHintView").GetComponent<QuickHintView>().pEventPanel.GetComponent<EventPanel>().OnPanelClick();
@@ -118,6 +120,19 @@ public class EventTests
 		Assert.Equal(3, panel.GetTUI<SimpleVList>("EventAwardPanel/List").getRenderNum());
 		Assert.Equal(2, panel.GetTUI<SimpleVList>("Panel_1/EventFuncPanel").getRenderNum());
 		Assert.Equal("2,000", panel.GetTText("RankAwardPanel/Panel_RankSlider/Text").text);
+		panel.GetTUI<RankInfoPanel>("RankAwardPanel").OnShowAwardBtnClick();
+		SimpleVList rewards = Game.View<EventAwardInfoView>("EventAwardInfoView(Clone)").GetTUI<SimpleVList>("Panel/Mask/List");
+		Game.Until(() => rewards.getRenderNum() == 1 && rewards.getRender(0).GetComponent<SimpleVList>().getRenderNum() == 4);
+		Assert.Equal(LM.getText("RankAwardRender@Text_Title", "1~10"), rewards.getRender(0).GetComponent<RankAwardRender>().GetTText("Text_Title").text);
+
+		world.EndEvent(info.type);
+		panels.transform.parent.parent.GetComponent<EventView>().GetTUI<SimpleTab>("Panel_Tab").onBtnClick(1);
+		SimpleVList ranks = null;
+		Game.Until(() => panels.getRenderNum() == 1 && panels.getRender(0).GetComponent<EventHistoryRender>() != null
+			&& (ranks = panels.getRender(0).GetComponent<EventHistoryRender>().GetTUI<SimpleVList>("Panel_Person")).getRenderNum() == 2);
+		Game.Frames(0.1);
+		Assert.Equal(rival.BaseInfo.user_name, ranks.getRender(0).GetComponent<EventHistorySubRender>().GetTText("Panel/Text1").text);
+		Assert.Equal(me.BaseInfo.user_name, ranks.getRender(1).GetComponent<EventHistorySubRender>().GetTText("Panel/Text1").text.Split(' ').Last());
 	}
 
 	// A stronger player of the kingdom, in an alliance, leads the power rankings of players and of
