@@ -21,17 +21,22 @@ public static partial class Prefabs
 			Resources.Load<GameObject>("cells/PersonEventInfoPanel"), Resources.Load<GameObject>("cells/ChallengeEventInfoPanel"),
 			Resources.Load<GameObject>("cells/EventHistoryRender")
 		});
-		Cells("cells/PersonEventInfoPanel", "Panel_1/EventFuncPanel", typeof(EventFuncRender));
-		Cells("cells/PersonEventInfoPanel", "EventAwardPanel/List", typeof(EventAwardRender));
+		foreach (string panel in new[] { "cells/PersonEventInfoPanel", "cells/AllianceEventInfoPanel" })
+		{
+			Cells(panel, "Panel_1/EventFuncPanel", typeof(EventFuncRender));
+			Cells(panel, "EventAwardPanel/List", typeof(EventAwardRender));
+			Cells(panel, "RankAwardPanel/RankAwardRender", typeof(RankAwardSubRender));
+			// The colours of the time left before and after an event's start.
+			EngineLoop.AddPrefab(panel, cell => cell.transform.Find("Panel_1/EventInfoPanel").gameObject.AddComponent<EventInfoPanel>().StatusColor = new[] { Color.green, Color.red });
+		}
+		Cells("cells/AllianceEventInfoPanel", "EventAllianceRankPanel/List", typeof(EventAllianceRankRender));
+		Cells("ui/event/EventAllianceRankView", "Mask/List", typeof(EventAllianceRankRender));
 		Cells("cells/EventHistoryRender", "Panel_Person", typeof(EventHistorySubRender));
 		Cells("cells/EventHistoryRender", "Panel_Alliance", typeof(EventHistorySubRender));
 		Cells("cells/EventHistoryRender", "Panel_Kingdom", typeof(EventHistorySubRender));
 		Cells("ui/event/EventAwardInfoView", "Panel/Mask/List", typeof(RankAwardRender));
-		Cells("cells/PersonEventInfoPanel", "RankAwardPanel/RankAwardRender", typeof(RankAwardSubRender));
 		// A rank's reward row lists the reward's items itself.
 		EngineLoop.AddPrefab("cells/RankAwardRender", cell => cell.GetComponent<SimpleVList>().renderPrefab = Resources.Load<GameObject>("cells/RankAwardSubRender"));
-		// The colours of the time left before and after an event's start.
-		EngineLoop.AddPrefab("cells/PersonEventInfoPanel", cell => cell.transform.Find("Panel_1/EventInfoPanel").gameObject.AddComponent<EventInfoPanel>().StatusColor = new[] { Color.green, Color.red });
 		// The login gift's three award slots.
 		EngineLoop.AddPrefab("ui/notice/NoticePopUpView", prefab =>
 		{

@@ -69,6 +69,29 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>
+		/// An alliance event counts each member's points in the member list, and their sum as the
+		/// alliance's own points.
+		/// </summary>
+		private void allianceEventPoints(DBUnionData alliance, Player p, OnceEventInfo once)
+		{
+			DBUnionUser member = alliance.user_list.Find(m => m.user_id == p.Uin);
+			member.event_info.RemoveAll(e => e.event_type == once.event_type);
+			member.event_info.Add(new DBUserEventInfo { event_type = once.event_type, end_time = once.end_time, point = once.point });
+			if (alliance.event_info == null)
+			{
+				alliance.event_info = new GameEventInfo();
+			}
+			alliance.event_info.event_info.RemoveAll(e => e.event_type == once.event_type);
+			OnceEventInfo total = new OnceEventInfo { save_flag = 2, event_type = once.event_type, event_id = once.event_id, end_time = once.end_time };
+			foreach (DBUnionUser m in alliance.user_list)
+			{
+				DBUserEventInfo e = m.event_info.Find(x => x.event_type == once.event_type);
+				total.point += e == null ? 0 : e.point;
+			}
+			alliance.event_info.event_info.Add(total);
+		}
+
 		private static int points(Player p, int type)
 		{
 			return p.UserData.event_info.event_info.Find(e => e.event_type == type).point;
@@ -131,7 +154,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The points a player has in a running event.
+		/// The points a player has in a running event (and, for an alliance event, in its alliance).
 		/// </summary>
 		public void SetEventPoints(Player p, int type, int points)
 		{
@@ -148,6 +171,11 @@ namespace GameServer
 				once.end_time = (int)(time.begin_time + time.total_time);
 				once.point = points;
 				mine.Add(once);
+				DBUnionData alliance = FindAlliance(p.UnionId);
+				if (type == (int)EventConst.EventTypeAlliance && alliance != null)
+				{
+					allianceEventPoints(alliance, p, once);
+				}
 			}
 		}
 

@@ -41,6 +41,8 @@ public class EventTests
 		notice.OnGetBtnClick();
 		Assert.Equal(ServerErrorProxy.instance.getErrMsg(ResultCode.INVALID_REQUEST), Game.Ok());
 		Assert.Equal(LM.getText("LoginGift@Fail"), Game.Ok());
+		Game.Until(() => !TInstance<LoadManager>.GetInstance.bIsLoading);
+		notice.OnCloseBtnClick();
 	}
 
 	// The prize box gives its item once its wait is over; a server gift given by the world shows on the
@@ -82,8 +84,9 @@ public class EventTests
 		Assert.Null(hints.pGiftPanel.GetComponent<GiftBtn>().data);
 	}
 
-	// A personal event the world runs shows in the event list; its view shows my points, the point
-	// tiers' rewards and the ways to score; once it has ended, its history shows the players' ranks.
+	// A personal and an alliance event the world runs show in the event list. The personal one's view
+	// shows my points, the point tiers' rewards and the ways to score; once it has ended, its history
+	// shows the players' ranks. The alliance one shows the alliance's points and its members ranked.
 	[Fact]
 	public void Job112_FollowAnEvent()
 	{
@@ -101,12 +104,18 @@ public class EventTests
 		world.SetEventPoints(me, info.type, 750);
 		Player rival = world.CreatePlayer("rival112", "", 0);
 		world.SetEventPoints(rival, info.type, 900);
+		DBUnionData alliance = world.FindAlliance(me.UnionId) ?? world.CreateAlliance(me, "Eventers", "EVT");
+		Player mate = world.CreatePlayer("mate112", "", 0);
+		world.AddMember(alliance, mate);
+		EventInfo allianceEvent = new EventInfo { event_id = 8, type = (int)EventConst.EventTypeAlliance, diff_type = 1, union_event_info = new UnionEventInfo() };
+		allianceEvent.union_event_info.union_point_section.AddRange(new[] { 500, 1000, 2000 });
+		allianceEvent.union_event_info.union_prize.AddRange(new[] { 1, 2, 3 });
+		world.StartEvent(allianceEvent, 3600);
+		world.SetEventPoints(me, allianceEvent.type, 300);
+		world.SetEventPoints(mate, allianceEvent.type, 600);
 		StartAgain();
 
-		GameObject.Find("QuickHintView").GetComponent<QuickHintView>().pEventPanel.GetComponent<EventPanel>().OnPanelClick();
-		SimpleVList events = Game.View<EventMainView>("EventMainView(Clone)").GetTUI<SimpleVList>("Mask/List");
-		Game.Until(() => events.getRenderNum() == 1);
-		EventMainRender row = events.getRender(0).GetComponent<EventMainRender>();
+		EventMainRender row = OpenEvents(info.type);
 		Game.Frames(0.1);
 		Assert.Equal(LM.getText("com@PersionEvent"), row.GetTText("LayOut/Text_Name").text);
 		Assert.Equal(LM.getText("com@Active"), row.GetTText("LayOut/Text_Status").text);
@@ -133,6 +142,34 @@ public class EventTests
 		Game.Frames(0.1);
 		Assert.Equal(rival.BaseInfo.user_name, ranks.getRender(0).GetComponent<EventHistorySubRender>().GetTText("Panel/Text1").text);
 		Assert.Equal(me.BaseInfo.user_name, ranks.getRender(1).GetComponent<EventHistorySubRender>().GetTText("Panel/Text1").text.Split(' ').Last());
+
+		UnityEngine.Object.Destroy(GameObject.Find("EventView(Clone)"));
+		UnityEngine.Object.Destroy(GameObject.Find("EventMainView(Clone)"));
+		EngineLoop.Frame();
+		OpenEvents(allianceEvent.type).OnPointerClick(null);
+		panels = Game.View<EventView>("EventView(Clone)").GetTUI<SimpleVList>("Mask/List");
+		Game.Until(() => panels.getRenderNum() == 1 && panels.getRender(0).GetComponent<AllianceEventInfoPanel>() != null);
+		Game.Frames(0.1);
+		AllianceEventInfoPanel alliancePanel = panels.getRender(0).GetComponent<AllianceEventInfoPanel>();
+		Assert.Equal("900", alliancePanel.GetTText("Panel_1/EventInfoPanel/Text_Point").text);
+		alliancePanel.GetTUI<EventAllianceRankPanel>("EventAllianceRankPanel").OnShowRankBtnClick();
+		SimpleVList members = Game.View<EventAllianceRankView>("EventAllianceRankView(Clone)").GetTUI<SimpleVList>("Mask/List");
+		Game.Until(() => members.getRenderNum() == alliance.user_list.Count);
+		Game.Frames(0.1);
+		Assert.Equal("600", members.getRender(0).GetComponent<EventAllianceRankRender>().GetTText("Text_Num").text);
+		Assert.Equal("300", members.getRender(1).GetComponent<EventAllianceRankRender>().GetTText("Text_Num").text);
+		world.EndEvent(allianceEvent.type);
+	}
+
+	// Opens the event list from the city's event button; returns the row of the event of type.
+	static EventMainRender OpenEvents(int type)
+	{
+		GameObject.Find("QuickHintView").GetComponent<QuickHintView>().pEventPanel.GetComponent<EventPanel>().OnPanelClick();
+		SimpleVList events = Game.View<EventMainView>("EventMainView(Clone)").GetTUI<SimpleVList>("Mask/List");
+		EventMainRender row = null;
+		Game.Until(() => (row = Enumerable.Range(0, events.getRenderNum()).Select(i => events.getRender(i).GetComponent<EventMainRender>())
+			.FirstOrDefault(r => ((EventAdvancedVO)r.data).pEventBaseInfo.type == type)) != null);
+		return row;
 	}
 
 	// A stronger player of the kingdom, in an alliance, leads the power rankings of players and of
