@@ -37,7 +37,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Starts a research (use_time seconds, its resources from research_c taken) or, with cash,
+		/// Starts a research (use_time seconds, its resources in research_c taken) or, with cash,
 		/// finishes it at once for those gems. Refused while another research runs, for a finished
 		/// or unknown technology, or when the city has too little.
 		/// </summary>
@@ -45,8 +45,8 @@ namespace GameServer
 		{
 			Player p = me(c, req);
 			CmdReqReseach r = req.req_reseach;
-			TecAdvancedVO tec = r == null ? null : TecConfProxy.instance.getTecAdvancedVOByID(r.id);
-			if (p == null || tec == null || researchTimer(p) != null || finishedTec(p, tec.type) >= r.id)
+			Dictionary<string, string> tec = r == null ? null : researchConf(r.id);
+			if (p == null || tec == null || researchTimer(p) != null || finishedTec(p, researchLine(tec)) >= r.id)
 			{
 				return reply(CmdID.RspReseach, ResultCode.INVALID_REQUEST);
 			}
@@ -57,11 +57,12 @@ namespace GameServer
 			}
 			else
 			{
-				cost.source1 = (ulong)tec.needSource[0];
-				cost.source2 = (ulong)tec.needSource[1];
-				cost.source3 = (ulong)tec.needSource[2];
-				cost.source4 = (ulong)tec.needSource[3];
-				cost.source5 = (ulong)tec.needSource[4];
+				string[] need = tec["research_resource"].Split('|');
+				cost.source1 = ulong.Parse(need[0]);
+				cost.source2 = ulong.Parse(need[1]);
+				cost.source3 = ulong.Parse(need[2]);
+				cost.source4 = ulong.Parse(need[3]);
+				cost.source5 = ulong.Parse(need[4]);
 			}
 			if (!p.Pay(cost))
 			{
@@ -72,7 +73,7 @@ namespace GameServer
 			rsp.rsp_reseach.id = r.id;
 			if (r.cash > 0)
 			{
-				finishTec(p, tec);
+				finishTec(p, r.id, researchLine(tec));
 			}
 			else
 			{
@@ -97,7 +98,8 @@ namespace GameServer
 			if (timer != null && timeUp(timer))
 			{
 				p.EndTimer(timer.progress_inst);
-				finishTec(p, TecConfProxy.instance.getTecAdvancedVOByID(int.Parse(timer.param)));
+				int id = int.Parse(timer.param);
+				finishTec(p, id, researchLine(researchConf(id)));
 			}
 			CsInfo rsp = reply(CmdID.RspReseachInfo);
 			rsp.rsp_reseach_info = new CmdRspReseachInfo();
@@ -131,17 +133,33 @@ namespace GameServer
 		/// <summary>
 		/// Each line keeps one entry holding its highest finished id, as the client's list does.
 		/// </summary>
-		private static void finishTec(Player p, TecAdvancedVO tec)
+		private static void finishTec(Player p, int id, int line)
 		{
 			List<ReaeachClassInfo> list = p.UserData.building_info.reseach_info.id_list;
-			ReaeachClassInfo done = list.Find(i => i.class_type == tec.type);
+			ReaeachClassInfo done = list.Find(i => i.class_type == line);
 			if (done == null)
 			{
 				done = new ReaeachClassInfo();
-				done.class_type = tec.type;
+				done.class_type = line;
 				list.Add(done);
 			}
-			done.id = tec.id;
+			done.id = id;
+		}
+
+		/// <summary>
+		/// The row of a technology in research_c, or null.
+		/// </summary>
+		private static Dictionary<string, string> researchConf(int id)
+		{
+			return Conf.Row("research_c", "ResearchData", "research_id", id);
+		}
+
+		/// <summary>
+		/// The line (research_class) a technology levels up.
+		/// </summary>
+		private static int researchLine(Dictionary<string, string> tec)
+		{
+			return int.Parse(tec["research_class"]);
 		}
 
 		/// <summary>
