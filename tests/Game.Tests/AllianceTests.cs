@@ -177,6 +177,217 @@ public class AllianceTests
 		Assert.Empty(Game.Exceptions);
 	}
 
+	[Fact]
+	public void Job66_RecruitMembers()
+	{
+		DBUnionData mine = Lead();
+		World world = Game.Server.World;
+		Player invitee = world.CreatePlayer("invitee" + world.Players.Count, "", 0);
+		Player applicant = world.CreatePlayer("applicant" + world.Players.Count, "", 0);
+		Player refused = world.CreatePlayer("refused" + world.Players.Count, "", 0);
+		As(applicant.Uin, new CsInfo { cmd = CmdID.ReqJoinUnion, req_join_union = new CmdReqJoinUnion { union_id = mine.union_id } });
+		As(refused.Uin, new CsInfo { cmd = CmdID.ReqJoinUnion, req_join_union = new CmdReqJoinUnion { union_id = mine.union_id } });
+		Game.Until(() => LoginService.Instance.loginInfo.union_data.join_id_list.Count == 2);
+
+		OpenAlliance();
+		Game.View<AllianceMainView>("AllianceMainView(Clone)").OnProposerBtnClick();
+		const string WINDOW = "AllianceManageInviteView(Clone)/";
+		SimpleVListForAllianceInvite found = Rows<SimpleVListForAllianceInvite>(WINDOW + "AllianceSearchUserView/mask/list", "AllianceSearchUserRender");
+		found.type = AllianceInviteType.SEARCH;
+		SimpleVListForAllianceInvite sent = Rows<SimpleVListForAllianceInvite>(WINDOW + "AllianceInvitedUserView/mask/list", "AllianceSearchUserRender");
+		sent.type = AllianceInviteType.SENT;
+		SimpleVListForAllianceInvite asked = Rows<SimpleVListForAllianceInvite>(WINDOW + "AllianceApplicantView/mask/list", "AllianceSearchUserRender");
+		asked.type = AllianceInviteType.APPLICANT;
+		AllianceSearchUserView search = Game.View<AllianceSearchUserView>(WINDOW + "AllianceSearchUserView");
+		search.GetTInputField("search/InputField").text = invitee.BaseInfo.user_name;
+		search.checkInput();
+		Assert.True(search.GetTButton("search/Button").interactable);
+		search.search();
+		Game.Until(() => found.getRender(0) != null);
+		AllianceSearchUserRender row = (AllianceSearchUserRender)Row(found, 0);
+		Game.Frames(0.1);
+		Assert.Equal(invitee.BaseInfo.user_name, row.GetTText("nameTxt").text);
+		row.onOk();
+		Game.Until(() => row.GetTText("btns/okBtn/Text").text == LM.getText("com@haveBennInvited"));
+		Assert.Contains(invitee.Uin, mine.invite_id_list);
+		Assert.Contains(mine.union_id, invitee.UserData.union_user_info.invite_union);
+
+		AllianceInvitedUserView invited = Game.View<AllianceInvitedUserView>(WINDOW + "AllianceInvitedUserView");
+		Game.Until(() => sent.getRender(0) != null);
+		((AllianceSearchUserRender)Row(sent, 0)).onOk();
+		Game.Until(() => invited.transform.Find("noRecord").gameObject.activeSelf);
+		Assert.Empty(mine.invite_id_list);
+
+		AllianceApplicantView applicants = Game.View<AllianceApplicantView>(WINDOW + "AllianceApplicantView");
+		Game.Until(() => asked.getRender(1) != null);
+		Game.Frames(0.1);
+		AllianceSearchUserRender no = (AllianceSearchUserRender)Row(asked, ((UserSimpleInfo)Row(asked, 0).data).uin == refused.Uin ? 0 : 1);
+		Assert.Equal(LM.getText("com@decline"), no.GetTText("btns/cancelBtn/Text").text);
+		no.onCancel();
+		Game.Until(() => asked.getRender(1) == null);
+		Assert.DoesNotContain(refused.Uin, mine.join_id_list);
+		((AllianceSearchUserRender)Row(asked, 0)).onOk();
+		Game.Until(() => applicants.transform.Find("noRecord").gameObject.activeSelf);
+		Assert.Equal(mine.union_id, applicant.UnionId);
+		Assert.Equal(0, refused.UnionId);
+		Assert.NotNull(AllianceCreateAndJoinService.instance.getAllianceMemberByID(applicant.Uin));
+		Assert.Empty(Game.Exceptions);
+	}
+
+	[Fact]
+	public void Job67_LeaveOrDisbandTheAlliance()
+	{
+		Guildless();
+		DBUnionData pack = Alliance("Deer", "D");
+		Join(pack);
+		OpenAlliance();
+		AllianceMainView main = Game.View<AllianceMainView>("AllianceMainView(Clone)");
+		Assert.Equal(LM.getText("com@AllianceLeave"), main.GetTText("Panel/Panel_Bottom/List/Button_Leave/Text").text);
+		main.OnLeaveBtnClick();
+		Game.View<ConfirmQuitAllianceView>("ConfirmQuitAllianceView(Clone)").quit();
+		Game.Until(() => LoginService.Instance.loginInfo.union_data == null);
+		Assert.Equal(0, Game.Me.UnionId);
+		Assert.Null(Game.Server.World.FindMember(pack, Game.Me.Uin));
+
+		DBUnionData mine = Lead();
+		Player member = Game.Server.World.CreatePlayer("deer" + Game.Server.World.Players.Count, "", 0);
+		Game.Server.World.AddMember(mine, member);
+		OpenAlliance();
+		main = Game.View<AllianceMainView>("AllianceMainView(Clone)");
+		// The window closes on leaving by the part its prefab holds.
+		main.gameObject.AddComponent<DestroyWhenLeaveAlliance>();
+		Assert.Equal(LM.getText("com@Authority_11"), main.GetTText("Panel/Panel_Bottom/List/Button_Leave/Text").text);
+		main.OnLeaveBtnClick();
+		ALDissolveView dissolve = Game.View<ALDissolveView>("ALDissolveView(Clone)");
+		dissolve.warning1Btn();
+		dissolve.warning2OKBtn();
+		Assert.True(dissolve.transform.Find("warning_3").gameObject.activeSelf);
+		dissolve.warning3OKBtn();
+		Game.Until(() => LoginService.Instance.loginInfo.union_data == null);
+		Game.Frames(0.1);
+		Assert.True(main == null);
+		Assert.Null(Game.Server.World.FindAlliance(mine.union_id));
+		Assert.Equal(0, member.UnionId);
+
+		DBUnionData rallying = Alliance("Boars", "B");
+		UnionArmy army = new UnionArmy { uin = Game.Me.Uin, progress_info = new ProgressInfo() };
+		rallying.union_attack_list.Add(new UnionAttack { create_user = Game.Me.Uin, main_army = army, start_time = World.Now, duration = 300 });
+		Join(rallying);
+		OpenAlliance();
+		Game.View<AllianceMainView>("AllianceMainView(Clone)").OnLeaveBtnClick();
+		Assert.Equal(LM.getText("com@noLeaveWhenInMass"), Game.Ok());
+		Assert.Null(GameObject.Find("ConfirmQuitAllianceView(Clone)"));
+		Assert.Equal(rallying.union_id, Game.Me.UnionId);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	[Fact]
+	public void Job68_EditTheAnnouncement()
+	{
+		DBUnionData mine = Lead();
+		OpenAlliance();
+		AllianceMainView main = Game.View<AllianceMainView>("AllianceMainView(Clone)");
+		InputField notice = main.GetTInputField("Panel/Panel_Top/TextMask/InputField");
+		Assert.True(notice.interactable);
+		notice.text = "Gather at dawn";
+		main.inputFieldEditEnd();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal("Gather at dawn", mine.notice);
+		Assert.Equal("Gather at dawn", LoginService.Instance.loginInfo.union_data.notice);
+		Assert.Equal(string.Empty, notice.text);
+		Assert.True(notice.interactable);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	[Fact]
+	public void Job69_EditNameDescriptionBannerAndLanguage()
+	{
+		DBUnionData mine = Lead();
+		Game.Server.Grant(Game.Me.Uin, new Cost(), 8, 1);
+		int cash = Game.Me.BaseInfo.cash;
+		ALManageView manage = Manage();
+		Assert.True(manage.transform.Find("mask/list/changeNameBtn").gameObject.activeSelf);
+
+		manage.OnChangeUnionNameBtn();
+		ALChangeNameView rename = Game.View<ALChangeNameView>("ALChangeNameView(Clone)");
+		string name = "Tigers" + mine.union_id;
+		string tag = "T" + (mine.union_id % 100).ToString("00");
+		Game.Frames(0.1);
+		rename.GetTInputField("mask/totalList/panel_2/content_2/Panel_1/InputField").text = name;
+		rename.panel2InputValueEnd();
+		rename.GetTInputField("mask/totalList/panel_3/content_3/Panel_1/InputField").text = tag;
+		rename.panel3InputValueEnd();
+		Game.Until(() => rename.transform.Find("mask/totalList/panel_3/content_3/Panel_1/InputField/trueImg").gameObject.activeSelf);
+		rename.okBtn();
+		Game.View<UseSingleItemView>("UseSingleItemView(Clone)").onClick();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal(name, mine.union_name);
+		Assert.Equal(tag, mine.union_nick);
+		Assert.Equal(0, Game.Me.ItemCount(8));
+		Assert.Equal("(" + tag + ")" + name, rename.GetTText("mask/totalList/panel_1/content_1/Panel_1/Text").text);
+		Object.Destroy(rename.gameObject);
+
+		manage.OnChangeDetailsBtn();
+		ALChangeDetailsView details = Game.View<ALChangeDetailsView>("ALChangeDetailsView(Clone)");
+		Game.Frames(0.1);
+		details.GetTInputField("panel/Panel_2/InputField").text = "We hold the river.";
+		details.okBtn();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal("We hold the river.", mine.desc);
+
+		manage.OnChangeUnionPicBtn();
+		Game.View<ALChangeImg1stView>("ALChangeImg1stView(Clone)").scanBtn();
+		Rows<SimpleVList>("ALChangeImg2ndView(Clone)/mask/list", "ALChangeImg2ndRender");
+		ALChangeImg2ndView banners = Game.View<ALChangeImg2ndView>("ALChangeImg2ndView(Clone)");
+		Game.Until(() => banners.transform.Find("mask/list").GetComponent<SimpleVList>().getRender(11) != null);
+		Pick(banners, "mask/list", 7);
+		banners.ONBtn();
+		Game.View<ALChangeImg3rdView>("ALChangeImg3rdView(Clone)").okBtn();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal(7, mine.union_pic);
+		Assert.Equal(cash - 100, Game.Me.BaseInfo.cash);
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.cash == cash - 100);
+
+		manage.OnChangeLangBtn();
+		ChooseLangView langs = Rows<ChooseLangView, SimpleVList>("ChooseLangView(Clone)", "mask/list", "LangRender");
+		Pick(langs, "mask/list", 1);
+		langs.onClose();
+		Assert.Equal(LM.getText("com@confirmChangeUnionLang"), Game.Ok());
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal(1, mine.word);
+		Assert.Equal(1, LoginService.Instance.loginInfo.union_data.word);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	[Fact]
+	public void Job70_OpenOrCloseFreeRecruitment()
+	{
+		DBUnionData mine = Lead();
+		ALManageView manage = Manage();
+		manage.OnChangeAutoJoinBtn();
+		ALChangeAutoJoinView free = Game.View<ALChangeAutoJoinView>("ALChangeAutoJoinView(Clone)");
+		Slider slider = free.GetTUI<Slider>("Panel/content/Slider");
+		Assert.Equal(0f, slider.value);
+		free.clickSlider();
+		free.whenValueChange();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal(1, mine.open_flag);
+		Assert.Equal(1, LoginService.Instance.loginInfo.union_data.open_flag);
+
+		Player newcomer = Game.Server.World.CreatePlayer("newcomer" + Game.Server.World.Players.Count, "", 0);
+		CsInfo joined = As(newcomer.Uin, new CsInfo { cmd = CmdID.ReqJoinUnion, req_join_union = new CmdReqJoinUnion { union_id = mine.union_id } });
+		Assert.Equal(CmdID.RspCreateUnion, joined.cmd);
+		Assert.Equal(mine.union_id, newcomer.UnionId);
+		Game.Until(() => AllianceCreateAndJoinService.instance.getIsAllianceMember(newcomer.Uin));
+
+		free.clickSlider();
+		free.whenValueChange();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal(0, mine.open_flag);
+		Assert.Equal(0, LoginService.Instance.loginInfo.union_data.open_flag);
+		Assert.Empty(Game.Exceptions);
+	}
+
 	// Brings the guest out of any alliance through the game's own leave job (#67), then closes
 	// every view.
 	static void Guildless()
@@ -196,8 +407,64 @@ public class AllianceTests
 			Game.Until(() => LoginService.Instance.loginInfo.union_data == null);
 		}
 		Assert.Equal(0, Game.Me.UnionId);
-		new DestroyAllPopupViewsCommand().excute(null);
-		Game.Frames(0.2);
+		CloseAll();
+	}
+
+	// Makes the guest the leader of a new alliance of its own through the game's create request
+	// (#63) and returns it as the world holds it.
+	static DBUnionData Lead()
+	{
+		Guildless();
+		int n = Game.Server.World.Players.Count;
+		AllianceCreateAndJoinService.instance.reqCreateAlliance("Lions" + n, "L" + (n % 100).ToString("00"), 0, 1, "");
+		Game.Ok();
+		CloseAll();
+		return Game.Server.World.FindAlliance(Game.Me.UnionId);
+	}
+
+	// The guest joins the alliance, made free to join, through the game's join request (#65).
+	static void Join(DBUnionData union)
+	{
+		union.open_flag = 1;
+		AllianceCreateAndJoinService.instance.reqJoinAlliance(union.union_id);
+		Game.Ok();
+		CloseAll();
+	}
+
+	// Opens the alliance's manage window from its main window.
+	static ALManageView Manage()
+	{
+		OpenAlliance();
+		Game.View<AllianceMainView>("AllianceMainView(Clone)").OnManageBtnClick();
+		ALManageView manage = Game.View<ALManageView>("ALManageView(Clone)");
+		Game.Frames(0.1);
+		return manage;
+	}
+
+	// The alliance windows, closed one by one before a test opens its own (the placeholder prefabs
+	// lack the back-key part by which DestroyAllPopupViewsCommand finds them).
+	static readonly string[] WINDOWS = { "JoinUnionHintView", "AllianceCreateAndJoinView", "AllianceMainView", "ALDetailsView",
+		"ALDetailsMenberListView", "ALSummaryStatsView", "ChooseAllianceIconView", "ChooseLangView", "AllianceManageInviteView",
+		"ALManageView", "ConfirmQuitAllianceView", "ALDissolveView", "AllianceMemberView", "AllianceMemberSelectView",
+		"AllianceAuthorityChangeView", "AllianceBanishView", "ALChangeNameView", "ALChangeDetailsView", "ALChangeImg1stView",
+		"ALChangeImg2ndView", "ALChangeImg3rdView", "ALChangeAutoJoinView", "ALChangeLeaderView", "ALChangeLeaderAlertView", "Alert" };
+
+	static void CloseAll()
+	{
+		Game.Until(() =>
+		{
+			bool none = true;
+			foreach (string name in WINDOWS)
+			{
+				GameObject go = GameObject.Find(name + "(Clone)");
+				if (go != null)
+				{
+					Object.Destroy(go);
+					none = false;
+				}
+			}
+			return none;
+		});
 	}
 
 	// The alliance button of the bottom menu.
@@ -233,7 +500,16 @@ public class AllianceTests
 	// prefab holds in Unity) before it is filled.
 	static TList Rows<TList>(Component view, string path, string render) where TList : SimpleVList
 	{
-		Transform list = view.transform.Find(path);
+		return Rows<TList>(view.transform.Find(path), render);
+	}
+
+	static TList Rows<TList>(string path, string render) where TList : SimpleVList
+	{
+		return Rows<TList>(GameObject.Find(path).transform, render);
+	}
+
+	static TList Rows<TList>(Transform list, string render) where TList : SimpleVList
+	{
 		TList rows = list.GetComponent<TList>();
 		rows.renderPrefab = Resources.Load<GameObject>("ui/alliance/" + render);
 		return rows;

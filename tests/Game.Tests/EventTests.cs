@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using data;
 using GameServer;
 using UnityEngine;
@@ -79,6 +80,75 @@ public class EventTests
 		Assert.Equal(giftItems + 2, PackService.GetInstance.GetUserItemCountByID(3));
 		Assert.Empty(me.UserData.sys_reward.reward_list);
 		Assert.Null(hints.pGiftPanel.GetComponent<GiftBtn>().data);
+	}
+
+	// A personal event the world runs shows in the event list; its view shows my points, the point
+	// tiers' rewards and the ways to score.
+	[Fact]
+	public void Job112_FollowAnEvent()
+	{
+		Game.Boot();
+		World world = Game.Server.World;
+		Player me = NextLogin();
+		EventInfo info = new EventInfo { event_id = 7, type = (int)EventConst.EventTypePersional, diff_type = 1, person_event_info = new PersonEventInfo() };
+		info.point_type.AddRange(new[] { 1, 2 });
+		info.point_ratio.AddRange(new[] { 10, 20 });
+		info.person_event_info.point_section.AddRange(new[] { 500, 1000, 2000 });
+		info.person_event_info.prize.AddRange(new[] { 1, 2, 3 });
+		info.person_event_info.rank_section.Add(new RankSection { min = 1, max = 10 });
+		info.person_event_info.rank_gift.Add(6);
+		world.StartEvent(info, 3600);
+		world.SetEventPoints(me, info.type, 750);
+		StartAgain();
+
+		GameObject.Find("QuickHintView").GetComponent<QuickHintView>().pEventPanel.GetComponent<EventPanel>().OnPanelClick();
+		SimpleVList events = Game.View<EventMainView>("EventMainView(Clone)").GetTUI<SimpleVList>("Mask/List");
+		Game.Until(() => events.getRenderNum() == 1);
+		EventMainRender row = events.getRender(0).GetComponent<EventMainRender>();
+		Game.Frames(0.1);
+		Assert.Equal(LM.getText("com@PersionEvent"), row.GetTText("LayOut/Text_Name").text);
+		Assert.Equal(LM.getText("com@Active"), row.GetTText("LayOut/Text_Status").text);
+
+		row.OnPointerClick(null);
+		SimpleVList panels = Game.View<EventView>("EventView(Clone)").GetTUI<SimpleVList>("Mask/List");
+		Game.Until(() => panels.getRenderNum() == 1);
+		Game.Frames(0.1);
+		PersonEventInfoPanel panel = panels.getRender(0).GetComponent<PersonEventInfoPanel>();
+		Assert.Equal("750", panel.GetTText("Panel_1/EventInfoPanel/Text_Point").text);
+		Assert.Equal(3, panel.GetTUI<SimpleVList>("EventAwardPanel/List").getRenderNum());
+		Assert.Equal(2, panel.GetTUI<SimpleVList>("Panel_1/EventFuncPanel").getRenderNum());
+		Assert.Equal("2,000", panel.GetTText("RankAwardPanel/Panel_RankSlider/Text").text);
+	}
+
+	// A stronger player of the kingdom, in an alliance, leads the power rankings of players and of
+	// alliances; the detail shows the whole ranking and my own place.
+	[Fact]
+	public void Job113_Leaderboards()
+	{
+		Game.Boot();
+		World world = Game.Server.World;
+		Player rival = world.CreatePlayer("rival113", "", 0);
+		rival.UserData.city_count.city_score = Game.Me.UserData.city_count.city_score + 1000;
+		world.CreateAlliance(rival, "Rivals", "RIV");
+
+		BasicSettingView.create().onRank();
+		RankingListMainView main = Game.View<RankingListMainView>("RankingListMainView(Clone)");
+		SimpleVList list = main.GetTUI<SimpleVList>("Panel/Panel/Mask/List");
+		Game.Until(() => list.getRenderNum() == 5 && list.getRender(0).GetComponent<RankingListMainRender>().GetTText("Text_Desc").text == "[RIV] " + rival.BaseInfo.user_name);
+		RankingListMainRender power = list.getRender(0).GetComponent<RankingListMainRender>();
+		Assert.Equal(RankingListConfProxy.GetInstance.GetRankingListVOByID(1).strName, power.GetTText("Text_Name").text);
+		Assert.Equal(rival.UserData.city_count.city_score.ToString("N0"), power.GetTText("Text_Point").text);
+
+		power.OnPointerClick(null);
+		RankingDetalView detail = Game.View<RankingDetalView>("RankingDetalView(Clone)");
+		SimpleVList rows = detail.GetTUI<SimpleVList>("Panel/Panel/Mask/List");
+		Game.Until(() => rows.getRenderNum() >= 2 && rows.getRender(0).GetComponent<RankingDetalRender>().GetTText("Text_Name").text == "[RIV] " + rival.BaseInfo.user_name);
+		int mine = 1 + world.Players.Values.Count(p => p.BaseInfo.base_k == Game.Me.BaseInfo.base_k && p.UserData.city_count.city_score > Game.Me.UserData.city_count.city_score);
+		Assert.Equal(LM.getText("com@MyRank", mine.ToString("N0")), detail.GetTText("Panel/Panel_MyInfo/Text").text);
+
+		main.GetTUI<SimpleTab>("Panel/TabPanel").onBtnClick(1);
+		Game.Until(() => list.getRenderNum() == 3 && list.getRender(0).GetComponent<RankingListMainRender>().GetTText("Text_Desc").text == "[RIV] Rivals");
+		Assert.Equal(RankingListConfProxy.GetInstance.GetRankingListVOByID(101).strName, list.getRender(0).GetComponent<RankingListMainRender>().GetTText("Text_Name").text);
 	}
 
 	// The player the next start logs in as (the saved account).
