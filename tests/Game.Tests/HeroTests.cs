@@ -25,6 +25,9 @@ public class HeroTests
 	const int HACK_BASE = 30;
 	const int HACK_BASE_PLOT = 26;
 	const int KILL_LEVEL = 15;
+	// The Archives (build_c type 35).
+	const int ARCHIVES = 35;
+	const int ARCHIVES_PLOT = 27;
 
 	[Fact]
 	public void Job31_RecruitTheHero()
@@ -248,6 +251,35 @@ public class HeroTests
 		Game.Frames(0.1);
 		Assert.Empty(LoginService.Instance.loginInfo.home_user_data.prision.hero_list_);
 		me.BaseInfo.level = 1;
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// The archives, from the profile and from their building, before and after a hero falls.
+	[Fact]
+	public void Job41_ViewFallenHeroArchives()
+	{
+		Player me = WithHero(p => Build(p, ARCHIVES, ARCHIVES_PLOT));
+		Game.Server.World.FallenHeroes.Clear();
+		PlayerDetailsView profile = OpenProfile();
+		profile.BtnPanelBtn(1);
+		Assert.Equal(LM.getText("com@archivesNoRecord"), Game.Ok());
+
+		Player fallen = Captured("heroes-fallen", me);
+		Game.Server.World.Execute(me, fallen);
+		profile.BtnPanelBtn(1);
+		PlayerDetailsArchivesView archives = Game.View<PlayerDetailsArchivesView>("PlayerDetailsArchivesView(Clone)");
+		Game.Frames(0.1);
+		Assert.Equal(1, archives.transform.Find("mask/list/List1").GetComponent<SimpleVList>().getRenderNum());
+		Assert.Equal(0, archives.transform.Find("mask/list/List2").GetComponent<SimpleVList>().getRenderNum());
+
+		Game.Plot(ARCHIVES_PLOT).building.onClick();
+		ArchivesView view = Game.View<ArchivesView>("ArchivesView(Clone)");
+		SimpleVList others = view.transform.Find("ArchivesInterface/ContentListMask/ContentList/List2").GetComponent<SimpleVList>();
+		Game.Until(() => others.getRenderNum() == 1);
+		Game.Frames(0.1);
+		Assert.False(view.transform.Find("ArchivesInterface/ContentListMask/ContentList/NoHero").gameObject.activeSelf);
+		Assert.Equal(LM.getText("com@theOwner") + fallen.BaseInfo.user_name, others.getRender(0).transform.Find("TxtPanel/Txt_3").GetComponent<Text>().text);
+		Assert.Equal(0, view.transform.Find("ArchivesInterface/ContentListMask/ContentList/List1").GetComponent<SimpleVList>().getRenderNum());
 		Assert.Empty(Game.Exceptions);
 	}
 
