@@ -5,7 +5,8 @@
 public enum SendTroopReasoinEnum
 {
 	NONE,
-	ARMY_ACTION,
+	// The views that send a plain army action set ARMY_ACTION; BattleTroopView.confirmGo reads it as NONE.
+	ARMY_ACTION = NONE,
 	REINFORCE,
 	REINFORCE_MIRACLE,
 	MASS_SUPPORT,

@@ -9,7 +9,7 @@ namespace GameServer
 		/// <summary>
 		/// Seconds a march takes each way (out to its target, and back home).
 		/// </summary>
-		public const int MARCH_SECONDS = 5;
+		public const int MARCH_SECONDS = 3;
 		/// <summary>
 		/// ArmyShowInfo.status of a march on its way out; any other value is the way back.
 		/// </summary>

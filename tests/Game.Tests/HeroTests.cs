@@ -28,6 +28,8 @@ public class HeroTests
 	// The Archives (build_c type 35).
 	const int ARCHIVES = 35;
 	const int ARCHIVES_PLOT = 27;
+	// A soldier type of unit_c.
+	const int SOLDIER = 1;
 
 	[Fact]
 	public void Job31_RecruitTheHero()
@@ -252,6 +254,51 @@ public class HeroTests
 		Assert.Empty(LoginService.Instance.loginInfo.home_user_data.prision.hero_list_);
 		me.BaseInfo.level = 1;
 		Assert.Empty(Game.Exceptions);
+	}
+
+	// My captured hero's screen sends troops to the prison city; the march goes, turns and comes home
+	// (seen on the world map), then the player goes back to the city.
+	[Fact]
+	public void Job40_RescueMyCapturedHero()
+	{
+		Player jailer = null;
+		Player me = WithHero(p =>
+		{
+			p.UserData.army_info.army.Clear();
+			p.UserData.army_info.out_army.Clear();
+			p.AddTroops(SOLDIER, 200);
+			jailer = Game.Server.World.FindPlayer("heroes-jailer") ?? Game.Server.World.CreatePlayer("heroes-jailer", string.Empty, 0);
+			jailer.BaseInfo.city_position.x = StartingCity.CITY_X + 10;
+			Game.Server.World.Imprison(jailer, p);
+		});
+		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnHeroBtnClick();
+		Game.View<HeroBeArrestedView>("HeroBeArrestedView(Clone)").goToSave();
+		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		troops.autoChoose();
+		troops.go();
+		Game.Until(() => me.UserData.army_info.out_army.Count == 1);
+		ArmyInfo march = me.UserData.army_info.out_army[0];
+		Assert.Equal(2, march.show_info.type);
+		Assert.Equal(jailer.BaseInfo.city_position.x, march.show_info.target.x);
+		Assert.Equal(200, march.army_desc[0].soldier_num + me.UserData.army_info.army[0].soldier_num);
+		Game.Until(() => Application.loadedLevelName == "BattleScene" && Marches().Count == 1);
+		Assert.Equal(1, Marches()[0].show_info.status);
+		Game.Until(() => Marches().Count == 1 && Marches()[0].show_info.status == 2, 10);
+		Game.Until(() => Marches().Count == 0, 10);
+		Assert.Empty(me.UserData.army_info.out_army);
+		Assert.Equal(200, me.UserData.army_info.army[0].soldier_num);
+		GameObject.Find("BottomMenuView").GetComponent<BottomMenuView>().onHome();
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+		// The world map's tiles and cities (another area's) still throw while drawn without their
+		// art lists; nothing else may.
+		Assert.All(Game.Exceptions, e => Assert.Contains("at BattleObject", e));
+		Game.Exceptions.Clear();
+	}
+
+	// The marches of the player's city as the client holds them.
+	static List<ArmyInfo> Marches()
+	{
+		return LoginService.Instance.loginInfo.home_user_data.army_info.out_army;
 	}
 
 	// The archives, from the profile and from their building, before and after a hero falls.
