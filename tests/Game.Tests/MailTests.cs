@@ -1,0 +1,179 @@
+using System.Collections.Generic;
+using data;
+using GameServer;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// The mail jobs (#108-#111 of notes/JOBS.md): browse the mailbox, open mails and reports, write
+/// and reply, mark read, save and delete. Mails from other players and reports are filed by the
+/// server's world, as its fights and players do.
+/// </summary>
+public class MailTests
+{
+	// Each box lists its newest mails first, 5 at a time; load more shows the older ones.
+	[Fact]
+	public void Job108_BrowseTheMailboxByCategory()
+	{
+		Game.Boot();
+		Player friend = Friend("mailfriend108");
+		Clear();
+		for (int i = 1; i <= 7; i++)
+		{
+			Game.Server.World.FileReport(Game.Me.Uin, 11, new MailDesc { type = 1 }, "Camp " + i).Info.create_time -= (uint)(10 - i);
+		}
+		Game.Server.World.SendMail(friend.Uin, Game.Me.Uin, "hello", "see you at the camp");
+
+		MailView view = OpenMail();
+		Assert.Equal(new[] { "hello" }, Titles(view));
+		Assert.Equal(friend.BaseInfo.user_name, Row(view, 0).GetTText("Text_Form").text);
+		Assert.Equal("see you at the camp", Row(view, 0).GetTText("Text_Desc").text);
+
+		view.GetTUI<SimpleTab>("Panel/Panel_Read/Panel_Tab").onBtnClick(1);
+		Game.Until(() => Titles(view).Count == 5);
+		Assert.Equal("Attack on Camp 7 suc...", Titles(view)[0]);
+		Assert.Equal("Attack on Camp 3 suc...", Titles(view)[4]);
+		Button more = view.GetTButton("Panel/Panel_Read/Panel/Mask/List/Button");
+		Assert.True(more.gameObject.activeSelf);
+		view.OnLoadMoreBtnClick();
+		Game.Until(() => Titles(view).Count == 7);
+		Assert.Equal("Attack on Camp 1 suc...", Titles(view)[6]);
+		Assert.False(more.gameObject.activeSelf);
+		Close(view);
+	}
+
+	// A mail is opened from the inbox and answered; a mail with nobody to send to, or with no
+	// words, is not sent.
+	[Fact]
+	public void Job110_WriteAndReply()
+	{
+		Game.Boot();
+		Player friend = Friend("mailfriend110");
+		Clear();
+		MailView view = OpenMail();
+		view.GetTUI<SimpleTab>("Panel/Panel_Type").onBtnClick(1);
+		Game.Frames(0.1);
+		SendMailPanel blank = view.GetTUI<SendMailPanel>("Panel/Panel_Send");
+		Game.Fill(blank, "Panel_Message/Panel_Message/InputField", "to nobody");
+		blank.OnSendBtnClick();
+		Assert.Equal(LM.getText("com@MailInvalidateUser"), Game.Ok());
+		Close(view);
+
+		Game.Server.World.SendMail(friend.Uin, Game.Me.Uin, "hello", "see you at the camp");
+		view = OpenMail();
+		Row(view, 0).onClickRender();
+		MailMessageView mail = Game.View<MailMessageView>("MailMessageView(Clone)");
+		mail.OnReplyBtnClick();
+		SendMailView reply = Game.View<SendMailView>("SendMailView(Clone)");
+		SendMailPanel panel = reply.GetTUI<SendMailPanel>("SendMailPanel");
+		Assert.Equal(friend.BaseInfo.user_name, panel.GetTText("Panel_To/Panel_ShowName/MailNameRender/Text").text);
+		panel.OnSendBtnClick();
+		Assert.Equal(LM.getText("com@MailInvalidateMessage"), Game.Ok());
+		Game.Fill(panel, "Panel_Message/Panel_Message/InputField", "on my way");
+		panel.OnSendBtnClick();
+		Game.Until(() => reply == null);
+		Mail sent = friend.Mails[friend.Mails.Count - 1];
+		Assert.Equal(Game.Me.Uin, sent.Info.from_uin);
+		Assert.Equal(new[] { LM.getText("com@ReplyTitle") + "hello", "on my way" }, sent.Info.param);
+		Object.Destroy(mail.gameObject);
+		Close(view);
+	}
+
+	// Two mails chosen are marked read (the inbox badge counts the one left), one is saved (the
+	// saved box lists it), one opened is deleted.
+	[Fact]
+	public void Job111_MarkReadSaveDelete()
+	{
+		Game.Boot();
+		Player friend = Friend("mailfriend111");
+		Clear();
+		for (int i = 1; i <= 3; i++)
+		{
+			Game.Server.World.SendMail(friend.Uin, Game.Me.Uin, "news " + i, "words " + i).Info.create_time -= (uint)(10 - i);
+		}
+		MailView view = OpenMail();
+		Assert.Equal(new[] { "news 3", "news 2", "news 1" }, Titles(view));
+		Row(view, 0).OnToggleChanged();
+		Row(view, 1).OnToggleChanged();
+		Game.Frames(0.1);
+		Assert.True(view.GetTGameObject("Panel/Panel_Read/Panel/Panel_Bottom").activeSelf);
+		Assert.Equal("(2)", view.GetTText("Panel/Panel_Read/Panel/Panel_Bottom/Button_Read/Text").text);
+		view.OnReadBtnClick();
+		NumPanel unread = view.GetTUI<NumPanel>("Panel/Panel_Read/Panel_Tab/Button_InBox/Panel_Num");
+		Game.Until(() => unread.gameObject.activeSelf && unread.GetTText("Text").text == "1");
+		Assert.Equal(new[] { 0, 1, 1 }, Game.Me.Mails.ConvertAll(m => m.Info.read_flag));
+		Assert.True(((MailVO)Row(view, 1).data).bIsReaded);
+		Assert.False(((MailVO)Row(view, 2).data).bIsReaded);
+
+		Row(view, 2).OnSaveBtnClick();
+		Game.Until(() => ((MailVO)Row(view, 2).data).bIsSaved);
+		Assert.Equal(1, Game.Me.Mails[0].Info.save_flag);
+		view.GetTUI<SimpleTab>("Panel/Panel_Read/Panel_Tab").onBtnClick(2);
+		Game.Until(() => Titles(view).Count == 1 && Titles(view)[0] == "news 1");
+
+		view.GetTUI<SimpleTab>("Panel/Panel_Read/Panel_Tab").onBtnClick(0);
+		Game.Until(() => Titles(view).Count == 3);
+		Row(view, 0).onClickRender();
+		Game.View<MailMessageView>("MailMessageView(Clone)").OnDeleteBtnClick();
+		Game.Until(() => Titles(view).Count == 2);
+		Assert.Equal(new[] { "news 2", "news 1" }, Titles(view));
+		Assert.Equal(new[] { "news 1", "news 2" }, Game.Me.Mails.ConvertAll(m => m.Info.param[0]));
+		Close(view);
+	}
+
+	// A player of the world other than the one logged in, made by the world.
+	internal static Player Friend(string name)
+	{
+		return Game.Server.World.FindPlayer(name) ?? Game.Server.World.CreatePlayer(name, string.Empty, 0);
+	}
+
+	// Empties the player's mailbox on the server, as if every mail had been deleted.
+	static void Clear()
+	{
+		lock (Game.Server.World)
+		{
+			Game.Me.Mails.Clear();
+			Game.Me.CountMail();
+		}
+	}
+
+	// Opens the mailbox from the bottom menu's mail button, on its inbox, once the list has come.
+	static MailView OpenMail()
+	{
+		Game.Until(() => GameObject.Find("MailView(Clone)") == null);
+		BottomMenuView.instance.OnMail();
+		MailView view = Game.View<MailView>("MailView(Clone)");
+		Game.Until(() => !view.GetTGameObject("Panel/Panel_Read/Panel/Mask/LoadingPanel").activeSelf);
+		Game.Frames(0.1);
+		return view;
+	}
+
+	static void Close(MailView view)
+	{
+		Object.Destroy(view.gameObject);
+		Game.Frames(0.1);
+	}
+
+	static List<MailRender> Rows(MailView view)
+	{
+		SimpleVList list = view.GetTUI<SimpleVList>("Panel/Panel_Read/Panel/Mask/List");
+		List<MailRender> rows = new List<MailRender>();
+		for (int i = 0; i < list.getRenderNum(); i++)
+		{
+			rows.Add(list.getRender(i).GetComponent<MailRender>());
+		}
+		return rows;
+	}
+
+	static MailRender Row(MailView view, int i)
+	{
+		return Rows(view)[i];
+	}
+
+	// The titles the mailbox rows show, top first.
+	static List<string> Titles(MailView view)
+	{
+		return Rows(view).ConvertAll(r => r.GetTText("Text_Title").text);
+	}
+}
