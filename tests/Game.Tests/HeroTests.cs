@@ -25,6 +25,11 @@ public class HeroTests
 	const int HACK_BASE = 30;
 	const int HACK_BASE_PLOT = 26;
 	const int KILL_LEVEL = 15;
+	// The Archives (build_c type 35).
+	const int ARCHIVES = 35;
+	const int ARCHIVES_PLOT = 27;
+	// A soldier type of unit_c.
+	const int SOLDIER = 1;
 
 	[Fact]
 	public void Job31_RecruitTheHero()
@@ -248,6 +253,80 @@ public class HeroTests
 		Game.Frames(0.1);
 		Assert.Empty(LoginService.Instance.loginInfo.home_user_data.prision.hero_list_);
 		me.BaseInfo.level = 1;
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// My captured hero's screen sends troops to the prison city; the march goes, turns and comes home
+	// (seen on the world map), then the player goes back to the city.
+	[Fact]
+	public void Job40_RescueMyCapturedHero()
+	{
+		Player jailer = null;
+		Player me = WithHero(p =>
+		{
+			p.UserData.army_info.army.Clear();
+			p.UserData.army_info.out_army.Clear();
+			p.AddTroops(SOLDIER, 200);
+			jailer = Game.Server.World.FindPlayer("heroes-jailer") ?? Game.Server.World.CreatePlayer("heroes-jailer", string.Empty, 0);
+			jailer.BaseInfo.city_position.x = StartingCity.CITY_X + 10;
+			Game.Server.World.Imprison(jailer, p);
+		});
+		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnHeroBtnClick();
+		Game.View<HeroBeArrestedView>("HeroBeArrestedView(Clone)").goToSave();
+		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		troops.autoChoose();
+		troops.go();
+		Game.Until(() => me.UserData.army_info.out_army.Count == 1);
+		ArmyInfo march = me.UserData.army_info.out_army[0];
+		Assert.Equal(2, march.show_info.type);
+		Assert.Equal(jailer.BaseInfo.city_position.x, march.show_info.target.x);
+		Assert.Equal(200, march.army_desc[0].soldier_num + me.UserData.army_info.army[0].soldier_num);
+		Game.Until(() => Application.loadedLevelName == "BattleScene" && Marches().Count == 1);
+		Assert.Equal(1, Marches()[0].show_info.status);
+		Game.Until(() => Marches().Count == 1 && Marches()[0].show_info.status == 2, 10);
+		Game.Until(() => Marches().Count == 0, 10);
+		Assert.Empty(me.UserData.army_info.out_army);
+		Assert.Equal(200, me.UserData.army_info.army[0].soldier_num);
+		GameObject.Find("BottomMenuView").GetComponent<BottomMenuView>().onHome();
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+		// The world map's tiles and cities (another area's) still throw while drawn without their
+		// art lists; nothing else may.
+		Assert.All(Game.Exceptions, e => Assert.Contains("at BattleObject", e));
+		Game.Exceptions.Clear();
+	}
+
+	// The marches of the player's city as the client holds them.
+	static List<ArmyInfo> Marches()
+	{
+		return LoginService.Instance.loginInfo.home_user_data.army_info.out_army;
+	}
+
+	// The archives, from the profile and from their building, before and after a hero falls.
+	[Fact]
+	public void Job41_ViewFallenHeroArchives()
+	{
+		Player me = WithHero(p => Build(p, ARCHIVES, ARCHIVES_PLOT));
+		Game.Server.World.FallenHeroes.Clear();
+		PlayerDetailsView profile = OpenProfile();
+		profile.BtnPanelBtn(1);
+		Assert.Equal(LM.getText("com@archivesNoRecord"), Game.Ok());
+
+		Player fallen = Captured("heroes-fallen", me);
+		Game.Server.World.Execute(me, fallen);
+		profile.BtnPanelBtn(1);
+		PlayerDetailsArchivesView archives = Game.View<PlayerDetailsArchivesView>("PlayerDetailsArchivesView(Clone)");
+		Game.Frames(0.1);
+		Assert.Equal(1, archives.transform.Find("mask/list/List1").GetComponent<SimpleVList>().getRenderNum());
+		Assert.Equal(0, archives.transform.Find("mask/list/List2").GetComponent<SimpleVList>().getRenderNum());
+
+		Game.Plot(ARCHIVES_PLOT).building.onClick();
+		ArchivesView view = Game.View<ArchivesView>("ArchivesView(Clone)");
+		SimpleVList others = view.transform.Find("ArchivesInterface/ContentListMask/ContentList/List2").GetComponent<SimpleVList>();
+		Game.Until(() => others.getRenderNum() == 1);
+		Game.Frames(0.1);
+		Assert.False(view.transform.Find("ArchivesInterface/ContentListMask/ContentList/NoHero").gameObject.activeSelf);
+		Assert.Equal(LM.getText("com@theOwner") + fallen.BaseInfo.user_name, others.getRender(0).transform.Find("TxtPanel/Txt_3").GetComponent<Text>().text);
+		Assert.Equal(0, view.transform.Find("ArchivesInterface/ContentListMask/ContentList/List1").GetComponent<SimpleVList>().getRenderNum());
 		Assert.Empty(Game.Exceptions);
 	}
 
