@@ -14,6 +14,10 @@ public class ItemTests
 	// Store products (conf_goods_c, product id = item id): 10,000 stone for 80 gems, 10,000 wood for 80.
 	const int STONE = 202;
 	const int WOOD = 212;
+	// Items whose use opens a view of its own: city rename, hero rename, portrait change.
+	const int CITY_RENAME = 6;
+	const int HERO_RENAME = 77;
+	const int PORTRAIT = 5;
 	// Boosts (buffset_c): an attack boost (buff 3) and the peace shield (buff 1), which replaces it.
 	const int ATTACK_BOOST = 321;
 	const int PEACE_SHIELD = 301;
@@ -76,6 +80,30 @@ public class ItemTests
 		Game.Frames(1.2);
 		Assert.Equal(UserResourceUtil.GetResourceValueForShort(1), GameObject.Find("TopMenuView/Panel/sourcePanel/Button_Resource1/Text").GetComponent<Text>().text);
 		Assert.Equal(stone + 10000, LoginService.Instance.loginInfo.home_user_data.base_info.source1);
+		Close(pack);
+	}
+
+	[Fact]
+	public void Job52_UseRoutesOpenTheirViews()
+	{
+		Game.Boot();
+		Player me = Game.Me;
+		Game.Server.Grant(me.Uin, new Cost(), CITY_RENAME, 1, HERO_RENAME, 1, PORTRAIT, 1);
+		PackView pack = OpenBag(1, 4);
+		Cell<ItemRender>(List(pack), CITY_RENAME).OnBtnClick();
+		ChangeCityNameView rename = Game.View<ChangeCityNameView>("ChangeCityNameView(Clone)");
+		Assert.Equal(LM.getText("com@changeCityName"), rename.GetTText("CCNameInterface/nameTxt").text);
+		Object.Destroy(rename.gameObject);
+		EngineLoop.Frame();
+		Cell<ItemRender>(List(pack), HERO_RENAME).OnBtnClick();
+		rename = Game.View<ChangeCityNameView>("ChangeCityNameView(Clone)");
+		Assert.Equal(LM.getText("com@changeHeroName"), rename.GetTText("CCNameInterface/nameTxt").text);
+		Object.Destroy(rename.gameObject);
+		Cell<ItemRender>(List(pack), PORTRAIT).OnBtnClick();
+		Object.Destroy(Game.View<ChoosePlayerIconView>("ChoosePlayerIconView(Clone)").gameObject);
+		// Opening a view uses nothing yet.
+		Assert.Equal(1, me.ItemCount(CITY_RENAME));
+		Assert.Equal(1, me.ItemCount(PORTRAIT));
 		Close(pack);
 	}
 
