@@ -26,6 +26,10 @@ namespace GameServer
 		private const int RENAME_ITEM = 8;
 		private const int RENAME_PRICE = 500;
 		private const int BANNER_PRICE = 100;
+		/// <summary>
+		/// The gems of a player's first alliance (conf_config_c add_alliance_cash).
+		/// </summary>
+		private const int FIRST_ALLIANCE_CASH = 200;
 
 		partial void addAllianceAnswers()
 		{
@@ -112,8 +116,34 @@ namespace GameServer
 		/// </summary>
 		private void join(DBUnionData u, Player p)
 		{
+			firstAlliance(p);
 			DBUnionUser m = _world.AddMember(u, p);
 			noticeMemberChange(u, m, MEMBER_SET, p.Uin);
+		}
+
+		/// <summary>
+		/// A player's first alliance gives it gems (the client tells of them when it reads union_join_flag 0).
+		/// </summary>
+		private void firstAlliance(Player p)
+		{
+			if (p.BaseInfo.union_join_flag != 0)
+			{
+				return;
+			}
+			p.Give(new Cost { cash = FIRST_ALLIANCE_CASH });
+			cashNotice(p);
+		}
+
+		/// <summary>
+		/// Tells the player its gems (RspNoticeCashOrGoodsUpdate).
+		/// </summary>
+		private void cashNotice(Player p)
+		{
+			CsInfo cash = reply(CmdID.RspNoticeCashOrGoodsUpdate);
+			cash.ext_info = new CsExtInfo();
+			cash.ext_info.rsp_notice_cash_or_goods_update = new CmdRspNoticeCashOrGoodsUpdate();
+			cash.ext_info.rsp_notice_cash_or_goods_update.cash = p.BaseInfo.cash;
+			notice(p.Uin, cash);
 		}
 
 		/// <summary>
@@ -160,6 +190,7 @@ namespace GameServer
 			{
 				return reply(CmdID.RspCreateUnion, ResultCode.NAME_TAKEN);
 			}
+			firstAlliance(p);
 			return inAlliance(_world.CreateAlliance(p, r.name, r.nick, r.word, r.pic, r.notice), p);
 		}
 
@@ -600,11 +631,7 @@ namespace GameServer
 					return reply(CmdID.RspNoticeUnionInfoChange, ResultCode.INVALID_REQUEST);
 				}
 				u.union_pic = r.param;
-				CsInfo cash = reply(CmdID.RspNoticeCashOrGoodsUpdate);
-				cash.ext_info = new CsExtInfo();
-				cash.ext_info.rsp_notice_cash_or_goods_update = new CmdRspNoticeCashOrGoodsUpdate();
-				cash.ext_info.rsp_notice_cash_or_goods_update.cash = p.BaseInfo.cash;
-				notice(p.Uin, cash);
+				cashNotice(p);
 			}
 			else
 			{

@@ -17,6 +17,7 @@ public class AllianceTests
 	{
 		Guildless();
 		bool first = !LoginService.Instance.haveUnionBefore;
+		int cash = Game.Me.BaseInfo.cash;
 		OpenAlliance();
 		if (first)
 		{
@@ -54,7 +55,8 @@ public class AllianceTests
 
 		if (first)
 		{
-			Assert.StartsWith(LM.getText("com@awardCash:", ParamConfProxy.instance.GetIntParam("add_alliance_cash")), Game.Hint());
+			Assert.StartsWith(LM.getText("com@awardCash:", 200), Game.Hint());
+			Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.cash == cash + 200);
 		}
 		Assert.Equal(LM.getText("com@createdAlliance", name), Game.Ok());
 		DBUnionData union = Game.Server.World.FindAlliance(Game.Me.UnionId);
@@ -167,8 +169,13 @@ public class AllianceTests
 		eagle.cancel();
 		Game.Until(() => sent.getRender(1) == null);
 		Assert.Empty(eagles.invite_id_list);
+		bool first = !LoginService.Instance.haveUnionBefore;
 		((AllianceSearchRender)Row(sent, 0)).join();
 		Assert.Equal(LM.getText("com@joinedAlliance", hawks.union_name), Game.Ok());
+		if (first)
+		{
+			Game.Hint();
+		}
 		Assert.Equal(hawks.union_id, me.UnionId);
 		Assert.NotNull(Game.Server.World.FindMember(hawks, me.Uin));
 		Assert.Null(GameObject.Find("AllianceCreateAndJoinView(Clone)"));
@@ -416,8 +423,13 @@ public class AllianceTests
 	{
 		Guildless();
 		int n = Game.Server.World.Players.Count;
+		bool first = !LoginService.Instance.haveUnionBefore;
 		AllianceCreateAndJoinService.instance.reqCreateAlliance("Lions" + n, "L" + (n % 100).ToString("00"), 0, 1, "");
 		Game.Ok();
+		if (first)
+		{
+			Game.Hint();
+		}
 		CloseAll();
 		return Game.Server.World.FindAlliance(Game.Me.UnionId);
 	}
@@ -426,8 +438,13 @@ public class AllianceTests
 	static void Join(DBUnionData union)
 	{
 		union.open_flag = 1;
+		bool first = !LoginService.Instance.haveUnionBefore;
 		AllianceCreateAndJoinService.instance.reqJoinAlliance(union.union_id);
 		Game.Ok();
+		if (first)
+		{
+			Game.Hint();
+		}
 		CloseAll();
 	}
 
@@ -531,10 +548,10 @@ public class AllianceTests
 		socket.Connect("127.0.0.1", GameConfig.PORT);
 		Game.Until(() => socket.isConnected);
 		Send(socket, new CsInfo { cmd = CmdID.ReqNewLogin, req_login = new CmdReqLogin { user_name = p.LoginName, password = p.Password } });
-		Game.Until(() => { lock (got) { return got.Count == 1; } });
+		Game.Until(() => { lock (got) { return got.Count >= 1; } });
 		req.id = uin;
 		Send(socket, req);
-		Game.Until(() => { lock (got) { return got.Count == 2; } });
+		Game.Until(() => { lock (got) { return got.Count >= 2; } });
 		socket.Closed();
 		return got[1];
 	}
