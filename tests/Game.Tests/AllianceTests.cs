@@ -395,6 +395,31 @@ public class AllianceTests
 		Assert.Empty(Game.Exceptions);
 	}
 
+	[Fact]
+	public void Job71_TransferLeadership()
+	{
+		DBUnionData mine = Lead();
+		Player next = Recruit(mine);
+		ALManageView manage = Manage();
+		manage.OnChangeLeaderBtn();
+		SimpleVList members = Rows<SimpleVList>("ALChangeLeaderView(Clone)/Panel/mask/menberList", "ALChangeLeaderRender");
+		Game.View<ALChangeLeaderView>("ALChangeLeaderView(Clone)");
+		Game.Until(() => members.getRender(0) != null);
+		Game.Frames(0.1);
+		Assert.Equal(next.BaseInfo.user_name, Row(members, 0).GetTText("txtPanel/Text_1").text);
+		Row(members, 0).onClickRender();
+		ALChangeLeaderAlertView confirm = Game.View<ALChangeLeaderAlertView>("ALChangeLeaderAlertView(Clone)");
+		confirm.GetTInputField("alert/content/Panel_3/InputField").text = next.BaseInfo.user_name;
+		confirm.onBtn();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal(next.Uin, mine.union_boss);
+		Assert.Equal(World.LEADER_LEVEL, Game.Server.World.FindMember(mine, next.Uin).user_level);
+		Assert.Equal(World.MEMBER_LEVEL, Game.Server.World.FindMember(mine, Game.Me.Uin).user_level);
+		Assert.Equal(next.Uin, LoginService.Instance.loginInfo.union_data.union_boss);
+		Assert.True(manage == null);
+		Assert.Empty(Game.Exceptions);
+	}
+
 	// Brings the guest out of any alliance through the game's own leave job (#67), then closes
 	// every view.
 	static void Guildless()
@@ -456,6 +481,19 @@ public class AllianceTests
 		ALManageView manage = Game.View<ALManageView>("ALManageView(Clone)");
 		Game.Frames(0.1);
 		return manage;
+	}
+
+	// A new player joins the alliance through its own session (the alliance made free to join for
+	// it); the guest hears of it as the game does.
+	static Player Recruit(DBUnionData union)
+	{
+		Player p = Game.Server.World.CreatePlayer("recruit" + Game.Server.World.Players.Count, "", 0);
+		int open = union.open_flag;
+		union.open_flag = 1;
+		As(p.Uin, new CsInfo { cmd = CmdID.ReqJoinUnion, req_join_union = new CmdReqJoinUnion { union_id = union.union_id } });
+		union.open_flag = open;
+		Game.Until(() => AllianceCreateAndJoinService.instance.getIsAllianceMember(p.Uin));
+		return p;
 	}
 
 	// The alliance windows, closed one by one before a test opens its own (the placeholder prefabs
