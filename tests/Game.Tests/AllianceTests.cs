@@ -420,6 +420,49 @@ public class AllianceTests
 		Assert.Empty(Game.Exceptions);
 	}
 
+	[Fact]
+	public void Job72_PromoteOrDemoteAMember()
+	{
+		DBUnionData mine = Lead();
+		Player member = Recruit(mine);
+		AllianceMemberSelectView select = SelectMember(member);
+		Assert.True(select.GetTButton("Panel/Button_Level").interactable);
+		select.OnLevelBtnClick();
+		AllianceAuthorityChangeView change = Game.View<AllianceAuthorityChangeView>("AllianceAuthorityChangeView(Clone)");
+		change.SetAllianceAuthorityLevel(2);
+		change.OnChangeBtnClick();
+		Assert.Equal(LM.getText("com@AllianceAuthorityChange", member.BaseInfo.user_name, LM.getText("AllianceAuthorityChangeView@Text_3")), Game.Hint());
+		Game.Until(() => AllianceMemberService.GetInstance.GetAllianceUserDataByID(member.Uin).user_level == 3);
+		Assert.Equal(3, Game.Server.World.FindMember(mine, member.Uin).user_level);
+
+		select = SelectMember(member);
+		select.OnLevelBtnClick();
+		change = Game.View<AllianceAuthorityChangeView>("AllianceAuthorityChangeView(Clone)");
+		change.SetAllianceAuthorityLevel(1);
+		change.OnChangeBtnClick();
+		Game.Hint();
+		Game.Until(() => AllianceMemberService.GetInstance.GetAllianceUserDataByID(member.Uin).user_level == 2);
+		Assert.Equal(2, Game.Server.World.FindMember(mine, member.Uin).user_level);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	[Fact]
+	public void Job73_KickAMember()
+	{
+		DBUnionData mine = Lead();
+		Player member = Recruit(mine);
+		AllianceMemberSelectView select = SelectMember(member);
+		Assert.True(select.GetTButton("Panel/Button_Banish").interactable);
+		select.OnBanishBtnClick();
+		AllianceBanishView banish = Game.View<AllianceBanishView>("AllianceBanishView(Clone)");
+		banish.GetTInputField("Panel/InputField").text = "Never helps";
+		banish.OnBanishBtnClick();
+		Game.Until(() => AllianceMemberService.GetInstance.GetAllianceUserDataByID(member.Uin) == null);
+		Assert.Equal(0, member.UnionId);
+		Assert.Null(Game.Server.World.FindMember(mine, member.Uin));
+		Assert.Empty(Game.Exceptions);
+	}
+
 	// Brings the guest out of any alliance through the game's own leave job (#67), then closes
 	// every view.
 	static void Guildless()
@@ -494,6 +537,35 @@ public class AllianceTests
 		union.open_flag = open;
 		Game.Until(() => AllianceCreateAndJoinService.instance.getIsAllianceMember(p.Uin));
 		return p;
+	}
+
+	// Opens the member list from the alliance's main window and the window of the given member's
+	// row. The level rows' prefab holds the member list with its own row prefab.
+	static AllianceMemberSelectView SelectMember(Player member)
+	{
+		CloseAll();
+		GameObject level = Resources.Load<GameObject>("ui/alliance/alliancemember/AllianceMemberViewRender");
+		level.GetComponent<SimpleVList>().renderPrefab = Resources.Load<GameObject>("ui/alliance/alliancemember/AllianceMemberViewSubRender");
+		OpenAlliance();
+		Game.View<AllianceMainView>("AllianceMainView(Clone)").OnMemberBtnClick();
+		GameObject view = GameObject.Find("AllianceMemberView(Clone)");
+		SimpleVList levels = Rows<SimpleVList>(view.transform.Find("Panel/Mask/List"), "alliancemember/AllianceMemberViewRender");
+		AllianceMemberViewSubRender row = null;
+		Game.Until(() =>
+		{
+			foreach (AllianceMemberViewSubRender r in levels.GetComponentsInChildren<AllianceMemberViewSubRender>())
+			{
+				if (r.data != null && ((DBUnionUser)r.data).user_id == member.Uin)
+				{
+					row = r;
+				}
+			}
+			return row != null;
+		});
+		row.OnBtnClick();
+		AllianceMemberSelectView select = Game.View<AllianceMemberSelectView>("AllianceMemberSelectView(Clone)");
+		Game.Frames(0.1);
+		return select;
 	}
 
 	// The alliance windows, closed one by one before a test opens its own (the placeholder prefabs
