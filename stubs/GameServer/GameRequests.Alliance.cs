@@ -573,7 +573,8 @@ namespace GameServer
 		/// </summary>
 		private CsInfo changeUnionName(FrameConnection c, CsInfo req)
 		{
-			DBUnionData u = allianceOf(me(c, req));
+			Player p = me(c, req);
+			DBUnionData u = allianceOf(p);
 			CmdReqChangeUnionName r = req.ext_info != null ? req.ext_info.req_change_union_name : null;
 			if (u == null || r == null || string.IsNullOrEmpty(r.name) || string.IsNullOrEmpty(r.nick))
 			{
@@ -585,7 +586,6 @@ namespace GameServer
 			{
 				return reply(CmdID.RspChangeUnionName, ResultCode.NAME_TAKEN);
 			}
-			Player p = me(c, req);
 			if (p.ItemCount(RENAME_ITEM) > 0)
 			{
 				p.AddItem(RENAME_ITEM, -1);

@@ -36,18 +36,25 @@ public class AllianceTests
 		Assert.Equal(LM.getText("com@nameInvalideHint"), Game.Ok());
 		nameInput.text = name;
 		create.onNameEnter();
-		create.GetTInputField("mask/Panel/list/nickPanel/InputField").text = tag;
+		InputField tagInput = create.GetTInputField("mask/Panel/list/nickPanel/InputField");
+		tagInput.text = "WO";
+		create.onNickEnter();
+		Assert.Equal(create.badImg, create.GetTImage("mask/Panel/list/nickPanel/status").sprite);
+		Assert.False(create.GetTButton("mask/Panel/list/finishPanel/Button").interactable);
+		tagInput.text = tag;
 		create.onNickEnter();
 		Button finish = create.GetTButton("mask/Panel/list/finishPanel/Button");
 		Game.Until(() => finish.interactable);
 		Assert.Equal(create.goodImg, create.GetTImage("mask/Panel/list/namePanel/status").sprite);
 
 		create.onChooseIcon();
-		ChooseAllianceIconView icons = Rows<ChooseAllianceIconView, SimpleVList>("ChooseAllianceIconView(Clone)", "mask/list", "AllianceIconRender");
+		ChooseAllianceIconView icons = Game.View<ChooseAllianceIconView>("ChooseAllianceIconView(Clone)");
+		Game.Frames(0.1);
 		Pick(icons, "mask/list", 3);
 		icons.onClose();
 		create.onChooseLang();
-		ChooseLangView langs = Rows<ChooseLangView, SimpleVList>("ChooseLangView(Clone)", "mask/list", "LangRender");
+		ChooseLangView langs = Game.View<ChooseLangView>("ChooseLangView(Clone)");
+		Game.Frames(0.1);
 		Pick(langs, "mask/list", 2);
 		langs.onClose();
 		Assert.Equal(LM.getText("com@langName2"), create.GetTText("mask/Panel/list/langPanel/Text").text);
@@ -86,8 +93,7 @@ public class AllianceTests
 		int count = world.Alliances.FindAll(u => u.union_k == StartingCity.KINGDOM).Count;
 
 		AllianceJoinView find = OpenCreateAndJoin<AllianceJoinView>();
-		SimpleVListForAlliance list = Rows<SimpleVListForAlliance>(find, "mask/Panel/list", "AllianceSearchRender");
-		list.type = AllianceHandleType.SEARCH;
+		SimpleVList list = find.GetTUI<SimpleVList>("mask/Panel/list");
 		Game.Until(() => list.getRender(9) != null && ((AllianceSearchRender)Row(list, 0)).data != null);
 		ChangePageView pages = find.transform.Find("ChangePageView").GetComponent<ChangePageView>();
 		Assert.Equal((count + 9) / 10, pages.maxPage);
@@ -112,8 +118,8 @@ public class AllianceTests
 
 		details.fourBtn(2);
 		GameObject members = GameObject.Find("ALDetailsMenberListView(Clone)");
-		SimpleVList leaders = Rows<SimpleVList>(members.GetComponent<ALDetailsMenberListView>(), "mask/totalList/Lv.5List", "ALDetailsMenberListRender");
-		SimpleVList ones = Rows<SimpleVList>(members.GetComponent<ALDetailsMenberListView>(), "mask/totalList/Lv.1List", "ALDetailsMenberListRender");
+		SimpleVList leaders = members.transform.Find("mask/totalList/Lv.5List").GetComponent<SimpleVList>();
+		SimpleVList ones = members.transform.Find("mask/totalList/Lv.1List").GetComponent<SimpleVList>();
 		Game.Until(() => ones.getRender(0) != null);
 		Game.Frames(0.1);
 		Assert.Equal(world.FindPlayer(falcons.union_boss).BaseInfo.user_name, Row(leaders, 0).GetTText("Panel_1/txtPanel/nameTxt").text);
@@ -121,7 +127,7 @@ public class AllianceTests
 
 		details.fourBtn(3);
 		ALSummaryStatsView stats = GameObject.Find("ALSummaryStatsView(Clone)").GetComponent<ALSummaryStatsView>();
-		SimpleVList statsList = Rows<SimpleVList>(stats, "mask/totalList/statsList", "SummaryStatsRender");
+		SimpleVList statsList = stats.GetTUI<SimpleVList>("mask/totalList/statsList");
 		Game.Until(() => statsList.getRender(1) != null);
 		Game.Frames(0.1);
 		Assert.Equal(LM.getText("com@statsName02"), Row(statsList, 1).GetTText("left/leftTxt").text);
@@ -139,8 +145,7 @@ public class AllianceTests
 		DBUnionData eagles = Alliance("Eagles", "E");
 
 		AllianceJoinView find = OpenCreateAndJoin<AllianceJoinView>();
-		SimpleVListForAlliance list = Rows<SimpleVListForAlliance>(find, "mask/Panel/list", "AllianceSearchRender");
-		list.type = AllianceHandleType.SEARCH;
+		SimpleVList list = find.GetTUI<SimpleVList>("mask/Panel/list");
 		find.GetTInputField("search/InputField").text = closed.union_name;
 		find.onInput();
 		Game.Until(() => list.getRender(0) != null && ((UnionSimpleInfo)Row(list, 0).data).union_id == closed.union_id);
@@ -150,7 +155,7 @@ public class AllianceTests
 		Assert.False(Row(list, 0).GetTButton("btns/joinBtn").interactable);
 
 		AllianceInviteView mine = Game.View<AllianceInviteView>("AllianceCreateAndJoinView(Clone)/AllianceInviteView");
-		SimpleVListForAlliance sent = Rows<SimpleVListForAlliance>(mine, "mask/Panel/list", "AllianceSearchRender");
+		SimpleVList sent = mine.GetTUI<SimpleVList>("mask/Panel/list");
 		Game.Until(() => sent.getRender(0) != null);
 		Game.Frames(0.1);
 		Assert.Equal(LM.getText("com@revoke"), Row(sent, 0).GetTText("btns/joinBtn/Text").text);
@@ -199,13 +204,8 @@ public class AllianceTests
 		OpenAlliance();
 		Game.View<AllianceMainView>("AllianceMainView(Clone)").OnProposerBtnClick();
 		const string WINDOW = "AllianceManageInviteView(Clone)/";
-		SimpleVListForAllianceInvite found = Rows<SimpleVListForAllianceInvite>(WINDOW + "AllianceSearchUserView/mask/list", "AllianceSearchUserRender");
-		found.type = AllianceInviteType.SEARCH;
-		SimpleVListForAllianceInvite sent = Rows<SimpleVListForAllianceInvite>(WINDOW + "AllianceInvitedUserView/mask/list", "AllianceSearchUserRender");
-		sent.type = AllianceInviteType.SENT;
-		SimpleVListForAllianceInvite asked = Rows<SimpleVListForAllianceInvite>(WINDOW + "AllianceApplicantView/mask/list", "AllianceSearchUserRender");
-		asked.type = AllianceInviteType.APPLICANT;
 		AllianceSearchUserView search = Game.View<AllianceSearchUserView>(WINDOW + "AllianceSearchUserView");
+		SimpleVList found = search.GetTUI<SimpleVList>("mask/list");
 		search.GetTInputField("search/InputField").text = invitee.BaseInfo.user_name;
 		search.checkInput();
 		Assert.True(search.GetTButton("search/Button").interactable);
@@ -220,12 +220,14 @@ public class AllianceTests
 		Assert.Contains(mine.union_id, invitee.UserData.union_user_info.invite_union);
 
 		AllianceInvitedUserView invited = Game.View<AllianceInvitedUserView>(WINDOW + "AllianceInvitedUserView");
+		SimpleVList sent = invited.GetTUI<SimpleVList>("mask/list");
 		Game.Until(() => sent.getRender(0) != null);
 		((AllianceSearchUserRender)Row(sent, 0)).onOk();
 		Game.Until(() => invited.transform.Find("noRecord").gameObject.activeSelf);
 		Assert.Empty(mine.invite_id_list);
 
 		AllianceApplicantView applicants = Game.View<AllianceApplicantView>(WINDOW + "AllianceApplicantView");
+		SimpleVList asked = applicants.GetTUI<SimpleVList>("mask/list");
 		Game.Until(() => asked.getRender(1) != null);
 		Game.Frames(0.1);
 		AllianceSearchUserRender no = (AllianceSearchUserRender)Row(asked, ((UserSimpleInfo)Row(asked, 0).data).uin == refused.Uin ? 0 : 1);
@@ -261,8 +263,6 @@ public class AllianceTests
 		Game.Server.World.AddMember(mine, member);
 		OpenAlliance();
 		main = Game.View<AllianceMainView>("AllianceMainView(Clone)");
-		// The window closes on leaving by the part its prefab holds.
-		main.gameObject.AddComponent<DestroyWhenLeaveAlliance>();
 		Assert.Equal(LM.getText("com@Authority_11"), main.GetTText("Panel/Panel_Bottom/List/Button_Leave/Text").text);
 		main.OnLeaveBtnClick();
 		ALDissolveView dissolve = Game.View<ALDissolveView>("ALDissolveView(Clone)");
@@ -344,7 +344,6 @@ public class AllianceTests
 
 		manage.OnChangeUnionPicBtn();
 		Game.View<ALChangeImg1stView>("ALChangeImg1stView(Clone)").scanBtn();
-		Rows<SimpleVList>("ALChangeImg2ndView(Clone)/mask/list", "ALChangeImg2ndRender");
 		ALChangeImg2ndView banners = Game.View<ALChangeImg2ndView>("ALChangeImg2ndView(Clone)");
 		Game.Until(() => banners.transform.Find("mask/list").GetComponent<SimpleVList>().getRender(11) != null);
 		Pick(banners, "mask/list", 7);
@@ -356,7 +355,8 @@ public class AllianceTests
 		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.cash == cash - 100);
 
 		manage.OnChangeLangBtn();
-		ChooseLangView langs = Rows<ChooseLangView, SimpleVList>("ChooseLangView(Clone)", "mask/list", "LangRender");
+		ChooseLangView langs = Game.View<ChooseLangView>("ChooseLangView(Clone)");
+		Game.Frames(0.1);
 		Pick(langs, "mask/list", 1);
 		langs.onClose();
 		Assert.Equal(LM.getText("com@confirmChangeUnionLang"), Game.Ok());
@@ -402,8 +402,7 @@ public class AllianceTests
 		Player next = Recruit(mine);
 		ALManageView manage = Manage();
 		manage.OnChangeLeaderBtn();
-		SimpleVList members = Rows<SimpleVList>("ALChangeLeaderView(Clone)/Panel/mask/menberList", "ALChangeLeaderRender");
-		Game.View<ALChangeLeaderView>("ALChangeLeaderView(Clone)");
+		SimpleVList members = Game.View<ALChangeLeaderView>("ALChangeLeaderView(Clone)").GetTUI<SimpleVList>("Panel/mask/menberList");
 		Game.Until(() => members.getRender(0) != null);
 		Game.Frames(0.1);
 		Assert.Equal(next.BaseInfo.user_name, Row(members, 0).GetTText("txtPanel/Text_1").text);
@@ -540,16 +539,13 @@ public class AllianceTests
 	}
 
 	// Opens the member list from the alliance's main window and the window of the given member's
-	// row. The level rows' prefab holds the member list with its own row prefab.
+	// row.
 	static AllianceMemberSelectView SelectMember(Player member)
 	{
 		CloseAll();
-		GameObject level = Resources.Load<GameObject>("ui/alliance/alliancemember/AllianceMemberViewRender");
-		level.GetComponent<SimpleVList>().renderPrefab = Resources.Load<GameObject>("ui/alliance/alliancemember/AllianceMemberViewSubRender");
 		OpenAlliance();
 		Game.View<AllianceMainView>("AllianceMainView(Clone)").OnMemberBtnClick();
-		GameObject view = GameObject.Find("AllianceMemberView(Clone)");
-		SimpleVList levels = Rows<SimpleVList>(view.transform.Find("Panel/Mask/List"), "alliancemember/AllianceMemberViewRender");
+		SimpleVList levels = Game.View<AllianceMemberView>("AllianceMemberView(Clone)").GetTUI<SimpleVList>("Panel/Mask/List");
 		AllianceMemberViewSubRender row = null;
 		Game.Until(() =>
 		{
@@ -623,25 +619,6 @@ public class AllianceTests
 		return Game.View<T>("AllianceCreateAndJoinView(Clone)/" + typeof(T).Name);
 	}
 
-	// The list at path of the view, given its list script and its row prefab (what the view's
-	// prefab holds in Unity) before it is filled.
-	static TList Rows<TList>(Component view, string path, string render) where TList : SimpleVList
-	{
-		return Rows<TList>(view.transform.Find(path), render);
-	}
-
-	static TList Rows<TList>(string path, string render) where TList : SimpleVList
-	{
-		return Rows<TList>(GameObject.Find(path).transform, render);
-	}
-
-	static TList Rows<TList>(Transform list, string render) where TList : SimpleVList
-	{
-		TList rows = list.GetComponent<TList>();
-		rows.renderPrefab = Resources.Load<GameObject>("ui/alliance/" + render);
-		return rows;
-	}
-
 	static ARender Row(SimpleVList list, int index)
 	{
 		return list.getRender(index).GetComponent<ARender>();
@@ -671,19 +648,6 @@ public class AllianceTests
 		System.IO.MemoryStream stream = new System.IO.MemoryStream();
 		ProtoBuf.Serializer.Serialize(stream, req);
 		socket.SendMessage(stream, new HeadStruct { frame_command = (uint)req.cmd });
-	}
-
-	// Opens a view whose list rows come from a prefab: the list at path gets its list script and
-	// the row prefab (what the view's prefab holds in Unity) before the view's Start fills it.
-	static T Rows<T, TList>(string view, string path, string render) where T : Component where TList : SimpleVList
-	{
-		GameObject go = GameObject.Find(view);
-		Transform list = go.transform.Find(path);
-		TList rows = list.GetComponent<TList>() ?? list.gameObject.AddComponent<TList>();
-		rows.renderPrefab = Resources.Load<GameObject>("ui/alliance/" + render);
-		T t = go.GetComponent<T>();
-		Game.Frames(0.1);
-		return t;
 	}
 
 	// Clicks the row of the list at path that holds data (as the player taps it).
