@@ -99,7 +99,10 @@ public static class Scenes
 		Root("SuggestBaseQuestView", typeof(SuggestBaseQuestView));
 		Root("ListenEvent", typeof(ListenEvent));
 		QuickHints(true);
-		Plain("StartTutoChecker", typeof(StartTutoChecker));
+		// The tutorial's camera, switched on when a tutorial begins, and its checker, which holds the
+		// click mask the tutorial puts over the screen.
+		Plain("TutoCamera", typeof(Camera), typeof(TutoCamera)).GetComponent<Camera>().enabled = false;
+		Plain("StartTutoChecker", typeof(StartTutoChecker), typeof(ClickMasklPrefab)).GetComponent<ClickMasklPrefab>().prefab = Resources.Load<GameObject>("ui/tuto/ClickMask");
 		Root("UpdateCoreEquipmentTimeManager", typeof(UpdateCoreEquipmentTimeManager));
 	}
 
@@ -169,6 +172,8 @@ public static class Scenes
 			events.IconSprite[i] = Resources.Load<Sprite>("EventPanel/IconSprite" + i);
 		}
 		hints.pGiftPanel.AddComponent<GiftBtn>();
+		// The store's offer button, with one icon for each offer look (richargegoods_showimages).
+		hints.pShopPanel.AddComponent<ShopPanel>().pIcon = new UnityEngine.UI.Image[] { hints.pShopPanel.transform.Find("pIcon0").GetComponent<UnityEngine.UI.Image>() };
 		if (city)
 		{
 			Child(hints.gameObject, "pShortcutPanel/NoticeBtn", typeof(NoticeBtn));
