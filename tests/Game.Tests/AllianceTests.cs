@@ -17,6 +17,7 @@ public class AllianceTests
 	{
 		Guildless();
 		bool first = !LoginService.Instance.haveUnionBefore;
+		int cash = Game.Me.BaseInfo.cash;
 		OpenAlliance();
 		if (first)
 		{
@@ -35,18 +36,25 @@ public class AllianceTests
 		Assert.Equal(LM.getText("com@nameInvalideHint"), Game.Ok());
 		nameInput.text = name;
 		create.onNameEnter();
-		create.GetTInputField("mask/Panel/list/nickPanel/InputField").text = tag;
+		InputField tagInput = create.GetTInputField("mask/Panel/list/nickPanel/InputField");
+		tagInput.text = "WO";
+		create.onNickEnter();
+		Assert.Equal(create.badImg, create.GetTImage("mask/Panel/list/nickPanel/status").sprite);
+		Assert.False(create.GetTButton("mask/Panel/list/finishPanel/Button").interactable);
+		tagInput.text = tag;
 		create.onNickEnter();
 		Button finish = create.GetTButton("mask/Panel/list/finishPanel/Button");
 		Game.Until(() => finish.interactable);
 		Assert.Equal(create.goodImg, create.GetTImage("mask/Panel/list/namePanel/status").sprite);
 
 		create.onChooseIcon();
-		ChooseAllianceIconView icons = Rows<ChooseAllianceIconView, SimpleVList>("ChooseAllianceIconView(Clone)", "mask/list", "AllianceIconRender");
+		ChooseAllianceIconView icons = Game.View<ChooseAllianceIconView>("ChooseAllianceIconView(Clone)");
+		Game.Frames(0.1);
 		Pick(icons, "mask/list", 3);
 		icons.onClose();
 		create.onChooseLang();
-		ChooseLangView langs = Rows<ChooseLangView, SimpleVList>("ChooseLangView(Clone)", "mask/list", "LangRender");
+		ChooseLangView langs = Game.View<ChooseLangView>("ChooseLangView(Clone)");
+		Game.Frames(0.1);
 		Pick(langs, "mask/list", 2);
 		langs.onClose();
 		Assert.Equal(LM.getText("com@langName2"), create.GetTText("mask/Panel/list/langPanel/Text").text);
@@ -54,7 +62,8 @@ public class AllianceTests
 
 		if (first)
 		{
-			Assert.StartsWith(LM.getText("com@awardCash:", ParamConfProxy.instance.GetIntParam("add_alliance_cash")), Game.Hint());
+			Assert.StartsWith(LM.getText("com@awardCash:", 200), Game.Hint());
+			Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.cash == cash + 200);
 		}
 		Assert.Equal(LM.getText("com@createdAlliance", name), Game.Ok());
 		DBUnionData union = Game.Server.World.FindAlliance(Game.Me.UnionId);
@@ -84,8 +93,7 @@ public class AllianceTests
 		int count = world.Alliances.FindAll(u => u.union_k == StartingCity.KINGDOM).Count;
 
 		AllianceJoinView find = OpenCreateAndJoin<AllianceJoinView>();
-		SimpleVListForAlliance list = Rows<SimpleVListForAlliance>(find, "mask/Panel/list", "AllianceSearchRender");
-		list.type = AllianceHandleType.SEARCH;
+		SimpleVList list = find.GetTUI<SimpleVList>("mask/Panel/list");
 		Game.Until(() => list.getRender(9) != null && ((AllianceSearchRender)Row(list, 0)).data != null);
 		ChangePageView pages = find.transform.Find("ChangePageView").GetComponent<ChangePageView>();
 		Assert.Equal((count + 9) / 10, pages.maxPage);
@@ -110,8 +118,8 @@ public class AllianceTests
 
 		details.fourBtn(2);
 		GameObject members = GameObject.Find("ALDetailsMenberListView(Clone)");
-		SimpleVList leaders = Rows<SimpleVList>(members.GetComponent<ALDetailsMenberListView>(), "mask/totalList/Lv.5List", "ALDetailsMenberListRender");
-		SimpleVList ones = Rows<SimpleVList>(members.GetComponent<ALDetailsMenberListView>(), "mask/totalList/Lv.1List", "ALDetailsMenberListRender");
+		SimpleVList leaders = members.transform.Find("mask/totalList/Lv.5List").GetComponent<SimpleVList>();
+		SimpleVList ones = members.transform.Find("mask/totalList/Lv.1List").GetComponent<SimpleVList>();
 		Game.Until(() => ones.getRender(0) != null);
 		Game.Frames(0.1);
 		Assert.Equal(world.FindPlayer(falcons.union_boss).BaseInfo.user_name, Row(leaders, 0).GetTText("Panel_1/txtPanel/nameTxt").text);
@@ -119,7 +127,7 @@ public class AllianceTests
 
 		details.fourBtn(3);
 		ALSummaryStatsView stats = GameObject.Find("ALSummaryStatsView(Clone)").GetComponent<ALSummaryStatsView>();
-		SimpleVList statsList = Rows<SimpleVList>(stats, "mask/totalList/statsList", "SummaryStatsRender");
+		SimpleVList statsList = stats.GetTUI<SimpleVList>("mask/totalList/statsList");
 		Game.Until(() => statsList.getRender(1) != null);
 		Game.Frames(0.1);
 		Assert.Equal(LM.getText("com@statsName02"), Row(statsList, 1).GetTText("left/leftTxt").text);
@@ -137,8 +145,7 @@ public class AllianceTests
 		DBUnionData eagles = Alliance("Eagles", "E");
 
 		AllianceJoinView find = OpenCreateAndJoin<AllianceJoinView>();
-		SimpleVListForAlliance list = Rows<SimpleVListForAlliance>(find, "mask/Panel/list", "AllianceSearchRender");
-		list.type = AllianceHandleType.SEARCH;
+		SimpleVList list = find.GetTUI<SimpleVList>("mask/Panel/list");
 		find.GetTInputField("search/InputField").text = closed.union_name;
 		find.onInput();
 		Game.Until(() => list.getRender(0) != null && ((UnionSimpleInfo)Row(list, 0).data).union_id == closed.union_id);
@@ -148,7 +155,7 @@ public class AllianceTests
 		Assert.False(Row(list, 0).GetTButton("btns/joinBtn").interactable);
 
 		AllianceInviteView mine = Game.View<AllianceInviteView>("AllianceCreateAndJoinView(Clone)/AllianceInviteView");
-		SimpleVListForAlliance sent = Rows<SimpleVListForAlliance>(mine, "mask/Panel/list", "AllianceSearchRender");
+		SimpleVList sent = mine.GetTUI<SimpleVList>("mask/Panel/list");
 		Game.Until(() => sent.getRender(0) != null);
 		Game.Frames(0.1);
 		Assert.Equal(LM.getText("com@revoke"), Row(sent, 0).GetTText("btns/joinBtn/Text").text);
@@ -167,8 +174,13 @@ public class AllianceTests
 		eagle.cancel();
 		Game.Until(() => sent.getRender(1) == null);
 		Assert.Empty(eagles.invite_id_list);
+		bool first = !LoginService.Instance.haveUnionBefore;
 		((AllianceSearchRender)Row(sent, 0)).join();
 		Assert.Equal(LM.getText("com@joinedAlliance", hawks.union_name), Game.Ok());
+		if (first)
+		{
+			Game.Hint();
+		}
 		Assert.Equal(hawks.union_id, me.UnionId);
 		Assert.NotNull(Game.Server.World.FindMember(hawks, me.Uin));
 		Assert.Null(GameObject.Find("AllianceCreateAndJoinView(Clone)"));
@@ -192,13 +204,8 @@ public class AllianceTests
 		OpenAlliance();
 		Game.View<AllianceMainView>("AllianceMainView(Clone)").OnProposerBtnClick();
 		const string WINDOW = "AllianceManageInviteView(Clone)/";
-		SimpleVListForAllianceInvite found = Rows<SimpleVListForAllianceInvite>(WINDOW + "AllianceSearchUserView/mask/list", "AllianceSearchUserRender");
-		found.type = AllianceInviteType.SEARCH;
-		SimpleVListForAllianceInvite sent = Rows<SimpleVListForAllianceInvite>(WINDOW + "AllianceInvitedUserView/mask/list", "AllianceSearchUserRender");
-		sent.type = AllianceInviteType.SENT;
-		SimpleVListForAllianceInvite asked = Rows<SimpleVListForAllianceInvite>(WINDOW + "AllianceApplicantView/mask/list", "AllianceSearchUserRender");
-		asked.type = AllianceInviteType.APPLICANT;
 		AllianceSearchUserView search = Game.View<AllianceSearchUserView>(WINDOW + "AllianceSearchUserView");
+		SimpleVList found = search.GetTUI<SimpleVList>("mask/list");
 		search.GetTInputField("search/InputField").text = invitee.BaseInfo.user_name;
 		search.checkInput();
 		Assert.True(search.GetTButton("search/Button").interactable);
@@ -213,12 +220,14 @@ public class AllianceTests
 		Assert.Contains(mine.union_id, invitee.UserData.union_user_info.invite_union);
 
 		AllianceInvitedUserView invited = Game.View<AllianceInvitedUserView>(WINDOW + "AllianceInvitedUserView");
+		SimpleVList sent = invited.GetTUI<SimpleVList>("mask/list");
 		Game.Until(() => sent.getRender(0) != null);
 		((AllianceSearchUserRender)Row(sent, 0)).onOk();
 		Game.Until(() => invited.transform.Find("noRecord").gameObject.activeSelf);
 		Assert.Empty(mine.invite_id_list);
 
 		AllianceApplicantView applicants = Game.View<AllianceApplicantView>(WINDOW + "AllianceApplicantView");
+		SimpleVList asked = applicants.GetTUI<SimpleVList>("mask/list");
 		Game.Until(() => asked.getRender(1) != null);
 		Game.Frames(0.1);
 		AllianceSearchUserRender no = (AllianceSearchUserRender)Row(asked, ((UserSimpleInfo)Row(asked, 0).data).uin == refused.Uin ? 0 : 1);
@@ -254,8 +263,6 @@ public class AllianceTests
 		Game.Server.World.AddMember(mine, member);
 		OpenAlliance();
 		main = Game.View<AllianceMainView>("AllianceMainView(Clone)");
-		// The window closes on leaving by the part its prefab holds.
-		main.gameObject.AddComponent<DestroyWhenLeaveAlliance>();
 		Assert.Equal(LM.getText("com@Authority_11"), main.GetTText("Panel/Panel_Bottom/List/Button_Leave/Text").text);
 		main.OnLeaveBtnClick();
 		ALDissolveView dissolve = Game.View<ALDissolveView>("ALDissolveView(Clone)");
@@ -337,7 +344,6 @@ public class AllianceTests
 
 		manage.OnChangeUnionPicBtn();
 		Game.View<ALChangeImg1stView>("ALChangeImg1stView(Clone)").scanBtn();
-		Rows<SimpleVList>("ALChangeImg2ndView(Clone)/mask/list", "ALChangeImg2ndRender");
 		ALChangeImg2ndView banners = Game.View<ALChangeImg2ndView>("ALChangeImg2ndView(Clone)");
 		Game.Until(() => banners.transform.Find("mask/list").GetComponent<SimpleVList>().getRender(11) != null);
 		Pick(banners, "mask/list", 7);
@@ -349,7 +355,8 @@ public class AllianceTests
 		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.cash == cash - 100);
 
 		manage.OnChangeLangBtn();
-		ChooseLangView langs = Rows<ChooseLangView, SimpleVList>("ChooseLangView(Clone)", "mask/list", "LangRender");
+		ChooseLangView langs = Game.View<ChooseLangView>("ChooseLangView(Clone)");
+		Game.Frames(0.1);
 		Pick(langs, "mask/list", 1);
 		langs.onClose();
 		Assert.Equal(LM.getText("com@confirmChangeUnionLang"), Game.Ok());
@@ -388,6 +395,73 @@ public class AllianceTests
 		Assert.Empty(Game.Exceptions);
 	}
 
+	[Fact]
+	public void Job71_TransferLeadership()
+	{
+		DBUnionData mine = Lead();
+		Player next = Recruit(mine);
+		ALManageView manage = Manage();
+		manage.OnChangeLeaderBtn();
+		SimpleVList members = Game.View<ALChangeLeaderView>("ALChangeLeaderView(Clone)").GetTUI<SimpleVList>("Panel/mask/menberList");
+		Game.Until(() => members.getRender(0) != null);
+		Game.Frames(0.1);
+		Assert.Equal(next.BaseInfo.user_name, Row(members, 0).GetTText("txtPanel/Text_1").text);
+		Row(members, 0).onClickRender();
+		ALChangeLeaderAlertView confirm = Game.View<ALChangeLeaderAlertView>("ALChangeLeaderAlertView(Clone)");
+		confirm.GetTInputField("alert/content/Panel_3/InputField").text = next.BaseInfo.user_name;
+		confirm.onBtn();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal(next.Uin, mine.union_boss);
+		Assert.Equal(World.LEADER_LEVEL, Game.Server.World.FindMember(mine, next.Uin).user_level);
+		Assert.Equal(World.MEMBER_LEVEL, Game.Server.World.FindMember(mine, Game.Me.Uin).user_level);
+		Assert.Equal(next.Uin, LoginService.Instance.loginInfo.union_data.union_boss);
+		Assert.True(manage == null);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	[Fact]
+	public void Job72_PromoteOrDemoteAMember()
+	{
+		DBUnionData mine = Lead();
+		Player member = Recruit(mine);
+		AllianceMemberSelectView select = SelectMember(member);
+		Assert.True(select.GetTButton("Panel/Button_Level").interactable);
+		select.OnLevelBtnClick();
+		AllianceAuthorityChangeView change = Game.View<AllianceAuthorityChangeView>("AllianceAuthorityChangeView(Clone)");
+		change.SetAllianceAuthorityLevel(2);
+		change.OnChangeBtnClick();
+		Assert.Equal(LM.getText("com@AllianceAuthorityChange", member.BaseInfo.user_name, LM.getText("AllianceAuthorityChangeView@Text_3")), Game.Hint());
+		Game.Until(() => AllianceMemberService.GetInstance.GetAllianceUserDataByID(member.Uin).user_level == 3);
+		Assert.Equal(3, Game.Server.World.FindMember(mine, member.Uin).user_level);
+
+		select = SelectMember(member);
+		select.OnLevelBtnClick();
+		change = Game.View<AllianceAuthorityChangeView>("AllianceAuthorityChangeView(Clone)");
+		change.SetAllianceAuthorityLevel(1);
+		change.OnChangeBtnClick();
+		Game.Hint();
+		Game.Until(() => AllianceMemberService.GetInstance.GetAllianceUserDataByID(member.Uin).user_level == 2);
+		Assert.Equal(2, Game.Server.World.FindMember(mine, member.Uin).user_level);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	[Fact]
+	public void Job73_KickAMember()
+	{
+		DBUnionData mine = Lead();
+		Player member = Recruit(mine);
+		AllianceMemberSelectView select = SelectMember(member);
+		Assert.True(select.GetTButton("Panel/Button_Banish").interactable);
+		select.OnBanishBtnClick();
+		AllianceBanishView banish = Game.View<AllianceBanishView>("AllianceBanishView(Clone)");
+		banish.GetTInputField("Panel/InputField").text = "Never helps";
+		banish.OnBanishBtnClick();
+		Game.Until(() => AllianceMemberService.GetInstance.GetAllianceUserDataByID(member.Uin) == null);
+		Assert.Equal(0, member.UnionId);
+		Assert.Null(Game.Server.World.FindMember(mine, member.Uin));
+		Assert.Empty(Game.Exceptions);
+	}
+
 	// Brings the guest out of any alliance through the game's own leave job (#67), then closes
 	// every view.
 	static void Guildless()
@@ -416,8 +490,13 @@ public class AllianceTests
 	{
 		Guildless();
 		int n = Game.Server.World.Players.Count;
+		bool first = !LoginService.Instance.haveUnionBefore;
 		AllianceCreateAndJoinService.instance.reqCreateAlliance("Lions" + n, "L" + (n % 100).ToString("00"), 0, 1, "");
 		Game.Ok();
+		if (first)
+		{
+			Game.Hint();
+		}
 		CloseAll();
 		return Game.Server.World.FindAlliance(Game.Me.UnionId);
 	}
@@ -426,8 +505,13 @@ public class AllianceTests
 	static void Join(DBUnionData union)
 	{
 		union.open_flag = 1;
+		bool first = !LoginService.Instance.haveUnionBefore;
 		AllianceCreateAndJoinService.instance.reqJoinAlliance(union.union_id);
 		Game.Ok();
+		if (first)
+		{
+			Game.Hint();
+		}
 		CloseAll();
 	}
 
@@ -439,6 +523,45 @@ public class AllianceTests
 		ALManageView manage = Game.View<ALManageView>("ALManageView(Clone)");
 		Game.Frames(0.1);
 		return manage;
+	}
+
+	// A new player joins the alliance through its own session (the alliance made free to join for
+	// it); the guest hears of it as the game does.
+	static Player Recruit(DBUnionData union)
+	{
+		Player p = Game.Server.World.CreatePlayer("recruit" + Game.Server.World.Players.Count, "", 0);
+		int open = union.open_flag;
+		union.open_flag = 1;
+		As(p.Uin, new CsInfo { cmd = CmdID.ReqJoinUnion, req_join_union = new CmdReqJoinUnion { union_id = union.union_id } });
+		union.open_flag = open;
+		Game.Until(() => AllianceCreateAndJoinService.instance.getIsAllianceMember(p.Uin));
+		return p;
+	}
+
+	// Opens the member list from the alliance's main window and the window of the given member's
+	// row.
+	static AllianceMemberSelectView SelectMember(Player member)
+	{
+		CloseAll();
+		OpenAlliance();
+		Game.View<AllianceMainView>("AllianceMainView(Clone)").OnMemberBtnClick();
+		SimpleVList levels = Game.View<AllianceMemberView>("AllianceMemberView(Clone)").GetTUI<SimpleVList>("Panel/Mask/List");
+		AllianceMemberViewSubRender row = null;
+		Game.Until(() =>
+		{
+			foreach (AllianceMemberViewSubRender r in levels.GetComponentsInChildren<AllianceMemberViewSubRender>())
+			{
+				if (r.data != null && ((DBUnionUser)r.data).user_id == member.Uin)
+				{
+					row = r;
+				}
+			}
+			return row != null;
+		});
+		row.OnBtnClick();
+		AllianceMemberSelectView select = Game.View<AllianceMemberSelectView>("AllianceMemberSelectView(Clone)");
+		Game.Frames(0.1);
+		return select;
 	}
 
 	// The alliance windows, closed one by one before a test opens its own (the placeholder prefabs
@@ -496,25 +619,6 @@ public class AllianceTests
 		return Game.View<T>("AllianceCreateAndJoinView(Clone)/" + typeof(T).Name);
 	}
 
-	// The list at path of the view, given its list script and its row prefab (what the view's
-	// prefab holds in Unity) before it is filled.
-	static TList Rows<TList>(Component view, string path, string render) where TList : SimpleVList
-	{
-		return Rows<TList>(view.transform.Find(path), render);
-	}
-
-	static TList Rows<TList>(string path, string render) where TList : SimpleVList
-	{
-		return Rows<TList>(GameObject.Find(path).transform, render);
-	}
-
-	static TList Rows<TList>(Transform list, string render) where TList : SimpleVList
-	{
-		TList rows = list.GetComponent<TList>();
-		rows.renderPrefab = Resources.Load<GameObject>("ui/alliance/" + render);
-		return rows;
-	}
-
 	static ARender Row(SimpleVList list, int index)
 	{
 		return list.getRender(index).GetComponent<ARender>();
@@ -531,10 +635,10 @@ public class AllianceTests
 		socket.Connect("127.0.0.1", GameConfig.PORT);
 		Game.Until(() => socket.isConnected);
 		Send(socket, new CsInfo { cmd = CmdID.ReqNewLogin, req_login = new CmdReqLogin { user_name = p.LoginName, password = p.Password } });
-		Game.Until(() => { lock (got) { return got.Count == 1; } });
+		Game.Until(() => { lock (got) { return got.Count >= 1; } });
 		req.id = uin;
 		Send(socket, req);
-		Game.Until(() => { lock (got) { return got.Count == 2; } });
+		Game.Until(() => { lock (got) { return got.Count >= 2; } });
 		socket.Closed();
 		return got[1];
 	}
@@ -544,19 +648,6 @@ public class AllianceTests
 		System.IO.MemoryStream stream = new System.IO.MemoryStream();
 		ProtoBuf.Serializer.Serialize(stream, req);
 		socket.SendMessage(stream, new HeadStruct { frame_command = (uint)req.cmd });
-	}
-
-	// Opens a view whose list rows come from a prefab: the list at path gets its list script and
-	// the row prefab (what the view's prefab holds in Unity) before the view's Start fills it.
-	static T Rows<T, TList>(string view, string path, string render) where T : Component where TList : SimpleVList
-	{
-		GameObject go = GameObject.Find(view);
-		Transform list = go.transform.Find(path);
-		TList rows = list.GetComponent<TList>() ?? list.gameObject.AddComponent<TList>();
-		rows.renderPrefab = Resources.Load<GameObject>("ui/alliance/" + render);
-		T t = go.GetComponent<T>();
-		Game.Frames(0.1);
-		return t;
 	}
 
 	// Clicks the row of the list at path that holds data (as the player taps it).
