@@ -90,6 +90,11 @@ public static class Scenes
 			area.placeID = placeID;
 			area.isOutside = placeID <= 24;
 			area.baseBuildingPrefab = building.gameObject;
+			// A city monster's plot (conf_citymonster_c) holds the monster; it removes itself once killed.
+			if (CityMonsterProxy.instance.getMonsterVOByPos(placeID) != null)
+			{
+				Part(Part(plot, "monster", typeof(CityMonster)), "ani", typeof(SpriteRenderer), typeof(RuntimeAni));
+			}
 		}
 		GameScene();
 		Root("TopMenuView", typeof(TopMenuView));

@@ -59,14 +59,29 @@ public class JFSocket<T> where T : class, new()
 		int port = _port;
 		remainBytes = new byte[0];
 
-		clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+		Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+		clientSocket = socket;
 		IPAddress mIp = IPAddress.Parse(ip);
 		IPEndPoint endPoint = new IPEndPoint(mIp, port);
 
-		IAsyncResult result = clientSocket.BeginConnect(endPoint, new AsyncCallback(connectCallback), clientSocket);
-		// Waits up to five seconds; connect events fire on this worker thread, not Unity's main
-		// thread.
-		bool success = result.AsyncWaitHandle.WaitOne(TIME_OUT, false);
+		bool success;
+		try
+		{
+			IAsyncResult result = socket.BeginConnect(endPoint, new AsyncCallback(connectCallback), socket);
+			// Waits up to five seconds; connect events fire on this worker thread, not Unity's main
+			// thread.
+			success = result.AsyncWaitHandle.WaitOne(TIME_OUT, false);
+		}
+		catch (ObjectDisposedException)
+		{
+			success = false;
+		}
+		// A newer Connect has closed this socket and started its own thread; its Thread.Abort, meant
+		// to end this one, does nothing on .NET, so this thread ends here.
+		if (socket != clientSocket)
+		{
+			return;
+		}
 		if (!success) {
 			if (OnConnectFail != null) {
 				OnConnectFail();
@@ -74,7 +89,7 @@ public class JFSocket<T> where T : class, new()
 			// Closed also raises OnDisconnect, so a failed connect reports both events.
 			Closed();
 			DebugUtil.Log("connect Time Out");
-		} else if (clientSocket.Connected) {
+		} else if (socket.Connected) {
 			if (OnConnectSucess != null)
 			{
 				OnConnectSucess();

@@ -43,6 +43,25 @@ namespace GameServer
 			_answers[CmdID.ReqBuildSuperWeapon] = reqBuildSuperWeapon;
 			_answers[CmdID.ReqGetSuperWeaponInfo] = reqGetSuperWeaponInfo;
 			_answers[CmdID.ReqSuperUse] = reqSuperUse;
+			_answers[CmdID.ReqMonsterInsideAttack] = reqMonsterInsideAttack;
+		}
+
+		/// <summary>
+		/// Closes the game connection of the player uin, as a network drop does; its client then
+		/// logs in again and reads its city anew.
+		/// </summary>
+		internal void Drop(int uin)
+		{
+			FrameConnection c;
+			lock (_world)
+			{
+				if (!_online.TryGetValue(uin, out c))
+				{
+					return;
+				}
+				_online.Remove(uin);
+			}
+			c.Close();
 		}
 
 		/// <summary>
@@ -282,6 +301,57 @@ namespace GameServer
 			rsp.ext_info = new CsExtInfo();
 			rsp.ext_info.rsp_super_use = new CmdRspSuperUse();
 			rsp.ext_info.rsp_super_use.weapon_info = weapons;
+			return rsp;
+		}
+
+		/// <summary>
+		/// An attack on the city monster at pos (conf_citymonster_c, its hp from
+		/// conf_commonmonster_c): each soldier sent takes one hp, and none is lost. A monster with no
+		/// hp left is cleared from its plot.
+		/// </summary>
+		private CsInfo reqMonsterInsideAttack(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqMonsterInsideAttack r = req.ext_info1 != null ? req.ext_info1.req_monster_inside_attack : null;
+			int monsterId = r != null ? confValue("conf_citymonster_c", "citymonster_position", r.pos.ToString(), "citymonster_monsterid") : 0;
+			if (p == null || monsterId == 0 || r.army_info == null || p.UserData.hero_info.hero_id == 0)
+			{
+				return reply(CmdID.RspMonsterInsideAttack, ResultCode.INVALID_REQUEST);
+			}
+			InsideMosterData monsters = p.UserData.building_info.inside_monster_info;
+			if (monsters.clear_pos.Contains(r.pos))
+			{
+				return reply(CmdID.RspMonsterInsideAttack, ResultCode.INVALID_REQUEST);
+			}
+			InsideMonster monster = monsters.inside_monster_list.Find(m => m.pos == r.pos);
+			if (monster == null)
+			{
+				monster = new InsideMonster();
+				monster.pos = r.pos;
+				monster.monster_id = monsterId;
+				monster.left_hp = confValue("conf_commonmonster_c", "commonmonster_id", monsterId.ToString(), "commonmonster_hp");
+				monsters.inside_monster_list.Add(monster);
+			}
+			CsInfo rsp = reply(CmdID.RspMonsterInsideAttack);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_monster_inside_attack = new CmdRspMonsterInsideAttack();
+			int soldiers = 0;
+			foreach (ArmyDesc troop in r.army_info.army_desc)
+			{
+				soldiers += troop.soldier_num;
+				ArmyResult result = new ArmyResult();
+				result.type = troop.soldier_type;
+				result.armyleft = troop.soldier_num;
+				rsp.ext_info1.rsp_monster_inside_attack.army_result.Add(result);
+			}
+			monster.loss_hp = Math.Min(soldiers, monster.left_hp);
+			monster.left_hp -= monster.loss_hp;
+			if (monster.left_hp <= 0)
+			{
+				monsters.inside_monster_list.Remove(monster);
+				monsters.clear_pos.Add(r.pos);
+			}
+			rsp.ext_info1.rsp_monster_inside_attack.inside_monster_info = monster;
 			return rsp;
 		}
 	}

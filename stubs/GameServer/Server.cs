@@ -53,6 +53,14 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// Drops the game connection of the player uin (the client logs in again).
+		/// </summary>
+		public void Drop(int uin)
+		{
+			_game.Drop(uin);
+		}
+
+		/// <summary>
 		/// The HTTP port listened on, after Start.
 		/// </summary>
 		public int HttpPort

@@ -16,6 +16,8 @@ public class CityTests
 	const string NAME_FIELD = "CCNameInterface/InputAndTxt/InputField";
 	// The last step of the tutorial that starts with the hero (conf_newguide_c, steps 1-5).
 	const int TUTORIAL_END = 5;
+	const int MONSTER_PLOT = 14;
+	const int SOLDIER = 1;
 	const int FUND = 33;
 	const int SUPER_WEAPON = 32;
 	const int FUND_PLOT = 39;
@@ -56,6 +58,37 @@ public class CityTests
 		Assert.Equal(heroName, HeroService.GetInstance.heroInfo.hero_name);
 		Assert.Equal(0, Game.Me.ItemCount(HERO_RENAME));
 		Assert.Equal(0, PackService.GetInstance.GetUserItemCountByID(HERO_RENAME));
+	}
+
+	// Job 19: the hero leads the city's soldiers (the troop view's own choice) against the monster
+	// on its plot, which falls; the plot is then clear.
+	[Fact]
+	public void Job19_FightAMonsterInsideTheCity()
+	{
+		Game.Boot();
+		Reload(city =>
+		{
+			HasHero(city);
+			city.army_info.army.RemoveAll(a => a.soldier_type == SOLDIER);
+			city.army_info.army.Add(new ArmyDesc { soldier_type = SOLDIER, soldier_num = 300 });
+			city.building_info.inside_monster_info = new InsideMosterData();
+		});
+
+		Game.Until(() => Game.Plot(MONSTER_PLOT).haveMonster && !Game.Plot(MONSTER_PLOT).isPlayingMonsterAni);
+		Game.Plot(MONSTER_PLOT).onClick();
+		CityMonsterView monster = Game.View<CityMonsterView>("CityMonsterView(Clone)");
+		Assert.Equal(LM.getText("com@hp:", "100%"), monster.GetTText("Panel/mask/content/infoPanel/TProgressBar/lifeTxt").text);
+		monster.atk();
+		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		troops.autoChoose();
+		Assert.True(Assert.Single(BattleTroopSession.instance.list).hasHero);
+		troops.go();
+		Game.Until(() => GameObject.Find("BattleTroopView(Clone)") == null);
+		Game.Until(() => CityMonsterService.instance.getIsDone(MONSTER_PLOT));
+		InsideMosterData monsters = Game.Me.UserData.building_info.inside_monster_info;
+		Assert.Empty(monsters.inside_monster_list);
+		Assert.Contains(MONSTER_PLOT, monsters.clear_pos);
+		Game.Until(() => !Game.Plot(MONSTER_PLOT).haveMonster, 10);
 	}
 
 	// Job 20: 10,000 gems go into the 7-day plan, then come back early (without interest) after the
@@ -214,22 +247,24 @@ public class CityTests
 		buildings.building_list.Add(building);
 	}
 
-	// Changes the player's city in the server's world; the client learns it when it logs in again
-	// after a dropped connection.
+	// Changes the city, in the server's world, of the player the game logs in as (its saved login);
+	// the client learns it when it logs in again after a dropped connection.
 	static void Reload(System.Action<CUserData> change)
 	{
+		Player player = Game.Server.World.FindPlayer(Game.User.name);
 		lock (Game.Server.World)
 		{
-			change(Game.Me.UserData);
+			change(player.UserData);
 		}
 		Reconnect();
+		Assert.Equal(player.Uin, LoginService.Instance.userID);
 	}
 
 	// The connection drops; the game logs in again on its own and comes back to the city with the
 	// world's data.
 	static void Reconnect()
 	{
-		SocketWrapper.Instance.Close();
+		Game.Server.Drop(LoginService.Instance.userID);
 		Game.Until(() => Application.loadedLevelName == "ReconnectingScene");
 		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
 		Game.Frames(0.5);
