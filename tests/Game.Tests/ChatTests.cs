@@ -127,8 +127,14 @@ public class ChatTests
 		}
 		ChatRenderOptionView options = Tap(chat);
 		Assert.True(options.transform.Find("list/joinAlianBtn").gameObject.activeSelf);
+		bool firstAlliance = LoginService.Instance.loginInfo.home_user_data.base_info.union_join_flag == 0;
 		options.joinAlliance();
 		Assert.Equal(LM.getText("com@joinedAlliance", wolves.union_name), Game.Ok());
+		if (firstAlliance)
+		{
+			// The first alliance's reward hint.
+			Game.Hint();
+		}
 		Assert.Equal(wolves.union_id, Game.Me.UnionId);
 		Assert.True(chat == null);
 		Game.View<AllianceMainView>("AllianceMainView(Clone)");

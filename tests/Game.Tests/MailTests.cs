@@ -43,6 +43,41 @@ public class MailTests
 		Close(view);
 	}
 
+	// A battle report opens from the reports box with its title; a tap on the attacker's card goes
+	// to the attacker's place on the world map.
+	[Fact]
+	public void Job109_OpenAReportAndGoToItsCoordinates()
+	{
+		Game.Boot();
+		Clear();
+		Position camp = new Position { k = Game.Me.BaseInfo.city_position.k, x = 120, y = 80 };
+		FightData fight = new FightData { win_flag = 3, fight_pos = camp };
+		fight.attack_result = new FightResult { pos = Game.Me.BaseInfo.city_position, name = Game.Me.BaseInfo.user_name };
+		fight.attack_result.user_result.Add(new UserArmyResult { uin = Game.Me.Uin });
+		fight.defence_result = new FightResult { pos = camp, name = "Camp" };
+		Game.Server.World.FileReport(Game.Me.Uin, 11, new MailDesc { type = 1, fight_data = fight }, "Camp");
+
+		MailView view = OpenMail();
+		view.GetTUI<SimpleTab>("Panel/Panel_Read/Panel_Tab").onBtnClick(1);
+		Game.Until(() => Titles(view).Count == 1);
+		Row(view, 0).onClickRender();
+		BattleResultView report = Game.View<BattleResultView>("BattleResultView(Clone)");
+		Game.Until(() => report.GetTText("titlePanel/Text_2").text == "Attack on Camp succeeded");
+		BattleReportView battle = report.GetTUI<BattleReportView>("BattleReportView");
+		Game.Until(() => battle.gameObject.activeSelf);
+		Game.Frames(0.1);
+		battle.onClickCity(new GameObject("p2"));
+		Game.Until(() => Application.loadedLevelName == "BattleScene", 30);
+		Assert.Equal(camp.x, MoveToTile.pos.x);
+		Assert.Equal(camp.y, MoveToTile.pos.y);
+		Game.Frames(0.5);
+		BottomMenuView.instance.onHome();
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+		// The world map's ground tiles have no sprites yet (the world area's part): their
+		// exceptions are not this job's.
+		Game.Exceptions.RemoveAll(e => e.Contains("BattleObjectBg.refreshView"));
+	}
+
 	// A mail is opened from the inbox and answered; a mail with nobody to send to, or with no
 	// words, is not sent.
 	[Fact]
