@@ -15,17 +15,22 @@ using Xunit;
 public class HeroTests
 {
 	// Hero 2 of startherodata_c; skill 101 (fight, tree 1) and 201 (work) of skill_c; item 24
-	// resets fight skills (items_c).
+	// resets fight skills and item 5 opens the head pictures (items_c).
 	const int HERO = 2;
 	const int FIGHT_SKILL = 101;
 	const int FIGHT_TREE = 1;
 	const int RESET_FIGHT_ITEM = 24;
+	const int AVATAR_ITEM = 5;
+	// The Hack Base (prison, build_c type 30) on an inside plot; executing needs base level 15.
+	const int HACK_BASE = 30;
+	const int HACK_BASE_PLOT = 26;
+	const int KILL_LEVEL = 15;
 
 	[Fact]
 	public void Job31_RecruitTheHero()
 	{
 		Game.Boot();
-		Player me = Game.Me;
+		Player me = Account;
 		lock (Game.Server.World)
 		{
 			me.UserData.hero_info = new DBHeroInfo { prision_pos = new Position() };
@@ -40,6 +45,7 @@ public class HeroTests
 		Assert.Equal(HeroDataProxy.instance.getHeroVOByid(HERO).name, me.Hero.hero_name);
 		Assert.Equal("1", GameObject.Find("TopMenuView/Panel/head/lvTxt").GetComponent<Text>().text);
 		Assert.True(HeroService.GetInstance.hasEnbaleHero);
+		Assert.Empty(Game.Exceptions);
 	}
 
 	[Fact]
@@ -61,6 +67,7 @@ public class HeroTests
 		Assert.True(view.transform.Find("Panel/bottomPanel/haveHeroPanel").gameObject.activeSelf);
 		Assert.False(view.transform.Find("Panel/bottomPanel/noHeroPanel").gameObject.activeSelf);
 		Assert.Equal(cash - 10, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
+		Assert.Empty(Game.Exceptions);
 	}
 
 	// The skill tree's node opens the learn dialog of its tree (HeroTreeRender.onClickRender).
@@ -83,6 +90,7 @@ public class HeroTests
 		learn.research();
 		Assert.Equal(LM.getText("com@NoHeroFightPoint"), Game.Ok());
 		Assert.Single(me.Hero.id_list);
+		Assert.Empty(Game.Exceptions);
 	}
 
 	[Fact]
@@ -102,6 +110,203 @@ public class HeroTests
 		Assert.Equal(0, me.ItemCount(RESET_FIGHT_ITEM));
 		Assert.False(HeroSkillTreeService.instance.getTecFinished(FIGHT_SKILL));
 		Assert.Equal(LM.getText("com@heroSkill_fight:", 1), tree.GetTText("top/pointTxt").text);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// The other player writes on my board; from its comment I open their profile and hero.
+	[Fact]
+	public void Job42_ViewOwnAndAnotherPlayersProfile()
+	{
+		Player me = WithHero();
+		using (SecondPlayer other = new SecondPlayer("heroes-profile"))
+		{
+			other.Comment(me.Uin, "Hello");
+			PlayerDetailsView mine = OpenProfile();
+			Assert.Equal(me.BaseInfo.user_name, mine.GetTText("Panel/headPanel/Panel_1/Panel/namePanel/Text").text);
+			Assert.Equal(me.UserData.city_count.city_score.ToString("N0"), mine.GetTText("Panel/headPanel/Panel_2/powerPanel/Panel/Text").text);
+			Assert.True(mine.transform.Find("Panel/dataMask/totalList/powerList").gameObject.activeSelf);
+			Assert.False(mine.transform.Find("Panel/BtnPanel/Button_5").gameObject.activeSelf);
+			mine.BtnPanelBtn(4);
+			PlayerCommentRender comment = Comments()[0];
+			UnityEngine.Object.Destroy(mine.gameObject);
+			EngineLoop.Frame();
+			comment.goToProFile();
+			PlayerDetailsView theirs = Game.View<PlayerDetailsView>("PlayerDetailsView(Clone)");
+			Game.Until(() => theirs.GetTText("Panel/headPanel/Panel_1/Panel/namePanel/Text").text == other.Player.BaseInfo.user_name);
+			Assert.Equal("0", theirs.GetTText("Panel/headPanel/Panel_2/killPanel/Panel/Text").text);
+			Assert.True(theirs.transform.Find("Panel/BtnPanel/Button_5").gameObject.activeSelf);
+			theirs.Btn2HeroBtn();
+			HeroPropertyView hero = Game.View<HeroPropertyView>("HeroPropertyView(Clone)");
+			Game.Until(() => hero.GetTText("Panel/namePanel/Text").text == other.Player.Hero.hero_name);
+			Assert.False(hero.transform.Find("Panel/bottomPanel/haveHeroPanel").gameObject.activeSelf);
+			Assert.Equal(HERO, HeroService.GetInstance.heroInfo.hero_id);
+		}
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// The signature is edited on the own profile; the head picture through its item from the bag.
+	[Fact]
+	public void Job43_EditOwnSignatureAndAvatar()
+	{
+		Player me = WithHero(p =>
+		{
+			p.BaseInfo.notice = string.Empty;
+			p.BaseInfo.user_pic = 1;
+		});
+		Game.Server.Grant(me.Uin, new Cost(), AVATAR_ITEM, 1);
+		PlayerDetailsView profile = OpenProfile();
+		Game.Fill(profile, "Panel/headPanel/Panel_1/Panel/rollingPanel/InputField", "Ready for battle");
+		profile.inputFieldEditEnd();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal("Ready for battle", me.BaseInfo.notice);
+		Assert.Equal("Ready for battle", LoginService.Instance.loginInfo.home_user_data.base_info.notice);
+		Assert.True(profile.GetTUI<InputField>("Panel/headPanel/Panel_1/Panel/rollingPanel/InputField").interactable);
+
+		new HandleUseItemCommand().Excute(new UseItemData { pItemVO = TInstance<ItemConfProxy>.GetInstance.GetItemVOByID(AVATAR_ITEM) });
+		ChoosePlayerIconView icons = Game.View<ChoosePlayerIconView>("ChoosePlayerIconView(Clone)");
+		SimpleVList list = icons.transform.Find("mask/list").GetComponent<SimpleVList>();
+		Game.Until(() => list.getRenderNum() == 4);
+		Game.Frames(0.1);
+		Assert.Equal(1, (int)list.getSelectedRender().GetComponent<ARender>().data);
+		list.getRender(2).GetComponent<PlayerIconRender>().OnPointerClick(null);
+		icons.onOk();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Hint());
+		Assert.Equal(3, me.BaseInfo.user_pic);
+		Assert.Equal(3, LoginService.Instance.loginInfo.home_user_data.base_info.user_pic);
+		Assert.True(icons == null);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// Read my board, answer a comment on its writer's board, delete it from mine.
+	[Fact]
+	public void Job44_UseAMessageBoard()
+	{
+		Player me = WithHero(p => p.Comments.Clear());
+		using (SecondPlayer other = new SecondPlayer("heroes-board"))
+		{
+			other.Comment(me.Uin, "Hello");
+			other.Comment(me.Uin, "Are you there?");
+			OpenProfile().BtnPanelBtn(4);
+			PlayerCommentRender[] board = Comments();
+			string[] texts = Array.ConvertAll(board, c => c.GetTText("TxtPanel/Panel_2/Text").text);
+			Assert.Equal(new[] { "Are you there?", "Hello" }, new SortedSet<string>(texts));
+			Assert.Equal(other.Player.BaseInfo.user_name, board[0].GetTText("TxtPanel/Panel_1/Text").text);
+
+			board[0].Reply();
+			PlayerCommentReplyView reply = Game.View<PlayerCommentReplyView>("PlayerCommentReplyView(Clone)");
+			Game.Fill(reply, "Panel/inputAndSendBtn/InputField", "Yes, hello");
+			reply.sendComment();
+			Game.Until(() => other.Player.Comments.Count == 1);
+			Assert.Equal(me.Uin, other.Player.Comments[0].user_id);
+			Assert.Equal("Yes, hello", Comments("PlayerCommentReplyView(Clone)")[0].GetTText("TxtPanel/Panel_2/Text").text);
+
+			board[Array.IndexOf(texts, "Hello")].deleteComment();
+			Game.Until(() => me.Comments.Count == 1);
+			Assert.Equal("Are you there?", me.Comments[0].desc);
+			Game.Frames(0.1);
+			board = Comments();
+			Assert.Single(board);
+			Assert.Equal("Are you there?", board[0].GetTText("TxtPanel/Panel_2/Text").text);
+		}
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// Two heroes are held in the Hack Base: one is set free, the other executed. (Today's login gift
+	// is taken, so that its window, shown above base level 2, stays shut.)
+	[Fact]
+	public void Job39_ReleaseOrExecuteACapturedHero()
+	{
+		Player freed = null;
+		Player executed = null;
+		Player me = WithHero(p =>
+		{
+			p.BaseInfo.level = KILL_LEVEL;
+			p.BaseInfo.login_gift_flag = 1;
+			Build(p, HACK_BASE, HACK_BASE_PLOT);
+			p.UserData.prision.hero_list_.Clear();
+			freed = Captured("heroes-prisoner-1", p);
+			executed = Captured("heroes-prisoner-2", p);
+		});
+		HackBaseRender[] cells = Prisoners();
+		Assert.Equal(freed.Hero.hero_name, cells[0].GetTText("leftPanel/upTxt").text);
+		cells[0].onClickRender();
+		Game.View<HackBaseSecondView>("HackBaseSecondView(Clone)").releaseBtn();
+		Assert.Equal(LM.getText("com@confirmRelease"), Game.Ok());
+		Game.Until(() => freed.Hero.status == Player.HERO_FREE);
+		Assert.Single(me.UserData.prision.hero_list_);
+
+		cells = Prisoners();
+		Assert.Single(cells);
+		Assert.Equal(executed.Hero.hero_name, cells[0].GetTText("leftPanel/upTxt").text);
+		cells[0].onClickRender();
+		Game.View<HackBaseSecondView>("HackBaseSecondView(Clone)").killBtn();
+		Assert.Equal(LM.getText("com@confirmKill"), Game.Ok());
+		Assert.Equal(LM.getText("com@KillSuccess"), Game.Ok());
+		Assert.Equal(Player.HERO_DEAD, executed.Hero.status);
+		Assert.Empty(me.UserData.prision.hero_list_);
+		Assert.Contains(Game.Server.World.FallenHeroes, d => d.show_info.uin == executed.Uin);
+		Game.Frames(0.1);
+		Assert.Empty(LoginService.Instance.loginInfo.home_user_data.prision.hero_list_);
+		me.BaseInfo.level = 1;
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// Opens the Hack Base by tapping it in the city (once the last one has closed), and returns the cells of its prisoners.
+	static HackBaseRender[] Prisoners()
+	{
+		Game.Frames(0.1);
+		Game.Until(() => GameObject.Find("HackBaseFirstView(Clone)") == null);
+		Game.Plot(HACK_BASE_PLOT).building.onClick();
+		SimpleVList list = Game.View<SimpleVList>("HackBaseFirstView(Clone)/mask/list");
+		Game.Frames(0.2);
+		List<HackBaseRender> cells = new List<HackBaseRender>();
+		for (int i = 0; i < list.getRenderNum(); i++)
+		{
+			cells.Add(list.getRender(i).GetComponent<HackBaseRender>());
+		}
+		return cells.ToArray();
+	}
+
+	// A player (made as a login does) whose hero jailer holds.
+	static Player Captured(string name, Player jailer)
+	{
+		Player p = Game.Server.World.FindPlayer(name) ?? Game.Server.World.CreatePlayer(name, string.Empty, 0);
+		p.RecruitHero(1, "Hero" + p.Uin);
+		Game.Server.World.Imprison(jailer, p);
+		return p;
+	}
+
+	// Puts a level 1 building of type on plot placeID of p's city unless one stands there.
+	static void Build(Player p, int type, int placeID)
+	{
+		DBBuilding city = p.UserData.building_info;
+		if (!city.building_list.Exists(b => b.pos == placeID))
+		{
+			city.building_list.Add(new BuildingBaseInfo { inst = ++city.base_inst, type = type, level = 1, pos = placeID });
+		}
+	}
+
+	// The cells of the open message board, once its list is filled.
+	static PlayerCommentRender[] Comments(string view = "PlayerCommentView(Clone)")
+	{
+		SimpleVList list = Game.View<SimpleVList>(view + "/Panel/mask/list");
+		Game.Until(() => list.getRenderNum() > 0);
+		Game.Frames(0.1);
+		PlayerCommentRender[] cells = new PlayerCommentRender[list.getRenderNum()];
+		for (int i = 0; i < cells.Length; i++)
+		{
+			cells[i] = list.getRender(i).GetComponent<PlayerCommentRender>();
+		}
+		return cells;
+	}
+
+	// Opens the player's own profile from the top bar's power button, as the player does.
+	static PlayerDetailsView OpenProfile()
+	{
+		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnPowerBtnClick();
+		PlayerDetailsView view = Game.View<PlayerDetailsView>("PlayerDetailsView(Clone)");
+		Game.Until(() => view.GetTText("Panel/headPanel/Panel_1/Panel/namePanel/Text").text == LoginService.Instance.loginInfo.home_user_data.base_info.user_name);
+		return view;
 	}
 
 	// Opens the hero's screen from the top bar, as the player does.
@@ -117,7 +322,7 @@ public class HeroTests
 	static Player WithHero(Action<Player> setup = null)
 	{
 		Game.Boot();
-		Player me = Game.Me;
+		Player me = Account;
 		lock (Game.Server.World)
 		{
 			me.RecruitHero(HERO, "Hero" + me.Uin);
@@ -130,24 +335,101 @@ public class HeroTests
 		return me;
 	}
 
-	// The game started again (as the player does) on the same account, with the server's data of
-	// it; the new-player tutorials are marked done so that they leave the menus open.
+	// The game started again (as the player does) on the account it logs in as, with the server's
+	// data of it (the exceptions logged before are dropped); the new-player tutorials are marked done so that they leave the menus open. It
+	// starts only once the chat socket is up, as a connect still under way would be cut off.
 	static void Restart()
 	{
+		Game.Exceptions.Clear();
+		Game.Until(ChatConnected);
 		lock (Game.Server.World)
 		{
 			string guide = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", "conf", "conf_newguide_c.xml");
 			foreach (XElement step in XDocument.Load(guide).Root.Elements())
 			{
 				int id = (int)step.Element("newguide_id");
-				if ((int)step.Element("newguide_islaststep") == 1 && !Game.Me.BaseInfo.step_list.Contains(id))
+				if ((int)step.Element("newguide_islaststep") == 1 && !Account.BaseInfo.step_list.Contains(id))
 				{
-					Game.Me.BaseInfo.step_list.Add(id);
+					Account.BaseInfo.step_list.Add(id);
 				}
 			}
 		}
 		Application.LoadLevel("InitScene");
-		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+		Game.Until(() => Application.loadedLevelName != "BuildingScene");
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt() && ChatConnected(), 30);
 		Game.Frames(0.3);
+	}
+
+	static bool ChatConnected()
+	{
+		GameObject chat = GameObject.Find("SocketWrapperChat");
+		return chat != null && chat.GetComponent<SocketWrapper>().isConnected;
+	}
+
+	// The server's record of the account the game logs in as when started.
+	static Player Account
+	{
+		get { return Game.Server.World.FindPlayer(Game.User.name); }
+	}
+
+	/// <summary>
+	/// Another player with a hero, logged in on a game socket of its own as another device would
+	/// be; it sends requests as that player does.
+	/// </summary>
+	sealed class SecondPlayer : IDisposable
+	{
+		readonly JFSocket<CsInfo> _socket = new JFSocket<CsInfo>();
+		readonly Dictionary<uint, CsInfo> _replies = new Dictionary<uint, CsInfo>();
+		uint _trans = 1000;
+		public readonly Player Player;
+
+		public SecondPlayer(string name)
+		{
+			_socket.OnSeverMsg += (info, head) =>
+			{
+				lock (_replies)
+				{
+					_replies[head.transaction_id] = info;
+				}
+			};
+			_socket.Connect("127.0.0.1", GameConfig.PORT);
+			Game.Until(() => _socket.isConnected);
+			Send(new CsInfo { cmd = CmdID.ReqNewLogin, req_login = new CmdReqLogin { user_name = name, password = "" } });
+			Player = Game.Server.World.FindPlayer(name);
+			if (Player.Hero.hero_id == 0)
+			{
+				Send(new CsInfo { cmd = CmdID.ReqHeroBuy, ext_info = new CsExtInfo { req_hero_buy = new CmdReqHeroBuy { hero_id = 1, hero_name = "Hero" + Player.Uin } } });
+			}
+		}
+
+		// Posts a comment on the board of player uin.
+		public void Comment(int uin, string text)
+		{
+			Send(new CsInfo { cmd = CmdID.ReqSendUserComment, ext_info = new CsExtInfo { req_send_user_comment = new CmdReqSendUserComment { to_uin = uin, from_uin = Player.Uin, content = text } } });
+		}
+
+		// Sends req and waits for its reply.
+		public CsInfo Send(CsInfo req)
+		{
+			uint trans = ++_trans;
+			System.IO.MemoryStream stream = new System.IO.MemoryStream();
+			ProtoBuf.Serializer.Serialize(stream, req);
+			_socket.SendMessage(stream, new HeadStruct { frame_command = (uint)req.cmd, transaction_id = trans });
+			CsInfo reply = null;
+			Game.Until(() =>
+			{
+				lock (_replies)
+				{
+					return _replies.TryGetValue(trans, out reply);
+				}
+			});
+			Assert.Equal(0, reply.result);
+			return reply;
+		}
+
+		public void Dispose()
+		{
+			_socket.Closed();
+		}
 	}
 }

@@ -11,9 +11,19 @@ using Xunit;
 /// </summary>
 public class ItemTests
 {
-	// Store products (conf_goods_c, product id = item id): 10,000 food for 80 gems, 10,000 wood for 80.
-	const int FOOD = 202;
+	// Store products (conf_goods_c, product id = item id): 10,000 stone for 80 gems, 10,000 wood for 80.
+	const int STONE = 202;
 	const int WOOD = 212;
+	// Boosts (buffset_c): an attack boost (buff 3) and the peace shield (buff 1), which replaces it.
+	const int ATTACK_BOOST = 321;
+	const int PEACE_SHIELD = 301;
+	// VIP items: 1,000 VIP points (enough for level 2) and one day of VIP.
+	const int VIP_POINTS = 403;
+	const int VIP_DAY = 411;
+	// Relocation items: teleport (2,000 gems), random teleport, new player's teleport.
+	const int TELEPORT = 1;
+	const int RANDOM_TELEPORT = 2;
+	const int NEW_PLAYER_TELEPORT = 3;
 
 	[Fact]
 	public void Job51_BuyAnItemInTheStore()
@@ -21,15 +31,15 @@ public class ItemTests
 		Game.Boot();
 		Player me = Game.Me;
 		SetGems(100);
-		int had = me.ItemCount(FOOD);
+		int had = me.ItemCount(STONE);
 		PackView pack = OpenBag(0, 2);
-		ItemRender food = Cell<ItemRender>(List(pack), FOOD);
-		string name = food.GetTText("Text_Name").text;
-		food.OnBtnClick();
+		ItemRender stone = Cell<ItemRender>(List(pack), STONE);
+		string name = stone.GetTText("Text_Name").text;
+		stone.OnBtnClick();
 		Assert.Equal(LM.getText("com@BuySuccess", name), Game.Hint());
 		Assert.Equal(20, me.BaseInfo.cash);
-		Assert.Equal(had + 1, me.ItemCount(FOOD));
-		Assert.Equal(LM.getText("com@ownNumber", had + 1), Cell<ItemRender>(List(pack), FOOD).GetTText("Text_Num").text);
+		Assert.Equal(had + 1, me.ItemCount(STONE));
+		Assert.Equal(LM.getText("com@ownNumber", had + 1), Cell<ItemRender>(List(pack), STONE).GetTText("Text_Num").text);
 
 		// 20 gems are too few for the wood: the game offers the gem shop and sends nothing.
 		Cell<ItemRender>(List(pack), WOOD).OnBtnClick();
@@ -45,28 +55,231 @@ public class ItemTests
 	{
 		Game.Boot();
 		Player me = Game.Me;
-		Game.Server.Grant(me.Uin, new Cost(), FOOD, 2, WOOD, 1);
+		Game.Server.Grant(me.Uin, new Cost(), STONE, 2, WOOD, 1);
 		Game.Frames(0.3);
-		int foods = me.ItemCount(FOOD);
+		int stones = me.ItemCount(STONE);
 		int woods = me.ItemCount(WOOD);
-		ulong food = me.BaseInfo.source1;
+		ulong stone = me.BaseInfo.source1;
 		ulong wood = me.BaseInfo.source2;
 		PackView pack = OpenBag(1, 2);
-		ItemRender render = Cell<ItemRender>(List(pack), FOOD);
+		ItemRender render = Cell<ItemRender>(List(pack), STONE);
 		string name = render.GetTText("Text_Name").text;
 		render.OnBtnClick();
 		Assert.Equal(LM.getText("com@UseSuccess", name), Game.Hint());
 		Cell<ItemRender>(List(pack), WOOD).OnBtnClick();
 		Game.Hint();
-		Assert.Equal(foods - 1, me.ItemCount(FOOD));
+		Assert.Equal(stones - 1, me.ItemCount(STONE));
 		Assert.Equal(woods - 1, me.ItemCount(WOOD));
-		Assert.Equal(food + 10000, me.BaseInfo.source1);
+		Assert.Equal(stone + 10000, me.BaseInfo.source1);
 		Assert.Equal(wood + 10000, me.BaseInfo.source2);
-		Assert.Equal(LM.getText("com@ownNumber", foods - 1), Cell<ItemRender>(List(pack), FOOD).GetTText("Text_Num").text);
+		Assert.Equal(LM.getText("com@ownNumber", stones - 1), Cell<ItemRender>(List(pack), STONE).GetTText("Text_Num").text);
 		Game.Frames(1.2);
 		Assert.Equal(UserResourceUtil.GetResourceValueForShort(1), GameObject.Find("TopMenuView/Panel/sourcePanel/Button_Resource1/Text").GetComponent<Text>().text);
-		Assert.Equal(food + 10000, LoginService.Instance.loginInfo.home_user_data.base_info.source1);
+		Assert.Equal(stone + 10000, LoginService.Instance.loginInfo.home_user_data.base_info.source1);
 		Close(pack);
+	}
+
+	[Fact]
+	public void Job16_QuickBuyAMissingResource()
+	{
+		Game.Boot();
+		Player me = Game.Me;
+		Game.Server.Grant(me.Uin, new Cost(), STONE, -me.ItemCount(STONE));
+		SetGems(100);
+		ulong stone = me.BaseInfo.source1;
+		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnResourceBtnClick(1);
+		QuickBuyResourceView view = Game.View<QuickBuyResourceView>("QuickBuyResourceView(Clone)");
+		QuickBuyItemRender cell = Cell<QuickBuyItemRender>(view.transform.Find("Panel/Mask/List").GetComponent<SimpleVList>(), STONE);
+		Assert.Equal(LM.getText("com@buyAndUse"), cell.GetTText("Button/Text").text);
+		string name = cell.GetTText("Panel_2/Text_Name").text;
+		cell.OnBtnClick();
+		Assert.Equal(LM.getText("com@UseSuccess", name), Game.Hint());
+		Assert.Equal(20, me.BaseInfo.cash);
+		Assert.Equal(0, me.ItemCount(STONE));
+		Assert.Equal(stone + 10000, me.BaseInfo.source1);
+		Game.Frames(1.2);
+		Assert.Equal(UserResourceUtil.GetResourceValueForShort(1), GameObject.Find("TopMenuView/Panel/sourcePanel/Button_Resource1/Text").GetComponent<Text>().text);
+		Assert.Equal(stone + 10000, LoginService.Instance.loginInfo.home_user_data.base_info.source1);
+		Object.Destroy(view.gameObject);
+	}
+
+	[Fact]
+	public void Job53_ActivateABuff()
+	{
+		Game.Boot();
+		Player me = Game.Me;
+		Game.Server.Grant(me.Uin, new Cost(), ATTACK_BOOST, 1, PEACE_SHIELD, 1);
+		Game.Frames(0.3);
+		BuffPanel panel = GameObject.Find("QuickHintView").GetComponent<QuickHintView>().pBuffPanel.GetComponent<BuffPanel>();
+		BuffQuickBuyView quick = ActivateBuff(panel, 3, ATTACK_BOOST);
+		Assert.Equal(LM.getText("com@GetBuff") + ItemConfProxy.GetInstance.GetItemVOByID(ATTACK_BOOST).strName, Game.Hint());
+		Object.Destroy(quick.gameObject);
+		Assert.True(panel.transform.Find("Button_Buff3").gameObject.activeSelf);
+
+		// The shield ends the attack boost: the game asks first.
+		quick = ActivateBuff(panel, 1, PEACE_SHIELD);
+		Assert.Equal(LM.getText("Buff@Conflict", BuffConfProxy.GetInstance.GetBuffVOByID(1).strName, BuffConfProxy.GetInstance.GetBuffVOByID(3).strName + " "), Game.Ok());
+		Assert.Equal(LM.getText("com@GetBuff") + ItemConfProxy.GetInstance.GetItemVOByID(PEACE_SHIELD).strName, Game.Hint());
+		Object.Destroy(quick.gameObject);
+		Assert.Equal(0, me.ItemCount(PEACE_SHIELD));
+		Assert.True(me.UserData.buff_info.item_buff.Find(b => b.buff_id == 1).end_time >= World.Now + 28800 - 5);
+		Assert.Null(me.UserData.buff_info.item_buff.Find(b => b.buff_id == 3));
+		Assert.False(panel.transform.Find("Button_Buff3").gameObject.activeSelf);
+		Assert.True(panel.transform.Find("Button_Buff1").gameObject.activeSelf);
+		Assert.False(panel.transform.Find("Button_Buff").gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void Job54_RaiseVIP()
+	{
+		Game.Boot();
+		Player me = Game.Me;
+		Game.Server.Grant(me.Uin, new Cost(), VIP_POINTS, 1, VIP_DAY, 1);
+		Game.Frames(0.3);
+		uint points = me.UserData.vip_info.points;
+		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnVIPBtnClick();
+		VIPView vip = Game.View<VIPView>("VIPView(Clone)");
+		Game.Frames(0.2);
+		Assert.Equal(LM.getText("com@notActive"), vip.GetTText("mask/list/Panel/Panel_5/render_1/Text_2").text);
+
+		vip.addVIPPoint();
+		VIPQuickView quick = Game.View<VIPQuickView>("VIPQuickView(Clone)");
+		Cell<QuickBuyItemRender>(quick.transform.Find("Panel/mask/list").GetComponent<SimpleVList>(), VIP_POINTS).OnBtnClick();
+		Assert.Equal(LM.getText("com@VipPointAddSuccess"), Game.Hint());
+		Assert.Equal(points + 1000, me.UserData.vip_info.points);
+		Assert.Equal(2, me.UserData.vip_info.vip_level);
+		StrongHoldAlertView levelUp = Game.View<StrongHoldAlertView>("StrongHoldAlertView(Clone)");
+		Game.Frames(0.1);
+		Assert.Equal(LM.getText("com@VIPLevelUp", "2"), levelUp.GetTText("Panel/Text").text);
+		Object.Destroy(levelUp.gameObject);
+		Object.Destroy(quick.gameObject);
+		Game.Frames(0.2);
+		Assert.Equal((points + 1000).ToString("N0") + LM.getText("com@vippoint"), vip.GetTText("mask/list/Panel/Panel_5/render_3/Text_2").text);
+		Assert.Equal(me.UserData.vip_info.vip_level.ToString(), vip.GetTText("mask/list/Panel/Panel_5/render_2/Text_2").text);
+
+		vip.addVIPTime();
+		quick = Game.View<VIPQuickView>("VIPQuickView(Clone)");
+		Cell<QuickBuyItemRender>(quick.transform.Find("Panel/mask/list").GetComponent<SimpleVList>(), VIP_DAY).OnBtnClick();
+		Assert.Equal(LM.getText("com@VipTimeAddSuccess"), Game.Hint());
+		Assert.Equal(86400u, me.UserData.vip_info.total_time);
+		Object.Destroy(quick.gameObject);
+		Game.Frames(1.2);
+		Assert.Contains(vip.GetTText("mask/list/Panel/Panel_5/render_1/Text_2").text, new[] { DateUtil.getTimeStr(86400), DateUtil.getTimeStr(86399), DateUtil.getTimeStr(86398) });
+		Object.Destroy(vip.gameObject);
+	}
+
+	[Fact]
+	public void Job55_RelocateTheCity()
+	{
+		Game.Boot();
+		Player me = Game.Me;
+		int k = me.BaseInfo.city_position.k;
+		int other = k == 1 ? 2 : 1;
+
+		// A tapped free tile of the own kingdom, for the teleport's price in gems.
+		SetGems(2000);
+		UseSingleItemView use = Teleport(Tile(k, 120, 130));
+		Assert.Equal(LM.getText("com@telport"), use.GetTText("Panel/titleTxt").text);
+		Assert.Equal(LM.getText("com@getAndUse"), use.GetTText("Panel/Button/Text").text);
+		use.onClick();
+		Game.Until(() => LoginService.Instance.userPosition.x == 120);
+		Assert.Equal(130, me.BaseInfo.city_position.y);
+		Assert.Equal(0, me.BaseInfo.cash);
+		Assert.Equal(0, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
+
+		// A new player's teleport to another kingdom, with the item in the bag, makes it the home kingdom.
+		Game.Server.Grant(me.Uin, new Cost(), NEW_PLAYER_TELEPORT, 1);
+		Game.Frames(0.3);
+		use = Teleport(Tile(other, 200, 210));
+		Assert.Equal(LM.getText("com@telportForNewBee"), use.GetTText("Panel/titleTxt").text);
+		use.onClick();
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.base_k == other);
+		Assert.Equal(other, me.BaseInfo.base_k);
+		Assert.Equal(0, me.ItemCount(NEW_PLAYER_TELEPORT));
+
+		// A random teleport from the bag moves it within that kingdom.
+		Game.Server.Grant(me.Uin, new Cost(), RANDOM_TELEPORT, 1);
+		PackView pack = OpenBag(1, 3);
+		Cell<ItemRender>(List(pack), RANDOM_TELEPORT).OnBtnClick();
+		Game.Until(() => LoginService.Instance.userPosition.x != 200 || LoginService.Instance.userPosition.y != 210);
+		Assert.Equal(other, LoginService.Instance.userPosition.k);
+		Assert.Equal(me.BaseInfo.city_position.x, LoginService.Instance.userPosition.x);
+		Assert.Equal(me.BaseInfo.city_position.y, LoginService.Instance.userPosition.y);
+		Assert.Equal(0, me.ItemCount(RANDOM_TELEPORT));
+		Game.Until(() => System.Array.Find(List(pack).GetComponentsInChildren<ItemRender>(), r => ItemOf(r.data) == RANDOM_TELEPORT) == null);
+		Close(pack);
+
+		// Home again the same way.
+		Game.Server.Grant(me.Uin, new Cost(), NEW_PLAYER_TELEPORT, 1);
+		Game.Frames(0.3);
+		Teleport(Tile(k, 140, 150)).onClick();
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.base_k == k);
+		Assert.Equal(k, me.BaseInfo.city_position.k);
+	}
+
+	// A world-map tile as the map's background layer makes it (tiles are numbered x + y * 512).
+	static ISOBgVO Tile(int k, int x, int y)
+	{
+		ISOBgVO tile = new ISOBgVO();
+		tile.k = k;
+		tile.x = x;
+		tile.y = y;
+		tile.tileIndex = x + y * 512;
+		Assert.True(tile.canBuildOn);
+		return tile;
+	}
+
+	// The tapped tile's panel (as BattleObjectBg.onTouchClick opens it), its teleport button, and the
+	// use-item dialog that follows.
+	static UseSingleItemView Teleport(ISOBgVO tile)
+	{
+		BattleBgView.create().data = tile;
+		BattleBgView bg = Game.View<BattleBgView>("BattleBgView(Clone)");
+		Assert.True(bg.GetTButton("Panel/btns/telportBtn").interactable);
+		bg.onTelport();
+		return Game.View<UseSingleItemView>("UseSingleItemView(Clone)");
+	}
+
+	// The store stand-in answers unpaid: the store does not open and no gems come.
+	[Fact]
+	public void Job56_BuyGemsWithRealMoney()
+	{
+		Game.Boot();
+		SetGems(100);
+		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnPruchaseBtnClick();
+		Assert.Equal(LM.getText("com@IAPInitFail"), Game.Ok());
+		Assert.Null(GameObject.Find("ShopView(Clone)"));
+		Game.Frames(0.3);
+		Assert.Equal(100, Game.Me.BaseInfo.cash);
+		Assert.Equal(100, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
+	}
+
+	[Fact]
+	public void Job57_BuyASpecialOfferPackage()
+	{
+		Game.Boot();
+		SetGems(100);
+		GameObject shop = GameObject.Find("QuickHintView").GetComponent<QuickHintView>().pShopPanel;
+		Assert.True(shop.transform.Find("pIcon0").gameObject.activeSelf);
+		shop.GetComponent<ShopPanel>().OnClick();
+		Assert.Equal(LM.getText("com@IAPInitFail"), Game.Ok());
+		Assert.Null(GameObject.Find("ShopPopUpView(Clone)"));
+		Game.Frames(0.3);
+		Assert.Equal(100, Game.Me.BaseInfo.cash);
+		Assert.Equal(100, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
+	}
+
+	// From the boosts column: the boosts view, the boost's row, its quick-buy view, the item's use button.
+	static BuffQuickBuyView ActivateBuff(BuffPanel panel, int buffID, int itemID)
+	{
+		panel.OnBuffBtnClick(0);
+		BuffView buffs = Game.View<BuffView>("BuffView(Clone)");
+		BuffSubRender row = null;
+		Game.Until(() => (row = System.Array.Find(buffs.GetComponentsInChildren<BuffSubRender>(), r => (r.data as BuffAdvancedVO).pBuffVO.nID == buffID)) != null);
+		row.onClickRender();
+		BuffQuickBuyView quick = Game.View<BuffQuickBuyView>("BuffQuickBuyView(Clone)");
+		Cell<QuickBuyItemRender>(quick.transform.Find("LayOut/Panel/Mask/List").GetComponent<SimpleVList>(), itemID).OnBtnClick();
+		return quick;
 	}
 
 	// Sets the player's gems through the server.
