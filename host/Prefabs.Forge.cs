@@ -1,0 +1,46 @@
+using UnityEngine;
+
+/// <summary>
+/// The forge's and the equipment's lists and the cells they make.
+/// </summary>
+public static partial class Prefabs
+{
+	static partial void forge()
+	{
+		// These lists add the render to each cell themselves: their cell prefab is a plain one.
+		PlainCells<ComposeVList>("ui/forge/compose/ComposeView", "Panel/Mask/List");
+		PlainCells<PartVList>("ui/forge/part/PartView", "Panel/Panel/Mask/List");
+		PlainCells<ForgeCoreEquipVList>("ui/forge/forgecoreequip/ForgeCoreEquipView", "Panel/Mask/List");
+		PlainCells<PartExchangeVList>("ui/forge/part/PartExchangeView", "Mask/List");
+		Cells("ui/heroAndEquipment/ChooseEquipmentView", "Panel/mask/list", typeof(EquipmentRender));
+		forgeBag();
+	}
+
+	// The forge's equipment bag fills 48 places: its equipment, then empty places.
+	static void forgeBag()
+	{
+		EngineLoop.AddPrefab("ui/forge/item/ForgeItemView", prefab =>
+		{
+			ForgeItemVList list = prefab.transform.Find("Mask/List/LayOut").GetComponent<ForgeItemVList>();
+			GameObject empty = Resources.Load<GameObject>("cells/ForgeItemEmpty");
+			empty.AddComponent<EmptyPlace>();
+			list.RenderPrefabs = new GameObject[] { Resources.Load<GameObject>("cells/EquipmentRender"), empty };
+		});
+	}
+
+	/// <summary>
+	/// The cell of an empty place in a list: it shows nothing and does nothing when touched.
+	/// </summary>
+	public class EmptyPlace : ARender
+	{
+	}
+
+	static void PlainCells<T>(string path, string listPath) where T : SimpleVList
+	{
+		EngineLoop.AddPrefab(path, prefab =>
+		{
+			T list = prefab.transform.Find(listPath).gameObject.AddComponent<T>();
+			list.renderPrefab = Resources.Load<GameObject>("cells/ForgeCell");
+		});
+	}
+}
