@@ -12,6 +12,8 @@ public static partial class Prefabs
 		PlainCells<PartVList>("ui/forge/part/PartView", "Panel/Panel/Mask/List");
 		PlainCells<ForgeCoreEquipVList>("ui/forge/forgecoreequip/ForgeCoreEquipView", "Panel/Mask/List");
 		PlainCells<PartExchangeVList>("ui/forge/part/PartExchangeView", "Mask/List");
+		PlainCells<ForgeEquipVList>("ui/forge/forgeequip/ForgeEquipView", "Panel/Mask/List");
+		Cells("ui/forge/forgeequip/BluePrintSelectView", "Panel/Mask/List", typeof(BluePrintSelectRender));
 		Cells("ui/heroAndEquipment/ChooseEquipmentView", "Panel/mask/list", typeof(EquipmentRender));
 		forgeBag();
 	}

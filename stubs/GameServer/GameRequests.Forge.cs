@@ -1,5 +1,8 @@
 // Stand-in for the game's server: the answers of the forge and of hero equipment (jobs #36-#38, #45-#49).
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Xml.Linq;
 using data;
 
 namespace GameServer
@@ -84,7 +87,16 @@ namespace GameServer
 					return reply(CmdID.RspForgeInfo, ResultCode.INVALID_REQUEST);
 				}
 			}
+			// What it is made of stays with the equipment, and comes back when it is broken.
+			ArticleInfo art = new ArticleInfo();
+			art.art_type = r.forge_id == CORE_EQUIPMENT ? CORE_EQUIPMENT : DESIGN_EQUIPMENT;
+			art.art_uid = r.forge_id == CORE_EQUIPMENT ? r.item_info[0].item_info.item_id : design(r.forged_item_type, art.buf_status_info);
+			art.forge_item_info.AddRange(r.item_info);
 			Cost cost = new Cost();
+			if (art.art_uid == 0)
+			{
+				return reply(CmdID.RspForgeInfo, ResultCode.INVALID_REQUEST);
+			}
 			if (r.forge_type == FORGE_INSTANT)
 			{
 				cost.cash = r.cash;
@@ -104,11 +116,6 @@ namespace GameServer
 			{
 				f.item_info.Add(p.AddForgeItem((int)(u.Key >> 32), (int)u.Key, -u.Value));
 			}
-			// What it is made of stays with the equipment, and comes back when it is broken.
-			ArticleInfo art = new ArticleInfo();
-			art.art_type = r.forge_id == CORE_EQUIPMENT ? CORE_EQUIPMENT : DESIGN_EQUIPMENT;
-			art.art_uid = r.forge_id == CORE_EQUIPMENT ? r.item_info[0].item_info.item_id : r.forged_item_type;
-			art.forge_item_info.AddRange(r.item_info);
 			art.art_tab = ++p.UserData.forge_info.article_tab;
 			art.art_level = 1;
 			f.forging_art = art;
@@ -127,6 +134,35 @@ namespace GameServer
 			rsp.ext_info = new CsExtInfo();
 			rsp.ext_info.rsp_forge_info = f;
 			return rsp;
+		}
+
+		/// <summary>
+		/// The equipment a blueprint of class cls makes (its first row in equipdesign_c, the lowest
+		/// grade), with the bonuses that row gives; 0 if there is none.
+		/// </summary>
+		private static int design(int cls, List<BufStatusInfo> bonuses)
+		{
+			XDocument doc = XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "conf", "equipdesign_c.xml"));
+			foreach (XElement row in doc.Root.Elements())
+			{
+				if ((int)row.Element("equipdesign_class") != cls)
+				{
+					continue;
+				}
+				string[] func = ((string)row.Element("equipdesign_func")).Split('|');
+				string[] param1 = ((string)row.Element("equipdesign_param1")).Split('|');
+				string[] param2 = ((string)row.Element("equipdesign_param2")).Split('|');
+				for (int i = 0; i < func.Length; i++)
+				{
+					BufStatusInfo b = new BufStatusInfo();
+					b.func = int.Parse(func[i]);
+					b.value = int.Parse(param1[i]);
+					b.func_param = int.Parse(param2[i]);
+					bonuses.Add(b);
+				}
+				return (int)row.Element("equipdesign_id");
+			}
+			return 0;
 		}
 
 		/// <summary>

@@ -22,6 +22,9 @@ public class ForgeTests
 	const int CORE2 = 3021;
 	// A part that goes with CORE (equippart_c).
 	const int PART = 4111;
+	// Materials of the two kinds the first blueprints take (equipmaterial_c).
+	const int MATERIAL = 1011;
+	const int MATERIAL2 = 1021;
 
 	[Fact]
 	public void Job49_UnlockForgeSlot()
@@ -42,6 +45,38 @@ public class ForgeTests
 		Assert.Equal(cash - price, Game.Me.BaseInfo.cash);
 		Assert.Equal(cash - price, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
 		Close(items.gameObject, forge.gameObject);
+	}
+
+	// The blueprint of a first module takes two materials of one kind and one of another.
+	[Fact]
+	public void Job46_ForgeFromABlueprint()
+	{
+		ForgeMainView forge = OpenForge(p =>
+		{
+			p.AddForgeItem(4, MATERIAL, 2);
+			p.AddForgeItem(4, MATERIAL2, 1);
+		});
+		forge.OnForgeEquipBtnClick();
+		Game.View<ForgeEquipTypeView>("ForgeEquipTypeView(Clone)").OnEquipBtnClick();
+		Game.View<ForgeEquipSelectEquipView>("ForgeEquipSelectEquipView(Clone)").OnCoreModuleClick();
+		BluePrintSelectView blueprints = Game.View<BluePrintSelectView>("BluePrintSelectView(Clone)");
+		SimpleVList list = blueprints.transform.Find("Panel/Mask/List").GetComponent<SimpleVList>();
+		Game.Until(() => list.getRenderNum() > 0);
+		Game.Frames(0.1);
+		list.getRender(0).GetComponent<BluePrintSelectRender>().OnSelectBtnClick();
+		ForgeEquipView view = Game.View<ForgeEquipView>("ForgeEquipView(Clone)");
+		Game.Frames(0.1);
+		Assert.True(ForgeEquipSession.GetInstance.bCanForge);
+		EquipmentVO made = ForgeEquipSession.GetInstance.pEquipmentVO;
+		Gems(ForgeEquipSession.GetInstance.nCash);
+		view.OnForgeInstantBtnClick();
+		Assert.Equal(LM.getText("com@GetEquipmentSuccess") + made.strName, Game.Hint());
+		ArticleInfo art = Game.Me.UserData.forge_info.article[0];
+		Assert.Equal(made.nID, art.art_uid);
+		Assert.Equal(0, Game.Me.ForgeCount(4, MATERIAL));
+		Assert.Equal(0, Game.Me.BaseInfo.cash);
+		Game.Until(() => EquipmentProxy.GetInstance.getOwnEquipmentAdvancedVOList().Count == 1);
+		Close(view.gameObject, blueprints.gameObject, forge.gameObject);
 	}
 
 	// Eight gems make two of the next grade with "combine all", four make one.
