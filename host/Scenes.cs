@@ -79,7 +79,10 @@ public static class Scenes
 		building.gameObject.tag = "building";
 		building.transform.Find("buildingArea").gameObject.SetActive(false);
 		building.buildingArea = null;
-		for (int placeID = 1; placeID <= 40; placeID++)
+		// Plots 1-40 are free; the buildings that can't be moved (build_c's build_moveable 0, but the
+		// stronghold) each have a plot of their own from 41 on, reserved by a FakeBuilding until built.
+		int[] fixedBuildings = { 21, 22, 23, 24, 25, 26, 27, 30, 31, 32, 33, 34, 35, 36 };
+		for (int placeID = 1; placeID <= 40 + fixedBuildings.Length; placeID++)
 		{
 			GameObject plot = Part(city, "BuildingArea" + placeID, typeof(PolygonCollider2D), typeof(BuildingArea));
 			plot.tag = "buildingArea";
@@ -90,6 +93,13 @@ public static class Scenes
 			area.placeID = placeID;
 			area.isOutside = placeID <= 24;
 			area.baseBuildingPrefab = building.gameObject;
+			if (placeID > 40)
+			{
+				GameObject fake = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("FakeBuilding"));
+				fake.name = "FakeBuilding";
+				fake.transform.SetParent(plot.transform, false);
+				fake.GetComponent<FakeBuilding>().buildingID = fixedBuildings[placeID - 41];
+			}
 			// A city monster's plot (conf_citymonster_c) holds the monster; it removes itself once killed.
 			if (CityMonsterProxy.instance.getMonsterVOByPos(placeID) != null)
 			{

@@ -312,6 +312,33 @@ public class BuildingTests
 	}
 
 	// Boots the game and takes away the hints earlier tests left.
+	// A building that can't be moved has a plot of its own, reserved by a FakeBuilding: tapping the
+	// reservation offers that building, and once built there the reservation hides.
+	[Fact]
+	public void Job10_BuildAFixedBuildingOnItsReservedPlot()
+	{
+		Boot();
+		Player me = Game.Me;
+		Game.Server.Grant(me.Uin, new Cost { source1 = 1000, source2 = 1000 });
+		FakeBuilding fake = null;
+		for (int placeID = 41; fake == null; placeID++)
+		{
+			FakeBuilding f = Game.Plot(placeID).transform.Find("FakeBuilding").GetComponent<FakeBuilding>();
+			if (f.gameObject.activeSelf && BuildingService.instance.getBuildingBaseInfoByID(f.data.id) == null)
+			{
+				fake = f;
+			}
+		}
+		BuildingArea plot = fake.buildingArea;
+		fake.onClick();
+		BuildingDetailView detail = Game.View<BuildingDetailView>("BuildingDetailView(Clone)");
+		Assert.Equal(fake.data.id, detail.data.advancedVO.id);
+		detail.build();
+		Game.Until(() => plot.building != null);
+		Assert.Equal(fake.buildingID, ServerBuilding(plot).type);
+		Game.Until(() => !fake.gameObject.activeSelf);
+	}
+
 	static void Boot()
 	{
 		Game.Boot();
