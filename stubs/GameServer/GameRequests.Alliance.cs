@@ -504,18 +504,38 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A member leaves (the leader disbands instead); the others see it go.
+		/// A member leaves; the others see it go. (The game has the leader disband instead; a leader
+		/// that leaves all the same ends an alliance it is alone in, else hands it to the member of
+		/// highest rank.)
 		/// </summary>
 		private CsInfo quitUnion(FrameConnection c, CsInfo req)
 		{
 			Player p = me(c, req);
 			DBUnionData u = allianceOf(p);
-			if (u == null || u.union_boss == p.Uin)
+			if (u == null)
 			{
 				return reply(CmdID.RspQuitUnion, ResultCode.INVALID_REQUEST);
 			}
 			DBUnionUser m = _world.FindMember(u, p.Uin);
 			_world.RemoveMember(u, p);
+			if (u.user_list.Count == 0)
+			{
+				_world.DisbandAlliance(u);
+			}
+			else if (u.union_boss == p.Uin)
+			{
+				DBUnionUser next = u.user_list[0];
+				foreach (DBUnionUser other in u.user_list)
+				{
+					if (other.user_level > next.user_level)
+					{
+						next = other;
+					}
+				}
+				next.user_level = World.LEADER_LEVEL;
+				u.union_boss = next.user_id;
+				noticeMemberChange(u, next, MEMBER_SET);
+			}
 			noticeMemberChange(u, m, MEMBER_REMOVED);
 			CsInfo rsp = reply(CmdID.RspQuitUnion);
 			rsp.rsp_quit_union = new CmdRspQuitUnion();

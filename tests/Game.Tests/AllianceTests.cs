@@ -10,8 +10,15 @@ using Xunit;
 /// the guest out of any alliance through the game's own leave job; other players and their
 /// alliances are made through the server's world.
 /// </summary>
-public class AllianceTests
+public class AllianceTests : System.IDisposable
 {
+	// After each test the guest is out of any alliance again and the alliance windows are closed,
+	// as the other areas' tests expect to find it.
+	public void Dispose()
+	{
+		Guildless();
+	}
+
 	[Fact]
 	public void Job63_CreateAnAlliance()
 	{
@@ -310,8 +317,9 @@ public class AllianceTests
 	public void Job69_EditNameDescriptionBannerAndLanguage()
 	{
 		DBUnionData mine = Lead();
-		Game.Server.Grant(Game.Me.Uin, new Cost(), 8, 1);
+		Game.Server.Grant(Game.Me.Uin, new Cost { cash = 100 }, 8, 1);
 		int cash = Game.Me.BaseInfo.cash;
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.cash == cash);
 		ALManageView manage = Manage();
 		Assert.True(manage.transform.Find("mask/list/changeNameBtn").gameObject.activeSelf);
 
