@@ -139,6 +139,11 @@ public class AllianceTests : System.IDisposable
 		Game.Frames(0.1);
 		Assert.Equal(LM.getText("com@statsName02"), Row(statsList, 1).GetTText("left/leftTxt").text);
 		Assert.Equal("0", Row(statsList, 1).GetTText("right/rightTxt").text);
+		SimpleVList ranks = stats.GetTUI<SimpleVList>("mask/totalList/rankList");
+		Game.Until(() => ranks.getRender(0) != null);
+		Game.Frames(0.1);
+		int rank;
+		Assert.True(int.TryParse(Row(ranks, 0).GetTText("right/rightTxt").text, out rank) && rank > 0);
 		Assert.Empty(Game.Exceptions);
 	}
 
