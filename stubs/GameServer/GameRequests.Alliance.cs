@@ -92,7 +92,7 @@ namespace GameServer
 				CsInfo info = reply(CmdID.RspUnionMemberChange);
 				info.rsp_union_member_change = new CmdRspUnionMemberChange();
 				info.rsp_union_member_change.type = type;
-				info.rsp_union_member_change.user_info = member;
+				info.rsp_union_member_change.user_info = ProtoBuf.Serializer.DeepClone(member);
 				info.rsp_union_member_change.simple_info = p != null ? simpleInfo(p) : null;
 				return info;
 			}, skip);
@@ -100,14 +100,15 @@ namespace GameServer
 
 		/// <summary>
 		/// The player now in alliance u, as the client takes both a new and a joined alliance
-		/// (RspCreateUnion: union_data and the player's union_user_info).
+		/// (RspCreateUnion: union_data and the player's union_user_info), copied since a notice is
+		/// written out after the world is let go.
 		/// </summary>
 		private CsInfo inAlliance(DBUnionData u, Player p)
 		{
 			CsInfo rsp = reply(CmdID.RspCreateUnion);
 			rsp.rsp_create_union = new CmdRspCreateUnion();
-			rsp.rsp_create_union.union_data = u;
-			rsp.rsp_create_union.union_user = p.UserData.union_user_info;
+			rsp.rsp_create_union.union_data = ProtoBuf.Serializer.DeepClone(u);
+			rsp.rsp_create_union.union_user = ProtoBuf.Serializer.DeepClone(p.UserData.union_user_info);
 			return rsp;
 		}
 
