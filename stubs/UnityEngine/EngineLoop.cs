@@ -388,6 +388,11 @@ namespace UnityEngine {
 			return load.operation;
 		}
 
+		// The root objects of the loaded scene: those the next scene load destroys.
+		public static List<GameObject> SceneRoots() {
+			return s_Objects.FindAll(go => !go.m_Destroyed && go.m_Transform.m_Parent == null && !go.m_DontDestroyOnLoad);
+		}
+
 		static void LoadScene(string scene) {
 			Action build;
 			if (!s_Scenes.TryGetValue(scene, out build)) {

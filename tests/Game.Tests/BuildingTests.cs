@@ -337,6 +337,7 @@ public class BuildingTests
 		Game.Until(() => plot.building != null);
 		Assert.Equal(fake.buildingID, ServerBuilding(plot).type);
 		Game.Until(() => !fake.gameObject.activeSelf);
+		SeeHint(fake.data.name + LM.getText("com@complete"), 20);
 	}
 
 	static void Boot()

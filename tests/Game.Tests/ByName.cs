@@ -1,13 +1,20 @@
 using System.Collections.Generic;
 using System.Linq;
 using Xunit.Abstractions;
+using Xunit;
 using Xunit.Sdk;
 
 /// <summary>
 /// Runs a class's tests in the order of their names, for tests that carry one game session along.
 /// </summary>
-public class ByName : ITestCaseOrderer
+public class ByName : ITestCaseOrderer, ITestCollectionOrderer
 {
+	// The test classes run in name order too, so a run's order is the same each time.
+	public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections)
+	{
+		return collections.OrderBy(c => c.DisplayName, System.StringComparer.Ordinal);
+	}
+
 	public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> testCases) where T : ITestCase
 	{
 		return testCases.OrderBy(c => c.TestMethod.Method.Name);

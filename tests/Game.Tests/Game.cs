@@ -22,6 +22,7 @@ public static class Game
 	{
 		if (Server != null)
 		{
+			CloseLeftovers();
 			return;
 		}
 		GameServer.Server server = new GameServer.Server(httpPort: 0);
@@ -45,6 +46,21 @@ public static class Game
 		Application.LoadLevel("InitScene");
 		Until(CityBuilt, 60);
 		Server = server;
+	}
+
+	// Each test starts as the player would after closing what the one before left on screen: no alert
+	// or hint is open.
+	static void CloseLeftovers()
+	{
+		foreach (GameObject go in EngineLoop.SceneRoots())
+		{
+			if (go.name == "Alert(Clone)" || go.name == "GameHint(Clone)")
+			{
+				go.name = "closed";
+				UnityEngine.Object.Destroy(go);
+			}
+		}
+		EngineLoop.Frame();
 	}
 
 	// Runs frames until done holds, failing after seconds.
