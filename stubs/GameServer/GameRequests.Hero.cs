@@ -15,6 +15,12 @@ namespace GameServer
 		/// </summary>
 		private const int MARCH_OUT = 1;
 		private const int MARCH_BACK = 2;
+		/// <summary>
+		/// The item functions (items_c item_func) that add hero experience and hero energy (the
+		/// lists of the client's AddHeroEnergyOrExpView).
+		/// </summary>
+		private const int FUNC_HERO_EXP = 25;
+		private const int FUNC_HERO_ENERGY = 58;
 
 		partial void addHeroAnswers()
 		{
@@ -81,6 +87,46 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// What a used hero item (ReqUseItem) gives: experience, with the levels it reaches and
+		/// their skill points (herodata_c), told by RspHeroInfo; or energy up to the ceiling, told by
+		/// RspHeroEnergyChange. Other items give nothing here.
+		/// </summary>
+		private void useHeroItem(Player p, int func, int amount)
+		{
+			DBHeroInfo h = p.Hero;
+			HeroChangeInfo c = p.UserData.hero_change_info;
+			if (func == FUNC_HERO_EXP && h.hero_id != 0)
+			{
+				h.hero_exp += amount;
+				Dictionary<string, string> next;
+				while ((next = Conf.Row("herodata_c", "HeroData", "hero_level", h.hero_level + 1)) != null
+					&& h.hero_exp >= int.Parse(next["hero_totalexp"]))
+				{
+					h.hero_level++;
+					h.fight_total_skill += int.Parse(next["hero_fightskillpoint"]);
+					h.work_total_skill += int.Parse(next["hero_skillpoint"]);
+				}
+				c.hero_level = h.hero_level;
+				c.hero_exp = h.hero_exp;
+				CsInfo n = heroInfoReply(p);
+				notice(p.Uin, n);
+			}
+			else if (func == FUNC_HERO_ENERGY && h.hero_id != 0)
+			{
+				h.energy = System.Math.Min(c.hero_energy_max, h.energy + amount);
+				h.charge_energy_time = World.Now;
+				c.hero_energy = h.energy;
+				c.energy_charge_time = h.charge_energy_time;
+				CsInfo n = reply(CmdID.RspHeroEnergyChange);
+				n.ext_info1 = new CsExtInfo1();
+				n.ext_info1.rsp_hero_energy_change = new CmdRspHeroEnergyChange();
+				n.ext_info1.rsp_hero_energy_change.energy = h.energy;
+				n.ext_info1.rsp_hero_energy_change.charge_energy_time = h.charge_energy_time;
+				notice(p.Uin, n);
+			}
+		}
+
+		/// <summary>
 		/// A player's profile and hero, the asker's own or another's.
 		/// </summary>
 		private CsInfo heroInfo(FrameConnection c, CsInfo req)
@@ -91,6 +137,14 @@ namespace GameServer
 			{
 				return reply(CmdID.RspHeroInfo, ResultCode.NO_SUCH_ACCOUNT);
 			}
+			return heroInfoReply(p);
+		}
+
+		/// <summary>
+		/// The RspHeroInfo of player p: profile and hero.
+		/// </summary>
+		private static CsInfo heroInfoReply(Player p)
+		{
 			CmdRspHeroInfo h = new CmdRspHeroInfo();
 			h.user = p.Uin;
 			h.hero_info = p.Hero;

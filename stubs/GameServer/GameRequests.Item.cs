@@ -93,6 +93,7 @@ namespace GameServer
 				}
 				p.Give(gain);
 			}
+			useHeroItem(p, func, int.Parse(conf["item_param1"]));
 			foreach (string show in conf["item_show"].Split('|'))
 			{
 				string[] parts = show.Split('_');

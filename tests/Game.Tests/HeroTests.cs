@@ -21,6 +21,9 @@ public class HeroTests
 	const int FIGHT_TREE = 1;
 	const int RESET_FIGHT_ITEM = 24;
 	const int AVATAR_ITEM = 5;
+	// 1000 hero experience (level 5 of herodata_c), 10 hero energy.
+	const int EXP_ITEM = 501;
+	const int ENERGY_ITEM = 511;
 	// The Hack Base (prison, build_c type 30) on an inside plot; executing needs base level 15.
 	const int HACK_BASE = 30;
 	const int HACK_BASE_PLOT = 26;
@@ -73,6 +76,59 @@ public class HeroTests
 		Assert.False(view.transform.Find("Panel/bottomPanel/noHeroPanel").gameObject.activeSelf);
 		Assert.Equal(cash - 10, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
 		Assert.Empty(Game.Exceptions);
+	}
+
+	// An experience item from the hero's screen raises the hero four levels; an energy item refills.
+	[Fact]
+	public void Job33_AddHeroExperienceOrEnergyWithItems()
+	{
+		Player me = WithHero(p =>
+		{
+			p.Hero.energy = 50;
+			p.UserData.hero_change_info.hero_energy = 50;
+		});
+		Game.Server.Grant(me.Uin, new Cost(), EXP_ITEM, 1, ENERGY_ITEM, 1);
+		HeroPropertyView hero = OpenHero();
+		hero.addEXPorENG(1);
+		Use(EXP_ITEM);
+		Game.Until(() => me.Hero.hero_level == 5);
+		Assert.Equal(1000, me.Hero.hero_exp);
+		Game.View<HeroLevelUpView>("HeroLevelUpView(Clone)");
+		Assert.Equal(5, HeroService.GetInstance.heroInfo.hero_level);
+		Assert.Equal(5, HeroService.GetInstance.heroInfo.fight_total_skill);
+		Assert.Equal(0, me.ItemCount(EXP_ITEM));
+
+		UnityEngine.Object.Destroy(GameObject.Find("AddHeroEnergyOrExpView(Clone)"));
+		Game.Frames(0.1);
+		if (hero == null)
+		{
+			hero = OpenHero();
+		}
+		hero.addEXPorENG(2);
+		Use(ENERGY_ITEM);
+		Game.Until(() => me.Hero.energy == 60);
+		Game.Until(() => HeroService.GetInstance.heroInfo.energy >= 60);
+		Assert.Equal(0, me.ItemCount(ENERGY_ITEM));
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// Presses the use button of item's row in the open hero item window.
+	static void Use(int item)
+	{
+		AddHeroEnergyOrExpView view = Game.View<AddHeroEnergyOrExpView>("AddHeroEnergyOrExpView(Clone)");
+		SimpleVList list = view.transform.Find("mask/list").GetComponent<SimpleVList>();
+		Game.Until(() => list.getRenderNum() > 0);
+		Game.Frames(0.1);
+		for (int i = 0; i < list.getRenderNum(); i++)
+		{
+			QuickBuyItemRender row = list.getRender(i).GetComponent<QuickBuyItemRender>();
+			if (((ShopItemVO)row.data).pItemVO.nID == item)
+			{
+				row.OnBtnClick();
+				return;
+			}
+		}
+		Assert.Fail("no row for item " + item);
 	}
 
 	// The skill tree's node opens the learn dialog of its tree (HeroTreeRender.onClickRender).
