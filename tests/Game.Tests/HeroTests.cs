@@ -308,8 +308,8 @@ public class HeroTests
 		Assert.Contains(Game.Server.World.FallenHeroes, d => d.show_info.uin == executed.Uin);
 		Game.Frames(0.1);
 		Assert.Empty(LoginService.Instance.loginInfo.home_user_data.prision.hero_list_);
-		me.BaseInfo.level = 1;
 		Assert.Empty(Game.Exceptions);
+		Tidy(me);
 	}
 
 	// My captured hero's screen sends troops to the prison city; the march goes, turns and comes home
@@ -349,6 +349,19 @@ public class HeroTests
 		// art lists; nothing else may.
 		Assert.All(Game.Exceptions, e => Assert.Contains("at BattleObject", e));
 		Game.Exceptions.Clear();
+		Tidy(me);
+	}
+
+	// Leaves the account on the server as the other areas' tests (which log in again) may expect a
+	// starting city: base level 1, the hero free, no Hack Base or Archives taking inside plots.
+	static void Tidy(Player me)
+	{
+		lock (Game.Server.World)
+		{
+			me.BaseInfo.level = 1;
+			me.SetHeroStatus(Player.HERO_FREE, null);
+			me.UserData.building_info.building_list.RemoveAll(b => b.type == HACK_BASE || b.type == ARCHIVES);
+		}
 	}
 
 	// The marches of the player's city as the client holds them.
@@ -384,6 +397,7 @@ public class HeroTests
 		Assert.Equal(LM.getText("com@theOwner") + fallen.BaseInfo.user_name, others.getRender(0).transform.Find("TxtPanel/Txt_3").GetComponent<Text>().text);
 		Assert.Equal(0, view.transform.Find("ArchivesInterface/ContentListMask/ContentList/List1").GetComponent<SimpleVList>().getRenderNum());
 		Assert.Empty(Game.Exceptions);
+		Tidy(me);
 	}
 
 	// Opens the Hack Base by tapping it in the city (once the last one has closed), and returns the cells of its prisoners.
