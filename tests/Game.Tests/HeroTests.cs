@@ -24,13 +24,14 @@ public class HeroTests
 	// 1000 hero experience (level 5 of herodata_c), 10 hero energy.
 	const int EXP_ITEM = 501;
 	const int ENERGY_ITEM = 511;
-	// The Hack Base (prison, build_c type 30) on an inside plot; executing needs base level 15.
+	// The Hack Base (prison, build_c type 30) on its own plot (host/Scenes.cs); executing needs base
+	// level 15.
 	const int HACK_BASE = 30;
-	const int HACK_BASE_PLOT = 26;
+	const int HACK_BASE_PLOT = 48;
 	const int KILL_LEVEL = 15;
-	// The Archives (build_c type 35).
+	// The Archives (build_c type 35) on its own plot.
 	const int ARCHIVES = 35;
-	const int ARCHIVES_PLOT = 27;
+	const int ARCHIVES_PLOT = 53;
 	// A soldier type of unit_c.
 	const int SOLDIER = 1;
 
@@ -183,7 +184,7 @@ public class HeroTests
 		{
 			other.Comment(me.Uin, "Hello");
 			PlayerDetailsView mine = OpenProfile();
-			Assert.Equal(me.BaseInfo.user_name, mine.GetTText("Panel/headPanel/Panel_1/Panel/namePanel/Text").text);
+			Assert.EndsWith(me.BaseInfo.user_name, mine.GetTText("Panel/headPanel/Panel_1/Panel/namePanel/Text").text);
 			Assert.Equal(me.UserData.city_count.city_score.ToString("N0"), mine.GetTText("Panel/headPanel/Panel_2/powerPanel/Panel/Text").text);
 			Assert.True(mine.transform.Find("Panel/dataMask/totalList/powerList").gameObject.activeSelf);
 			Assert.False(mine.transform.Find("Panel/BtnPanel/Button_5").gameObject.activeSelf);
@@ -353,7 +354,7 @@ public class HeroTests
 	}
 
 	// Leaves the account on the server as the other areas' tests (which log in again) may expect a
-	// starting city: base level 1, the hero free, no Hack Base or Archives taking inside plots.
+	// starting city: base level 1, the hero free, no Hack Base or Archives.
 	static void Tidy(Player me)
 	{
 		lock (Game.Server.World)
@@ -454,7 +455,8 @@ public class HeroTests
 	{
 		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnPowerBtnClick();
 		PlayerDetailsView view = Game.View<PlayerDetailsView>("PlayerDetailsView(Clone)");
-		Game.Until(() => view.GetTText("Panel/headPanel/Panel_1/Panel/namePanel/Text").text == LoginService.Instance.loginInfo.home_user_data.base_info.user_name);
+		// The name, after the alliance's short name if the player is in one.
+		Game.Until(() => view.GetTText("Panel/headPanel/Panel_1/Panel/namePanel/Text").text.EndsWith(LoginService.Instance.loginInfo.home_user_data.base_info.user_name));
 		return view;
 	}
 
