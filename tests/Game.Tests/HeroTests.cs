@@ -314,43 +314,51 @@ public class HeroTests
 	}
 
 	// My captured hero's screen sends troops to the prison city; the march goes, turns and comes home
-	// (seen on the world map), then the player goes back to the city.
+	// (seen on the world map), then the player goes back to the city, where the jailer (a second
+	// login) sets the hero free.
 	[Fact]
 	public void Job40_RescueMyCapturedHero()
 	{
-		Player jailer = null;
-		Player me = WithHero(p =>
+		using (SecondPlayer jailer = new SecondPlayer("heroes-jailer"))
 		{
-			p.UserData.army_info.army.Clear();
-			p.UserData.army_info.out_army.Clear();
-			p.AddTroops(SOLDIER, 200);
-			jailer = Game.Server.World.FindPlayer("heroes-jailer") ?? Game.Server.World.CreatePlayer("heroes-jailer", string.Empty, 0);
-			jailer.BaseInfo.city_position.x = StartingCity.CITY_X + 10;
-			Game.Server.World.Imprison(jailer, p);
-		});
-		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnHeroBtnClick();
-		Game.View<HeroBeArrestedView>("HeroBeArrestedView(Clone)").goToSave();
-		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
-		troops.autoChoose();
-		troops.go();
-		Game.Until(() => me.UserData.army_info.out_army.Count == 1);
-		ArmyInfo march = me.UserData.army_info.out_army[0];
-		Assert.Equal(2, march.show_info.type);
-		Assert.Equal(jailer.BaseInfo.city_position.x, march.show_info.target.x);
-		Assert.Equal(200, march.army_desc[0].soldier_num + me.UserData.army_info.army[0].soldier_num);
-		Game.Until(() => Application.loadedLevelName == "BattleScene" && Marches().Count == 1);
-		Assert.Equal(1, Marches()[0].show_info.status);
-		Game.Until(() => Marches().Count == 1 && Marches()[0].show_info.status == 2, 10);
-		Game.Until(() => Marches().Count == 0, 10);
-		Assert.Empty(me.UserData.army_info.out_army);
-		Assert.Equal(200, me.UserData.army_info.army[0].soldier_num);
-		GameObject.Find("BottomMenuView").GetComponent<BottomMenuView>().onHome();
-		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
-		// The world map's tiles and cities (another area's) still throw while drawn without their
-		// art lists; nothing else may.
-		Assert.All(Game.Exceptions, e => Assert.Contains("at BattleObject", e));
-		Game.Exceptions.Clear();
-		Tidy(me);
+			Player me = WithHero(p =>
+			{
+				p.UserData.army_info.army.Clear();
+				p.UserData.army_info.out_army.Clear();
+				p.AddTroops(SOLDIER, 200);
+				jailer.Player.BaseInfo.city_position.x = StartingCity.CITY_X + 10;
+				Game.Server.World.Imprison(jailer.Player, p);
+			});
+			GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnHeroBtnClick();
+			Game.View<HeroBeArrestedView>("HeroBeArrestedView(Clone)").goToSave();
+			BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+			troops.autoChoose();
+			troops.go();
+			Game.Until(() => me.UserData.army_info.out_army.Count == 1);
+			ArmyInfo march = me.UserData.army_info.out_army[0];
+			Assert.Equal(2, march.show_info.type);
+			Assert.Equal(jailer.Player.BaseInfo.city_position.x, march.show_info.target.x);
+			Assert.Equal(200, march.army_desc[0].soldier_num + me.UserData.army_info.army[0].soldier_num);
+			Game.Until(() => Application.loadedLevelName == "BattleScene" && Marches().Count == 1);
+			Assert.Equal(1, Marches()[0].show_info.status);
+			Game.Until(() => Marches().Count == 1 && Marches()[0].show_info.status == 2, 10);
+			Game.Until(() => Marches().Count == 0, 10);
+			Assert.Empty(me.UserData.army_info.out_army);
+			Assert.Equal(200, me.UserData.army_info.army[0].soldier_num);
+			GameObject.Find("BottomMenuView").GetComponent<BottomMenuView>().onHome();
+			Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+
+			// The jailer sets the hero free (#39 seen by the hero's owner).
+			jailer.Post(new CsInfo { cmd = CmdID.ReqHeroRealease, ext_info = new CsExtInfo { req_hero_realease = new CmdReqHeroRealease { user = me.Uin } } });
+			Assert.Equal(LM.getText("com@heroBeReleas"), Game.Ok());
+			Assert.Equal(Player.HERO_FREE, me.Hero.status);
+			Assert.False(HeroService.GetInstance.isKilledOrSlaved);
+			// The world map's tiles and cities (another area's) still throw while drawn without
+			// their art lists; nothing else may.
+			Assert.All(Game.Exceptions, e => Assert.Contains("at BattleObject", e));
+			Game.Exceptions.Clear();
+			Tidy(me);
+		}
 	}
 
 	// Leaves the account on the server as the other areas' tests (which log in again) may expect a
@@ -536,6 +544,7 @@ public class HeroTests
 
 		public SecondPlayer(string name)
 		{
+			Game.Boot();
 			_socket.OnSeverMsg += (info, head) =>
 			{
 				lock (_replies)
@@ -562,10 +571,7 @@ public class HeroTests
 		// Sends req and waits for its reply.
 		public CsInfo Send(CsInfo req)
 		{
-			uint trans = ++_trans;
-			System.IO.MemoryStream stream = new System.IO.MemoryStream();
-			ProtoBuf.Serializer.Serialize(stream, req);
-			_socket.SendMessage(stream, new HeadStruct { frame_command = (uint)req.cmd, transaction_id = trans });
+			uint trans = Post(req);
 			CsInfo reply = null;
 			Game.Until(() =>
 			{
@@ -576,6 +582,16 @@ public class HeroTests
 			});
 			Assert.Equal(0, reply.result);
 			return reply;
+		}
+
+		// Sends req (one the client has no reply for) and returns its transaction id.
+		public uint Post(CsInfo req)
+		{
+			uint trans = ++_trans;
+			System.IO.MemoryStream stream = new System.IO.MemoryStream();
+			ProtoBuf.Serializer.Serialize(stream, req);
+			_socket.SendMessage(stream, new HeadStruct { frame_command = (uint)req.cmd, transaction_id = trans });
+			return trans;
 		}
 
 		public void Dispose()
