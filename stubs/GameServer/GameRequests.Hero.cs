@@ -260,7 +260,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A march of any action type: the troops (and hero) leave the city, reach the target after
+		/// A march of any action type: the troops leave the city, reach the target after
 		/// MARCH_SECONDS, turn back and are home MARCH_SECONDS later. Nothing happens at the target;
 		/// each step is told by RspArmyInfoChange (the client has no reply for the request).
 		/// Refused when the city lacks the troops sent.
