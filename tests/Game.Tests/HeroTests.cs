@@ -21,13 +21,17 @@ public class HeroTests
 	const int FIGHT_TREE = 1;
 	const int RESET_FIGHT_ITEM = 24;
 	const int AVATAR_ITEM = 5;
-	// The Hack Base (prison, build_c type 30) on an inside plot; executing needs base level 15.
+	// 1000 hero experience (level 5 of herodata_c), 10 hero energy.
+	const int EXP_ITEM = 501;
+	const int ENERGY_ITEM = 511;
+	// The Hack Base (prison, build_c type 30) on its own plot (host/Scenes.cs); executing needs base
+	// level 15.
 	const int HACK_BASE = 30;
-	const int HACK_BASE_PLOT = 26;
+	const int HACK_BASE_PLOT = 48;
 	const int KILL_LEVEL = 15;
-	// The Archives (build_c type 35).
+	// The Archives (build_c type 35) on its own plot.
 	const int ARCHIVES = 35;
-	const int ARCHIVES_PLOT = 27;
+	const int ARCHIVES_PLOT = 53;
 	// A soldier type of unit_c.
 	const int SOLDIER = 1;
 
@@ -73,6 +77,59 @@ public class HeroTests
 		Assert.False(view.transform.Find("Panel/bottomPanel/noHeroPanel").gameObject.activeSelf);
 		Assert.Equal(cash - 10, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
 		Assert.Empty(Game.Exceptions);
+	}
+
+	// An experience item from the hero's screen raises the hero four levels; an energy item refills.
+	[Fact]
+	public void Job33_AddHeroExperienceOrEnergyWithItems()
+	{
+		Player me = WithHero(p =>
+		{
+			p.Hero.energy = 50;
+			p.UserData.hero_change_info.hero_energy = 50;
+		});
+		Game.Server.Grant(me.Uin, new Cost(), EXP_ITEM, 1, ENERGY_ITEM, 1);
+		HeroPropertyView hero = OpenHero();
+		hero.addEXPorENG(1);
+		Use(EXP_ITEM);
+		Game.Until(() => me.Hero.hero_level == 5);
+		Assert.Equal(1000, me.Hero.hero_exp);
+		Game.View<HeroLevelUpView>("HeroLevelUpView(Clone)");
+		Assert.Equal(5, HeroService.GetInstance.heroInfo.hero_level);
+		Assert.Equal(5, HeroService.GetInstance.heroInfo.fight_total_skill);
+		Assert.Equal(0, me.ItemCount(EXP_ITEM));
+
+		UnityEngine.Object.Destroy(GameObject.Find("AddHeroEnergyOrExpView(Clone)"));
+		Game.Frames(0.1);
+		if (hero == null)
+		{
+			hero = OpenHero();
+		}
+		hero.addEXPorENG(2);
+		Use(ENERGY_ITEM);
+		Game.Until(() => me.Hero.energy == 60);
+		Game.Until(() => HeroService.GetInstance.heroInfo.energy >= 60);
+		Assert.Equal(0, me.ItemCount(ENERGY_ITEM));
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// Presses the use button of item's row in the open hero item window.
+	static void Use(int item)
+	{
+		AddHeroEnergyOrExpView view = Game.View<AddHeroEnergyOrExpView>("AddHeroEnergyOrExpView(Clone)");
+		SimpleVList list = view.transform.Find("mask/list").GetComponent<SimpleVList>();
+		Game.Until(() => list.getRenderNum() > 0);
+		Game.Frames(0.1);
+		for (int i = 0; i < list.getRenderNum(); i++)
+		{
+			QuickBuyItemRender row = list.getRender(i).GetComponent<QuickBuyItemRender>();
+			if (((ShopItemVO)row.data).pItemVO.nID == item)
+			{
+				row.OnBtnClick();
+				return;
+			}
+		}
+		Assert.Fail("no row for item " + item);
 	}
 
 	// The skill tree's node opens the learn dialog of its tree (HeroTreeRender.onClickRender).
@@ -127,7 +184,7 @@ public class HeroTests
 		{
 			other.Comment(me.Uin, "Hello");
 			PlayerDetailsView mine = OpenProfile();
-			Assert.Equal(me.BaseInfo.user_name, mine.GetTText("Panel/headPanel/Panel_1/Panel/namePanel/Text").text);
+			Assert.EndsWith(me.BaseInfo.user_name, mine.GetTText("Panel/headPanel/Panel_1/Panel/namePanel/Text").text);
 			Assert.Equal(me.UserData.city_count.city_score.ToString("N0"), mine.GetTText("Panel/headPanel/Panel_2/powerPanel/Panel/Text").text);
 			Assert.True(mine.transform.Find("Panel/dataMask/totalList/powerList").gameObject.activeSelf);
 			Assert.False(mine.transform.Find("Panel/BtnPanel/Button_5").gameObject.activeSelf);
@@ -252,47 +309,68 @@ public class HeroTests
 		Assert.Contains(Game.Server.World.FallenHeroes, d => d.show_info.uin == executed.Uin);
 		Game.Frames(0.1);
 		Assert.Empty(LoginService.Instance.loginInfo.home_user_data.prision.hero_list_);
-		me.BaseInfo.level = 1;
 		Assert.Empty(Game.Exceptions);
+		Tidy(me);
 	}
 
 	// My captured hero's screen sends troops to the prison city; the march goes, turns and comes home
-	// (seen on the world map), then the player goes back to the city.
+	// (seen on the world map), then the player goes back to the city, where the jailer (a second
+	// login) sets the hero free.
 	[Fact]
 	public void Job40_RescueMyCapturedHero()
 	{
-		Player jailer = null;
-		Player me = WithHero(p =>
+		using (SecondPlayer jailer = new SecondPlayer("heroes-jailer"))
 		{
-			p.UserData.army_info.army.Clear();
-			p.UserData.army_info.out_army.Clear();
-			p.AddTroops(SOLDIER, 200);
-			jailer = Game.Server.World.FindPlayer("heroes-jailer") ?? Game.Server.World.CreatePlayer("heroes-jailer", string.Empty, 0);
-			jailer.BaseInfo.city_position.x = StartingCity.CITY_X + 10;
-			Game.Server.World.Imprison(jailer, p);
-		});
-		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnHeroBtnClick();
-		Game.View<HeroBeArrestedView>("HeroBeArrestedView(Clone)").goToSave();
-		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
-		troops.autoChoose();
-		troops.go();
-		Game.Until(() => me.UserData.army_info.out_army.Count == 1);
-		ArmyInfo march = me.UserData.army_info.out_army[0];
-		Assert.Equal(2, march.show_info.type);
-		Assert.Equal(jailer.BaseInfo.city_position.x, march.show_info.target.x);
-		Assert.Equal(200, march.army_desc[0].soldier_num + me.UserData.army_info.army[0].soldier_num);
-		Game.Until(() => Application.loadedLevelName == "BattleScene" && Marches().Count == 1);
-		Assert.Equal(1, Marches()[0].show_info.status);
-		Game.Until(() => Marches().Count == 1 && Marches()[0].show_info.status == 2, 10);
-		Game.Until(() => Marches().Count == 0, 10);
-		Assert.Empty(me.UserData.army_info.out_army);
-		Assert.Equal(200, me.UserData.army_info.army[0].soldier_num);
-		GameObject.Find("BottomMenuView").GetComponent<BottomMenuView>().onHome();
-		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
-		// The world map's tiles and cities (another area's) still throw while drawn without their
-		// art lists; nothing else may.
-		Assert.All(Game.Exceptions, e => Assert.Contains("at BattleObject", e));
-		Game.Exceptions.Clear();
+			Player me = WithHero(p =>
+			{
+				p.UserData.army_info.army.Clear();
+				p.UserData.army_info.out_army.Clear();
+				p.AddTroops(SOLDIER, 200);
+				jailer.Player.BaseInfo.city_position.x = StartingCity.CITY_X + 10;
+				Game.Server.World.Imprison(jailer.Player, p);
+			});
+			GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnHeroBtnClick();
+			Game.View<HeroBeArrestedView>("HeroBeArrestedView(Clone)").goToSave();
+			BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+			troops.autoChoose();
+			troops.go();
+			Game.Until(() => me.UserData.army_info.out_army.Count == 1);
+			ArmyInfo march = me.UserData.army_info.out_army[0];
+			Assert.Equal(2, march.show_info.type);
+			Assert.Equal(jailer.Player.BaseInfo.city_position.x, march.show_info.target.x);
+			Assert.Equal(200, march.army_desc[0].soldier_num + me.UserData.army_info.army[0].soldier_num);
+			Game.Until(() => Application.loadedLevelName == "BattleScene" && Marches().Count == 1);
+			Assert.Equal(1, Marches()[0].show_info.status);
+			Game.Until(() => Marches().Count == 1 && Marches()[0].show_info.status == 2, 10);
+			Game.Until(() => Marches().Count == 0, 10);
+			Assert.Empty(me.UserData.army_info.out_army);
+			Assert.Equal(200, me.UserData.army_info.army[0].soldier_num);
+			GameObject.Find("BottomMenuView").GetComponent<BottomMenuView>().onHome();
+			Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+
+			// The jailer sets the hero free (#39 seen by the hero's owner).
+			jailer.Post(new CsInfo { cmd = CmdID.ReqHeroRealease, ext_info = new CsExtInfo { req_hero_realease = new CmdReqHeroRealease { user = me.Uin } } });
+			Assert.Equal(LM.getText("com@heroBeReleas"), Game.Ok());
+			Assert.Equal(Player.HERO_FREE, me.Hero.status);
+			Assert.False(HeroService.GetInstance.isKilledOrSlaved);
+			// The world map's tiles and cities (another area's) still throw while drawn without
+			// their art lists; nothing else may.
+			Assert.All(Game.Exceptions, e => Assert.Contains("at BattleObject", e));
+			Game.Exceptions.Clear();
+			Tidy(me);
+		}
+	}
+
+	// Leaves the account on the server as the other areas' tests (which log in again) may expect a
+	// starting city: base level 1, the hero free, no Hack Base or Archives.
+	static void Tidy(Player me)
+	{
+		lock (Game.Server.World)
+		{
+			me.BaseInfo.level = 1;
+			me.SetHeroStatus(Player.HERO_FREE, null);
+			me.UserData.building_info.building_list.RemoveAll(b => b.type == HACK_BASE || b.type == ARCHIVES);
+		}
 	}
 
 	// The marches of the player's city as the client holds them.
@@ -328,6 +406,7 @@ public class HeroTests
 		Assert.Equal(LM.getText("com@theOwner") + fallen.BaseInfo.user_name, others.getRender(0).transform.Find("TxtPanel/Txt_3").GetComponent<Text>().text);
 		Assert.Equal(0, view.transform.Find("ArchivesInterface/ContentListMask/ContentList/List1").GetComponent<SimpleVList>().getRenderNum());
 		Assert.Empty(Game.Exceptions);
+		Tidy(me);
 	}
 
 	// Opens the Hack Base by tapping it in the city (once the last one has closed), and returns the cells of its prisoners.
@@ -384,7 +463,8 @@ public class HeroTests
 	{
 		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnPowerBtnClick();
 		PlayerDetailsView view = Game.View<PlayerDetailsView>("PlayerDetailsView(Clone)");
-		Game.Until(() => view.GetTText("Panel/headPanel/Panel_1/Panel/namePanel/Text").text == LoginService.Instance.loginInfo.home_user_data.base_info.user_name);
+		// The name, after the alliance's short name if the player is in one.
+		Game.Until(() => view.GetTText("Panel/headPanel/Panel_1/Panel/namePanel/Text").text.EndsWith(LoginService.Instance.loginInfo.home_user_data.base_info.user_name));
 		return view;
 	}
 
@@ -464,6 +544,7 @@ public class HeroTests
 
 		public SecondPlayer(string name)
 		{
+			Game.Boot();
 			_socket.OnSeverMsg += (info, head) =>
 			{
 				lock (_replies)
@@ -490,10 +571,7 @@ public class HeroTests
 		// Sends req and waits for its reply.
 		public CsInfo Send(CsInfo req)
 		{
-			uint trans = ++_trans;
-			System.IO.MemoryStream stream = new System.IO.MemoryStream();
-			ProtoBuf.Serializer.Serialize(stream, req);
-			_socket.SendMessage(stream, new HeadStruct { frame_command = (uint)req.cmd, transaction_id = trans });
+			uint trans = Post(req);
 			CsInfo reply = null;
 			Game.Until(() =>
 			{
@@ -504,6 +582,16 @@ public class HeroTests
 			});
 			Assert.Equal(0, reply.result);
 			return reply;
+		}
+
+		// Sends req (one the client has no reply for) and returns its transaction id.
+		public uint Post(CsInfo req)
+		{
+			uint trans = ++_trans;
+			System.IO.MemoryStream stream = new System.IO.MemoryStream();
+			ProtoBuf.Serializer.Serialize(stream, req);
+			_socket.SendMessage(stream, new HeadStruct { frame_command = (uint)req.cmd, transaction_id = trans });
+			return trans;
 		}
 
 		public void Dispose()
