@@ -32,8 +32,7 @@ public class ItemTests
 	[Fact]
 	public void Job51_BuyAnItemInTheStore()
 	{
-		Game.Boot();
-		Player me = Game.Me;
+		Player me = Start();
 		SetGems(100);
 		int had = me.ItemCount(STONE);
 		PackView pack = OpenBag(0, 2);
@@ -57,8 +56,7 @@ public class ItemTests
 	[Fact]
 	public void Job52_UseAnItemFromTheBag()
 	{
-		Game.Boot();
-		Player me = Game.Me;
+		Player me = Start();
 		Game.Server.Grant(me.Uin, new Cost(), STONE, 2, WOOD, 1);
 		Game.Frames(0.3);
 		int stones = me.ItemCount(STONE);
@@ -86,9 +84,10 @@ public class ItemTests
 	[Fact]
 	public void Job52_UseRoutesOpenTheirViews()
 	{
-		Game.Boot();
-		Player me = Game.Me;
+		Player me = Start();
 		Game.Server.Grant(me.Uin, new Cost(), CITY_RENAME, 1, HERO_RENAME, 1, PORTRAIT, 1);
+		int renames = me.ItemCount(CITY_RENAME);
+		int portraits = me.ItemCount(PORTRAIT);
 		PackView pack = OpenBag(1, 4);
 		Cell<ItemRender>(List(pack), CITY_RENAME).OnBtnClick();
 		ChangeCityNameView rename = Game.View<ChangeCityNameView>("ChangeCityNameView(Clone)");
@@ -102,16 +101,16 @@ public class ItemTests
 		Cell<ItemRender>(List(pack), PORTRAIT).OnBtnClick();
 		Object.Destroy(Game.View<ChoosePlayerIconView>("ChoosePlayerIconView(Clone)").gameObject);
 		// Opening a view uses nothing yet.
-		Assert.Equal(1, me.ItemCount(CITY_RENAME));
-		Assert.Equal(1, me.ItemCount(PORTRAIT));
+		Assert.Equal(renames, me.ItemCount(CITY_RENAME));
+		Assert.Equal(portraits, me.ItemCount(PORTRAIT));
 		Close(pack);
+		Game.Server.Grant(me.Uin, new Cost(), CITY_RENAME, -1, HERO_RENAME, -1, PORTRAIT, -1);
 	}
 
 	[Fact]
 	public void Job16_QuickBuyAMissingResource()
 	{
-		Game.Boot();
-		Player me = Game.Me;
+		Player me = Start();
 		Game.Server.Grant(me.Uin, new Cost(), STONE, -me.ItemCount(STONE));
 		SetGems(100);
 		ulong stone = me.BaseInfo.source1;
@@ -134,8 +133,7 @@ public class ItemTests
 	[Fact]
 	public void Job53_ActivateABuff()
 	{
-		Game.Boot();
-		Player me = Game.Me;
+		Player me = Start();
 		Game.Server.Grant(me.Uin, new Cost(), ATTACK_BOOST, 1, PEACE_SHIELD, 1);
 		Game.Frames(0.3);
 		BuffPanel panel = GameObject.Find("QuickHintView").GetComponent<QuickHintView>().pBuffPanel.GetComponent<BuffPanel>();
@@ -152,7 +150,7 @@ public class ItemTests
 		Assert.Equal(0, me.ItemCount(PEACE_SHIELD));
 		Assert.True(me.UserData.buff_info.item_buff.Find(b => b.buff_id == 1).end_time >= World.Now + 28800 - 5);
 		Assert.Null(me.UserData.buff_info.item_buff.Find(b => b.buff_id == 3));
-		Assert.False(panel.transform.Find("Button_Buff3").gameObject.activeSelf);
+		Game.Until(() => !panel.transform.Find("Button_Buff3").gameObject.activeSelf);
 		Assert.True(panel.transform.Find("Button_Buff1").gameObject.activeSelf);
 		Assert.False(panel.transform.Find("Button_Buff").gameObject.activeSelf);
 	}
@@ -160,8 +158,7 @@ public class ItemTests
 	[Fact]
 	public void Job54_RaiseVIP()
 	{
-		Game.Boot();
-		Player me = Game.Me;
+		Player me = Start();
 		Game.Server.Grant(me.Uin, new Cost(), VIP_POINTS, 1, VIP_DAY, 1);
 		Game.Frames(0.3);
 		uint points = me.UserData.vip_info.points;
@@ -199,10 +196,11 @@ public class ItemTests
 	[Fact]
 	public void Job55_RelocateTheCity()
 	{
-		Game.Boot();
-		Player me = Game.Me;
+		Player me = Start();
+		Guildless();
 		int k = me.BaseInfo.city_position.k;
 		int other = k == 1 ? 2 : 1;
+		Game.Server.Grant(me.Uin, new Cost(), TELEPORT, -me.ItemCount(TELEPORT), RANDOM_TELEPORT, -me.ItemCount(RANDOM_TELEPORT), NEW_PLAYER_TELEPORT, -me.ItemCount(NEW_PLAYER_TELEPORT));
 
 		// A tapped free tile of the own kingdom, for the teleport's price in gems.
 		SetGems(2000);
@@ -245,6 +243,23 @@ public class ItemTests
 		Assert.Equal(k, me.BaseInfo.city_position.k);
 	}
 
+	// Out of any alliance (a new player's teleport asks for that) through the game's own leave requests.
+	static void Guildless()
+	{
+		if (LoginService.Instance.loginInfo.union_data != null)
+		{
+			if (LoginService.Instance.loginInfo.union_data.union_boss == LoginService.Instance.userID)
+			{
+				ALManageService.instance.reqCancelUnion();
+			}
+			else
+			{
+				ALManageService.instance.reqQuitUnion();
+			}
+			Game.Until(() => LoginService.Instance.loginInfo.union_data == null);
+		}
+	}
+
 	// A world-map tile as the map's background layer makes it (tiles are numbered x + y * 512).
 	static ISOBgVO Tile(int k, int x, int y)
 	{
@@ -272,7 +287,7 @@ public class ItemTests
 	[Fact]
 	public void Job56_BuyGemsWithRealMoney()
 	{
-		Game.Boot();
+		Start();
 		SetGems(100);
 		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnPruchaseBtnClick();
 		Assert.Equal(LM.getText("com@IAPInitFail"), Game.Ok());
@@ -285,7 +300,7 @@ public class ItemTests
 	[Fact]
 	public void Job57_BuyASpecialOfferPackage()
 	{
-		Game.Boot();
+		Start();
 		SetGems(100);
 		GameObject shop = GameObject.Find("QuickHintView").GetComponent<QuickHintView>().pShopPanel;
 		Assert.True(shop.transform.Find("pIcon0").gameObject.activeSelf);
@@ -308,6 +323,23 @@ public class ItemTests
 		BuffQuickBuyView quick = Game.View<BuffQuickBuyView>("BuffQuickBuyView(Clone)");
 		Cell<QuickBuyItemRender>(quick.transform.Find("LayOut/Panel/Mask/List").GetComponent<SimpleVList>(), itemID).OnBtnClick();
 		return quick;
+	}
+
+	// The booted game with no hint or alert that another test left unread; the player's world record.
+	static Player Start()
+	{
+		Game.Boot();
+		Game.Until(() =>
+		{
+			GameObject left = GameObject.Find("GameHint(Clone)") ?? GameObject.Find("Alert(Clone)");
+			if (left != null)
+			{
+				Object.Destroy(left);
+				EngineLoop.Frame();
+			}
+			return left == null;
+		});
+		return Game.Me;
 	}
 
 	// Sets the player's gems through the server.
