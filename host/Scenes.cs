@@ -90,6 +90,11 @@ public static class Scenes
 			area.placeID = placeID;
 			area.isOutside = placeID <= 24;
 			area.baseBuildingPrefab = building.gameObject;
+			// A city monster's plot (conf_citymonster_c) holds the monster; it removes itself once killed.
+			if (CityMonsterProxy.instance.getMonsterVOByPos(placeID) != null)
+			{
+				Part(Part(plot, "monster", typeof(CityMonster)), "ani", typeof(SpriteRenderer), typeof(RuntimeAni));
+			}
 		}
 		GameScene();
 		Root("TopMenuView", typeof(TopMenuView));
@@ -99,7 +104,10 @@ public static class Scenes
 		Root("SuggestBaseQuestView", typeof(SuggestBaseQuestView));
 		Root("ListenEvent", typeof(ListenEvent));
 		QuickHints(true);
-		Plain("StartTutoChecker", typeof(StartTutoChecker));
+		// The tutorial's camera, switched on when a tutorial begins, and its checker, which holds the
+		// click mask the tutorial puts over the screen.
+		Plain("TutoCamera", typeof(Camera), typeof(TutoCamera)).GetComponent<Camera>().enabled = false;
+		Plain("StartTutoChecker", typeof(StartTutoChecker), typeof(ClickMasklPrefab)).GetComponent<ClickMasklPrefab>().prefab = Resources.Load<GameObject>("ui/tuto/ClickMask");
 		Root("UpdateCoreEquipmentTimeManager", typeof(UpdateCoreEquipmentTimeManager));
 	}
 
