@@ -33,6 +33,7 @@ public class ItemTests
 	public void Job51_BuyAnItemInTheStore()
 	{
 		Player me = Start();
+		int gems = Game.Me.BaseInfo.cash;
 		SetGems(100);
 		int had = me.ItemCount(STONE);
 		PackView pack = OpenBag(0, 2);
@@ -51,6 +52,7 @@ public class ItemTests
 		Assert.Equal(20, me.BaseInfo.cash);
 		Assert.Equal(0, me.ItemCount(WOOD));
 		Close(pack);
+		SetGems(gems);
 	}
 
 	[Fact]
@@ -112,6 +114,7 @@ public class ItemTests
 	{
 		Player me = Start();
 		Game.Server.Grant(me.Uin, new Cost(), STONE, -me.ItemCount(STONE));
+		int gems = Game.Me.BaseInfo.cash;
 		SetGems(100);
 		ulong stone = me.BaseInfo.source1;
 		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnResourceBtnClick(1);
@@ -128,6 +131,7 @@ public class ItemTests
 		Assert.Equal(UserResourceUtil.GetResourceValueForShort(1), GameObject.Find("TopMenuView/Panel/sourcePanel/Button_Resource1/Text").GetComponent<Text>().text);
 		Assert.Equal(stone + 10000, LoginService.Instance.loginInfo.home_user_data.base_info.source1);
 		Object.Destroy(view.gameObject);
+		SetGems(gems);
 	}
 
 	[Fact]
@@ -203,6 +207,7 @@ public class ItemTests
 		Game.Server.Grant(me.Uin, new Cost(), TELEPORT, -me.ItemCount(TELEPORT), RANDOM_TELEPORT, -me.ItemCount(RANDOM_TELEPORT), NEW_PLAYER_TELEPORT, -me.ItemCount(NEW_PLAYER_TELEPORT));
 
 		// A tapped free tile of the own kingdom, for the teleport's price in gems.
+		int gems = Game.Me.BaseInfo.cash;
 		SetGems(2000);
 		UseSingleItemView use = Teleport(Tile(k, 120, 130));
 		Assert.Equal(LM.getText("com@telport"), use.GetTText("Panel/titleTxt").text);
@@ -241,6 +246,7 @@ public class ItemTests
 		Teleport(Tile(k, 140, 150)).onClick();
 		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.base_k == k);
 		Assert.Equal(k, me.BaseInfo.city_position.k);
+		SetGems(gems);
 	}
 
 	// Out of any alliance (a new player's teleport asks for that) through the game's own leave requests.
@@ -288,6 +294,7 @@ public class ItemTests
 	public void Job56_BuyGemsWithRealMoney()
 	{
 		Start();
+		int gems = Game.Me.BaseInfo.cash;
 		SetGems(100);
 		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnPruchaseBtnClick();
 		Assert.Equal(LM.getText("com@IAPInitFail"), Game.Ok());
@@ -295,12 +302,14 @@ public class ItemTests
 		Game.Frames(0.3);
 		Assert.Equal(100, Game.Me.BaseInfo.cash);
 		Assert.Equal(100, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
+		SetGems(gems);
 	}
 
 	[Fact]
 	public void Job57_BuyASpecialOfferPackage()
 	{
 		Start();
+		int gems = Game.Me.BaseInfo.cash;
 		SetGems(100);
 		GameObject shop = GameObject.Find("QuickHintView").GetComponent<QuickHintView>().pShopPanel;
 		Assert.True(shop.transform.Find("pIcon0").gameObject.activeSelf);
@@ -310,6 +319,7 @@ public class ItemTests
 		Game.Frames(0.3);
 		Assert.Equal(100, Game.Me.BaseInfo.cash);
 		Assert.Equal(100, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
+		SetGems(gems);
 	}
 
 	// From the boosts column: the boosts view, the boost's row, its quick-buy view, the item's use button.
