@@ -9,6 +9,8 @@ public static partial class Prefabs
 {
 	static partial void item()
 	{
+		// A cell with the item's contents lists them (item_show) in its own list.
+		EngineLoop.AddPrefab("cells/ShowItemRender", prefab => prefab.transform.Find("List").GetComponent<SimpleVList>().renderPrefab = Resources.Load<GameObject>("cells/ShowItemSubRender"));
 		EngineLoop.AddPrefab("ui/pack/PackView", prefab =>
 		{
 			PackVList list = prefab.transform.Find("Panel/Panel/Mask/List").gameObject.AddComponent<PackVList>();

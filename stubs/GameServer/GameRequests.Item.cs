@@ -99,7 +99,8 @@ namespace GameServer
 				if (parts.Length == 3)
 				{
 					AwardInfo award = new AwardInfo();
-					award.type = (AwardType)int.Parse(parts[0]);
+					// item_show counts its kinds from 1 (ShowItemSubRender): kind 1 is AWARD_ITEM (0).
+					award.type = (AwardType)(int.Parse(parts[0]) - 1);
 					award.id = int.Parse(parts[1]);
 					award.param = int.Parse(parts[2]);
 					giveAward(p, award);
@@ -339,8 +340,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Keeps an award in the world where the world holds such things (bag items, gems); other
-		/// kinds are only told to the client.
+		/// Keeps an award in the world where the world holds such things (bag items, gems, the forge's
+		/// cores, parts, gems and materials); other kinds are only told to the client.
 		/// </summary>
 		private static void giveAward(Player p, AwardInfo award)
 		{
@@ -351,6 +352,22 @@ namespace GameServer
 			else if (award.type == AwardType.AWARD_CASH)
 			{
 				p.BaseInfo.cash += award.param;
+			}
+			else if (award.type == AwardType.AWARD_COREPARTS)
+			{
+				p.AddForgeItem(1, award.id, award.param);
+			}
+			else if (award.type == AwardType.AWARD_PARTS)
+			{
+				p.AddForgeItem(2, award.id, award.param);
+			}
+			else if (award.type == AwardType.AWARD_GEM)
+			{
+				p.AddForgeItem(3, award.id, award.param);
+			}
+			else if (award.type == AwardType.AWARD_MATERIAL)
+			{
+				p.AddForgeItem(4, award.id, award.param);
 			}
 		}
 

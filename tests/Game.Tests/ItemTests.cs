@@ -14,6 +14,10 @@ public class ItemTests
 	// Store products (conf_goods_c, product id = item id): 10,000 stone for 80 gems, 10,000 wood for 80.
 	const int STONE = 202;
 	const int WOOD = 212;
+	// A chest (item_show 12_3011_1|13_4111_1): a forge core and a forge part.
+	const int CORE_AND_PART_CHEST = 611;
+	const int CORE = 3011;
+	const int PART = 4111;
 	// Items whose use opens a view of its own: city rename, hero rename, portrait change.
 	const int CITY_RENAME = 6;
 	const int HERO_RENAME = 77;
@@ -80,6 +84,22 @@ public class ItemTests
 		Game.Frames(1.2);
 		Assert.Equal(UserResourceUtil.GetResourceValueForShort(1), GameObject.Find("TopMenuView/Panel/sourcePanel/Button_Resource1/Text").GetComponent<Text>().text);
 		Assert.Equal(stone + 10000, LoginService.Instance.loginInfo.home_user_data.base_info.source1);
+
+		// A chest gives what it shows.
+		Game.Server.Grant(me.Uin, new Cost(), CORE_AND_PART_CHEST, 1);
+		int cores = me.ForgeCount(1, CORE);
+		int parts = me.ForgeCount(2, PART);
+		pack.transform.Find("Panel/Panel/TypeTab").GetComponent<SimpleTab>().onBtnClick(3);
+		ShowItemRender chest = Cell<ShowItemRender>(List(pack), CORE_AND_PART_CHEST);
+		string core = ForgeCoreConfProxy.GetInstance.GetForgeCoreVOByID(CORE).strName;
+		string part = ForgePartConfProxy.GetInstance.GetForgePartVOByID(PART).strName;
+		Game.Until(() => chest.GetComponentsInChildren<ShowItemSubRender>().Length == 2);
+		Assert.Equal(core, chest.GetComponentsInChildren<ShowItemSubRender>()[0].GetTText("Text_ShowName").text);
+		chest.OnBtnClick();
+		Assert.Equal(LM.getText("com@GetUnionGiftSuccess") + core + "," + part, Game.Hint());
+		Assert.Equal(cores + 1, me.ForgeCount(1, CORE));
+		Assert.Equal(parts + 1, me.ForgeCount(2, PART));
+		Assert.Equal(cores + 1, ForgeService.GetInstance.GetCoreNumByID(CORE));
 		Close(pack);
 	}
 
