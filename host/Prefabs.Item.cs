@@ -2,8 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The items area's lists: the bag's list makes a plain cell, a cell with the item's contents, or a
-/// locked cell (PackVList.RenderPrefabs 0, 1, 2); the boosts view, the VIP and
-/// the quick-buy views make theirs.
+/// locked cell (PackVList.RenderPrefabs 0, 1, 2); the boosts, VIP and quick-buy views make theirs.
 /// </summary>
 public static partial class Prefabs
 {
