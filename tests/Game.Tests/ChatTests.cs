@@ -154,13 +154,21 @@ public class ChatTests
 		Guildless();
 	}
 
-	// The player leaves its alliance, if in one, as the alliance window's leave button does.
+	// The player leaves its alliance, if in one (or disbands it if its leader), as the alliance
+	// window's buttons do.
 	static void Guildless()
 	{
 		Game.Boot();
 		if (LoginService.Instance.loginInfo.union_data != null)
 		{
-			ALManageService.instance.reqQuitUnion();
+			if (LoginService.Instance.loginInfo.union_data.union_boss == LoginService.Instance.userID)
+			{
+				ALManageService.instance.reqCancelUnion();
+			}
+			else
+			{
+				ALManageService.instance.reqQuitUnion();
+			}
 			Game.Until(() => LoginService.Instance.loginInfo.union_data == null);
 			new DestroyAllPopupViewsCommand().excute(null);
 			Game.Frames(0.2);
