@@ -37,6 +37,7 @@ namespace GameServer
 			_game = new GameRequests(_world);
 			_chat = new ChatRequests(_world);
 			_http = new HttpFiles(address, httpPort, wwwRoot ?? Path.Combine(AppContext.BaseDirectory, "www"));
+			_http.Published = _world.Published;
 		}
 
 		public World World
@@ -50,6 +51,14 @@ namespace GameServer
 		public void Grant(int uin, Cost cost, params int[] items)
 		{
 			_game.Grant(uin, cost, items);
+		}
+
+		/// <summary>
+		/// Drops the game connection of the player uin (the client logs in again).
+		/// </summary>
+		public void Drop(int uin)
+		{
+			_game.Drop(uin);
 		}
 
 		/// <summary>
