@@ -43,26 +43,38 @@ public class MailTests
 		Close(view);
 	}
 
-	// A battle report opens from the reports box with its title; a tap on the attacker's card goes
-	// to the attacker's place on the world map.
+	// A missile report opens from the reports box with both sides' places; its next button steps
+	// to the older battle report, where a tap on the defender's card goes to that place on the
+	// world map.
 	[Fact]
-	public void Job109_OpenAReportAndGoToItsCoordinates()
+	public void Job109_OpenReportsAndGoToTheirCoordinates()
 	{
 		Game.Boot();
 		Clear();
-		Position camp = new Position { k = Game.Me.BaseInfo.city_position.k, x = 120, y = 80 };
+		Position home = Game.Me.BaseInfo.city_position;
+		Position camp = new Position { k = home.k, x = 120, y = 80 };
 		FightData fight = new FightData { win_flag = 3, fight_pos = camp };
-		fight.attack_result = new FightResult { pos = Game.Me.BaseInfo.city_position, name = Game.Me.BaseInfo.user_name };
+		fight.attack_result = new FightResult { pos = home, name = Game.Me.BaseInfo.user_name };
 		fight.attack_result.user_result.Add(new UserArmyResult { uin = Game.Me.Uin });
 		fight.defence_result = new FightResult { pos = camp, name = "Camp" };
-		Game.Server.World.FileReport(Game.Me.Uin, 11, new MailDesc { type = 1, fight_data = fight }, "Camp");
+		Game.Server.World.FileReport(Game.Me.Uin, 11, new MailDesc { type = 1, fight_data = fight }, "Camp").Info.create_time -= 5;
+		MissileFightData missile = new MissileFightData { fight_pos = camp };
+		missile.attack_result = new MissileResult { id = Game.Me.Uin, pos = home, name = Game.Me.BaseInfo.user_name, union_nick = string.Empty };
+		missile.defence_result = new MissileResult { pos = camp, name = "Camp", union_nick = string.Empty };
+		Game.Server.World.FileReport(Game.Me.Uin, 43, new MailDesc { type = 2, missile_fight_result = missile });
 
 		MailView view = OpenMail();
 		view.GetTUI<SimpleTab>("Panel/Panel_Read/Panel_Tab").onBtnClick(1);
-		Game.Until(() => Titles(view).Count == 1);
+		Game.Until(() => Titles(view).Count == 2);
 		Row(view, 0).onClickRender();
+		MissileReportView strike = Game.View<MissileReportView>("MissileReportView(Clone)");
+		Game.Until(() => strike.GetTText("titlePanel/Text_2").text == "Missile strike succeeded");
+		Assert.Equal("<K: " + camp.k + " ; X: 120 ; Y: 80>", strike.GetTText("mask/list/players/defenceer/player/posTxt").text);
+
+		strike.OnNextBtnClick();
 		BattleResultView report = Game.View<BattleResultView>("BattleResultView(Clone)");
 		Game.Until(() => report.GetTText("titlePanel/Text_2").text == "Attack on Camp succeeded");
+		Game.Until(() => strike == null);
 		BattleReportView battle = report.GetTUI<BattleReportView>("BattleReportView");
 		Game.Until(() => battle.gameObject.activeSelf);
 		Game.Frames(0.1);
