@@ -4,9 +4,9 @@ using UnityEngine;
 
 /// <summary>
 /// The start: `--server ADDRESS` (default 127.0.0.1) points the game's own settings at the server,
-/// and the chat's translator at the server's stand-in for it, `--data DIR` (default ~/.strategy-game)
-/// holds its saved settings; then the scenes are registered,
-/// InitScene is loaded and frames run until the game quits.
+/// and the chat's translator at the server's stand-in for it (its HTTP port); `--data DIR` (default
+/// ~/.strategy-game) holds its saved settings; then the scenes are registered, InitScene is loaded
+/// and frames run until the game quits.
 /// </summary>
 public static class Program
 {
