@@ -15,7 +15,18 @@ public static partial class Prefabs
 		PlainCells<ForgeEquipVList>("ui/forge/forgeequip/ForgeEquipView", "Panel/Mask/List");
 		Cells("ui/forge/forgeequip/BluePrintSelectView", "Panel/Mask/List", typeof(BluePrintSelectRender));
 		Cells("ui/heroAndEquipment/ChooseEquipmentView", "Panel/mask/list", typeof(EquipmentRender));
+		Cells("ui/heroAndEquipment/EquipmentInlayAlertView", "Panel/Panel/maskPanel/list", typeof(ChooseGemRender));
+		Cells("ui/heroAndEquipment/RemoveGemItemView", "mask/lsit", typeof(RemoveGemItemViewRender));
 		forgeBag();
+		// The hero's eight equipment places, four on each side; each knows its place.
+		EngineLoop.AddPrefab("ui/heroAndEquipment/HeroPropertyView", prefab =>
+		{
+			for (int place = 1; place <= 8; place++)
+			{
+				string side = place < 5 ? "left" : "right";
+				prefab.transform.Find("Panel/equipmentPanel/" + side + "/eq_" + place).GetComponent<HeroViewEquipmentRender>().position = place;
+			}
+		});
 	}
 
 	// The forge's equipment bag fills 48 places: its equipment, then empty places.

@@ -331,8 +331,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Takes the gem at gem_pos out of the equipment remove_item_id. With a gem saver item
-		/// (gem_saver_id) the gem goes back to the bag and one saver is used; without it the gem is lost.
+		/// Takes the gem at gem_pos out of the equipment remove_item_id back to the bag, using one gem
+		/// saver item (gem_saver_id) when the player chose one.
 		/// </summary>
 		private CsInfo reqRemoveGemInfo(FrameConnection c, CsInfo req)
 		{
@@ -347,18 +347,10 @@ namespace GameServer
 			art.embed_gem_info.Remove(set);
 			CmdRspRemovedGemInfo g = new CmdRspRemovedGemInfo();
 			g.articleInfo = art;
-			if (r.gem_saver_id != 0)
-			{
-				g.gem_saver_info = p.AddItem(r.gem_saver_id, -1);
-				ForgeItemInfo back = p.AddForgeItem(GEM, set.gem_id, 1);
-				g.gem_info = new GemOrMaterialInfo();
-				g.gem_info.gm_uid = set.gem_id;
-				g.gem_info.gm_num = back.item_info.item_num;
-			}
-			else
-			{
-				g.gem_saver_info = new DBItemInfo();
-			}
+			g.gem_saver_info = r.gem_saver_id != 0 ? p.AddItem(r.gem_saver_id, -1) : new DBItemInfo();
+			g.gem_info = new GemOrMaterialInfo();
+			g.gem_info.gm_uid = set.gem_id;
+			g.gem_info.gm_num = p.AddForgeItem(GEM, set.gem_id, 1).item_info.item_num;
 			g.cash = p.BaseInfo.cash;
 			g.hero_change_info = p.UserData.hero_change_info;
 			CsInfo rsp = reply(CmdID.RspRemovedGemInfo);

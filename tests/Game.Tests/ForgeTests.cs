@@ -15,6 +15,9 @@ public class ForgeTests
 {
 	const int WORKSHOP = 24;
 	const int WORKSHOP_PLOT = 38;
+	// A hero of startherodata_c, and the first blueprint of the first equipment place (equipdesign_c).
+	const int HERO = 2;
+	const int DESIGN = 5111;
 	// A first-grade gem (equipgem_c), whose next grade is GEM + 1.
 	const int GEM = 2011;
 	// Cores (equipcore_c).
@@ -79,6 +82,110 @@ public class ForgeTests
 		Close(view.gameObject, blueprints.gameObject, forge.gameObject);
 	}
 
+	// A piece of equipment is put on the hero's first place, then taken off again.
+	[Fact]
+	public void Job36_EquipAndUnequip()
+	{
+		ArticleInfo piece = null;
+		Setup(p =>
+		{
+			p.RecruitHero(HERO, "Hero" + p.Uin);
+			piece = Equipment(p, DESIGN);
+		});
+		HeroPropertyView hero = OpenHero();
+		GameObject empty = hero.transform.Find("Panel/equipmentPanel/left/eq_1/emptyImg").gameObject;
+		Assert.True(empty.activeSelf);
+		ChooseEquipmentView choose = ChoosePlace1(hero);
+		Assert.Equal(EquipmentProxy.GetInstance.GetEquipmentVOByID(DESIGN).strName + "( " + LM.getText("com@LvTxt") + ":1 )", choose.GetTText("Panel/detailsPanel/namePanel/Text").text);
+		Assert.Equal(LM.getText("ForgeEquipTypeView@Equip"), choose.GetTText("Panel/detailsPanel/BtnPanel/equipBtn/Text").text);
+		choose.equipORTakeDownBtn();
+		Game.Until(() => choose == null && !empty.activeSelf);
+		Assert.Equal(piece.art_tab, Game.Me.Hero.equip_list_.Find(e => e.pos == 1).art_tab);
+
+		choose = ChoosePlace1(hero);
+		Assert.Equal(LM.getText("com@unload"), choose.GetTText("Panel/detailsPanel/BtnPanel/equipBtn/Text").text);
+		choose.equipORTakeDownBtn();
+		Game.Until(() => choose == null);
+		Assert.Empty(Game.Me.Hero.equip_list_);
+		Assert.Empty(LoginService.Instance.loginInfo.home_user_data.hero_info.equip_list_);
+		Close(hero.gameObject);
+	}
+
+	// A gem is set in the first socket of a piece of equipment, then taken out again.
+	[Fact]
+	public void Job37_SocketAndRemoveAGem()
+	{
+		ArticleInfo piece = null;
+		Setup(p =>
+		{
+			p.RecruitHero(HERO, "Hero" + p.Uin);
+			piece = Equipment(p, DESIGN);
+			p.AddForgeItem(3, GEM, 2);
+		});
+		ChooseEquipmentView choose = ChoosePlace1(OpenHero());
+		choose.inlayBtn();
+		EquipmentInlayView inlay = Game.View<EquipmentInlayView>("EquipmentInlayView(Clone)");
+		Text socket = inlay.GetTText("Panel/gemPanel/Panel_1/Button/Text");
+		Game.Until(() => socket.text == LM.getText("com@inlay"));
+		inlay.gemBtn(1);
+		EquipmentInlayAlertView gems = Game.View<EquipmentInlayAlertView>("EquipmentInlayAlertView(Clone)");
+		SimpleVList list = gems.transform.Find("Panel/Panel/maskPanel/list").GetComponent<SimpleVList>();
+		Game.Until(() => list.getRenderNum() == 1);
+		list.getRender(0).GetComponent<ARender>().onClickRender();
+		Game.Frames(0.1);
+		Assert.StartsWith(ForgeJewelConfProxy.GetInstance.GetForgeJewelVOByID(GEM).strName, gems.GetTText("Panel/TxtPanel/Text").text);
+		gems.okBtn();
+		Assert.Equal(LM.getText("com@inlaySuccess"), Game.Ok());
+		Game.Until(() => socket.text == LM.getText("com@remove"));
+		Assert.Equal(GEM, piece.embed_gem_info.Find(g => g.gem_pos == 1).gem_id);
+		Assert.Equal(1, Game.Me.ForgeCount(3, GEM));
+
+		inlay.gemBtn(1);
+		RemoveGemItemView remove = Game.View<RemoveGemItemView>("RemoveGemItemView(Clone)");
+		Game.Frames(0.1);
+		Assert.Equal(LM.getText("com@freeToRemoveGemDetail"), remove.GetTText("mask/lsit/freeRender/Text_Desc").text);
+		remove.freeToRemoveGem();
+		Assert.Equal(LM.getText("com@removeGemSuccess"), Game.Ok());
+		Game.Until(() => socket.text == LM.getText("com@inlay"));
+		Assert.Empty(piece.embed_gem_info);
+		Assert.Equal(2, Game.Me.ForgeCount(3, GEM));
+		Assert.Equal(2, ForgeService.GetInstance.GetJewelNumByID(GEM));
+		Close(inlay.gameObject, choose.gameObject);
+	}
+
+	// A piece of equipment the hero wears is broken into the material it was forged from.
+	[Fact]
+	public void Job38_DismantleEquipment()
+	{
+		Setup(p =>
+		{
+			p.RecruitHero(HERO, "Hero" + p.Uin);
+			ArticleInfo worn = Equipment(p, DESIGN);
+			p.Hero.equip_list_.Add(new DBHeroEquipItem { pos = 1, art_tab = worn.art_tab, type = worn.art_type, id = worn.art_uid });
+			Equipment(p, DESIGN);
+		});
+		HeroPropertyView hero = OpenHero();
+		ChooseEquipmentView choose = ChoosePlace1(hero);
+		Assert.True(choose.data.isEquiped);
+		choose.inlayBtn();
+		EquipmentInlayView inlay = Game.View<EquipmentInlayView>("EquipmentInlayView(Clone)");
+		inlay.resolveEequipment();
+		Assert.Equal(LM.getText("com@resolveEquipment"), Game.Ok());
+		LeftImg3TxtAlertView done = Game.View<LeftImg3TxtAlertView>("LeftImg3TxtAlertView(Clone)");
+		Game.Frames(0.1);
+		Assert.Equal(LM.getText("com@receiveMaterial"), done.GetTText("Panel/txtPanel/Text").text);
+		ForgeMaterialVO material = ForgeMaterialConfProxy.GetInstance.GetForgeMaterialVOByID(MATERIAL);
+		Assert.Equal(material.strName + "\n" + material.strDesc, done.GetTText("Panel/ImgAndDetailPanel/TxtPanel/Text").text);
+		Assert.Single(Game.Me.UserData.forge_info.article);
+		Assert.Empty(Game.Me.Hero.equip_list_);
+		Assert.Equal(1, Game.Me.ForgeCount(4, MATERIAL));
+		Assert.Equal(1, ForgeService.GetInstance.GetMaterialNumByID(MATERIAL));
+		Assert.Single(EquipmentProxy.GetInstance.getOwnEquipmentAdvancedVOList());
+		Assert.Empty(LoginService.Instance.loginInfo.home_user_data.hero_info.equip_list_);
+		Game.Until(() => hero.transform.Find("Panel/equipmentPanel/left/eq_1/emptyImg").gameObject.activeSelf);
+		Close(done.gameObject, inlay.gameObject, choose.gameObject, hero.gameObject);
+	}
+
 	// Eight gems make two of the next grade with "combine all", four make one.
 	[Fact]
 	public void Job47_CombineGems()
@@ -112,7 +219,7 @@ public class ForgeTests
 			p.AddForgeItem(1, CORE, 3);
 			p.UserData.forge_info.core_part_lock.Add(new CorePartsInfo { cp_uid = CORE2, cp_num = 2 });
 		});
-		int cash = Game.Me.BaseInfo.cash;
+		Gems(Player.SWAP_CASH);
 		forge.OnPartBtnClick();
 		PartView parts = Game.View<PartView>("PartView(Clone)");
 		SimpleVList list = parts.transform.Find("Panel/Panel/Mask/List").GetComponent<PartVList>();
@@ -129,7 +236,7 @@ public class ForgeTests
 		ForgeAlert alert = Game.View<ForgeAlert>("ForgeAlert(Clone)");
 		Assert.Contains(ForgeCoreConfProxy.GetInstance.GetForgeCoreVOByID(CORE2).strName, alert.GetTText("Panel/Text_Name").text);
 		Assert.Equal(CORE2, Game.Me.UserData.forge_info.core_part.Find(c => c.cp_uid == CORE2).cp_uid);
-		Assert.Equal(cash - Player.SWAP_CASH, Game.Me.BaseInfo.cash);
+		Assert.Equal(0, Game.Me.BaseInfo.cash);
 		Close(alert.gameObject);
 
 		// The exchange closed the views it came from.
@@ -163,6 +270,7 @@ public class ForgeTests
 		{
 			p.AddForgeItem(1, CORE, 2);
 			p.AddForgeItem(2, PART, 2);
+			p.BaseInfo.source5 = 1000;
 		});
 		Gems(0);
 		forge.OnForgeCoreEquipBtnClick();
@@ -224,29 +332,37 @@ public class ForgeTests
 	// as the game learns them when it starts; then a tap on the workshop opens the forge.
 	static ForgeMainView OpenForge(Action<Player> give = null)
 	{
+		Setup(give);
+		return TapWorkshop();
+	}
+
+	// The forge bag emptied, the hero bare, then changed by give; the game starts again to learn it.
+	static void Setup(Action<Player> give)
+	{
 		Game.Boot();
 		lock (Game.Server.World)
 		{
-			DBBuilding city = Game.Me.UserData.building_info;
+			// The account the game logs in to when it starts (the one it saved).
+			Player me = Game.Server.World.FindPlayer(Game.User.name);
+			DBBuilding city = me.UserData.building_info;
 			if (!city.building_list.Exists(b => b.type == WORKSHOP))
 			{
 				city.building_list.Add(new BuildingBaseInfo { inst = ++city.base_inst, type = WORKSHOP, level = 1, pos = WORKSHOP_PLOT });
 			}
 			// The forge bag starts empty and the hero bare.
-			ForgeInfo bag = Game.Me.UserData.forge_info;
-			foreach (System.Collections.IList list in new System.Collections.IList[] { bag.article, bag.core_part, bag.core_part_lock, bag.spare_part, bag.spare_part_lock, bag.gem, bag.material, Game.Me.UserData.hero_info.equip_list_ })
+			ForgeInfo bag = me.UserData.forge_info;
+			foreach (System.Collections.IList list in new System.Collections.IList[] { bag.article, bag.core_part, bag.core_part_lock, bag.spare_part, bag.spare_part_lock, bag.gem, bag.material, me.UserData.hero_info.equip_list_ })
 			{
 				list.Clear();
 			}
 			bag.forging_art = null;
 			if (give != null)
 			{
-				give(Game.Me);
+				give(me);
 			}
 		}
 		Restart();
 		Game.Exceptions.Clear();
-		return TapWorkshop();
 	}
 
 	static ForgeMainView TapWorkshop()
@@ -274,6 +390,34 @@ public class ForgeTests
 		Application.LoadLevel("InitScene");
 		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt() && Game.Plot(WORKSHOP_PLOT).building != null, 30);
 		Game.Frames(0.3);
+	}
+
+	// Opens the hero's screen from the top bar, as the player does.
+	static HeroPropertyView OpenHero()
+	{
+		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnHeroBtnClick();
+		HeroPropertyView view = Game.View<HeroPropertyView>("HeroPropertyView(Clone)");
+		Game.Frames(0.1);
+		return view;
+	}
+
+	// A tap on the hero's first equipment place opens the equipment for it.
+	static ChooseEquipmentView ChoosePlace1(HeroPropertyView hero)
+	{
+		hero.transform.Find("Panel/equipmentPanel/left/eq_1").GetComponent<HeroViewEquipmentRender>().onClickRender();
+		ChooseEquipmentView choose = Game.View<ChooseEquipmentView>("ChooseEquipmentView(Clone)");
+		Game.Frames(0.1);
+		return choose;
+	}
+
+	// A piece of equipment from the blueprint design, with the bonuses it gives, in the bag.
+	static ArticleInfo Equipment(Player p, int design)
+	{
+		ArticleInfo piece = new ArticleInfo { art_type = 2, art_uid = design, art_level = 1, art_tab = ++p.UserData.forge_info.article_tab };
+		piece.buf_status_info.Add(new BufStatusInfo { func = 1, value = 150 });
+		piece.forge_item_info.Add(new ForgeItemInfo { item_type = 4, item_info = new DBItemInfo { item_id = MATERIAL, item_num = 1 } });
+		p.UserData.forge_info.article.Add(piece);
+		return piece;
 	}
 
 	// Sets the player's gems through the world, and waits for the client to learn them.
