@@ -17,6 +17,7 @@ public static partial class Prefabs
 		Cells("ui/heroAndEquipment/ChooseEquipmentView", "Panel/mask/list", typeof(EquipmentRender));
 		Cells("ui/heroAndEquipment/EquipmentInlayAlertView", "Panel/Panel/maskPanel/list", typeof(ChooseGemRender));
 		Cells("ui/heroAndEquipment/RemoveGemItemView", "mask/lsit", typeof(RemoveGemItemViewRender));
+		Cells("ui/forge/base/ForgeQuickBuyView", "LayOut/Mask/List", typeof(QuickBuyItemRender), typeof(QuickBuyItemVList));
 		forgeBag();
 		// The hero's eight equipment places, four on each side; each knows its place.
 		EngineLoop.AddPrefab("ui/heroAndEquipment/HeroPropertyView", prefab =>

@@ -90,7 +90,9 @@ namespace GameServer
 				if (parts.Length == 3)
 				{
 					AwardInfo award = new AwardInfo();
-					award.type = (AwardType)int.Parse(parts[0]);
+					// item_show counts its kinds one above AwardType (ShowItemSubRender: 1 an item, 12 a
+					// core, 13 a part, 14 a material, 15 a gem).
+					award.type = (AwardType)(int.Parse(parts[0]) - 1);
 					award.id = int.Parse(parts[1]);
 					award.param = int.Parse(parts[2]);
 					giveAward(p, award);
@@ -116,6 +118,11 @@ namespace GameServer
 			else if (award.type == AwardType.AWARD_CASH)
 			{
 				p.BaseInfo.cash += award.param;
+			}
+			else if (award.type >= AwardType.AWARD_COREPARTS && award.type <= AwardType.AWARD_GEM)
+			{
+				// The forge bag's kinds (ForgeItemInfo.item_type): core 1, part 2, gem 3, material 4.
+				p.AddForgeItem(award.type == AwardType.AWARD_GEM ? 3 : award.type == AwardType.AWARD_MATERIAL ? 4 : award.type - AwardType.AWARD_ARTICLE, award.id, award.param);
 			}
 		}
 

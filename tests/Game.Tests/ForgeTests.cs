@@ -28,6 +28,9 @@ public class ForgeTests
 	// Materials of the two kinds the first blueprints take (equipmaterial_c).
 	const int MATERIAL = 1011;
 	const int MATERIAL2 = 1021;
+	// The chest of cores and parts (items_c, func equip_coreandpart_chest_func) and its price.
+	const int CHEST = 611;
+	const int CHEST_PRICE = 300;
 
 	[Fact]
 	public void Job49_UnlockForgeSlot()
@@ -184,6 +187,33 @@ public class ForgeTests
 		Assert.Empty(LoginService.Instance.loginInfo.home_user_data.hero_info.equip_list_);
 		Game.Until(() => hero.transform.Find("Panel/equipmentPanel/left/eq_1/emptyImg").gameObject.activeSelf);
 		Close(done.gameObject, inlay.gameObject, choose.gameObject, hero.gameObject);
+	}
+
+	// A chest of a core and a part, bought and opened from the forge's offer.
+	[Fact]
+	public void Job50_MaterialsFromAChest()
+	{
+		ForgeMainView forge = OpenForge();
+		Gems(CHEST_PRICE);
+		forge.OnForgeCoreEquipBtnClick();
+		ForgeCoreEquipView view = Game.View<ForgeCoreEquipView>("ForgeCoreEquipView(Clone)");
+		view.OnGetCoreBtnClick();
+		ForgeQuickBuyView offer = Game.View<ForgeQuickBuyView>("ForgeQuickBuyView(Clone)");
+		SimpleVList chests = offer.transform.Find("LayOut/Mask/List").GetComponent<QuickBuyItemVList>();
+		Game.Until(() => chests.getRenderNum() > 0);
+		Game.Frames(0.1);
+		Assert.Equal(CHEST, ((ShopItemVO)chests.getRender(0).GetComponent<ARender>().data).pItemVO.nID);
+		chests.getRender(0).GetComponent<QuickBuyItemRender>().OnBtnClick();
+		Game.Until(() => ForgeService.GetInstance.GetCoreNumByID(CORE) == 1 && ForgeService.GetInstance.GetPartNumByID(PART) == 1);
+		Assert.Equal(1, Game.Me.ForgeCount(1, CORE));
+		Assert.Equal(1, Game.Me.ForgeCount(2, PART));
+		Assert.Equal(0, Game.Me.ItemCount(CHEST));
+		Assert.Equal(0, Game.Me.BaseInfo.cash);
+		string hint = Game.Hint();
+		Assert.StartsWith(LM.getText("com@GetUnionGiftSuccess"), hint);
+		Assert.Contains(ForgeCoreConfProxy.GetInstance.GetForgeCoreVOByID(CORE).strName, hint);
+		Assert.Contains(ForgePartConfProxy.GetInstance.GetForgePartVOByID(PART).strName, hint);
+		Close(offer.gameObject, view.gameObject, forge.gameObject);
 	}
 
 	// Eight gems make two of the next grade with "combine all", four make one.
