@@ -19,6 +19,17 @@ namespace GameServer
 		/// </summary>
 		private const int MEMBER_SET = 1;
 		private const int MEMBER_REMOVED = 0;
+		/// <summary>
+		/// Renaming an alliance takes this item, or its price in gems (conf_goods_c); a new banner costs
+		/// BANNER_PRICE gems (ALChangeImg3rdView).
+		/// </summary>
+		private const int RENAME_ITEM = 8;
+		private const int RENAME_PRICE = 500;
+		private const int BANNER_PRICE = 100;
+		/// <summary>
+		/// The gems of a player's first alliance (conf_config_c add_alliance_cash).
+		/// </summary>
+		private const int FIRST_ALLIANCE_CASH = 200;
 
 		partial void addAllianceAnswers()
 		{
@@ -105,8 +116,34 @@ namespace GameServer
 		/// </summary>
 		private void join(DBUnionData u, Player p)
 		{
+			firstAlliance(p);
 			DBUnionUser m = _world.AddMember(u, p);
 			noticeMemberChange(u, m, MEMBER_SET, p.Uin);
+		}
+
+		/// <summary>
+		/// A player's first alliance gives it gems (the client tells of them when it reads union_join_flag 0).
+		/// </summary>
+		private void firstAlliance(Player p)
+		{
+			if (p.BaseInfo.union_join_flag != 0)
+			{
+				return;
+			}
+			p.Give(new Cost { cash = FIRST_ALLIANCE_CASH });
+			cashNotice(p);
+		}
+
+		/// <summary>
+		/// Tells the player its gems (RspNoticeCashOrGoodsUpdate).
+		/// </summary>
+		private void cashNotice(Player p)
+		{
+			CsInfo cash = reply(CmdID.RspNoticeCashOrGoodsUpdate);
+			cash.ext_info = new CsExtInfo();
+			cash.ext_info.rsp_notice_cash_or_goods_update = new CmdRspNoticeCashOrGoodsUpdate();
+			cash.ext_info.rsp_notice_cash_or_goods_update.cash = p.BaseInfo.cash;
+			notice(p.Uin, cash);
 		}
 
 		/// <summary>
@@ -153,6 +190,7 @@ namespace GameServer
 			{
 				return reply(CmdID.RspCreateUnion, ResultCode.NAME_TAKEN);
 			}
+			firstAlliance(p);
 			return inAlliance(_world.CreateAlliance(p, r.name, r.nick, r.word, r.pic, r.notice), p);
 		}
 
@@ -535,7 +573,8 @@ namespace GameServer
 		/// </summary>
 		private CsInfo changeUnionName(FrameConnection c, CsInfo req)
 		{
-			DBUnionData u = allianceOf(me(c, req));
+			Player p = me(c, req);
+			DBUnionData u = allianceOf(p);
 			CmdReqChangeUnionName r = req.ext_info != null ? req.ext_info.req_change_union_name : null;
 			if (u == null || r == null || string.IsNullOrEmpty(r.name) || string.IsNullOrEmpty(r.nick))
 			{
@@ -547,6 +586,14 @@ namespace GameServer
 			{
 				return reply(CmdID.RspChangeUnionName, ResultCode.NAME_TAKEN);
 			}
+			if (p.ItemCount(RENAME_ITEM) > 0)
+			{
+				p.AddItem(RENAME_ITEM, -1);
+			}
+			else if (!p.Pay(new Cost { cash = RENAME_PRICE }))
+			{
+				return reply(CmdID.RspChangeUnionName, ResultCode.INVALID_REQUEST);
+			}
 			u.union_name = r.name;
 			u.union_nick = r.nick;
 			CsInfo rsp = reply(CmdID.RspChangeUnionName);
@@ -554,6 +601,9 @@ namespace GameServer
 			rsp.ext_info.rsp_change_union_name = new CmdRspChangeUnionName();
 			rsp.ext_info.rsp_change_union_name.name = u.union_name;
 			rsp.ext_info.rsp_change_union_name.nick = u.union_nick;
+			rsp.ext_info.rsp_change_union_name.item_id = RENAME_ITEM;
+			rsp.ext_info.rsp_change_union_name.item_num = p.ItemCount(RENAME_ITEM);
+			rsp.ext_info.rsp_change_union_name.cash = p.BaseInfo.cash;
 			return rsp;
 		}
 
@@ -576,7 +626,12 @@ namespace GameServer
 			}
 			else if (r.type == 4)
 			{
+				if (!p.Pay(new Cost { cash = BANNER_PRICE }))
+				{
+					return reply(CmdID.RspNoticeUnionInfoChange, ResultCode.INVALID_REQUEST);
+				}
 				u.union_pic = r.param;
+				cashNotice(p);
 			}
 			else
 			{

@@ -11,10 +11,85 @@ using Xunit;
 /// </summary>
 public class CityTests
 {
+	const int CITY_RENAME = 6;
+	const int HERO_RENAME = 77;
+	const string NAME_FIELD = "CCNameInterface/InputAndTxt/InputField";
+	// The last step of the tutorial that starts with the hero (conf_newguide_c, steps 1-5).
+	const int TUTORIAL_END = 5;
+	const int MONSTER_PLOT = 14;
+	const int SOLDIER = 1;
 	const int FUND = 33;
 	const int SUPER_WEAPON = 32;
 	const int FUND_PLOT = 39;
 	const int SUPER_WEAPON_PLOT = 40;
+
+	// Job 18: the city is renamed from the stronghold and the hero with a rename item from the bag,
+	// each taking one owned item; a name of under 3 characters is refused first.
+	[Fact]
+	public void Job18_RenameTheCityAndTheHero()
+	{
+		Game.Boot();
+		Reload(city => HasHero(city));
+		Game.Server.Grant(Game.Me.Uin, new Cost(), CITY_RENAME, 1, HERO_RENAME, 1);
+		Game.Until(() => PackService.GetInstance.GetUserItemCountByID(HERO_RENAME) > 0);
+		string cityName = "Harbor" + Game.Me.Uin;
+		string heroName = "Ironside" + Game.Me.Uin;
+
+		StrongholdView stronghold = Open<StrongholdView>(StartingCity.STRONGHOLD_PLACE, "StrongholdView(Clone)");
+		stronghold.changeName();
+		ChangeCityNameView rename = Game.View<ChangeCityNameView>("ChangeCityNameView(Clone)");
+		Game.Fill(rename, NAME_FIELD, "ab");
+		rename.okBtnOnClick();
+		Assert.Equal(LM.getText("com@emptyNameAlert"), Game.Ok());
+		Game.Fill(rename, NAME_FIELD, cityName);
+		rename.okBtnOnClick();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.True(rename == null);
+		Assert.Equal(LM.getText("com@cityNameTxt") + cityName, stronghold.GetTText("StrongholdInterface/mask0/list/nameInfo/nameTxt/cityNameTxt").text);
+		Assert.Equal(cityName, Game.Me.BaseInfo.city_name);
+		Assert.Equal(0, Game.Me.ItemCount(CITY_RENAME));
+
+		new HandleUseItemCommand().Excute(new UseItemData { pItemVO = ItemConfProxy.GetInstance.GetItemVOByID(HERO_RENAME) });
+		rename = Game.View<ChangeCityNameView>("ChangeCityNameView(Clone)");
+		Game.Fill(rename, NAME_FIELD, heroName);
+		rename.okBtnOnClick();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal(heroName, Game.Me.UserData.hero_info.hero_name);
+		Assert.Equal(heroName, HeroService.GetInstance.heroInfo.hero_name);
+		Assert.Equal(0, Game.Me.ItemCount(HERO_RENAME));
+		Assert.Equal(0, PackService.GetInstance.GetUserItemCountByID(HERO_RENAME));
+	}
+
+	// Job 19: the hero leads the city's soldiers (the troop view's own choice) against the monster
+	// on its plot, which falls; the plot is then clear.
+	[Fact]
+	public void Job19_FightAMonsterInsideTheCity()
+	{
+		Game.Boot();
+		Reload(city =>
+		{
+			HasHero(city);
+			city.army_info.army.RemoveAll(a => a.soldier_type == SOLDIER);
+			city.army_info.army.Add(new ArmyDesc { soldier_type = SOLDIER, soldier_num = 300 });
+			city.building_info.inside_monster_info = new InsideMosterData();
+		});
+
+		Game.Until(() => Game.Plot(MONSTER_PLOT).haveMonster && !Game.Plot(MONSTER_PLOT).isPlayingMonsterAni);
+		Game.Plot(MONSTER_PLOT).onClick();
+		CityMonsterView monster = Game.View<CityMonsterView>("CityMonsterView(Clone)");
+		Assert.Equal(LM.getText("com@hp:", "100%"), monster.GetTText("Panel/mask/content/infoPanel/TProgressBar/lifeTxt").text);
+		monster.atk();
+		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		troops.autoChoose();
+		Assert.True(Assert.Single(BattleTroopSession.instance.list).hasHero);
+		troops.go();
+		Game.Until(() => GameObject.Find("BattleTroopView(Clone)") == null);
+		Game.Until(() => CityMonsterService.instance.getIsDone(MONSTER_PLOT));
+		InsideMosterData monsters = Game.Me.UserData.building_info.inside_monster_info;
+		Assert.Empty(monsters.inside_monster_list);
+		Assert.Contains(MONSTER_PLOT, monsters.clear_pos);
+		Game.Until(() => !Game.Plot(MONSTER_PLOT).haveMonster, 10);
+	}
 
 	// Job 20: 10,000 gems go into the 7-day plan, then come back early (without interest) after the
 	// player confirms.
@@ -140,6 +215,22 @@ public class CityTests
 		return card;
 	}
 
+	// The player has a hero, standing in the city, and is done with the tutorial that starts with
+	// the hero.
+	static void HasHero(CUserData city)
+	{
+		if (!city.base_info.step_list.Contains(TUTORIAL_END))
+		{
+			city.base_info.step_list.Add(TUTORIAL_END);
+		}
+		if (city.hero_info.hero_id == 0)
+		{
+			city.hero_info.hero_id = 1;
+			city.hero_info.hero_name = "Hero" + city.base_info.uin;
+			city.hero_info.hero_level = 1;
+		}
+	}
+
 	// The city's world gets a level 1 building of type on plot placeID (if none stands there).
 	static void CityHas(CUserData city, int type, int placeID)
 	{
@@ -156,22 +247,24 @@ public class CityTests
 		buildings.building_list.Add(building);
 	}
 
-	// Changes the player's city in the server's world; the client learns it when it logs in again
-	// after a dropped connection.
+	// Changes the city, in the server's world, of the player the game logs in as (its saved login);
+	// the client learns it when it logs in again after a dropped connection.
 	static void Reload(System.Action<CUserData> change)
 	{
+		Player player = Game.Server.World.FindPlayer(Game.User.name);
 		lock (Game.Server.World)
 		{
-			change(Game.Me.UserData);
+			change(player.UserData);
 		}
 		Reconnect();
+		Assert.Equal(player.Uin, LoginService.Instance.userID);
 	}
 
 	// The connection drops; the game logs in again on its own and comes back to the city with the
 	// world's data.
 	static void Reconnect()
 	{
-		SocketWrapper.Instance.Close();
+		Game.Server.Drop(LoginService.Instance.userID);
 		Game.Until(() => Application.loadedLevelName == "ReconnectingScene");
 		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
 		Game.Frames(0.5);
