@@ -125,7 +125,8 @@ public class ForgeTests
 			piece = Equipment(p, DESIGN);
 			p.AddForgeItem(3, GEM, 2);
 		});
-		ChooseEquipmentView choose = ChoosePlace1(OpenHero());
+		HeroPropertyView hero = OpenHero();
+		ChooseEquipmentView choose = ChoosePlace1(hero);
 		choose.inlayBtn();
 		EquipmentInlayView inlay = Game.View<EquipmentInlayView>("EquipmentInlayView(Clone)");
 		Text socket = inlay.GetTText("Panel/gemPanel/Panel_1/Button/Text");
@@ -153,7 +154,7 @@ public class ForgeTests
 		Assert.Empty(piece.embed_gem_info);
 		Assert.Equal(2, Game.Me.ForgeCount(3, GEM));
 		Assert.Equal(2, ForgeService.GetInstance.GetJewelNumByID(GEM));
-		Close(inlay.gameObject, choose.gameObject);
+		Close(inlay.gameObject, choose.gameObject, hero.gameObject);
 	}
 
 	// A piece of equipment the hero wears is broken into the material it was forged from.
