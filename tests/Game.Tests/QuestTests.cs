@@ -156,6 +156,36 @@ public class QuestTests
 		Assert.Equal(0, PackService.GetInstance.GetUserItemCountByID(REFRESH_DAILY));
 	}
 
+	// Job 62: the suggested main quest (build a building on plot 30) leads to its plot, which the
+	// arrow marks; tapping the plot opens the building list at that building.
+	[Fact]
+	public void Job62_FollowTheSuggestedQuestToItsPlot()
+	{
+		Game.Boot();
+		Reload(city =>
+		{
+			city.mission_info.base_got_mission.Clear();
+			city.mission_info.base_got_mission.Add(1);
+			city.mission_info.base_complete_mission.Clear();
+		});
+		BaseQuestVO quest = BaseQuestConfProxy.GetInstance.pDictionary[2];
+		BuildingArea plot = Game.Plot(quest.targetBuildArea);
+		Assert.Null(plot.building);
+
+		SuggestBaseQuestView suggest = GameObject.Find("SuggestBaseQuestView").GetComponent<SuggestBaseQuestView>();
+		Game.Until(() => suggest.GetTText("Panel/Panel_Text/Text").text == quest.strDesc);
+		suggest.jumpToBuild();
+		GameObject arrow = null;
+		Game.Until(() => (arrow = GameObject.Find("BuildIndicator(Clone)")) != null && arrow.transform.parent == plot.transform, 10);
+		plot.onClick();
+		ChooseBuildingView choose = Game.View<ChooseBuildingView>("ChooseBuildingView(Clone)");
+		ChooseBuildingRender row = null;
+		Game.Until(() => (row = choose.GetComponentsInChildren<ChooseBuildingRender>().FirstOrDefault(r => r.data is BuildingVO && ((BuildingVO)r.data).advancedVO.id == quest.newBuildID)) != null
+			&& row.transform.Find("frame").gameObject.activeSelf);
+		UnityEngine.Object.Destroy(choose.gameObject);
+		Game.Frames(0.1);
+	}
+
 	// The city of the player the game logs in as (its saved login), changed in the server's world;
 	// the game learns it when it logs in again after the server drops its connection.
 	static Player Reload(Action<CUserData> change)
