@@ -27,13 +27,14 @@ public class CityTests
 	const int SUPER_WEAPON_PLOT = 40;
 
 	// Job 18: the city is renamed from the stronghold and the hero with a rename item from the bag,
-	// each taking one owned item; a name of under 3 characters is refused first.
+	// each taking one owned item, then the city again with a rename item bought for gems; a name of
+	// under 3 characters is refused first.
 	[Fact]
 	public void Job18_RenameTheCityAndTheHero()
 	{
 		Game.Boot();
 		Reload(city => HasHero(city));
-		Game.Server.Grant(Game.Me.Uin, new Cost(), CITY_RENAME, 1, HERO_RENAME, 1);
+		Game.Server.Grant(Game.Me.Uin, new Cost { cash = 1000 }, CITY_RENAME, 1, HERO_RENAME, 1);
 		Game.Until(() => PackService.GetInstance.GetUserItemCountByID(HERO_RENAME) > 0);
 		string cityName = "Harbor" + Game.Me.Uin;
 		string heroName = "Ironside" + Game.Me.Uin;
@@ -50,6 +51,18 @@ public class CityTests
 		Assert.True(rename == null);
 		Assert.Equal(LM.getText("com@cityNameTxt") + cityName, stronghold.GetTText("StrongholdInterface/mask0/list/nameInfo/nameTxt/cityNameTxt").text);
 		Assert.Equal(cityName, Game.Me.BaseInfo.city_name);
+		Assert.Equal(0, Game.Me.ItemCount(CITY_RENAME));
+
+		// With no rename item left, OK offers to buy one; once bought, the rename goes out.
+		int cash = Game.Me.BaseInfo.cash;
+		stronghold.changeName();
+		rename = Game.View<ChangeCityNameView>("ChangeCityNameView(Clone)");
+		Game.Fill(rename, NAME_FIELD, "Port" + cityName);
+		rename.okBtnOnClick();
+		Game.View<UseSingleItemView>("UseSingleItemView(Clone)").onClick();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal("Port" + cityName, Game.Me.BaseInfo.city_name);
+		Assert.Equal(cash - ItemConfProxy.GetInstance.GetItemVOByID(CITY_RENAME).nPrice, Game.Me.BaseInfo.cash);
 		Assert.Equal(0, Game.Me.ItemCount(CITY_RENAME));
 
 		new HandleUseItemCommand().Excute(new UseItemData { pItemVO = ItemConfProxy.GetInstance.GetItemVOByID(HERO_RENAME) });
