@@ -262,12 +262,27 @@ public class CityTests
 		{
 			Assert.Equal(150, helper.UserData.army_info.army.Sum(a => a.soldier_num));
 		}
+		LeaveAlliance(Game.Me);
 	}
 
 	// The view's card of a weapon type.
 	static SuperWeaponRender Card(SuperWeaponView view, int type)
 	{
 		return view.transform.Find("mask0/list/card" + type).GetComponent<SuperWeaponRender>();
+	}
+
+	// The player leaves the alliance in the server's world (the game hears of it at its next login),
+	// as the other areas' tests expect a player of no alliance.
+	static void LeaveAlliance(Player player)
+	{
+		lock (Game.Server.World)
+		{
+			DBUnionData alliance = Game.Server.World.FindAlliance(player.UnionId);
+			if (alliance != null)
+			{
+				Game.Server.World.RemoveMember(alliance, player);
+			}
+		}
 	}
 
 	// The player has a hero, standing in the city, and is done with the tutorial that starts with

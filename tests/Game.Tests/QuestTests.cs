@@ -56,12 +56,7 @@ public class QuestTests
 		Game.Boot();
 		Player me = Reload(city =>
 		{
-			Player player = Game.Server.World.FindPlayer(city.base_info.uin);
-			DBUnionData alliance = Game.Server.World.FindAlliance(player.UnionId);
-			if (alliance != null)
-			{
-				Game.Server.World.RemoveMember(alliance, player);
-			}
+			LeaveAlliance(Game.Server.World.FindPlayer(city.base_info.uin));
 			NoQuests(city);
 		});
 
@@ -122,6 +117,7 @@ public class QuestTests
 		Assert.Equal(food + 1000, me.BaseInfo.source1);
 		Assert.Equal(4, me.UserData.mission_info.single_mission.union_mission_list.Count);
 		Assert.Equal(4, me.UserData.mission_info.union_mission.union_mission_list.Count);
+		LeaveAlliance(Game.Me);
 	}
 
 	// Job 61: the daily list is refreshed once with the refresh item and once, with none left, for
@@ -184,6 +180,20 @@ public class QuestTests
 			&& row.transform.Find("frame").gameObject.activeSelf);
 		UnityEngine.Object.Destroy(choose.gameObject);
 		Game.Frames(0.1);
+	}
+
+	// The player leaves the alliance in the server's world (the game hears of it at its next login),
+	// as the other areas' tests expect a player of no alliance.
+	static void LeaveAlliance(Player player)
+	{
+		lock (Game.Server.World)
+		{
+			DBUnionData alliance = Game.Server.World.FindAlliance(player.UnionId);
+			if (alliance != null)
+			{
+				Game.Server.World.RemoveMember(alliance, player);
+			}
+		}
 	}
 
 	// The city of the player the game logs in as (its saved login), changed in the server's world;
