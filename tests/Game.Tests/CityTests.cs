@@ -262,7 +262,7 @@ public class CityTests
 		{
 			Assert.Equal(150, helper.UserData.army_info.army.Sum(a => a.soldier_num));
 		}
-		LeaveAlliance(Game.Me);
+		Reload(city => LeaveAlliance(Game.Server.World.FindPlayer(city.base_info.uin)));
 	}
 
 	// The view's card of a weapon type.
@@ -271,8 +271,8 @@ public class CityTests
 		return view.transform.Find("mask0/list/card" + type).GetComponent<SuperWeaponRender>();
 	}
 
-	// The player leaves the alliance in the server's world (the game hears of it at its next login),
-	// as the other areas' tests expect a player of no alliance.
+	// The player leaves its alliance in the server's world, as the other areas' tests expect a player
+	// of no alliance.
 	static void LeaveAlliance(Player player)
 	{
 		lock (Game.Server.World)

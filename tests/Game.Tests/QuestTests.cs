@@ -117,7 +117,7 @@ public class QuestTests
 		Assert.Equal(food + 1000, me.BaseInfo.source1);
 		Assert.Equal(4, me.UserData.mission_info.single_mission.union_mission_list.Count);
 		Assert.Equal(4, me.UserData.mission_info.union_mission.union_mission_list.Count);
-		LeaveAlliance(Game.Me);
+		Reload(city => LeaveAlliance(Game.Server.World.FindPlayer(city.base_info.uin)));
 	}
 
 	// Job 61: the daily list is refreshed once with the refresh item and once, with none left, for
@@ -182,8 +182,8 @@ public class QuestTests
 		Game.Frames(0.1);
 	}
 
-	// The player leaves the alliance in the server's world (the game hears of it at its next login),
-	// as the other areas' tests expect a player of no alliance.
+	// The player leaves its alliance in the server's world, as the other areas' tests expect a player
+	// of no alliance.
 	static void LeaveAlliance(Player player)
 	{
 		lock (Game.Server.World)
