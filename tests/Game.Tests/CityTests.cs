@@ -19,12 +19,13 @@ public class CityTests
 	const int TUTORIAL_END = 5;
 	const int MONSTER_PLOT = 14;
 	const int SOLDIER = 1;
+	// The buildings that can't be moved stand on plots of their own (host/Scenes.cs).
 	const int EMBASSY = 26;
-	const int EMBASSY_PLOT = 38;
+	const int EMBASSY_PLOT = 46;
 	const int FUND = 33;
 	const int SUPER_WEAPON = 32;
-	const int FUND_PLOT = 39;
-	const int SUPER_WEAPON_PLOT = 40;
+	const int FUND_PLOT = 51;
+	const int SUPER_WEAPON_PLOT = 50;
 
 	// Job 18: the city is renamed from the stronghold and the hero with a rename item from the bag,
 	// each taking one owned item, then the city again with a rename item bought for gems; a name of
