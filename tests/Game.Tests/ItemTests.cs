@@ -14,6 +14,10 @@ public class ItemTests
 	// Store products (conf_goods_c, product id = item id): 10,000 stone for 80 gems, 10,000 wood for 80.
 	const int STONE = 202;
 	const int WOOD = 212;
+	// A chest (item_show 12_3011_1|13_4111_1): a forge core and a forge part.
+	const int CORE_AND_PART_CHEST = 611;
+	const int CORE = 3011;
+	const int PART = 4111;
 	// Items whose use opens a view of its own: city rename, hero rename, portrait change.
 	const int CITY_RENAME = 6;
 	const int HERO_RENAME = 77;
@@ -32,8 +36,8 @@ public class ItemTests
 	[Fact]
 	public void Job51_BuyAnItemInTheStore()
 	{
-		Game.Boot();
-		Player me = Game.Me;
+		Player me = Start();
+		int gems = Game.Me.BaseInfo.cash;
 		SetGems(100);
 		int had = me.ItemCount(STONE);
 		PackView pack = OpenBag(0, 2);
@@ -52,13 +56,13 @@ public class ItemTests
 		Assert.Equal(20, me.BaseInfo.cash);
 		Assert.Equal(0, me.ItemCount(WOOD));
 		Close(pack);
+		SetGems(gems);
 	}
 
 	[Fact]
 	public void Job52_UseAnItemFromTheBag()
 	{
-		Game.Boot();
-		Player me = Game.Me;
+		Player me = Start();
 		Game.Server.Grant(me.Uin, new Cost(), STONE, 2, WOOD, 1);
 		Game.Frames(0.3);
 		int stones = me.ItemCount(STONE);
@@ -80,15 +84,32 @@ public class ItemTests
 		Game.Frames(1.2);
 		Assert.Equal(UserResourceUtil.GetResourceValueForShort(1), GameObject.Find("TopMenuView/Panel/sourcePanel/Button_Resource1/Text").GetComponent<Text>().text);
 		Assert.Equal(stone + 10000, LoginService.Instance.loginInfo.home_user_data.base_info.source1);
+
+		// A chest gives what it shows.
+		Game.Server.Grant(me.Uin, new Cost(), CORE_AND_PART_CHEST, 1);
+		int cores = me.ForgeCount(1, CORE);
+		int parts = me.ForgeCount(2, PART);
+		pack.transform.Find("Panel/Panel/TypeTab").GetComponent<SimpleTab>().onBtnClick(3);
+		ShowItemRender chest = Cell<ShowItemRender>(List(pack), CORE_AND_PART_CHEST);
+		string core = ForgeCoreConfProxy.GetInstance.GetForgeCoreVOByID(CORE).strName;
+		string part = ForgePartConfProxy.GetInstance.GetForgePartVOByID(PART).strName;
+		Game.Until(() => chest.GetComponentsInChildren<ShowItemSubRender>().Length == 2);
+		Assert.Equal(core, chest.GetComponentsInChildren<ShowItemSubRender>()[0].GetTText("Text_ShowName").text);
+		chest.OnBtnClick();
+		Assert.Equal(LM.getText("com@GetUnionGiftSuccess") + core + "," + part, Game.Hint());
+		Assert.Equal(cores + 1, me.ForgeCount(1, CORE));
+		Assert.Equal(parts + 1, me.ForgeCount(2, PART));
+		Assert.Equal(cores + 1, ForgeService.GetInstance.GetCoreNumByID(CORE));
 		Close(pack);
 	}
 
 	[Fact]
 	public void Job52_UseRoutesOpenTheirViews()
 	{
-		Game.Boot();
-		Player me = Game.Me;
+		Player me = Start();
 		Game.Server.Grant(me.Uin, new Cost(), CITY_RENAME, 1, HERO_RENAME, 1, PORTRAIT, 1);
+		int renames = me.ItemCount(CITY_RENAME);
+		int portraits = me.ItemCount(PORTRAIT);
 		PackView pack = OpenBag(1, 4);
 		Cell<ItemRender>(List(pack), CITY_RENAME).OnBtnClick();
 		ChangeCityNameView rename = Game.View<ChangeCityNameView>("ChangeCityNameView(Clone)");
@@ -102,17 +123,18 @@ public class ItemTests
 		Cell<ItemRender>(List(pack), PORTRAIT).OnBtnClick();
 		Object.Destroy(Game.View<ChoosePlayerIconView>("ChoosePlayerIconView(Clone)").gameObject);
 		// Opening a view uses nothing yet.
-		Assert.Equal(1, me.ItemCount(CITY_RENAME));
-		Assert.Equal(1, me.ItemCount(PORTRAIT));
+		Assert.Equal(renames, me.ItemCount(CITY_RENAME));
+		Assert.Equal(portraits, me.ItemCount(PORTRAIT));
 		Close(pack);
+		Game.Server.Grant(me.Uin, new Cost(), CITY_RENAME, -1, HERO_RENAME, -1, PORTRAIT, -1);
 	}
 
 	[Fact]
 	public void Job16_QuickBuyAMissingResource()
 	{
-		Game.Boot();
-		Player me = Game.Me;
+		Player me = Start();
 		Game.Server.Grant(me.Uin, new Cost(), STONE, -me.ItemCount(STONE));
+		int gems = Game.Me.BaseInfo.cash;
 		SetGems(100);
 		ulong stone = me.BaseInfo.source1;
 		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnResourceBtnClick(1);
@@ -129,13 +151,13 @@ public class ItemTests
 		Assert.Equal(UserResourceUtil.GetResourceValueForShort(1), GameObject.Find("TopMenuView/Panel/sourcePanel/Button_Resource1/Text").GetComponent<Text>().text);
 		Assert.Equal(stone + 10000, LoginService.Instance.loginInfo.home_user_data.base_info.source1);
 		Object.Destroy(view.gameObject);
+		SetGems(gems);
 	}
 
 	[Fact]
 	public void Job53_ActivateABuff()
 	{
-		Game.Boot();
-		Player me = Game.Me;
+		Player me = Start();
 		Game.Server.Grant(me.Uin, new Cost(), ATTACK_BOOST, 1, PEACE_SHIELD, 1);
 		Game.Frames(0.3);
 		BuffPanel panel = GameObject.Find("QuickHintView").GetComponent<QuickHintView>().pBuffPanel.GetComponent<BuffPanel>();
@@ -152,7 +174,7 @@ public class ItemTests
 		Assert.Equal(0, me.ItemCount(PEACE_SHIELD));
 		Assert.True(me.UserData.buff_info.item_buff.Find(b => b.buff_id == 1).end_time >= World.Now + 28800 - 5);
 		Assert.Null(me.UserData.buff_info.item_buff.Find(b => b.buff_id == 3));
-		Assert.False(panel.transform.Find("Button_Buff3").gameObject.activeSelf);
+		Game.Until(() => !panel.transform.Find("Button_Buff3").gameObject.activeSelf);
 		Assert.True(panel.transform.Find("Button_Buff1").gameObject.activeSelf);
 		Assert.False(panel.transform.Find("Button_Buff").gameObject.activeSelf);
 	}
@@ -160,8 +182,7 @@ public class ItemTests
 	[Fact]
 	public void Job54_RaiseVIP()
 	{
-		Game.Boot();
-		Player me = Game.Me;
+		Player me = Start();
 		Game.Server.Grant(me.Uin, new Cost(), VIP_POINTS, 1, VIP_DAY, 1);
 		Game.Frames(0.3);
 		uint points = me.UserData.vip_info.points;
@@ -199,12 +220,14 @@ public class ItemTests
 	[Fact]
 	public void Job55_RelocateTheCity()
 	{
-		Game.Boot();
-		Player me = Game.Me;
+		Player me = Start();
+		Guildless();
 		int k = me.BaseInfo.city_position.k;
 		int other = k == 1 ? 2 : 1;
+		Game.Server.Grant(me.Uin, new Cost(), TELEPORT, -me.ItemCount(TELEPORT), RANDOM_TELEPORT, -me.ItemCount(RANDOM_TELEPORT), NEW_PLAYER_TELEPORT, -me.ItemCount(NEW_PLAYER_TELEPORT));
 
 		// A tapped free tile of the own kingdom, for the teleport's price in gems.
+		int gems = Game.Me.BaseInfo.cash;
 		SetGems(2000);
 		UseSingleItemView use = Teleport(Tile(k, 120, 130));
 		Assert.Equal(LM.getText("com@telport"), use.GetTText("Panel/titleTxt").text);
@@ -243,6 +266,24 @@ public class ItemTests
 		Teleport(Tile(k, 140, 150)).onClick();
 		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.base_k == k);
 		Assert.Equal(k, me.BaseInfo.city_position.k);
+		SetGems(gems);
+	}
+
+	// Out of any alliance (a new player's teleport asks for that) through the game's own leave requests.
+	static void Guildless()
+	{
+		if (LoginService.Instance.loginInfo.union_data != null)
+		{
+			if (LoginService.Instance.loginInfo.union_data.union_boss == LoginService.Instance.userID)
+			{
+				ALManageService.instance.reqCancelUnion();
+			}
+			else
+			{
+				ALManageService.instance.reqQuitUnion();
+			}
+			Game.Until(() => LoginService.Instance.loginInfo.union_data == null);
+		}
 	}
 
 	// A world-map tile as the map's background layer makes it (tiles are numbered x + y * 512).
@@ -272,7 +313,8 @@ public class ItemTests
 	[Fact]
 	public void Job56_BuyGemsWithRealMoney()
 	{
-		Game.Boot();
+		Start();
+		int gems = Game.Me.BaseInfo.cash;
 		SetGems(100);
 		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnPruchaseBtnClick();
 		Assert.Equal(LM.getText("com@IAPInitFail"), Game.Ok());
@@ -280,12 +322,14 @@ public class ItemTests
 		Game.Frames(0.3);
 		Assert.Equal(100, Game.Me.BaseInfo.cash);
 		Assert.Equal(100, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
+		SetGems(gems);
 	}
 
 	[Fact]
 	public void Job57_BuyASpecialOfferPackage()
 	{
-		Game.Boot();
+		Start();
+		int gems = Game.Me.BaseInfo.cash;
 		SetGems(100);
 		GameObject shop = GameObject.Find("QuickHintView").GetComponent<QuickHintView>().pShopPanel;
 		Assert.True(shop.transform.Find("pIcon0").gameObject.activeSelf);
@@ -295,6 +339,7 @@ public class ItemTests
 		Game.Frames(0.3);
 		Assert.Equal(100, Game.Me.BaseInfo.cash);
 		Assert.Equal(100, LoginService.Instance.loginInfo.home_user_data.base_info.cash);
+		SetGems(gems);
 	}
 
 	// From the boosts column: the boosts view, the boost's row, its quick-buy view, the item's use button.
@@ -308,6 +353,23 @@ public class ItemTests
 		BuffQuickBuyView quick = Game.View<BuffQuickBuyView>("BuffQuickBuyView(Clone)");
 		Cell<QuickBuyItemRender>(quick.transform.Find("LayOut/Panel/Mask/List").GetComponent<SimpleVList>(), itemID).OnBtnClick();
 		return quick;
+	}
+
+	// The booted game with no hint or alert that another test left unread; the player's world record.
+	static Player Start()
+	{
+		Game.Boot();
+		Game.Until(() =>
+		{
+			GameObject left = GameObject.Find("GameHint(Clone)") ?? GameObject.Find("Alert(Clone)");
+			if (left != null)
+			{
+				Object.Destroy(left);
+				EngineLoop.Frame();
+			}
+			return left == null;
+		});
+		return Game.Me;
 	}
 
 	// Sets the player's gems through the server.
