@@ -7,7 +7,7 @@ namespace GameServer
 	/// Builds the CUserData of a new player: a level 1 stronghold and two resource fields, starting
 	/// resources, no hero yet (the tutorial starts when the player creates one), no alliance. Every
 	/// sub-message of CUserData is an object, never null, since many views read them unchecked;
-	/// nested ones stay null only where the client tests them for null (forging, daily quests,
+	/// nested ones stay null only where the client tests them for null (forging,
 	/// super weapon circles, training unit).
 	/// </summary>
 	public static class StartingCity
@@ -94,6 +94,9 @@ namespace GameServer
 			user.reward_info.last_get_time = now;
 			user.reward_info.gift_id = 1;
 			user.mission_info = new DBMissionData();
+			user.mission_info.single_mission = new DBSpecialMissionData();
+			user.mission_info.union_mission = new DBSpecialMissionData();
+			user.mission_info.vip_mission = new DBVipMissionData();
 			user.defence_info = new DBDefenceInfo();
 			user.union_user_info = new DBUnionUserData();
 			user.friend_army = new DBFriendArmy();
