@@ -35,7 +35,7 @@ public class BanAllianceRender : ARender
     {
         UnionSimpleInfo dt = data as data.UnionSimpleInfo;
         // The button shows loading until this transaction finishes.
-        ButtonLoading.show(AllianceBanService.instance.banUser(dt.union_id), transform.Find("banBtn").GetComponent<Button>());
+        ButtonLoading.show(AllianceBanService.instance.banAlliance(dt.union_id), transform.Find("banBtn").GetComponent<Button>());
     }
 
     private bool isBaned

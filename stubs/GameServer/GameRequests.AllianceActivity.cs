@@ -1,0 +1,219 @@
+// Stand-in for the game's server: the answers of the alliance activity jobs (gifts to members,
+// resources, help with timers, message board, mute).
+using System.Collections.Generic;
+using data;
+
+namespace GameServer
+{
+	internal partial class GameRequests
+	{
+		/// <summary>
+		/// RspUnionSpeedListChange types: 1 adds or updates a help request, any other removes it.
+		/// </summary>
+		private const int HELP_SET = 1;
+		private const int HELP_REMOVED = 0;
+		/// <summary>
+		/// How many members may help one request (UnionHelpInfo.max_num).
+		/// </summary>
+		private const int HELP_MAX = 5;
+
+		partial void addAllianceActivityAnswers()
+		{
+			_answers[CmdID.ReqUnionSendGift] = unionSendGift;
+			_answers[CmdID.ReqUnionSourceHelp] = unionSourceHelp;
+			_answers[CmdID.ReqUnionNeedSpeed] = unionNeedSpeed;
+			_answers[CmdID.ReqUnionSpeed] = unionSpeed;
+			_answers[CmdID.ReqGetUnionComment] = getUnionComment;
+			_answers[CmdID.ReqSendUnionComment] = sendUnionComment;
+			_answers[CmdID.ReqRefuseSpeak] = refuseSpeak;
+		}
+
+		/// <summary>
+		/// Sends a member a store product (item_id is conf_goods_c's product id) bought for its price in
+		/// gems; the receiver hears of it by the same reply. Refused when the receiver is not a member
+		/// of the giver's alliance or the giver has too few gems.
+		/// </summary>
+		private CsInfo unionSendGift(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqUnionSendGift r = req.req_union_send_gift;
+			DBUnionData u = allianceOf(p);
+			Dictionary<string, string> goods = r == null ? null : Conf.Row("conf_goods_c", "Conf_Goods", "id", r.item_id);
+			Player to = r == null ? null : _world.FindPlayer(r.user);
+			if (u == null || goods == null || to == null || _world.FindMember(u, to.Uin) == null)
+			{
+				return reply(CmdID.RspUnionSendGift, ResultCode.INVALID_REQUEST);
+			}
+			Cost cost = new Cost();
+			cost.cash = int.Parse(goods["goods_price"]);
+			if (!p.Pay(cost))
+			{
+				return reply(CmdID.RspUnionSendGift, ResultCode.NOT_ENOUGH_CASH);
+			}
+			int itemId = int.Parse(goods["goods_itemid"]);
+			to.AddItem(itemId, 1);
+			CsInfo rsp = reply(CmdID.RspUnionSendGift);
+			rsp.rsp_union_send_gift = new CmdRspUnionSendGift();
+			rsp.rsp_union_send_gift.from_id = p.Uin;
+			rsp.rsp_union_send_gift.cash = p.BaseInfo.cash;
+			rsp.rsp_union_send_gift.recive_id = to.Uin;
+			rsp.rsp_union_send_gift.item_id = itemId;
+			if (to != p)
+			{
+				notice(to.Uin, rsp);
+			}
+			return rsp;
+		}
+
+		/// <summary>
+		/// Moves resources from the player's city to a member's; the reply carries the giver's
+		/// resources. Refused when the receiver is not a member of the giver's alliance or the giver
+		/// lacks them.
+		/// </summary>
+		private CsInfo unionSourceHelp(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqUnionSourceHelp r = req.ext_info != null ? req.ext_info.req_union_source_help : null;
+			DBUnionData u = allianceOf(p);
+			Player to = r == null ? null : _world.FindPlayer(r.help_user);
+			if (u == null || to == null || _world.FindMember(u, to.Uin) == null || r.source1 < 0 || r.source2 < 0 || r.source3 < 0 || r.source4 < 0 || r.source5 < 0)
+			{
+				return reply(CmdID.RspUnionSourceHelp, ResultCode.INVALID_REQUEST);
+			}
+			Cost cost = new Cost();
+			cost.source1 = (ulong)r.source1;
+			cost.source2 = (ulong)r.source2;
+			cost.source3 = (ulong)r.source3;
+			cost.source4 = (ulong)r.source4;
+			cost.source5 = (ulong)r.source5;
+			if (!p.Pay(cost))
+			{
+				return reply(CmdID.RspUnionSourceHelp, ResultCode.NOT_ENOUGH_RESOURCES);
+			}
+			to.Give(cost);
+			CsInfo rsp = reply(CmdID.RspUnionSourceHelp);
+			rsp.ext_info = new CsExtInfo();
+			rsp.ext_info.rsp_union_source_help = new CmdRspUnionSourceHelp();
+			rsp.ext_info.rsp_union_source_help.source_change_info = sources(p);
+			return rsp;
+		}
+
+		/// <summary>
+		/// Posts the player's request for help with a timer (type and id as the client names it) on
+		/// the alliance's help list; every member hears of it.
+		/// </summary>
+		private CsInfo unionNeedSpeed(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqUnionNeedSpeed r = req.req_union_need_speed;
+			DBUnionData u = allianceOf(p);
+			if (u == null || r == null)
+			{
+				return reply(CmdID.RspUnionSpeedListChange, ResultCode.INVALID_REQUEST);
+			}
+			UnionHelpInfo help = _world.AddHelp(u, p, r.type, r.id, HELP_MAX);
+			noticeMembers(u, () => helpChange(help, HELP_SET));
+			return null;
+		}
+
+		/// <summary>
+		/// The player helps each listed request of its alliance once (its own and full ones are
+		/// passed over); a request helped by its most members leaves the list. Every member hears of
+		/// each change.
+		/// </summary>
+		private CsInfo unionSpeed(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqUnionSpeed r = req.req_union_speed;
+			DBUnionData u = allianceOf(p);
+			if (u == null || r == null)
+			{
+				return reply(CmdID.RspUnionSpeedListChange, ResultCode.INVALID_REQUEST);
+			}
+			foreach (CSUnionSpeedInfo one in r.union_help_inst_list)
+			{
+				UnionHelpInfo help = _world.Help(u, p, one.help_inst);
+				if (help != null)
+				{
+					int type = help.uin_list.Count >= help.max_num ? HELP_REMOVED : HELP_SET;
+					noticeMembers(u, () => helpChange(help, type));
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// A RspUnionSpeedListChange of one help request.
+		/// </summary>
+		private static CsInfo helpChange(UnionHelpInfo help, int type)
+		{
+			CsInfo info = reply(CmdID.RspUnionSpeedListChange);
+			info.rsp_union_speed_list_change = new CmdRspUnionSpeedListChange();
+			UnionSpeedChangeInfo change = new UnionSpeedChangeInfo();
+			change.type = type;
+			change.helpInfo = ProtoBuf.Serializer.DeepClone(help);
+			info.rsp_union_speed_list_change.change_info_list.Add(change);
+			return info;
+		}
+
+		/// <summary>
+		/// The message board of an alliance, oldest first.
+		/// </summary>
+		private CsInfo getUnionComment(FrameConnection c, CsInfo req)
+		{
+			CmdReqGetUnionComment r = req.ext_info != null ? req.ext_info.req_get_union_comment : null;
+			DBUnionData u = r == null ? null : _world.FindAlliance(r.union_id);
+			if (u == null)
+			{
+				return reply(CmdID.RspGetUnionComment, ResultCode.INVALID_REQUEST);
+			}
+			CsInfo rsp = reply(CmdID.RspGetUnionComment);
+			rsp.ext_info = new CsExtInfo();
+			rsp.ext_info.rsp_get_union_comment = new CmdRspGetUnionComment();
+			rsp.ext_info.rsp_get_union_comment.union_id = u.union_id;
+			rsp.ext_info.rsp_get_union_comment.union_speak_info.AddRange(_world.Comments(u));
+			return rsp;
+		}
+
+		/// <summary>
+		/// Posts the player's message on an alliance's board, signed with its own alliance.
+		/// </summary>
+		private CsInfo sendUnionComment(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqSendUnionComment r = req.ext_info != null ? req.ext_info.req_send_union_comment : null;
+			DBUnionData to = r == null ? null : _world.FindAlliance(r.to_union_id);
+			if (p == null || to == null || string.IsNullOrEmpty(r.content))
+			{
+				return reply(CmdID.RspSendUnionComment, ResultCode.INVALID_REQUEST);
+			}
+			UnionSpeakInfo said = _world.AddComment(to, p, allianceOf(p), r.content);
+			CsInfo rsp = reply(CmdID.RspSendUnionComment);
+			rsp.ext_info = new CsExtInfo();
+			rsp.ext_info.rsp_send_union_comment = new CmdRspSendUnionComment();
+			rsp.ext_info.rsp_send_union_comment.union_speak_info = said;
+			return rsp;
+		}
+
+		/// <summary>
+		/// Mutes, or unmutes if already muted, a player (type 2) or an alliance (type 1) in the
+		/// player's alliance's chat.
+		/// </summary>
+		private CsInfo refuseSpeak(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqRefuseSpeak r = req.req_refuse_speak;
+			DBUnionData u = allianceOf(p);
+			if (u == null || r == null)
+			{
+				return reply(CmdID.RspRefuseSpeak, ResultCode.INVALID_REQUEST);
+			}
+			_world.ToggleMute(u, r.type, r.id);
+			CsInfo rsp = reply(CmdID.RspRefuseSpeak);
+			rsp.rsp_refuse_speak = new CmdRspRefuseSpeak();
+			rsp.rsp_refuse_speak.type = r.type;
+			rsp.rsp_refuse_speak.id = r.id;
+			return rsp;
+		}
+	}
+}

@@ -1,0 +1,437 @@
+using System.Collections.Generic;
+using data;
+using GameServer;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// The alliance activity jobs (#74-#86 of notes/JOBS.md), done as the player does them. Each test
+/// puts the guest in an alliance of its own if it is in none (through the game's create request)
+/// and has new members join it through their own sessions.
+/// </summary>
+public class AllianceActivityTests : System.IDisposable
+{
+	// Whether the test made the guest's alliance (Mine).
+	bool _made;
+
+	// The windows a test opened are closed after it, and an alliance it made is disbanded, as the
+	// tests of other areas don't expect them.
+	public void Dispose()
+	{
+		CloseAll();
+		if (_made && LoginService.Instance.loginInfo.union_data != null)
+		{
+			ALManageService.instance.reqCancelUnion();
+			Game.Until(() => LoginService.Instance.loginInfo.union_data == null);
+			CloseAll();
+		}
+	}
+
+	[Fact]
+	public void Job74_SendAGiftItemToAMember()
+	{
+		DBUnionData mine = Mine();
+		Player member = Member(mine);
+		Game.Server.Grant(Game.Me.Uin, new Cost { cash = 5000 });
+		int cash = Game.Me.BaseInfo.cash;
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.cash == cash);
+
+		Row(member).GetComponent<AllianceMemberViewSubRender>().OnBtnClick();
+		Game.View<AllianceMemberSelectView>("AllianceMemberSelectView(Clone)").OnGiftBtnClick();
+		AllianceMemberGiftView gifts = Game.View<AllianceMemberGiftView>("AllianceMemberGiftView(Clone)");
+		SimpleVList list = gifts.GetTUI<SimpleVList>("LayOut/Panel/Mask/List");
+		Game.Until(() => list.getRender(1) != null);
+		Game.Frames(0.1);
+		Assert.Equal(LM.getText("AllianceMemberGiftView@Text_Info", member.BaseInfo.user_name), gifts.GetTText("LayOut/Panel_Info/Text_Info").text);
+		AllianceMemberGiftRender row = list.getRender(1).GetComponent<AllianceMemberGiftRender>();
+		ShopItemVO gift = (ShopItemVO)row.data;
+		Assert.Equal(gift.pItemVO.strName, row.GetTText("Text_Name").text);
+		row.OnBuyBtnClick();
+
+		Assert.Equal(LM.getText("com@AllianceSendGiftSuccess"), Game.Hint());
+		Assert.Equal(1, member.ItemCount(gift.pItemVO.nID));
+		Assert.Equal(cash - gift.nPrice, Game.Me.BaseInfo.cash);
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.cash == cash - gift.nPrice);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	[Fact]
+	public void Job75_SendResourcesToAMember()
+	{
+		DBUnionData mine = Mine();
+		Player member = Member(mine);
+		Player me = Game.Me;
+		Game.Server.Grant(me.Uin, new Cost { source1 = 5000, source2 = 5000 });
+		ulong food = me.BaseInfo.source1, wood = me.BaseInfo.source2;
+		ulong theirFood = member.BaseInfo.source1, theirWood = member.BaseInfo.source2;
+		int marketClass = ParamConfProxy.instance.GetIntParam("market_class");
+
+		Main().OnResourceHelpBtnClick();
+		AllianceResourceHelpViewSubRender row = null;
+		AllianceResourceHelpView members = Game.View<AllianceResourceHelpView>("AllianceResourceHelpView(Clone)");
+		Game.Until(() => (row = System.Array.Find(members.GetComponentsInChildren<AllianceResourceHelpViewSubRender>(), r => r.data != null && ((DBUnionUser)r.data).user_id == member.Uin)) != null);
+		if (BuildingService.instance.getBuildingListByType(marketClass).Count == 0)
+		{
+			// With no market built nothing can be sent; a market is then put in the city and the game
+			// reads its plot again.
+			row.OnHelpBtnClick();
+			Assert.Equal(LM.getText("com@youNeedBuild:", LM.getText("MarketView@nameTxt")), Game.Ok());
+			Assert.Null(GameObject.Find("AllianceResourceHelpSelectView(Clone)"));
+			int pos = Build(me, marketClass);
+			BuildingService.instance.reqGetBuilding(pos);
+			Game.Until(() => BuildingService.instance.getBuildingListByType(marketClass).Count == 1);
+			Game.Hint();
+		}
+		row.OnHelpBtnClick();
+		AllianceResourceHelpSelectView send = Game.View<AllianceResourceHelpSelectView>("AllianceResourceHelpSelectView(Clone)");
+		Game.Frames(0.1);
+		Button go = send.GetTButton("Panel/Panel/Button");
+		Assert.False(go.interactable);
+		Slide(send, 0, 3000);
+		Slide(send, 1, 2000);
+		Assert.True(go.interactable);
+		Assert.Equal("2000", send.GetTInputField("Panel/Panel_ResSelect2/InputField").text);
+		send.OnHelpBtnClick();
+
+		Assert.Equal(LM.getText("com@AllianceResourceHelpSuccess"), Game.Hint());
+		Assert.Equal(food - 3000, me.BaseInfo.source1);
+		Assert.Equal(wood - 2000, me.BaseInfo.source2);
+		Assert.Equal(theirFood + 3000, member.BaseInfo.source1);
+		Assert.Equal(theirWood + 2000, member.BaseInfo.source2);
+		InputField woodInput = send.GetTInputField("Panel/Panel_ResSelect2/InputField");
+		Game.Until(() => UserResourceUtil.GetResourceValue(1) == food - 3000 && woodInput.text == "0");
+		Assert.Empty(Game.Exceptions);
+	}
+
+	[Fact]
+	public void Job76_AskTheAllianceToHelpATimer()
+	{
+		DBUnionData mine = Mine();
+		Player me = Game.Me;
+		const int ACADEMY = 21, TEC = 6030;
+		if (BuildingService.instance.getBuildingListByType(ACADEMY).Count == 0)
+		{
+			BuildingService.instance.reqGetBuilding(Build(me, ACADEMY));
+			Game.Until(() => BuildingService.instance.getBuildingListByType(ACADEMY).Count == 1);
+			Game.Hint();
+		}
+		Game.Server.Grant(me.Uin, new Cost { source1 = 5000, source2 = 5000, source3 = 5000, source4 = 5000 });
+		// A short research, unless one is on, started as the academy's research button starts it.
+		if (!ProgressService.instance.getProgressList().Exists(p => p.type == ProgressType.ReseacheProgress))
+		{
+			lock (Game.Server.World)
+			{
+				// A research the game no longer shows (its time up) leaves the world's timers.
+				foreach (ProgressInfo old in me.UserData.progress_info.progress_info.FindAll(p => p.type == ProgressType.ReseacheProgress))
+				{
+					me.EndTimer(old.progress_inst);
+				}
+			}
+			SocketWrapper.Instance.SendData(new CsInfo { cmd = CmdID.ReqReseach, req_reseach = new CmdReqReseach { id = TEC, use_time = 4 } });
+		}
+		ProgressInfo research = null;
+		Game.Until(() => (research = ProgressService.instance.getProgressList().Find(p => p.type == ProgressType.ReseacheProgress)) != null);
+
+		Game.Frames(0.1);
+		Game.Plot(BuildingService.instance.getBuildingListByType(ACADEMY)[0].baseInfo.pos).building.onClick();
+		AcademyView academy = Game.View<AcademyView>("AcademyView(Clone)");
+		Game.Frames(0.1);
+		academy.acc();
+		Assert.Equal(LM.getText("com@sentHelpRequire"), Game.Hint());
+		UnionHelpInfo help = mine.help_list.Find(h => h.uin == me.Uin && h.type == 2);
+		Assert.Equal(research.param, help.id.ToString());
+		Assert.True(new TecVO(TecConfProxy.instance.getTecAdvancedVOByID(help.id)).haveSendHelp);
+		Game.Until(() => !ProgressService.instance.getProgressList().Exists(p => p.type == ProgressType.ReseacheProgress), 20);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	[Fact]
+	public void Job77_HelpMembersTimers()
+	{
+		DBUnionData mine = Mine();
+		Player builder = Member(mine);
+		Player scholar = Member(mine);
+		int waiting = AllianceHelpService.instance.needHelpNumWithoutSelf;
+		As(builder.Uin, new CsInfo { cmd = CmdID.ReqUnionNeedSpeed, req_union_need_speed = new CmdReqUnionNeedSpeed { type = 3, id = 7 } });
+		As(scholar.Uin, new CsInfo { cmd = CmdID.ReqUnionNeedSpeed, req_union_need_speed = new CmdReqUnionNeedSpeed { type = 2, id = 1990 } });
+		Game.Until(() => AllianceHelpService.instance.needHelpNumWithoutSelf == waiting + 2);
+
+		Main().OnHelpBtnClick();
+		AllianceHelpView help = Game.View<AllianceHelpView>("AllianceHelpView(Clone)");
+		Game.Until(() => HelpRow(help, builder) != null && HelpRow(help, scholar) != null);
+		AllianceHelpRender first = HelpRow(help, builder);
+		Game.Until(() => first.GetTText("nameTxt").text == builder.BaseInfo.user_name);
+		Assert.Equal("0/5", first.GetTText("numTxt").text);
+		first.help();
+		Assert.Equal(LM.getText("com@helpSucess"), Game.Hint());
+		Game.Until(() => HelpRow(help, builder) == null && HelpRow(help, scholar) != null);
+		Assert.Contains(Game.Me.Uin, mine.help_list.Find(h => h.uin == builder.Uin).uin_list);
+
+		help.helpAll();
+		Assert.Equal(LM.getText("com@helpSucess"), Game.Hint());
+		Game.Until(() => HelpRow(help, scholar) == null);
+		Assert.Contains(Game.Me.Uin, mine.help_list.Find(h => h.uin == scholar.Uin).uin_list);
+		Assert.False(help.GetTButton("bottom/helpAllBtn").interactable);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	[Fact]
+	public void Job81_PostOnAndReadTheMessageBoard()
+	{
+		DBUnionData mine = Mine();
+		Player visitor = Game.Server.World.CreatePlayer("visitor" + Game.Server.World.Players.Count, "", 0);
+		Game.Server.World.AddComment(mine, visitor, null, "Hello neighbours");
+		int count = Game.Server.World.Comments(mine).Count;
+
+		Main().OnReviewBtnClick();
+		AllianceReviewView board = Game.View<AllianceReviewView>("AllianceReviewView(Clone)");
+		SimpleVList list = board.GetTUI<SimpleVList>("Panel/Mask/List");
+		Game.Until(() => list.getRender(count - 1) != null);
+		Game.Frames(0.1);
+		ARender last = list.getRender(count - 1).GetComponent<ARender>();
+		Assert.Equal(visitor.BaseInfo.user_name, last.GetTText("Text_Name").text);
+		Assert.Equal("Hello neighbours", last.GetTText("Text_Desc").text);
+
+		board.OnReviewBtnClick();
+		AllianceReviewSendView send = Game.View<AllianceReviewSendView>("AllianceReviewSendView(Clone)");
+		Game.Fill(send, "Panel/InputField", "Welcome, all");
+		send.OnTextChange();
+		Assert.Equal("12/150", send.GetTText("Panel/Text").text);
+		send.OnReviewBtnClick();
+		Game.Until(() => list.getRender(count) != null);
+		Game.Frames(0.1);
+		ARender mineRow = list.getRender(0).GetComponent<ARender>();
+		Assert.Equal("(" + mine.union_nick + ")" + mine.union_name, mineRow.GetTText("Text_Name").text);
+		Assert.Equal("Welcome, all", mineRow.GetTText("Text_Desc").text);
+		UnionSpeakInfo said = Game.Server.World.Comments(mine)[count];
+		Assert.Equal(Game.Me.Uin, said.user_id);
+		Assert.Equal("Welcome, all", said.desc);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	[Fact]
+	public void Job83_MuteAPlayerAndAnAllianceInChat()
+	{
+		DBUnionData mine = Mine();
+		Player loud = Game.Server.World.CreatePlayer("loud" + Game.Server.World.Players.Count, "", 0);
+		DBUnionData rowdy = Game.Server.World.CreateAlliance(loud, "Rowdy" + loud.Uin, "R" + (loud.Uin % 100).ToString("00"));
+
+		// Nothing in the game opens this window: it is made the way its own create() makes it.
+		AllianceBanView ban = AllianceBanView.create();
+		Game.Frames(0.1);
+		InputField input = ban.GetTInputField("search/InputField");
+		input.text = "ab";
+		ban.checkInput();
+		Assert.False(ban.GetTButton("search/Button").interactable);
+		input.text = loud.BaseInfo.user_name;
+		ban.checkInput();
+		Assert.True(ban.GetTButton("search/Button").interactable);
+		ban.search();
+		SimpleVList list = ban.GetTUI<SimpleVList>("mask/list");
+		Game.Until(() => list.getRender(0) != null);
+		Game.Frames(0.1);
+		BanUserRender row = list.getRender(0).GetComponent<BanUserRender>();
+		Assert.Equal(loud.BaseInfo.user_name, row.GetTText("nameTxt").text);
+		Assert.Equal(LM.getText("com@ban"), row.GetTText("banBtn/Text").text);
+		row.ban();
+
+		Game.Until(() => LoginService.Instance.loginInfo.union_data.refuse_member.Contains(loud.Uin));
+		Assert.Contains(loud.Uin, mine.refuse_member);
+		Game.Until(() => list.getRender(0) == null);
+
+		ban.transform.Find("SimpleTab").GetComponent<SimpleTab>().onBtnClick(1);
+		Game.Frames(0.1);
+		input.text = rowdy.union_name;
+		ban.search();
+		Game.Until(() => list.getRender(0) != null);
+		Game.Frames(0.1);
+		BanAllianceRender alliance = list.getRender(0).GetComponent<BanAllianceRender>();
+		Assert.Equal(rowdy.union_name, alliance.GetTText("nameTxt").text);
+		alliance.ban();
+		Game.Until(() => LoginService.Instance.loginInfo.union_data.refuse_union.Contains(rowdy.union_id));
+		Assert.Contains(rowdy.union_id, mine.refuse_union);
+		Game.Until(() => list.getRender(0) == null);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	[Fact]
+	public void Job84_MailAllMembers()
+	{
+		DBUnionData mine = Mine();
+		Player member = Member(mine);
+		int mails = member.Mails.Count;
+
+		Main().OnSendALLBtnClick();
+		SendMailView view = Game.View<SendMailView>("SendMailView(Clone)");
+		SendMailPanel panel = view.GetTUI<SendMailPanel>("SendMailPanel");
+		Game.Frames(0.1);
+		Game.Fill(panel, "Panel_Title/InputField", "Rally");
+		Game.Fill(panel, "Panel_Message/Panel_Message/InputField", "Meet at the gate");
+		panel.OnSendBtnClick();
+		Game.Until(() => view == null);
+		Assert.Equal(mails + 1, member.Mails.Count);
+		Mail got = member.Mails[mails];
+		Assert.Equal(Game.Me.Uin, got.Info.from_uin);
+		Assert.Equal(new[] { "Rally", "Meet at the gate" }, got.Info.param);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	[Fact]
+	public void Job85_ReadTheMemberList()
+	{
+		DBUnionData mine = Mine();
+		Player member = Member(mine);
+		AllianceMainView main = Main();
+		Game.Frames(0.1);
+		Assert.Equal(mine.user_list.Count.ToString(), main.GetTText("Panel/Panel_Info/Text_MemberNum").text);
+
+		main.OnMemberBtnClick();
+		Text name = Row(member).GetTText("Text_Name");
+		Game.Until(() => name.text == member.BaseInfo.user_name);
+		ARender rank = Row(member).transform.parent.GetComponentInParent<AllianceMemberViewRender>();
+		Assert.Equal(LM.getText("AllianceAuthorityChangeView@Text_" + World.MEMBER_LEVEL), rank.GetTText("Panel_Head/Text").text);
+		Assert.False(Row(Game.Server.World.FindPlayer(LoginService.Instance.userID)).transform.Find("Button").gameObject.activeSelf);
+		Assert.True(Row(member).transform.Find("Button").gameObject.activeSelf);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// The row of the help window that asks for the player's help, null if none.
+	static AllianceHelpRender HelpRow(AllianceHelpView help, Player p)
+	{
+		return System.Array.Find(help.transform.Find("mask/list").GetComponentsInChildren<AllianceHelpRender>(), r => r.data != null && ((UnionHelpInfo)r.data).uin == p.Uin);
+	}
+
+	// Moves resource slider i of the send window to value, as the player drags it.
+	static void Slide(AllianceResourceHelpSelectView send, int i, float value)
+	{
+		send.GetTUI<Slider>("Panel/Panel_ResSelect" + (i + 1) + "/Slider").value = value;
+		send.OnResourceSliderChange(i);
+	}
+
+	// Puts a building of class buildClass (level 1) into the player's city in the server's world
+	// on a free plot inside the walls; returns the plot.
+	static int Build(Player p, int buildClass)
+	{
+		lock (Game.Server.World)
+		{
+			DBBuilding city = p.UserData.building_info;
+			BuildingBaseInfo b = new BuildingBaseInfo();
+			b.inst = ++city.base_inst;
+			b.type = buildClass;
+			b.level = 1;
+			b.pos = 26;
+			while (city.building_list.Exists(i => i.pos == b.pos))
+			{
+				b.pos++;
+			}
+			city.building_list.Add(b);
+			return b.pos;
+		}
+	}
+
+	// The guest's alliance as the world holds it: the one it is in, else a new one of its own made
+	// through the game's create request (#63). Closes the windows of earlier tests.
+	DBUnionData Mine()
+	{
+		Game.Boot();
+		Game.Exceptions.Clear();
+		CloseAll();
+		if (LoginService.Instance.loginInfo.union_data == null)
+		{
+			int n = Game.Server.World.Players.Count;
+			bool first = !LoginService.Instance.haveUnionBefore;
+			_made = true;
+			AllianceCreateAndJoinService.instance.reqCreateAlliance("Bears" + n, "B" + (n % 100).ToString("00"), 0, 1, "");
+			Game.Ok();
+			if (first)
+			{
+				Game.Hint();
+			}
+			CloseAll();
+		}
+		return Game.Server.World.FindAlliance(Game.Me.UnionId);
+	}
+
+	// A new player joins the alliance through its own session (the alliance made free to join for
+	// it); the guest hears of it as the game does.
+	static Player Member(DBUnionData union)
+	{
+		Player p = Game.Server.World.CreatePlayer("ally" + Game.Server.World.Players.Count, "", 0);
+		int open = union.open_flag;
+		union.open_flag = 1;
+		As(p.Uin, new CsInfo { cmd = CmdID.ReqJoinUnion, req_join_union = new CmdReqJoinUnion { union_id = union.union_id } });
+		union.open_flag = open;
+		Game.Until(() => AllianceCreateAndJoinService.instance.getIsAllianceMember(p.Uin));
+		return p;
+	}
+
+	// The alliance's main window, opened by the alliance button of the bottom menu.
+	static AllianceMainView Main()
+	{
+		GameObject.Find("BottomMenuView").GetComponent<BottomMenuView>().onAlliance();
+		return Game.View<AllianceMainView>("AllianceMainView(Clone)");
+	}
+
+	// The player's row in the member window (opened from the main window if not open).
+	static ARender Row(Player p)
+	{
+		if (GameObject.Find("AllianceMemberView(Clone)") == null)
+		{
+			Main().OnMemberBtnClick();
+		}
+		SimpleVList levels = Game.View<AllianceMemberView>("AllianceMemberView(Clone)").GetTUI<SimpleVList>("Panel/Mask/List");
+		AllianceMemberViewSubRender row = null;
+		Game.Until(() => (row = System.Array.Find(levels.GetComponentsInChildren<AllianceMemberViewSubRender>(), r => r.data != null && ((DBUnionUser)r.data).user_id == p.Uin)) != null);
+		return row;
+	}
+
+	// The windows of these jobs, closed one by one before a test opens its own.
+	static readonly string[] WINDOWS = { "AllianceMainView", "AllianceMemberView", "AllianceMemberSelectView",
+		"AllianceMemberGiftView", "AllianceResourceHelpView", "AllianceResourceHelpSelectView", "AllianceHelpView",
+		"AllianceReviewView", "AllianceReviewSendView", "AllianceBanView", "SendMailView", "AcademyView", "Alert", "GameHint" };
+
+	static void CloseAll()
+	{
+		Game.Until(() =>
+		{
+			bool none = true;
+			foreach (string name in WINDOWS)
+			{
+				GameObject go = GameObject.Find(name + "(Clone)");
+				if (go != null)
+				{
+					Object.Destroy(go);
+					none = false;
+				}
+			}
+			return none;
+		});
+	}
+
+	// Another player's own session (a second login on the game port) sends req; returns the first
+	// message it then gets.
+	static CsInfo As(int uin, CsInfo req)
+	{
+		Player p = Game.Server.World.FindPlayer(uin);
+		JFSocket<CsInfo> socket = new JFSocket<CsInfo>();
+		List<CsInfo> got = new List<CsInfo>();
+		socket.OnSeverMsg += (info, head) => { lock (got) { got.Add(info); } };
+		socket.Connect("127.0.0.1", GameConfig.PORT);
+		Game.Until(() => socket.isConnected);
+		Send(socket, new CsInfo { cmd = CmdID.ReqNewLogin, req_login = new CmdReqLogin { user_name = p.LoginName, password = p.Password } });
+		Game.Until(() => { lock (got) { return got.Count >= 1; } });
+		req.id = uin;
+		Send(socket, req);
+		Game.Until(() => { lock (got) { return got.Count >= 2; } });
+		socket.Closed();
+		return got[1];
+	}
+
+	static void Send(JFSocket<CsInfo> socket, CsInfo req)
+	{
+		System.IO.MemoryStream stream = new System.IO.MemoryStream();
+		ProtoBuf.Serializer.Serialize(stream, req);
+		socket.SendMessage(stream, new HeadStruct { frame_command = (uint)req.cmd });
+	}
+}
