@@ -371,7 +371,7 @@ public class BuildingTests
 		for (int placeID = 1; placeID <= 40; placeID++)
 		{
 			BuildingArea plot = Game.Plot(placeID);
-			if (plot.isOutside && plot.building == null && BuildingService.instance.getBuildingBaseInfoByPos(placeID) == null)
+			if (plot.isOutside && !plot.haveMonster && plot.building == null && BuildingService.instance.getBuildingBaseInfoByPos(placeID) == null)
 			{
 				return plot;
 			}
