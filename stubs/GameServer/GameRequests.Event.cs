@@ -159,33 +159,11 @@ namespace GameServer
 			return rsp;
 		}
 
-		/// <summary>
-		/// Gives the awards to the player: items, gems and resources (AwardType.AWARD_SOURCE: id is
-		/// the resource 1-5, param the amount); the other kinds are only shown.
-		/// </summary>
 		private static void award(Player p, List<AwardInfo> awards)
 		{
 			foreach (AwardInfo a in awards)
 			{
-				Cost cost = new Cost();
-				if (a.type == AwardType.AWARD_ITEM)
-				{
-					p.AddItem(a.id, a.param);
-				}
-				else if (a.type == AwardType.AWARD_CASH)
-				{
-					cost.cash = a.param;
-				}
-				else if (a.type == AwardType.AWARD_SOURCE)
-				{
-					ulong n = (ulong)a.param;
-					cost.source1 = a.id == 1 ? n : 0;
-					cost.source2 = a.id == 2 ? n : 0;
-					cost.source3 = a.id == 3 ? n : 0;
-					cost.source4 = a.id == 4 ? n : 0;
-					cost.source5 = a.id == 5 ? n : 0;
-				}
-				p.Give(cost);
+				giveAward(p, a);
 			}
 		}
 

@@ -341,8 +341,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Keeps an award in the world where the world holds such things (bag items, gems, the forge's
-		/// cores, parts, gems and materials); other kinds are only told to the client.
+		/// Keeps an award in the world where the world holds such things (bag items, gems, resources, the
+		/// forge's cores, parts, gems and materials); other kinds are only told to the client.
 		/// </summary>
 		private static void giveAward(Player p, AwardInfo award)
 		{
@@ -353,6 +353,12 @@ namespace GameServer
 			else if (award.type == AwardType.AWARD_CASH)
 			{
 				p.BaseInfo.cash += award.param;
+			}
+			else if (award.type == AwardType.AWARD_SOURCE)
+			{
+				// id is the resource (1-5), param the amount.
+				ulong n = (ulong)award.param;
+				p.Give(new Cost { source1 = award.id == 1 ? n : 0, source2 = award.id == 2 ? n : 0, source3 = award.id == 3 ? n : 0, source4 = award.id == 4 ? n : 0, source5 = award.id == 5 ? n : 0 });
 			}
 			else if (award.type == AwardType.AWARD_COREPARTS)
 			{

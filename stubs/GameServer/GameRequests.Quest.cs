@@ -255,24 +255,10 @@ namespace GameServer
 					m.vip_mission.vip_count += q.level * VIP_SCORE;
 				}
 			}
-			Cost gain = new Cost();
 			foreach (AwardInfo a in awards)
 			{
-				if (a.type == AwardType.AWARD_ITEM)
-				{
-					p.AddItem(a.id, a.param);
-				}
-				else if (a.type == AwardType.AWARD_SOURCE)
-				{
-					ulong n = (ulong)a.param;
-					gain.source1 += a.id == 1 ? n : 0;
-					gain.source2 += a.id == 2 ? n : 0;
-					gain.source3 += a.id == 3 ? n : 0;
-					gain.source4 += a.id == 4 ? n : 0;
-					gain.source5 += a.id == 5 ? n : 0;
-				}
+				giveAward(p, a);
 			}
-			p.Give(gain);
 			rsp.rsp_mission_gift.source_change_info = sources(p);
 			if (m.vip_mission != null)
 			{
