@@ -5,7 +5,8 @@
 public enum SendTroopReasoinEnum
 {
 	NONE,
-	ARMY_ACTION,
+	// A plain march (attack, scout, gather, camp) is the default reason, which the troop screen reads as NONE.
+	ARMY_ACTION = NONE,
 	REINFORCE,
 	REINFORCE_MIRACLE,
 	MASS_SUPPORT,

@@ -206,9 +206,9 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A march of any action type: the troops (and hero) leave the city, reach the target after
-		/// MARCH_SECONDS, turn back and are home MARCH_SECONDS later. Nothing happens at the target;
-		/// each step is told by RspArmyInfoChange (the client has no reply for the request).
+		/// A march of any action type: the troops (and hero) leave the city and reach the target after
+		/// MARCH_SECONDS, where arrive (GameRequests.World.cs) does what the action does and sends them
+		/// home; each step is told by RspArmyInfoChange (the client has no reply for the request).
 		/// Refused when the city lacks the troops sent.
 		/// </summary>
 		private CsInfo armyAction(FrameConnection c, CsInfo req)
@@ -228,13 +228,7 @@ namespace GameServer
 			show.union_id = p.UnionId;
 			armies.out_army.Add(army);
 			march(p, army, MARCH_OUT);
-			later(MARCH_SECONDS, () => march(p, army, MARCH_BACK));
-			later(2 * MARCH_SECONDS, () =>
-			{
-				armies.out_army.Remove(army);
-				p.ReturnTroops(army.army_desc);
-				march(p, army, 0);
-			});
+			later(MARCH_SECONDS, () => arrive(p, army));
 			return null;
 		}
 
@@ -258,6 +252,7 @@ namespace GameServer
 			timer.totaltime = (uint)army.show_info.total_time;
 			n.ext_info.rsp_army_info_change.progress_info.Add(timer);
 			notice(p.Uin, n);
+			onMap(p, army);
 		}
 
 		/// <summary>

@@ -521,8 +521,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The cities standing in the asked zones (zone = (y / 32) * 16 + x / 32 within kingdom k);
-		/// the world has no other map objects yet.
+		/// The cities standing in the asked zones (zone = (y / 32) * 16 + x / 32 within kingdom k),
+		/// and the world's other map objects there (GameRequests.World.cs).
 		/// </summary>
 		private CsInfo mapInfo(CsInfo req)
 		{
@@ -545,6 +545,7 @@ namespace GameServer
 					}
 				}
 			}
+			mapObjects(req.req_mapinfo, rsp.rsp_mapinfo);
 			return rsp;
 		}
 
@@ -561,6 +562,7 @@ namespace GameServer
 			node.level = b.level;
 			node.base_k = b.base_k;
 			node.union_id = p.UnionId;
+			node.prison_hero.AddRange(p.UserData.prision.hero_list_.ConvertAll(h => h.user));
 			return node;
 		}
 

@@ -3,7 +3,7 @@
 // placeholder gets its null serialized fields filled (a component or GameObject as a placeholder child named
 // after the field, an asset as a blank asset; a type already on the chain above stays null; as Unity's loading
 // leaves them, null arrays and lists become empty, strings "" and serializable classes new; arrays of art
-// hold blank assets).
+// hold blank assets, lists of art too).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -49,7 +49,13 @@ namespace UnityEngine {
 				}
 				if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) {
 					if (value == null) {
-						field.SetValue(component, Activator.CreateInstance(type));
+						value = Activator.CreateInstance(type);
+						field.SetValue(component, value);
+					}
+					if (((System.Collections.IList)value).Count == 0) {
+						foreach (object blank in BlankArray(type.GetGenericArguments()[0], field.Name)) {
+							((System.Collections.IList)value).Add(blank);
+						}
 					}
 					continue;
 				}

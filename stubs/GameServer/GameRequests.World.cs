@@ -1,0 +1,454 @@
+// Stand-in for the game's server: the answers of the world-map and battle jobs, and what a march
+// (GameRequests.Hero.cs) does at its target.
+using System.Collections.Generic;
+using data;
+
+namespace GameServer
+{
+	internal partial class GameRequests
+	{
+		/// <summary>
+		/// Seconds an army gathers on a resource tile before it turns home with its load.
+		/// </summary>
+		public const int GATHER_SECONDS = 5;
+		/// <summary>
+		/// What a gathering army brings home.
+		/// </summary>
+		public const int GATHER_LOAD = 1000;
+		// The march actions (ArmyActionType) that do something at their target.
+		private const int SPY_ACTION = 1;
+		private const int ATTACK_ACTION = 2;
+		private const int GATHER_ACTION = 3;
+		private const int CAMP_ACTION = 5;
+		private const int MONSTER_ACTION = 12;
+		// Report rows of conf_message_c: an attack won, a defence lost, scouting report, scouted,
+		// gathering report, monster slain.
+		private const int ATTACK_REPORT = 11;
+		private const int DEFENCE_REPORT = 14;
+		private const int SPY_REPORT = 22;
+		private const int SPIED_REPORT = 21;
+		private const int GATHER_REPORT = 42;
+		private const int MONSTER_REPORT = 50;
+
+		// Each army's current leg (out, staying, back): a step planned for a leg the army has left
+		// (it was recalled) is dropped.
+		private readonly Dictionary<ArmyInfo, int> _legs = new Dictionary<ArmyInfo, int>();
+
+		partial void addWorldAnswers()
+		{
+			_answers[CmdID.ReqBigMap] = bigMap;
+			_answers[CmdID.ReqBack] = back;
+			_answers[CmdID.ReqAddBookmark] = addBookmark;
+			_answers[CmdID.ReqChangeBookmark] = changeBookmark;
+			_answers[CmdID.ReqDeleteBookmark] = deleteBookmark;
+			_answers[CmdID.ReqAddBookmarkCap] = addBookmarkCap;
+		}
+
+		/// <summary>
+		/// The world map: the kingdoms open to play (the players' kingdoms).
+		/// </summary>
+		private CsInfo bigMap(FrameConnection c, CsInfo req)
+		{
+			CsInfo rsp = reply(CmdID.RspBigMap);
+			rsp.rsp_bigmap = new CmdRspBigMap();
+			foreach (int k in _world.Kingdoms)
+			{
+				BigMapInfo open = new BigMapInfo();
+				open.open_k = k;
+				open.member_num = _world.PlayersIn(k);
+				rsp.rsp_bigmap.openmap.Add(open);
+			}
+			return rsp;
+		}
+
+		/// <summary>
+		/// Adds to a map reply the resource tiles, camps and monsters in the asked zones.
+		/// </summary>
+		private void mapObjects(CmdReqMapInfo req, CmdRspMapInfo rsp)
+		{
+			foreach (AreaPosition area in req.begin)
+			{
+				rsp.mapsoucenode_list.AddRange(_world.MapObjects(_world.Sources, area, ZONE_SIZE, ZONES_PER_ROW, s => s.position));
+				rsp.mapcampnode_list.AddRange(_world.MapObjects(_world.Camps, area, ZONE_SIZE, ZONES_PER_ROW, s => s.position));
+				rsp.mapmonsternode_list.AddRange(_world.MapObjects(_world.Monsters, area, ZONE_SIZE, ZONES_PER_ROW, s => s.position));
+			}
+		}
+
+		/// <summary>
+		/// Tells every online player that a resource tile, camp or monster has changed
+		/// (RspGetMapInfo pushed, client_push 1); a camp of id 0 or a monster of res_id 0 is gone.
+		/// </summary>
+		private void tileChanged(MapSouceNode source, MapCampNode camp, MapMonsterNode monster)
+		{
+			foreach (int uin in _online.Keys)
+			{
+				CsInfo n = reply(CmdID.RspGetMapInfo);
+				n.rsp_mapinfo = new CmdRspMapInfo();
+				n.rsp_mapinfo.client_push = 1;
+				if (source != null)
+				{
+					n.rsp_mapinfo.mapsoucenode_list.Add(source);
+				}
+				if (camp != null)
+				{
+					n.rsp_mapinfo.mapcampnode_list.Add(camp);
+				}
+				if (monster != null)
+				{
+					n.rsp_mapinfo.mapmonsternode_list.Add(monster);
+				}
+				notice(uin, n);
+			}
+		}
+
+		/// <summary>
+		/// A march at its target: a scout or an attack files its reports, a monster hunt its report
+		/// and the monster is gone; a gathering army stays on its tile GATHER_SECONDS, a camp until
+		/// recalled; every other march turns home at once.
+		/// </summary>
+		private void arrive(Player p, ArmyInfo army)
+		{
+			ArmyShowInfo show = army.show_info;
+			if (show.status != MARCH_OUT)
+			{
+				return;
+			}
+			Player target = _world.CityAt(show.target);
+			switch (show.type)
+			{
+				case SPY_ACTION:
+					report(p, SPY_REPORT, new MailDesc { type = 2 }, target != null ? target.BaseInfo.user_name : position(show.target));
+					if (target != null)
+					{
+						report(target, SPIED_REPORT, new MailDesc { type = 2 }, p.BaseInfo.user_name);
+					}
+					break;
+				case ATTACK_ACTION:
+					MapCampNode camp = _world.CampAt(show.target);
+					Player defender = target ?? (camp != null ? _world.FindPlayer(camp.id) : null);
+					report(p, ATTACK_REPORT, new MailDesc { type = 1 }, defender != null ? defender.BaseInfo.user_name : position(show.target));
+					if (defender != null)
+					{
+						report(defender, DEFENCE_REPORT, new MailDesc { type = 1 }, p.BaseInfo.user_name);
+					}
+					break;
+				case MONSTER_ACTION:
+					MapMonsterNode monster = _world.MonsterAt(show.target);
+					if (monster != null)
+					{
+						_world.Monsters.Remove(monster);
+						tileChanged(null, null, new MapMonsterNode { position = monster.position });
+						report(p, MONSTER_REPORT, new MailDesc { type = 4 }, monster.name);
+					}
+					break;
+				case GATHER_ACTION:
+				case CAMP_ACTION:
+					stay(p, army);
+					return;
+			}
+			turnBack(p, army);
+		}
+
+		/// <summary>
+		/// The army leaves the road for its tile (told by RspArmyInfoChange type 0 and
+		/// RspOutSourceArmyChange): a camp stands there until recalled, a gathering army turns home
+		/// after GATHER_SECONDS.
+		/// </summary>
+		private void stay(Player p, ArmyInfo army)
+		{
+			int leg = nextLeg(army);
+			OutArmySourceInfo source = new OutArmySourceInfo();
+			source.army_info = army;
+			source.begintime = (int)World.Now;
+			source.param = army.show_info.param;
+			p.UserData.army_info.out_army.Remove(army);
+			p.UserData.army_info.source_army.Add(source);
+			army.show_info.status = 0;
+			offRoad(p, army);
+			sourceChange(p, source);
+			if (army.show_info.type == CAMP_ACTION)
+			{
+				MapCampNode camp = new MapCampNode();
+				camp.position = army.show_info.target;
+				camp.id = p.Uin;
+				camp.name = p.BaseInfo.user_name;
+				camp.armyinst = army.show_info.inst_id;
+				_world.Camps.Add(camp);
+				tileChanged(null, camp, null);
+				return;
+			}
+			MapSouceNode tile = _world.SourceAt(army.show_info.target);
+			if (tile == null || tile.id != 0)
+			{
+				leave(p, source);
+				return;
+			}
+			source.getspeed = GATHER_LOAD / GATHER_SECONDS;
+			source.getnum = System.Math.Min(GATHER_LOAD, tile.leftnum);
+			tile.id = p.Uin;
+			tile.armyinst = army.show_info.inst_id;
+			tile.begintime = source.begintime;
+			tile.getspeed = source.getspeed;
+			tile.getnum = source.getnum;
+			tileChanged(tile, null, null);
+			later(GATHER_SECONDS, () =>
+			{
+				if (_legs[army] == leg)
+				{
+					leave(p, source);
+				}
+			});
+		}
+
+		/// <summary>
+		/// The army on a tile takes the road home: a camp is struck; a gathering army's load is
+		/// filed in a gathering report and given to the city when it is home.
+		/// </summary>
+		private void leave(Player p, OutArmySourceInfo source)
+		{
+			ArmyInfo army = source.army_info;
+			p.UserData.army_info.source_army.Remove(source);
+			MapCampNode camp = _world.Camps.Find(m => m.id == p.Uin && m.armyinst == army.show_info.inst_id);
+			if (camp != null)
+			{
+				_world.Camps.Remove(camp);
+				tileChanged(null, new MapCampNode { position = camp.position }, null);
+			}
+			MapSouceNode tile = _world.SourceAt(army.show_info.target);
+			if (tile != null && tile.id == p.Uin && tile.armyinst == army.show_info.inst_id)
+			{
+				source.got = System.Math.Min(source.getnum, ((int)World.Now - source.begintime) * source.getspeed);
+				tile.leftnum -= source.got;
+				tile.id = 0;
+				tile.armyinst = 0;
+				tileChanged(tile, null, null);
+			}
+			OutArmySourceInfo gone = ProtoBuf.Serializer.DeepClone(source);
+			gone.army_info.show_info.type = 0;
+			sourceChange(p, gone);
+			p.UserData.army_info.out_army.Add(army);
+			if (source.got > 0)
+			{
+				report(p, GATHER_REPORT, new MailDesc { type = 3 }, source.got.ToString());
+			}
+			turnBack(p, army, tile != null ? tile.type : 0, source.got);
+		}
+
+		/// <summary>
+		/// The march turns home and is there MARCH_SECONDS later, with load of resource type
+		/// (source1 ... source5) for the city.
+		/// </summary>
+		private void turnBack(Player p, ArmyInfo army, int type = 0, int load = 0)
+		{
+			int leg = nextLeg(army);
+			march(p, army, MARCH_BACK);
+			later(MARCH_SECONDS, () =>
+			{
+				if (_legs[army] != leg)
+				{
+					return;
+				}
+				_legs.Remove(army);
+				p.UserData.army_info.out_army.Remove(army);
+				p.ReturnTroops(army.army_desc);
+				march(p, army, 0);
+				if (load > 0)
+				{
+					Cost got = new Cost();
+					switch (type)
+					{
+						case 1: got.source1 = (ulong)load; break;
+						case 2: got.source2 = (ulong)load; break;
+						case 3: got.source3 = (ulong)load; break;
+						case 4: got.source4 = (ulong)load; break;
+						default: got.source5 = (ulong)load; break;
+					}
+					p.Give(got);
+					CsInfo city = reply(CmdID.RspCityStatusChange);
+					city.ext_info = new CsExtInfo();
+					city.ext_info.rsp_city_status_change = new CmdRspCityStatusChange();
+					city.ext_info.rsp_city_status_change.uin = p.Uin;
+					city.ext_info.rsp_city_status_change.source_change_info = sources(p);
+					notice(p.Uin, city);
+				}
+			});
+		}
+
+		private int nextLeg(ArmyInfo army)
+		{
+			int leg;
+			_legs.TryGetValue(army, out leg);
+			_legs[army] = ++leg;
+			return leg;
+		}
+
+		/// <summary>
+		/// Recalls an army: one on its way out or on a tile turns home now. Told by notices.
+		/// </summary>
+		private CsInfo back(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			int inst = req.req_back != null ? req.req_back.inst_id : 0;
+			if (p == null)
+			{
+				return null;
+			}
+			OutArmySourceInfo source = p.UserData.army_info.source_army.Find(s => s.army_info.show_info.inst_id == inst);
+			ArmyInfo army = p.UserData.army_info.out_army.Find(a => a.show_info.inst_id == inst);
+			if (source != null)
+			{
+				leave(p, source);
+			}
+			else if (army != null && army.show_info.status == MARCH_OUT)
+			{
+				turnBack(p, army);
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Shows every online player where the march now is on the map (RspArmyInfo); one home or
+		/// off the road is taken off the map (a show info with no from and target).
+		/// </summary>
+		private void onMap(Player p, ArmyInfo army)
+		{
+			ArmyShowInfo show = army.show_info;
+			show.index = p.Uin + "_" + show.inst_id;
+			ArmyShowInfo shown = show;
+			if (show.status == 0)
+			{
+				shown = new ArmyShowInfo();
+				shown.index = show.index;
+				shown.id = show.id;
+			}
+			foreach (int uin in _online.Keys)
+			{
+				CsInfo n = reply(CmdID.RspArmyInfo);
+				n.rsp_armyinfo = new CmdRspArmyInfo();
+				n.rsp_armyinfo.armyinfo_list.Add(shown);
+				notice(uin, n);
+			}
+		}
+
+		// Tells the owner its army has left the road (RspArmyInfoChange of a copy with type 0).
+		private void offRoad(Player p, ArmyInfo army)
+		{
+			ArmyInfo gone = ProtoBuf.Serializer.DeepClone(army);
+			gone.show_info.type = 0;
+			CsInfo n = reply(CmdID.RspArmyInfoChange);
+			n.ext_info = new CsExtInfo();
+			n.ext_info.rsp_army_info_change = new CmdRspArmyInfoChange();
+			n.ext_info.rsp_army_info_change.armyinfo_list = gone;
+			notice(p.Uin, n);
+			onMap(p, army);
+		}
+
+		private void sourceChange(Player p, OutArmySourceInfo source)
+		{
+			CsInfo n = reply(CmdID.RspOutSourceArmyChange);
+			n.ext_info = new CsExtInfo();
+			n.ext_info.rsp_out_source_army_change = new CmdRspOutSourceArmyChange();
+			n.ext_info.rsp_out_source_army_change.out_source_army = source;
+			notice(p.Uin, n);
+		}
+
+		// Files a report in p's report box and tells p's client.
+		private void report(Player p, int wordId, MailDesc desc, string param)
+		{
+			_world.FileReport(p.Uin, wordId, desc, param);
+			mailChanged(p);
+		}
+
+		private static string position(Position pos)
+		{
+			return pos.k + ":" + pos.x + ":" + pos.y;
+		}
+
+		/// <summary>
+		/// Bookmarks a tile; refused when the tile is bookmarked already or the list is full.
+		/// </summary>
+		private CsInfo addBookmark(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			BookmarkInfo b = req.ext_info1 != null && req.ext_info1.req_add_bookmark != null ? req.ext_info1.req_add_bookmark.bookmark_info : null;
+			DBBookmarkInfo marks = p != null ? p.UserData.bookmark_info : null;
+			if (b == null || b.position == null || marks.bookmark_info_list.Count >= marks.max_num
+				|| marks.bookmark_info_list.Exists(m => m.position.k == b.position.k && m.position.x == b.position.x && m.position.y == b.position.y))
+			{
+				return reply(CmdID.RspAddBookmark, ResultCode.INVALID_REQUEST);
+			}
+			int last = 0;
+			marks.bookmark_info_list.ForEach(m => last = System.Math.Max(last, m.intst_id));
+			b.intst_id = last + 1;
+			marks.bookmark_info_list.Add(b);
+			CsInfo rsp = reply(CmdID.RspAddBookmark);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_add_bookmark = new CmdRspAddBookmark();
+			rsp.ext_info1.rsp_add_bookmark.bookmark_info = b;
+			return rsp;
+		}
+
+		/// <summary>
+		/// Renames a bookmark and sets its kind.
+		/// </summary>
+		private CsInfo changeBookmark(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqChangeBookmark r = req.ext_info1 != null ? req.ext_info1.req_change_bookmark : null;
+			BookmarkInfo b = p != null && r != null ? p.UserData.bookmark_info.bookmark_info_list.Find(m => m.intst_id == r.inst_id) : null;
+			if (b == null)
+			{
+				return reply(CmdID.RspChangeBookmark, ResultCode.INVALID_REQUEST);
+			}
+			b.title = r.title;
+			b.type = r.type;
+			CsInfo rsp = reply(CmdID.RspChangeBookmark);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_change_bookmark = new CmdRspChangeBookmark();
+			rsp.ext_info1.rsp_change_bookmark.bookmark_info = b;
+			return rsp;
+		}
+
+		private CsInfo deleteBookmark(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqDeleteBookmark r = req.ext_info1 != null ? req.ext_info1.req_delete_bookmark : null;
+			if (p == null || r == null || p.UserData.bookmark_info.bookmark_info_list.RemoveAll(m => m.intst_id == r.inst_id) == 0)
+			{
+				return reply(CmdID.RspDeleteBookmark, ResultCode.INVALID_REQUEST);
+			}
+			CsInfo rsp = reply(CmdID.RspDeleteBookmark);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_delete_bookmark = new CmdRspDeleteBookmark();
+			rsp.ext_info1.rsp_delete_bookmark.inst_id = r.inst_id;
+			return rsp;
+		}
+
+		/// <summary>
+		/// Raises the bookmark cap by BOOKMARK_CAP_STEP for one item from the bag; refused without one.
+		/// </summary>
+		private CsInfo addBookmarkCap(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqAddBookmarkCap r = req.ext_info1 != null ? req.ext_info1.req_add_bookmark_cap : null;
+			if (p == null || r == null || p.ItemCount(r.item_id) <= 0)
+			{
+				return reply(CmdID.RspAddBookmarkCap, ResultCode.INVALID_REQUEST);
+			}
+			DBItemInfo item = p.AddItem(r.item_id, -1);
+			p.UserData.bookmark_info.max_num += BOOKMARK_CAP_STEP;
+			CsInfo rsp = reply(CmdID.RspAddBookmarkCap);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_add_bookmark_cap = new CmdRspAddBookmarkCap();
+			rsp.ext_info1.rsp_add_bookmark_cap.cash = p.BaseInfo.cash;
+			rsp.ext_info1.rsp_add_bookmark_cap.item_info = item;
+			rsp.ext_info1.rsp_add_bookmark_cap.bookmark_cap = p.UserData.bookmark_info.max_num;
+			return rsp;
+		}
+
+		/// <summary>
+		/// Bookmarks one bookmark-capacity item adds.
+		/// </summary>
+		private const int BOOKMARK_CAP_STEP = 10;
+	}
+}

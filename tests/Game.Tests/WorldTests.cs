@@ -1,0 +1,523 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using data;
+using GameServer;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// The world-map and battle jobs (#91-#97, #101-#103 of notes/JOBS.md), done as the player does them
+/// on the battle map (BattleScene) and the world map (WorldScene).
+/// </summary>
+public class WorldTests
+{
+	// The starting city's place (StartingCity); the tests' map objects stand around it.
+	const int KINGDOM = 1;
+	const int HOME_X = 100;
+	const int HOME_Y = 100;
+	// The scouting research (research_c, func 11 = scout_effect_func) and its class.
+	const int SCOUT_RESEARCH = 1990;
+	const int SCOUT_RESEARCH_CLASS = 199;
+	// Soldiers of each type my city has for a test: more than a troop and the hero it may lead
+	// (herodata_c cost) take.
+	const int SOLDIERS = 5000;
+	// The item that raises the bookmark list's capacity (items_c 42).
+	const int BOOKMARK_ITEM = 42;
+	// A scout's march action (ArmyActionType.SPY).
+	const int SPY_ACTION = 1;
+	// Hero 2 of startherodata_c.
+	const int HERO = 2;
+
+	// From the city to the battle map; a search for a bad, then a good coordinate shows the city
+	// standing there; the world map shows my kingdom, whose tile takes me back to the battle map at
+	// its middle (256, 256), and home goes back to the city.
+	[Fact]
+	public void Job91_BrowseTheMapsAndJumpToCoordinates()
+	{
+		Player other = Neighbour("world-browse", 256, 256);
+		Restart();
+		ToBattleMap();
+		Game.Until(() => Cities().Exists(c => c.data.id == Game.Me.Uin));
+		GameObject.Find("BattleUI").GetComponent<BattleUI>().onSearch();
+		SearchKingdomByPosPanel search = Game.View<SearchKingdomByPosPanel>("SearchKingdomByPosPanel(Clone)");
+		Game.Fill(search, "Panel/txts/xTxt", "");
+		search.search();
+		Assert.Equal(LM.getText("com@inputGoodPos"), Game.Ok());
+		Game.Fill(search, "Panel/txts/xTxt", "256");
+		Game.Fill(search, "Panel/txts/yTxt", "256");
+		search.search();
+		Game.Until(() => Cities().Exists(c => c.data.id == other.Uin));
+		Assert.True(search == null);
+
+		GameObject.Find("BattleUI").GetComponent<BattleUI>().onWorldMap();
+		Game.Until(() => Application.loadedLevelName == "WorldScene", 30);
+		GameObject kingdom = null;
+		Game.Until(() => (kingdom = GameObject.Find("World").GetComponent<RefreshKingdomManager>().getISOObjectInTile(KINGDOM)) != null);
+		kingdom.GetComponent<WorldKingdom>().onTouchClick(new TileVOWithK(KINGDOM, GameObject.Find("World").GetComponent<TileManager>().getTileByIndex(KINGDOM)));
+		Game.View<EnterKingdomView>("EnterKingdomView(Clone)").onClick();
+		Game.Until(() => Application.loadedLevelName == "BattleScene", 30);
+		Game.Until(() => Cities().Exists(c => c.data.id == other.Uin));
+
+		Home();
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// A neighbour's city is tapped and attacked: without troops chosen the march is refused; with
+	// the chosen ones it leaves, is seen on the road, and comes home with a report for both sides.
+	[Fact]
+	public void Job92_AttackACity()
+	{
+		Player other = Neighbour("world-attack", 104, 104);
+		WithTroops();
+		Player me = Game.Me;
+		int reports = Reports(other);
+		ToBattleMap();
+		BattleObjectCity city = null;
+		Game.Until(() => (city = Cities().Find(c => c.data.id == other.Uin)) != null);
+		city.onTouchClick(null);
+		Game.View<BattleCityView>("BattleCityView(Clone)").attack();
+		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		troops.go();
+		Assert.Equal(LM.getText("com@needAtleastOneArmy"), Game.Ok());
+		troops.autoChoose();
+		troops.go();
+		Game.Until(() => me.UserData.army_info.out_army.Count == 1);
+		Assert.True(Soldiers(me) < 2 * SOLDIERS);
+		Game.Until(() => GameObject.FindGameObjectWithTag("GlobalWorld").GetComponentsInChildren<BattleObjectArmy>().Length > 0);
+		Game.Until(() => Reports(me) == 1 && Reports(other) == reports + 1, 10);
+		Game.Until(() => me.UserData.army_info.out_army.Count == 0, 10);
+		Assert.Equal(2 * SOLDIERS, Soldiers(me));
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.army_info.out_army.Count == 0);
+		Home();
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// A free wood tile (conf_commonres_c type 1) is gathered: the army camps on it, comes home with
+	// its load after a while, and the gathering report is filed.
+	[Fact]
+	public void Job94_GatherResourcesFromATile()
+	{
+		Position at = new Position { k = KINGDOM, x = 102, y = 102 };
+		WithTroops();
+		MapSouceNode tile = Game.Server.World.PlaceSource(at, 1, 1, 50000);
+		Player me = Game.Me;
+		ulong wood = me.BaseInfo.source1;
+		BattleSourceView view = OpenTile(at);
+		Assert.True(view.transform.Find("Panel/btns/infoAndOccupy").gameObject.activeSelf);
+		view.onOccupy();
+		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		troops.autoChoose();
+		troops.go();
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.army_info.source_army.Count == 1, 10);
+		Assert.Equal(me.Uin, tile.id);
+		Game.Until(() => me.UserData.army_info.out_army.Count == 1 && tile.id == 0, 10);
+		Game.Until(() => me.UserData.army_info.out_army.Count == 0, 10);
+		Assert.True(me.BaseInfo.source1 > wood);
+		Assert.Equal(50000 - (int)(me.BaseInfo.source1 - wood), tile.leftnum);
+		Assert.Equal(1, Reports(me));
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.army_info.out_army.Count == 0);
+		Game.Until(() => LoginService.Instance.getSourceNum(1) >= me.BaseInfo.source1);
+		Home();
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// An army gathering on my tile is recalled from the tile's view: it leaves the tile at once.
+	[Fact]
+	public void Job97_RecallAnArmy()
+	{
+		Position at = new Position { k = KINGDOM, x = 98, y = 102 };
+		WithTroops();
+		MapSouceNode tile = Game.Server.World.PlaceSource(at, 2, 1, 50000);
+		Player me = Game.Me;
+		OpenTile(at).onOccupy();
+		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		troops.autoChoose();
+		troops.go();
+		Game.Until(() => tile.id == me.Uin, 10);
+		BattleSourceView view = OpenTile(at);
+		Assert.True(view.transform.Find("Panel/btns/spyAndCallback").gameObject.activeSelf);
+		view.onBack();
+		Game.Until(() => me.UserData.army_info.source_army.Count == 0 && me.UserData.army_info.out_army.Count == 1, 2);
+		Assert.Equal(0, tile.id);
+		Game.Until(() => me.UserData.army_info.out_army.Count == 0, 10);
+		Assert.Equal(2 * SOLDIERS, Soldiers(me));
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.army_info.source_army.Count == 0);
+		Home();
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// An empty tile is occupied: my camp stands on it; from the camp's view it is recalled and the
+	// army goes home.
+	[Fact]
+	public void Job95_OccupyAnEmptyTile()
+	{
+		WithTroops();
+		Player me = Game.Me;
+		ToBattleMap();
+		BattleObjectBg bg = null;
+		Game.Until(() => (bg = Array.Find(GameObject.FindGameObjectWithTag("GlobalWorld").GetComponentsInChildren<BattleObjectBg>(),
+			b => b.data != null && b.data.k == KINGDOM && b.data.x == 96 && b.data.y == 98)) != null);
+		bg.onTouchClick(null);
+		Game.View<BattleBgView>("BattleBgView(Clone)").onOccupy();
+		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		troops.autoChoose();
+		troops.go();
+		BattleObjectCamp camp = null;
+		Game.Until(() => (camp = Array.Find(GameObject.FindGameObjectWithTag("GlobalWorld").GetComponentsInChildren<BattleObjectCamp>(),
+			c => c.data != null && c.data.id == me.Uin && c.gameObject.activeInHierarchy)) != null, 10);
+		Assert.Single(me.UserData.army_info.source_army);
+		Assert.Single(LoginService.Instance.loginInfo.home_user_data.army_info.source_army);
+		camp.onTouchClick(null);
+		BattleCampView view = Game.View<BattleCampView>("BattleCampView(Clone)");
+		Assert.True(view.transform.Find("Panel/btnsPanel/list/selfBtns").gameObject.activeSelf);
+		view.callBack();
+		Game.Until(() => me.UserData.army_info.source_army.Count == 0 && Game.Server.World.CampAt(new Position { k = KINGDOM, x = 96, y = 98 }) == null, 2);
+		Game.Until(() => me.UserData.army_info.out_army.Count == 0, 10);
+		Assert.Equal(2 * SOLDIERS, Soldiers(me));
+		Home();
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// A neighbour's city is scouted once its research (1990, scout_effect_func) is done: the scout
+	// leaves with no troops and comes home; each side gets its report.
+	[Fact]
+	public void Job93_ScoutACity()
+	{
+		Player other = Neighbour("world-scout", 96, 104);
+		WithTroops(p =>
+		{
+			p.UserData.building_info.reseach_info.id_list.RemoveAll(r => r.class_type == SCOUT_RESEARCH_CLASS);
+			p.UserData.building_info.reseach_info.id_list.Add(new ReaeachClassInfo { id = SCOUT_RESEARCH, class_type = SCOUT_RESEARCH_CLASS });
+		});
+		Player me = Game.Me;
+		int reports = Reports(other);
+		ToBattleMap();
+		BattleObjectCity city = null;
+		Game.Until(() => (city = Cities().Find(c => c.data.id == other.Uin)) != null);
+		city.onTouchClick(null);
+		Game.View<BattleCityView>("BattleCityView(Clone)").spy();
+		BattleSpyView spy = null;
+		Game.Until(() => (spy = UnityEngine.Object.FindObjectOfType<BattleSpyView>()) != null);
+		EngineLoop.Frame();
+		spy.spy();
+		Game.Until(() => me.UserData.army_info.out_army.Count == 1);
+		Assert.Equal(SPY_ACTION, me.UserData.army_info.out_army[0].show_info.type);
+		Game.Until(() => Reports(me) == 1 && Reports(other) == reports + 1, 10);
+		Game.Until(() => me.UserData.army_info.out_army.Count == 0, 10);
+		Home();
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// A monster (conf_commonmonster_c row 1) is hunted with the hero: the march leaves with it, the
+	// monster is gone from the map when it is slain, and the report is filed.
+	[Fact]
+	public void Job96_HuntAMonster()
+	{
+		WithTroops(p =>
+		{
+			if (p.Hero.hero_id == 0)
+			{
+				p.RecruitHero(HERO, "Hero" + p.Uin);
+			}
+			p.SetHeroStatus(Player.HERO_FREE, null);
+		});
+		Player me = Game.Me;
+		Position at = new Position { k = KINGDOM, x = 104, y = 98 };
+		Game.Server.World.PlaceMonster(at, 1, "monster_name_1", 500);
+		ToBattleMap();
+		BattleObjectMonster monster = null;
+		Game.Until(() => (monster = Array.Find(GameObject.FindGameObjectWithTag("GlobalWorld").GetComponentsInChildren<BattleObjectMonster>(),
+			m => m.data != null && m.data.position.x == at.x && m.data.position.y == at.y && m.gameObject.activeInHierarchy)) != null);
+		Game.Frames(0.2);
+		monster.onTouchClick(null);
+		Game.View<HeroTroopView>("HeroTroopView(Clone)").atk1();
+		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		troops.autoChoose();
+		Assert.True(BattleTroopSession.instance.hasHero);
+		troops.go();
+		Game.Until(() => me.UserData.army_info.out_army.Count == 1);
+		Assert.Equal(HERO, me.UserData.army_info.out_army[0].hero_id);
+		Game.Until(() => Reports(me) == 1, 10);
+		Assert.Null(Game.Server.World.MonsterAt(at));
+		Game.Until(() => BattleService.Instance.getBattleMapInfo(at.k, at.x, at.y).monsterNode == null);
+		Game.Until(() => me.UserData.army_info.out_army.Count == 0, 10);
+		Home();
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// Bookmarks: the list's capacity is raised with its item from the bag, a position sent in a mail
+	// is saved (twice: the second is refused), one bookmark is renamed, one deleted, and the last
+	// one takes me to its place.
+	[Fact]
+	public void Job101_ManageMapBookmarks()
+	{
+		Game.Boot();
+		Player friend = MailTests.Friend("world-bookmarks");
+		Restart(p =>
+		{
+			p.UserData.bookmark_info.max_num = 1;
+			p.UserData.bookmark_info.bookmark_info_list.Clear();
+			p.UserData.bookmark_info.bookmark_info_list.Add(new BookmarkInfo { intst_id = 1, position = new Position { k = KINGDOM, x = 256, y = 256 }, title = "Rally", type = 2 });
+		});
+		Player me = Game.Me;
+		DBBookmarkInfo marks = me.UserData.bookmark_info;
+		Game.Server.Grant(me.Uin, new Cost(), BOOKMARK_ITEM, 1);
+		Game.Frames(0.2);
+		new HandleUseItemCommand().Excute(new UseItemData { pItemVO = TInstance<ItemConfProxy>.GetInstance.GetItemVOByID(BOOKMARK_ITEM) });
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.bookmark_info.max_num == marks.max_num && marks.max_num > 1);
+		Assert.Equal(0, me.ItemCount(BOOKMARK_ITEM));
+
+		lock (Game.Server.World)
+		{
+			Game.Server.World.SendMail(friend.Uin, me.Uin, "meet", "here").Info.bookmark_info.Add(new BookmarkInfo { position = new Position { k = KINGDOM, x = 300, y = 310 }, title = "Gate", type = 1 });
+		}
+		Game.Until(() => GameObject.Find("MailView(Clone)") == null);
+		BottomMenuView.instance.OnMail();
+		MailView mails = Game.View<MailView>("MailView(Clone)");
+		SimpleVList rows = mails.GetTUI<SimpleVList>("Panel/Panel_Read/Panel/Mask/List");
+		Game.Until(() => rows.getRenderNum() > 0);
+		Game.Frames(0.1);
+		rows.getRender(0).GetComponent<MailRender>().onClickRender();
+		MailMessageView mail = Game.View<MailMessageView>("MailMessageView(Clone)");
+		SimpleVList places = mail.GetTUI<SimpleVList>("Panel/Mask/List/Panel_Position");
+		Game.Until(() => places.getRenderNum() == 1);
+		MailPositionRender place = places.getRender(0).GetComponent<MailPositionRender>();
+		place.OnSaveBtnClick();
+		Game.Until(() => marks.bookmark_info_list.Count == 2 && LoginService.Instance.loginInfo.home_user_data.bookmark_info.bookmark_info_list.Count == 2);
+		place.OnSaveBtnClick();
+		Assert.Equal(LM.getText("com@mapMarkHave"), Game.Ok());
+		UnityEngine.Object.Destroy(mail.gameObject);
+		UnityEngine.Object.Destroy(mails.gameObject);
+
+		ToBattleMap();
+		GameObject.Find("BattleUI").GetComponent<BattleUI>().onConnect();
+		MapMarkView view = Game.View<MapMarkView>("MapMarkView(Clone)");
+		SimpleVList list = view.GetTUI<SimpleVList>("Panel/mask0/list");
+		Game.Until(() => list.getRenderNum() == 2);
+		Game.Frames(0.1);
+		Assert.Equal("2 / " + marks.max_num, view.GetTText("Panel/tab/Button_1/maxTxt").text);
+		MapMarkRender gate = Mark(list, "Gate");
+		gate.changeBtn();
+		MapMarkAlertView edit = Game.View<MapMarkAlertView>("MapMarkAlertView(Clone)");
+		edit.clickToChooseType(3);
+		Game.Fill(edit, "Panel/inputTitle/InputField", "Old gate");
+		edit.okBtn();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Hint());
+		BookmarkInfo renamed = marks.bookmark_info_list.Find(m => m.position.x == 300);
+		Assert.Equal("Old gate", renamed.title);
+		Assert.Equal(3, renamed.type);
+		Game.Until(() => gate.GetTText("Panel_1/Text_1").text == "Old gate");
+		Mark(list, "Rally").delBtn();
+		Game.Until(() => marks.bookmark_info_list.Count == 1);
+		Game.Until(() => view.GetTText("Panel/tab/Button_1/maxTxt").text == "1 / " + marks.max_num);
+		Player there = Neighbour("world-bookmarks-gate", 300, 310);
+		Mark(list, "Old gate").goToBtn();
+		Game.Until(() => view == null);
+		Game.Until(() => Cities().Exists(c => c.data.id == there.Uin));
+		Home();
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// A neighbour holds my hero: its city on the map shows the heroes in its prison.
+	[Fact]
+	public void Job103_ViewHeroesHeldByAnotherCity()
+	{
+		Player jailer = Neighbour("world-jailer", 102, 96);
+		Restart(p =>
+		{
+			jailer.UserData.prision.hero_list_.Clear();
+			if (p.Hero.hero_id == 0)
+			{
+				p.RecruitHero(HERO, "Hero" + p.Uin);
+			}
+			Game.Server.World.Imprison(jailer, p);
+		});
+		Player me = Game.Me;
+		ToBattleMap();
+		BattleObjectCity city = null;
+		Game.Until(() => (city = Cities().Find(c => c.data.id == jailer.Uin)) != null);
+		Assert.Equal(new[] { me.Uin }, city.data.prison_hero);
+		city.onTouchClick(null);
+		BattleCityView view = Game.View<BattleCityView>("BattleCityView(Clone)");
+		Game.Frames(0.3);
+		view.showSlavedHero();
+		SimpleVList list = Game.View<SimpleVList>("BattleSlavedHerosView(Clone)/Panel/mask/list");
+		Game.Until(() => list.getRenderNum() == 1);
+		Game.Frames(0.1);
+		BattleSlavedHeroRender hero = list.getRender(0).GetComponent<BattleSlavedHeroRender>();
+		Assert.Equal(me.Hero.hero_name, hero.GetTText("nameTxt").text);
+		Assert.Equal(me.BaseInfo.user_name, hero.GetTText("ownTxt").text);
+		lock (Game.Server.World)
+		{
+			jailer.UserData.prision.hero_list_.Clear();
+			me.SetHeroStatus(Player.HERO_FREE, null);
+		}
+		Home();
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// The bookmark cell showing title.
+	static MapMarkRender Mark(SimpleVList list, string title)
+	{
+		MapMarkRender mark = null;
+		Game.Until(() =>
+		{
+			for (int i = 0; i < list.getRenderNum(); i++)
+			{
+				MapMarkRender r = list.getRender(i).GetComponent<MapMarkRender>();
+				if (r.gameObject.activeInHierarchy && r.GetTText("Panel_1/Text_1").text == title)
+				{
+					mark = r;
+					return true;
+				}
+			}
+			return false;
+		});
+		return mark;
+	}
+
+	// Taps the resource tile at pos on the battle map (going there first) and returns its view.
+	static BattleSourceView OpenTile(Position pos)
+	{
+		ToBattleMap();
+		BattleObjectSource tile = null;
+		Game.Until(() => (tile = Array.Find(GameObject.FindGameObjectWithTag("GlobalWorld").GetComponentsInChildren<BattleObjectSource>(),
+			s => s.data != null && s.data.position.x == pos.x && s.data.position.y == pos.y)) != null);
+		Game.Frames(0.2);
+		tile.onTouchClick(null);
+		return Game.View<BattleSourceView>("BattleSourceView(Clone)");
+	}
+
+	// Goes from the city to the battle map by the bottom menu's home button, as the player does.
+	static void ToBattleMap()
+	{
+		Game.Boot();
+		Game.Exceptions.Clear();
+		if (Application.loadedLevelName != "BattleScene")
+		{
+			GameObject.Find("BottomMenuView").GetComponent<BottomMenuView>().onHome();
+			Game.Until(() => Application.loadedLevelName == "BattleScene", 30);
+		}
+		Game.Frames(0.5);
+	}
+
+	// Goes back from the battle map to the city by the bottom menu's home button.
+	static void Home()
+	{
+		GameObject.Find("BottomMenuView").GetComponent<BottomMenuView>().onHome();
+		Game.Until(() => Application.loadedLevelName == "BuildingScene", 30);
+		Game.Until(Game.CityBuilt, 30);
+	}
+
+	// The soldiers in p's city.
+	static int Soldiers(Player p)
+	{
+		lock (Game.Server.World)
+		{
+			return p.UserData.army_info.army.ConvertAll(a => a.soldier_num).Sum();
+		}
+	}
+
+	// The reports in p's report box.
+	static int Reports(Player p)
+	{
+		lock (Game.Server.World)
+		{
+			return p.MailBox(Player.REPORTS).Count;
+		}
+	}
+
+	// The cities drawn on the battle map.
+	static List<BattleObjectCity> Cities()
+	{
+		List<BattleObjectCity> cities = new List<BattleObjectCity>();
+		foreach (BattleObjectCity c in GameObject.FindGameObjectWithTag("GlobalWorld").GetComponentsInChildren<BattleObjectCity>())
+		{
+			if (c.data != null && c.gameObject.activeInHierarchy)
+			{
+				cities.Add(c);
+			}
+		}
+		return cities;
+	}
+
+	// Another player (made as a login does), whose city stands at x, y of my kingdom.
+	static Player Neighbour(string name, int x, int y)
+	{
+		Game.Boot();
+		Player p = Game.Server.World.FindPlayer(name) ?? Game.Server.World.CreatePlayer(name, string.Empty, 0);
+		lock (Game.Server.World)
+		{
+			p.BaseInfo.city_position = new Position { k = KINGDOM, x = x, y = y };
+		}
+		return p;
+	}
+
+	// Gives my city SOLDIERS soldiers of type 1 and 2 (unit_c), changed by setup, and starts again so that
+	// the client reads them.
+	static void WithTroops(Action<Player> setup = null)
+	{
+		Game.Boot();
+		lock (Game.Server.World)
+		{
+			Player me = Account;
+			me.UserData.army_info.army.Clear();
+			me.UserData.army_info.out_army.Clear();
+			me.UserData.army_info.source_army.Clear();
+			me.Mails.Clear();
+			me.CountMail();
+			me.AddTroops(1, SOLDIERS);
+			me.AddTroops(2, SOLDIERS);
+			if (setup != null)
+			{
+				setup(me);
+			}
+		}
+		Restart();
+	}
+
+	// The game started again (as the player does) on the account it logs in as, with the server's
+	// data of it (its city back at its starting place, changed by setup); the new-player tutorials are marked done so that they leave the menus open.
+	static void Restart(Action<Player> setup = null)
+	{
+		Game.Boot();
+		Game.Exceptions.Clear();
+		Game.Until(ChatConnected);
+		lock (Game.Server.World)
+		{
+			Account.BaseInfo.city_position = new Position { k = KINGDOM, x = HOME_X, y = HOME_Y };
+			Account.BaseInfo.base_k = KINGDOM;
+			if (setup != null)
+			{
+				setup(Account);
+			}
+			string guide = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", "conf", "conf_newguide_c.xml");
+			foreach (System.Xml.Linq.XElement step in System.Xml.Linq.XDocument.Load(guide).Root.Elements())
+			{
+				int id = (int)step.Element("newguide_id");
+				if ((int)step.Element("newguide_islaststep") == 1 && !Account.BaseInfo.step_list.Contains(id))
+				{
+					Account.BaseInfo.step_list.Add(id);
+				}
+			}
+		}
+		Application.LoadLevel("InitScene");
+		Game.Until(() => Application.loadedLevelName != "BuildingScene" && Application.loadedLevelName != "BattleScene");
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt() && ChatConnected(), 30);
+		Game.Frames(0.3);
+	}
+
+	static bool ChatConnected()
+	{
+		GameObject chat = GameObject.Find("SocketWrapperChat");
+		return chat != null && chat.GetComponent<SocketWrapper>().isConnected;
+	}
+
+	// The server's record of the account the game logs in as when started.
+	static Player Account
+	{
+		get { return Game.Server.World.FindPlayer(Game.User.name); }
+	}
+}
