@@ -266,7 +266,9 @@ public class WorldTests
 		Game.Server.Grant(me.Uin, new Cost(), BOOKMARK_ITEM, 1);
 		Game.Frames(0.2);
 		new HandleUseItemCommand().Excute(new UseItemData { pItemVO = TInstance<ItemConfProxy>.GetInstance.GetItemVOByID(BOOKMARK_ITEM) });
-		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.bookmark_info.max_num == marks.max_num && marks.max_num > 1);
+		Assert.Equal(LM.getText("com@MapMarkAlertView_addS"), Game.Ok());
+		Assert.Equal(marks.max_num, LoginService.Instance.loginInfo.home_user_data.bookmark_info.max_num);
+		Assert.True(marks.max_num > 1);
 		Assert.Equal(0, me.ItemCount(BOOKMARK_ITEM));
 
 		lock (Game.Server.World)
