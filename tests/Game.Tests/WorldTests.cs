@@ -11,8 +11,13 @@ using Xunit;
 /// The world-map and battle jobs (#91-#97, #101-#103 of notes/JOBS.md), done as the player does them
 /// on the battle map (BattleScene) and the world map (WorldScene).
 /// </summary>
-public class WorldTests
+public class WorldTests : IDisposable
 {
+	// What the account had before the test changed it (troops, research, bookmarks, city place),
+	// given back when the test ends so that other tests find it as they left it.
+	static Player s_saved;
+	static CUserData s_before;
+
 	// The starting city's place (StartingCity); the tests' map objects stand around it.
 	const int KINGDOM = 1;
 	const int HOME_X = 100;
@@ -39,7 +44,7 @@ public class WorldTests
 		Player other = Neighbour("world-browse", 256, 256);
 		Restart();
 		ToBattleMap();
-		Game.Until(() => Cities().Exists(c => c.data.id == Game.Me.Uin));
+		Game.Until(() => Cities().Exists(c => c.data.position.x == HOME_X && c.data.position.y == HOME_Y));
 		GameObject.Find("BattleUI").GetComponent<BattleUI>().onSearch();
 		SearchKingdomByPosPanel search = Game.View<SearchKingdomByPosPanel>("SearchKingdomByPosPanel(Clone)");
 		Game.Fill(search, "Panel/txts/xTxt", "");
@@ -405,6 +410,34 @@ public class WorldTests
 		Game.Frames(0.5);
 	}
 
+	// Gives the account back what the test changed and starts again, so that the client reads it.
+	public void Dispose()
+	{
+		if (s_saved == null)
+		{
+			return;
+		}
+		Player p = s_saved;
+		CUserData before = s_before;
+		s_saved = null;
+		lock (Game.Server.World)
+		{
+			CUserData now = p.UserData;
+			now.army_info.army.Clear();
+			now.army_info.army.AddRange(before.army_info.army);
+			now.army_info.out_army.Clear();
+			now.army_info.source_army.Clear();
+			now.building_info.reseach_info.id_list.Clear();
+			now.building_info.reseach_info.id_list.AddRange(before.building_info.reseach_info.id_list);
+			now.bookmark_info = before.bookmark_info;
+			now.base_info.city_position = before.base_info.city_position;
+			now.base_info.base_k = before.base_info.base_k;
+		}
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" || Application.loadedLevelName == "BattleScene", 30);
+		Restart();
+		s_saved = null;
+	}
+
 	// Goes back from the battle map to the city by the bottom menu's home button.
 	static void Home()
 	{
@@ -489,6 +522,11 @@ public class WorldTests
 		Game.Until(ChatConnected);
 		lock (Game.Server.World)
 		{
+			if (s_saved == null)
+			{
+				s_saved = Account;
+				s_before = ProtoBuf.Serializer.DeepClone(Account.UserData);
+			}
 			Account.BaseInfo.city_position = new Position { k = KINGDOM, x = HOME_X, y = HOME_Y };
 			Account.BaseInfo.base_k = KINGDOM;
 			if (setup != null)
