@@ -8,6 +8,7 @@ public static partial class Prefabs
 	{
 		Cells("ui/battle/BattleTroopView", "Panel/mask/list", typeof(BattleTroopRender));
 		Cells("ui/battle/BattleSlavedHerosView", "Panel/mask/list", typeof(BattleSlavedHeroRender));
+		Cells("ui/radar/RadarView", "Mask/List", typeof(RadarRender));
 		for (int i = 0; i < 4; i++)
 		{
 			Cells("ui/mapmark/MapMarkView", "Panel/mask" + i + "/list", typeof(MapMarkRender));

@@ -21,6 +21,14 @@ namespace GameServer
 		private const int GATHER_ACTION = 3;
 		private const int CAMP_ACTION = 5;
 		private const int MONSTER_ACTION = 12;
+		private const int REINFORCE_ACTION = 4;
+		private const int MASS_MARCH_ACTION = 7;
+		private const int SOURCE_HELP_ACTION = 8;
+		// The kinds of radar warning (RadarVO): a strike, troops or resources sent to help, a rally.
+		private const int RADAR_STRIKE = 1;
+		private const int RADAR_HELP = 2;
+		private const int RADAR_RESOURCE_HELP = 3;
+		private const int RADAR_MASS = 4;
 		// Report rows of conf_message_c: an attack won, a defence lost, scouting report, scouted,
 		// gathering report, monster slain.
 		private const int ATTACK_REPORT = 11;
@@ -42,6 +50,7 @@ namespace GameServer
 			_answers[CmdID.ReqChangeBookmark] = changeBookmark;
 			_answers[CmdID.ReqDeleteBookmark] = deleteBookmark;
 			_answers[CmdID.ReqAddBookmarkCap] = addBookmarkCap;
+			_answers[CmdID.ReqRadarDesc] = radarDesc;
 		}
 
 		/// <summary>
@@ -193,7 +202,7 @@ namespace GameServer
 			tileChanged(tile, null, null);
 			later(GATHER_SECONDS, () =>
 			{
-				if (_legs[army] == leg)
+				if (onLeg(army, leg))
 				{
 					leave(p, source);
 				}
@@ -244,7 +253,7 @@ namespace GameServer
 			march(p, army, MARCH_BACK);
 			later(MARCH_SECONDS, () =>
 			{
-				if (_legs[army] != leg)
+				if (!onLeg(army, leg))
 				{
 					return;
 				}
@@ -272,6 +281,12 @@ namespace GameServer
 					notice(p.Uin, city);
 				}
 			});
+		}
+
+		private bool onLeg(ArmyInfo army, int leg)
+		{
+			int now;
+			return _legs.TryGetValue(army, out now) && now == leg;
 		}
 
 		private int nextLeg(ArmyInfo army)
@@ -321,6 +336,7 @@ namespace GameServer
 				shown.index = show.index;
 				shown.id = show.id;
 			}
+			radar(p, army);
 			foreach (int uin in _online.Keys)
 			{
 				CsInfo n = reply(CmdID.RspArmyInfo);
@@ -328,6 +344,91 @@ namespace GameServer
 				n.rsp_armyinfo.armyinfo_list.Add(shown);
 				notice(uin, n);
 			}
+		}
+
+		/// <summary>
+		/// Warns the owner of each other city at a march's target while the march comes
+		/// (RspRadarInfoChange; an entry of type 0 when it has arrived or turned back).
+		/// </summary>
+		private void radar(Player p, ArmyInfo army)
+		{
+			ArmyShowInfo show = army.show_info;
+			foreach (Player target in _world.Players.Values)
+			{
+				if (target == p || !samePlace(target.BaseInfo.city_position, show.target))
+				{
+					continue;
+				}
+				DBRadar warnings = target.UserData.db_radar;
+				DBRadarInfo w = warnings.rader_list.Find(r => r.uin == p.Uin && r.army_inst_id == show.inst_id);
+				if (w == null && show.status != MARCH_OUT)
+				{
+					continue;
+				}
+				if (w == null)
+				{
+					w = new DBRadarInfo();
+					w.inst_id = ++warnings.base_inst;
+					w.type = show.type == REINFORCE_ACTION ? RADAR_HELP : show.type == SOURCE_HELP_ACTION ? RADAR_RESOURCE_HELP : show.type == MASS_MARCH_ACTION ? RADAR_MASS : RADAR_STRIKE;
+					w.uin = p.Uin;
+					w.army_inst_id = show.inst_id;
+					w.progress_info = new ProgressInfo();
+					w.progress_info.type = ProgressType.ArmyProgress;
+					w.progress_info.param = p.Uin + "_" + show.inst_id;
+					w.progress_info.begin = (uint)show.begin_time;
+					w.progress_info.totaltime = (uint)show.total_time;
+					warnings.rader_list.Add(w);
+				}
+				else if (show.status != MARCH_OUT)
+				{
+					warnings.rader_list.Remove(w);
+					w = new DBRadarInfo { inst_id = w.inst_id, uin = w.uin, army_inst_id = w.army_inst_id };
+				}
+				CsInfo n = reply(CmdID.RspRadarInfoChange);
+				n.ext_info1 = new CsExtInfo1();
+				n.ext_info1.rsp_radar_info_change = new CmdRspRadarInfoChange();
+				n.ext_info1.rsp_radar_info_change.radar_info_list.Add(w);
+				notice(target.Uin, n);
+			}
+		}
+
+		private static bool samePlace(Position a, Position b)
+		{
+			return a != null && b != null && a.k == b.k && a.x == b.x && a.y == b.y;
+		}
+
+		/// <summary>
+		/// What the radar knows of a coming march: its army and hero and whose it is.
+		/// </summary>
+		private CsInfo radarDesc(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqRadarDesc r = req.ext_info1 != null ? req.ext_info1.req_radar_desc : null;
+			DBRadarInfo w = p != null && r != null ? p.UserData.db_radar.rader_list.Find(i => i.inst_id == r.inst_id) : null;
+			Player from = w != null ? _world.FindPlayer(w.uin) : null;
+			ArmyInfo army = from != null ? from.UserData.army_info.out_army.Find(a => a.show_info.inst_id == w.army_inst_id) : null;
+			if (army == null)
+			{
+				return reply(CmdID.RspRadarDesc, ResultCode.INVALID_REQUEST);
+			}
+			CmdRspRadarDesc d = new CmdRspRadarDesc();
+			d.army_info = army;
+			d.user_name = from.BaseInfo.user_name;
+			if (army.hero_id != 0)
+			{
+				d.hero_name = from.Hero.hero_name;
+				d.hero_level = from.Hero.hero_level;
+			}
+			DBUnionData union = _world.FindAlliance(from.UnionId);
+			if (union != null)
+			{
+				d.union_name = union.union_name;
+				d.union_nick = union.union_nick;
+			}
+			CsInfo rsp = reply(CmdID.RspRadarDesc);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_radar_desc = d;
+			return rsp;
 		}
 
 		// Tells the owner its army has left the road (RspArmyInfoChange of a copy with type 0).

@@ -28,6 +28,11 @@ public class WorldTests : IDisposable
 	// Soldiers of each type my city has for a test: more than a troop and the hero it may lead
 	// (herodata_c cost) take.
 	const int SOLDIERS = 5000;
+	// The radar building at level 3 (build_c 236, class 36 = radar_class) and the inside plot it is put on.
+	const int RADAR = 236;
+	const int RADAR_PLOT = 27;
+	// The radar level (the highest of build_c) from which its detail tells what the march comes for.
+	const int RADAR_LEVEL = 3;
 	// The item that raises the bookmark list's capacity (items_c 42).
 	const int BOOKMARK_ITEM = 42;
 	// A scout's march action (ArmyActionType.SPY).
@@ -365,6 +370,58 @@ public class WorldTests : IDisposable
 		Assert.Empty(Game.Exceptions);
 	}
 
+	// Another player attacks my city: my radar (a level 3 radar building in the city) lists the coming march,
+	// its detail tells it is a strike, and the warning goes once the march has arrived.
+	[Fact]
+	public void Job102_RadarWarnsOfAComingMarch()
+	{
+		Restart(p =>
+		{
+			DBBuilding city = p.UserData.building_info;
+			city.building_list.RemoveAll(b => b.pos == RADAR_PLOT);
+			city.building_list.Add(new BuildingBaseInfo { inst = ++city.base_inst, type = RADAR, level = RADAR_LEVEL, pos = RADAR_PLOT });
+			p.UserData.db_radar.rader_list.Clear();
+		});
+		Player me = Game.Me;
+		Player enemy = Neighbour("world-radar", 110, 110);
+		lock (Game.Server.World)
+		{
+			enemy.UserData.army_info.army.Clear();
+			enemy.UserData.army_info.out_army.Clear();
+			enemy.AddTroops(1, 10);
+		}
+		JFSocket<CsInfo> socket = new JFSocket<CsInfo>();
+		socket.Connect("127.0.0.1", GameConfig.PORT);
+		Game.Until(() => socket.isConnected);
+		Send(socket, new CsInfo { cmd = CmdID.ReqNewLogin, req_login = new CmdReqLogin { user_name = enemy.LoginName, password = "" } });
+		Game.Frames(0.3);
+		ArmyInfo attack = new ArmyInfo { show_info = new ArmyShowInfo { type = 2, from = enemy.BaseInfo.city_position, target = me.BaseInfo.city_position } };
+		attack.army_desc.Add(new ArmyDesc { soldier_type = 1, soldier_num = 10 });
+		Send(socket, new CsInfo { cmd = CmdID.ReqArmyAction, req_armyaction = new CmdReqArmyAction { army_info = attack } });
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.db_radar.rader_list.Exists(r => r.uin == enemy.Uin));
+
+		Game.Plot(RADAR_PLOT).building.onClick();
+		SimpleVList list = Game.View<SimpleVList>("RadarView(Clone)/Mask/List");
+		Game.Until(() => list.getRenderNum() == 1);
+		Game.Frames(0.1);
+		list.getRender(0).GetComponent<RadarRender>().OnBtnClick();
+		RadarDetalView detail = Game.View<RadarDetalView>("RadarDetalView(Clone)");
+		Game.Until(() => detail.GetTText("Panel/Mask/List/Panel_Base/Panel_Type/Text").text == LM.getText("com@ArmyType", LM.getText("com@ttack")));
+		Game.Until(() => !LoginService.Instance.loginInfo.home_user_data.db_radar.rader_list.Exists(r => r.uin == enemy.Uin), 10);
+		Assert.Empty(me.UserData.db_radar.rader_list);
+		socket.Closed();
+		UnityEngine.Object.Destroy(GameObject.Find("RadarView(Clone)"));
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// Sends req on another player's game socket.
+	static void Send(JFSocket<CsInfo> socket, CsInfo req)
+	{
+		System.IO.MemoryStream stream = new System.IO.MemoryStream();
+		ProtoBuf.Serializer.Serialize(stream, req);
+		socket.SendMessage(stream, new HeadStruct { frame_command = (uint)req.cmd, transaction_id = 1 });
+	}
+
 	// The bookmark cell showing title.
 	static MapMarkRender Mark(SimpleVList list, string title)
 	{
@@ -430,6 +487,8 @@ public class WorldTests : IDisposable
 			now.building_info.reseach_info.id_list.Clear();
 			now.building_info.reseach_info.id_list.AddRange(before.building_info.reseach_info.id_list);
 			now.bookmark_info = before.bookmark_info;
+			now.building_info.building_list.Clear();
+			now.building_info.building_list.AddRange(before.building_info.building_list);
 			now.base_info.city_position = before.base_info.city_position;
 			now.base_info.base_k = before.base_info.base_k;
 		}
