@@ -29,6 +29,9 @@ namespace GameServer
 		private const int RADAR_HELP = 2;
 		private const int RADAR_RESOURCE_HELP = 3;
 		private const int RADAR_MASS = 4;
+		// The report views a MailDesc type opens (ReportHandle): a battle, or one the row picks.
+		private const int BATTLE_REPORT = 1;
+		private const int COMMON_REPORT = 3;
 		// Report rows of conf_message_c: an attack won, a defence lost, scouting report, scouted,
 		// gathering report, monster slain.
 		private const int ATTACK_REPORT = 11;
@@ -126,19 +129,19 @@ namespace GameServer
 			switch (show.type)
 			{
 				case SPY_ACTION:
-					report(p, SPY_REPORT, new MailDesc { type = 2 }, target != null ? target.BaseInfo.user_name : position(show.target));
+					report(p, SPY_REPORT, new MailDesc { type = COMMON_REPORT }, target != null ? target.BaseInfo.user_name : position(show.target));
 					if (target != null)
 					{
-						report(target, SPIED_REPORT, new MailDesc { type = 2 }, p.BaseInfo.user_name);
+						report(target, SPIED_REPORT, new MailDesc { type = COMMON_REPORT }, p.BaseInfo.user_name);
 					}
 					break;
 				case ATTACK_ACTION:
 					MapCampNode camp = _world.CampAt(show.target);
 					Player defender = target ?? (camp != null ? _world.FindPlayer(camp.id) : null);
-					report(p, ATTACK_REPORT, new MailDesc { type = 1 }, defender != null ? defender.BaseInfo.user_name : position(show.target));
+					report(p, ATTACK_REPORT, new MailDesc { type = BATTLE_REPORT }, defender != null ? defender.BaseInfo.user_name : position(show.target));
 					if (defender != null)
 					{
-						report(defender, DEFENCE_REPORT, new MailDesc { type = 1 }, p.BaseInfo.user_name);
+						report(defender, DEFENCE_REPORT, new MailDesc { type = BATTLE_REPORT }, p.BaseInfo.user_name);
 					}
 					break;
 				case MONSTER_ACTION:
@@ -147,7 +150,7 @@ namespace GameServer
 					{
 						_world.Monsters.Remove(monster);
 						tileChanged(null, null, new MapMonsterNode { position = monster.position });
-						report(p, MONSTER_REPORT, new MailDesc { type = 4 }, monster.name);
+						report(p, MONSTER_REPORT, new MailDesc { type = COMMON_REPORT }, monster.name);
 					}
 					break;
 				case GATHER_ACTION:
@@ -238,7 +241,7 @@ namespace GameServer
 			p.UserData.army_info.out_army.Add(army);
 			if (source.got > 0)
 			{
-				report(p, GATHER_REPORT, new MailDesc { type = 3 }, source.got.ToString());
+				report(p, GATHER_REPORT, new MailDesc { type = COMMON_REPORT }, source.got.ToString());
 			}
 			turnBack(p, army, tile != null ? tile.type : 0, source.got);
 		}
@@ -355,7 +358,7 @@ namespace GameServer
 			ArmyShowInfo show = army.show_info;
 			foreach (Player target in _world.Players.Values)
 			{
-				if (target == p || !samePlace(target.BaseInfo.city_position, show.target))
+				if (target == p || !World.SamePlace(target.BaseInfo.city_position, show.target))
 				{
 					continue;
 				}
@@ -390,11 +393,6 @@ namespace GameServer
 				n.ext_info1.rsp_radar_info_change.radar_info_list.Add(w);
 				notice(target.Uin, n);
 			}
-		}
-
-		private static bool samePlace(Position a, Position b)
-		{
-			return a != null && b != null && a.k == b.k && a.x == b.x && a.y == b.y;
 		}
 
 		/// <summary>

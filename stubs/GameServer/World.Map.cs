@@ -72,7 +72,7 @@ namespace GameServer
 			{
 				foreach (Player p in Players.Values)
 				{
-					if (Same(p.BaseInfo.city_position, pos))
+					if (SamePlace(p.BaseInfo.city_position, pos))
 					{
 						return p;
 					}
@@ -85,7 +85,7 @@ namespace GameServer
 		{
 			lock (this)
 			{
-				return Sources.Find(s => Same(s.position, pos));
+				return Sources.Find(s => SamePlace(s.position, pos));
 			}
 		}
 
@@ -93,7 +93,7 @@ namespace GameServer
 		{
 			lock (this)
 			{
-				return Camps.Find(c => Same(c.position, pos));
+				return Camps.Find(c => SamePlace(c.position, pos));
 			}
 		}
 
@@ -101,7 +101,7 @@ namespace GameServer
 		{
 			lock (this)
 			{
-				return Monsters.Find(m => Same(m.position, pos));
+				return Monsters.Find(m => SamePlace(m.position, pos));
 			}
 		}
 
@@ -113,7 +113,7 @@ namespace GameServer
 		{
 			lock (this)
 			{
-				MapSouceNode s = Sources.Find(o => Same(o.position, pos));
+				MapSouceNode s = Sources.Find(o => SamePlace(o.position, pos));
 				if (s == null)
 				{
 					s = new MapSouceNode();
@@ -146,7 +146,10 @@ namespace GameServer
 			}
 		}
 
-		private static bool Same(Position a, Position b)
+		/// <summary>
+		/// Whether a and b are the same tile of the same kingdom.
+		/// </summary>
+		public static bool SamePlace(Position a, Position b)
 		{
 			return a != null && b != null && a.k == b.k && a.x == b.x && a.y == b.y;
 		}

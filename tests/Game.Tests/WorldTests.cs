@@ -553,10 +553,8 @@ public class WorldTests : IDisposable
 	// the client reads them.
 	static void WithTroops(Action<Player> setup = null)
 	{
-		Game.Boot();
-		lock (Game.Server.World)
+		Restart(me =>
 		{
-			Player me = Account;
 			me.UserData.army_info.army.Clear();
 			me.UserData.army_info.out_army.Clear();
 			me.UserData.army_info.source_army.Clear();
@@ -568,8 +566,7 @@ public class WorldTests : IDisposable
 			{
 				setup(me);
 			}
-		}
-		Restart();
+		});
 	}
 
 	// The game started again (as the player does) on the account it logs in as, with the server's
