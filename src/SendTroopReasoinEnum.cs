@@ -5,7 +5,7 @@
 public enum SendTroopReasoinEnum
 {
 	NONE,
-	// The views that send a plain army action set ARMY_ACTION; BattleTroopView.confirmGo reads it as NONE.
+	// A plain march (attack, scout, gather, camp) is the default reason, which the troop screen reads as NONE.
 	ARMY_ACTION = NONE,
 	REINFORCE,
 	REINFORCE_MIRACLE,
