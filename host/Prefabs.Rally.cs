@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+
+public static partial class Prefabs
+{
+	// The lists of the rally, Miracle and title screens. The march list (SCBattleView) makes a cell of its own kind for
+	// each entry; a rally's is an SCMassRender.
+	static partial void rally()
+	{
+		EngineLoop.AddPrefab("ui/battle/SCBattleView", prefab =>
+		{
+			prefab.transform.Find("mask/list").GetComponent<SimpleVListForSCBattle>().massRenderPrefab = Resources.Load<GameObject>("cells/SCMassRender");
+		});
+		Cells("ui/alliance/ReinforceTroopView", "Panel/mask/list/list", typeof(ReinforceTroopRender));
+		Cells("ui/knighted/KnightedSelectView", "Panel/Mask/List", typeof(KnightedRender));
+	}
+}

@@ -1,0 +1,257 @@
+// Stand-in for the game's server: the answers of the alliance rally jobs.
+using System.Collections.Generic;
+using data;
+
+namespace GameServer
+{
+	internal partial class GameRequests
+	{
+		/// <summary>
+		/// The gathering time of a rally, in seconds, by the time choice of ChooseMassTimeView (1-based
+		/// toggle order; 0, no toggle on, takes the first).
+		/// </summary>
+		private static readonly int[] RALLY_SECONDS = { 300, 300, 600, 1800, 3600 };
+		/// <summary>
+		/// RspNoticeUnionFight.type: 1 adds or replaces the rally, any other value removes it.
+		/// </summary>
+		private const int RALLY_SET = 1;
+		private const int RALLY_GONE = 2;
+		/// <summary>
+		/// The Miracle stands at the centre of each kingdom's 512-tile map.
+		/// </summary>
+		private const int MIRACLE_X = 256;
+		private const int MIRACLE_Y = 256;
+		/// <summary>
+		/// A finished nuke: SuperWeaponInfo type 1 with status 2 (see GameRequests.City.cs).
+		/// </summary>
+		private const int NUKE = 1;
+		private const int NUKE_READY = 2;
+
+		partial void addRallyAnswers()
+		{
+			_answers[CmdID.ReqUnionFightBegin] = rallyBegin;
+			_answers[CmdID.ReqUnionAttack] = rallyAttack;
+			_answers[CmdID.ReqUnionFightCancel] = rallyCancel;
+			_answers[CmdID.ReqGetCenterData] = centerData;
+			_answers[CmdID.ReqAppointed] = appointed;
+			_answers[CmdID.ReqNuclearAlunch] = nuclearLaunch;
+		}
+
+		/// <summary>
+		/// Starts a rally of the asker's alliance against a player's city (or the place pos names):
+		/// the creator's troops wait at home in the rally, which gathers for the chosen time. Every
+		/// member is told by RspNoticeUnionFight. Refused without an alliance, with a rally of one's
+		/// own already gathering, or without the troops sent.
+		/// </summary>
+		private CsInfo rallyBegin(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqUnionFightBegin r = req.req_union_fight_begin;
+			DBUnionData union = p != null ? _world.FindAlliance(p.UnionId) : null;
+			if (r == null || union == null || union.union_attack_list.Exists(a => a.create_user == p.Uin) || !p.TakeTroops(r.army_desc))
+			{
+				return reply(CmdID.RspNoticeUnionFight, ResultCode.INVALID_REQUEST);
+			}
+			Player target = _world.FindPlayer(r.target_user);
+			UnionAttack rally = new UnionAttack();
+			rally.create_user = p.Uin;
+			rally.attack_user = r.target_user;
+			rally.attack_pos = r.pos ?? (target != null ? target.BaseInfo.city_position : p.BaseInfo.city_position);
+			rally.move_pos = p.BaseInfo.city_position;
+			rally.start_time = World.Now;
+			rally.duration = RALLY_SECONDS[r.time_type >= 0 && r.time_type < RALLY_SECONDS.Length ? r.time_type : 0];
+			rally.hero_index = r.hero_flag;
+			// The main army sets off (progress begun) only when the rally is launched; until then
+			// the creator's troops stand in it as its first joined army.
+			rally.main_army = rallyArmy(p, new List<ArmyDesc>());
+			rally.main_army.progress_info.begin = 0;
+			rally.add_army.Add(rallyArmy(p, r.army_desc));
+			union.union_attack_list.Add(rally);
+			tellRally(union, rally, RALLY_SET);
+			return null;
+		}
+
+		/// <summary>
+		/// Launches the asker's gathering rally: all its troops march as the main army, reach the
+		/// target after MARCH_SECONDS and are home again MARCH_SECONDS later, when the rally ends.
+		/// </summary>
+		private CsInfo rallyAttack(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			DBUnionData union = p != null ? _world.FindAlliance(p.UnionId) : null;
+			UnionAttack rally = union != null ? union.union_attack_list.Find(a => a.create_user == p.Uin) : null;
+			if (rally == null || rally.main_army.progress_info.begin != 0)
+			{
+				return reply(CmdID.RspNoticeUnionFight, ResultCode.INVALID_REQUEST);
+			}
+			foreach (UnionArmy a in rally.add_army)
+			{
+				rally.main_army.army_list.AddRange(a.army_list);
+			}
+			rally.main_army.progress_info.begin = World.Now;
+			rally.main_army.progress_info.totaltime = 2 * MARCH_SECONDS;
+			tellRally(union, rally, RALLY_SET);
+			later(2 * MARCH_SECONDS, () => endRally(union, rally));
+			return null;
+		}
+
+		/// <summary>
+		/// Disbands the asker's rally: each joined army goes home with its troops.
+		/// </summary>
+		private CsInfo rallyCancel(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			DBUnionData union = p != null ? _world.FindAlliance(p.UnionId) : null;
+			UnionAttack rally = union != null ? union.union_attack_list.Find(a => a.create_user == p.Uin) : null;
+			if (rally == null)
+			{
+				return reply(CmdID.RspNoticeUnionFight, ResultCode.INVALID_REQUEST);
+			}
+			endRally(union, rally);
+			return null;
+		}
+
+		/// <summary>
+		/// Takes the rally off its alliance and sends each joined army's troops home.
+		/// </summary>
+		private void endRally(DBUnionData union, UnionAttack rally)
+		{
+			if (!union.union_attack_list.Remove(rally))
+			{
+				return;
+			}
+			foreach (UnionArmy a in rally.add_army)
+			{
+				Player owner = _world.FindPlayer(a.uin);
+				if (owner != null)
+				{
+					owner.ReturnTroops(a.army_list);
+				}
+			}
+			tellRally(union, rally, RALLY_GONE);
+		}
+
+		/// <summary>
+		/// A player's army in a rally, its march keyed as the client keys armies (uin_instance).
+		/// </summary>
+		private static UnionArmy rallyArmy(Player p, List<ArmyDesc> troops)
+		{
+			UnionArmy a = new UnionArmy();
+			a.uin = p.Uin;
+			a.army_inst_id = ++p.UserData.army_info.army_inst;
+			a.army_list.AddRange(troops);
+			a.progress_info = new ProgressInfo();
+			a.progress_info.type = ProgressType.ArmyProgress;
+			a.progress_info.param = p.Uin + "_" + a.army_inst_id;
+			a.progress_info.begin = World.Now;
+			return a;
+		}
+
+		/// <summary>
+		/// Tells every member of the alliance that the rally was set (RALLY_SET) or is gone.
+		/// </summary>
+		private void tellRally(DBUnionData union, UnionAttack rally, int type)
+		{
+			foreach (DBUnionUser u in union.user_list)
+			{
+				CsInfo n = reply(CmdID.RspNoticeUnionFight);
+				n.rsp_notice_union_fight = new CmdRspNoticeUnionFight();
+				n.rsp_notice_union_fight.type = type;
+				n.rsp_notice_union_fight.union_fight_info = rally;
+				notice(u.user_id, n);
+			}
+		}
+
+		/// <summary>
+		/// The Miracle of kingdom k (the centre of its map): its garrison and the personal titles
+		/// handed out there.
+		/// </summary>
+		private CsInfo centerData(FrameConnection c, CsInfo req)
+		{
+			CmdReqGetCenterData r = req.ext_info != null ? req.ext_info.req_get_center_data : null;
+			if (r == null)
+			{
+				return reply(CmdID.RspGetCenterData, ResultCode.INVALID_REQUEST);
+			}
+			CenterData d = new CenterData();
+			d.position = new Position { k = r.k, x = MIRACLE_X, y = MIRACLE_Y };
+			d.title_list.AddRange(_world.KingdomTitles(r.k));
+			d.army_list.AddRange(_world.MiracleGarrison(r.k));
+			CsInfo rsp = reply(CmdID.RspGetCenterData);
+			rsp.ext_info = new CsExtInfo();
+			rsp.ext_info.rsp_get_center_data = new CmdRspGetCenterData();
+			rsp.ext_info.rsp_get_center_data.center_data = d;
+			return rsp;
+		}
+
+		/// <summary>
+		/// Grants a personal title of kingdom k to a player; the title's former holder loses it, and
+		/// granting it to its holder takes it away. The asker, the new holder and the former one are
+		/// told by RspNoticeAppointed (the client has no reply for the request).
+		/// </summary>
+		private CsInfo appointed(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqAppointed r = req.ext_info != null ? req.ext_info.req_appointed : null;
+			Player target = r != null ? _world.FindPlayer(r.own) : null;
+			if (p == null || target == null || r.title_id == 0)
+			{
+				return reply(CmdID.RspNoticeAppointed, ResultCode.INVALID_REQUEST);
+			}
+			List<TitleInfo> titles = _world.KingdomTitles(r.k);
+			TitleInfo held = titles.Find(t => t.title_id == r.title_id);
+			CmdRspNoticeAppointed n = new CmdRspNoticeAppointed();
+			n.type = r.type;
+			n.title_id = r.title_id;
+			if (held != null)
+			{
+				titles.Remove(held);
+				n.kick = held.own;
+				Player former = _world.FindPlayer(held.own);
+				if (former != null)
+				{
+					former.BaseInfo.title_id = 0;
+				}
+			}
+			if (held == null || held.own != target.Uin)
+			{
+				titles.Add(new TitleInfo { title_id = r.title_id, own = target.Uin });
+				target.BaseInfo.title_id = r.title_id;
+				n.own = target.Uin;
+			}
+			foreach (int uin in new HashSet<int> { p.Uin, n.own, n.kick })
+			{
+				if (uin != 0)
+				{
+					CsInfo info = reply(CmdID.RspNoticeAppointed);
+					info.ext_info = new CsExtInfo();
+					info.ext_info.rsp_appointed = n;
+					notice(uin, info);
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Fires the asker's finished nuke at a city: the nuke is used up (nothing is hit, no combat
+		/// model). Refused without a finished nuke.
+		/// </summary>
+		private CsInfo nuclearLaunch(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqNuclearAlunch r = req.ext_info != null ? req.ext_info.req_nuclearAlunch : null;
+			SuperWeaponInfo nuke = p != null ? p.UserData.super_weapon_info.super_weapon_list.Find(w => w.type == NUKE && w.status == NUKE_READY) : null;
+			if (r == null || nuke == null)
+			{
+				return reply(CmdID.RspNuclearAlunch, ResultCode.INVALID_REQUEST);
+			}
+			p.UserData.super_weapon_info.super_weapon_list.Remove(nuke);
+			CsInfo rsp = reply(CmdID.RspNuclearAlunch);
+			rsp.ext_info = new CsExtInfo();
+			rsp.ext_info.rsp_nuclearAlunch = new CmdRspNuclearAlunch();
+			rsp.ext_info.rsp_nuclearAlunch.target = r.target;
+			rsp.ext_info.rsp_nuclearAlunch.targe_user = r.targe_user;
+			return rsp;
+		}
+	}
+}

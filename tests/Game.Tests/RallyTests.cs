@@ -1,0 +1,354 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Linq;
+using data;
+using GameServer;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// The alliance rally jobs (#87-#90 of notes/JOBS.md), done as the player does them. Each test sets
+/// up the logged-in player on the server (alliance, Command Center, troops) and starts the game again,
+/// so the client reads it as a login does.
+/// </summary>
+public class RallyTests
+{
+	// The Command Center (build_c type 27) on its own plot (host/Scenes.cs); a soldier type of unit_c.
+	const int CDC = 27;
+	const int CDC_PLOT = 47;
+	const int SOLDIER = 1;
+
+	// A rally is started from an enemy city's panel: first without an alliance (refused by the
+	// client), then, in one, with a Command Center; the alliance sees its countdown.
+	[Fact]
+	public void Job87_StartARallyAgainstACity()
+	{
+		Player me = Setup(false);
+		Player enemy = Enemy("rally-enemy87");
+		OpenCity(enemy).mass();
+		Assert.Equal(LM.getText("com@youNeedAllianceFirst"), Game.Ok());
+
+		me = Setup(true);
+		UnionAttack rally = StartRally(me, enemy);
+		Assert.Equal(enemy.Uin, rally.attack_user);
+		Assert.Equal(150, rally.add_army[0].army_list[0].soldier_num);
+		Assert.Equal(50, me.UserData.army_info.army[0].soldier_num);
+		UnionAttack seen = LoginService.Instance.loginInfo.union_data.union_attack_list[0];
+		Assert.Equal(me.Uin, seen.create_user);
+		// The countdown stands among the player's timers.
+		Assert.Single(MassService.instance.getMassCDProgresses(true, true));
+		Assert.Empty(Game.Exceptions);
+		Tidy(me);
+	}
+
+	// On the world map, the creator's march list shows the gathering rally: cancelled (after a
+	// confirm) it disbands and the troops are home; started again and launched early, it marches and
+	// comes home.
+	[Fact]
+	public void Job89_CancelOrLaunchARally()
+	{
+		Player me = Setup(true);
+		Player enemy = Enemy("rally-enemy89");
+		BottomMenuView.instance.onHome();
+		Game.Until(() => Application.loadedLevelName == "BattleScene", 30);
+		Game.Frames(0.5);
+		DBUnionData union = Game.Server.World.FindAlliance(me.UnionId);
+		StartRally(me, enemy);
+		SCMassRender cell = RallyCell();
+		Assert.Equal(LM.getText("com@warmass"), cell.GetTText("info/txts/massLabel").text);
+		Assert.True(cell.transform.Find("btns/cancelBtn").gameObject.activeSelf);
+		cell.cancel();
+		Assert.Equal(LM.getText("com@cancelMassConfirm"), Game.Ok());
+		Game.Until(() => LoginService.Instance.loginInfo.union_data.union_attack_list.Count == 0);
+		Assert.Empty(union.union_attack_list);
+		Assert.Equal(200, me.UserData.army_info.army[0].soldier_num);
+
+		UnionAttack rally = StartRally(me, enemy);
+		RallyCell().attack();
+		Game.Until(() => rally.main_army.progress_info.begin != 0);
+		Game.Until(() => LoginService.Instance.loginInfo.union_data.union_attack_list[0].main_army.progress_info.begin != 0);
+		Assert.Equal(200, rally.main_army.army_list[0].soldier_num + me.UserData.army_info.army[0].soldier_num);
+		Game.Until(() => LoginService.Instance.loginInfo.union_data.union_attack_list.Count == 0, 15);
+		Assert.Equal(200, me.UserData.army_info.army[0].soldier_num);
+		BottomMenuView.instance.onHome();
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+		// The world map's ground tiles and cities (the world area's part) still throw while drawn
+		// without their art: those exceptions are not this job's.
+		Game.Exceptions.RemoveAll(e => e.Contains("at BattleObject"));
+		Assert.Empty(Game.Exceptions);
+		Tidy(me);
+	}
+
+	// The rally's cell in the march list, opened as its button opens it (SCBattleHint).
+	static SCMassRender RallyCell()
+	{
+		GameObject old = GameObject.Find("SCBattleView(Clone)");
+		if (old != null)
+		{
+			old.name = "closed";
+			UnityEngine.Object.Destroy(old);
+		}
+		SCBattleView.create();
+		SimpleVList list = Game.View<SimpleVList>("SCBattleView(Clone)/mask/list");
+		Game.Until(() => list.getRenderNum() == 1);
+		Game.Frames(0.1);
+		return list.getRender(0).GetComponent<SCMassRender>();
+	}
+
+	// A finished nuke is fired from the enemy city's panel, after its confirm, and is used up.
+	[Fact]
+	public void Job98_FireANukeAtACity()
+	{
+		Player enemy = Enemy("rally-enemy98");
+		Player me = Setup(false, p => p.UserData.super_weapon_info.super_weapon_list.Add(new SuperWeaponInfo { type = 1, inst_id = 98, status = 2 }));
+		Assert.Single(Weapons());
+		BattleCityView city = OpenCity(enemy);
+		// The owner's details have come (the spinner is gone).
+		Game.Until(() => city.transform.Find("Panel/loadingHolder").childCount == 0);
+		city.useNuke();
+		ConfirmUseNukeView confirm = Game.View<ConfirmUseNukeView>("ConfirmUseNukeView(Clone)");
+		Assert.Equal(LM.getText("com@confirmUseNuke", enemy.BaseInfo.user_name, PositionUtil.getStr(enemy.BaseInfo.city_position)), confirm.GetTText("Panel/descTxt").text);
+		confirm.confrimUse();
+		Game.Until(() => Weapons().Count == 0);
+		Assert.Empty(me.UserData.super_weapon_info.super_weapon_list);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// The super weapons of the player's city as the client holds them.
+	static List<SuperWeaponInfo> Weapons()
+	{
+		return LoginService.Instance.loginInfo.home_user_data.super_weapon_info.super_weapon_list;
+	}
+
+	// The Miracle's panel explains it, lists its garrison by soldier type, and sends an attack
+	// march there, which reaches it, turns and comes home (seen on the world map).
+	[Fact]
+	public void Job99_InspectAndAttackTheMiracle()
+	{
+		Player me = Setup(true);
+		int k = me.BaseInfo.city_position.k;
+		List<ArmyInfo> garrison = Game.Server.World.MiracleGarrison(k);
+		garrison.Clear();
+		ArmyInfo ally = new ArmyInfo();
+		ally.army_desc.Add(new ArmyDesc { soldier_type = SOLDIER, soldier_num = 30 });
+		garrison.Add(ally);
+		MapCenterNode miracle = new MapCenterNode { position = new Position { k = k, x = 256, y = 256 }, status = 1, status_end_time = World.Now + 3600 };
+
+		BattleMiracleView view = OpenMiracle(miracle);
+		view.onInfo();
+		Assert.Equal(LM.getText("com@miracleExplian"), Game.Ok());
+		view.onTroopForce();
+		SimpleVList troops = Game.View<SimpleVList>("ReinforceTroopView(Clone)/Panel/mask/list/list");
+		Game.Until(() => troops.getRenderNum() == 1);
+		Game.Frames(0.1);
+		Assert.Equal("30", troops.getRender(0).GetTText("numTxt").text);
+		Object.Destroy(GameObject.Find("ReinforceTroopView(Clone)"));
+
+		OpenMiracle(miracle).onAtk();
+		BattleTroopView send = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		Choose(send);
+		send.go();
+		Game.Until(() => me.UserData.army_info.out_army.Count == 1);
+		Assert.Equal(2, me.UserData.army_info.out_army[0].show_info.type);
+		Assert.Equal(256, me.UserData.army_info.out_army[0].show_info.target.x);
+		Game.Until(() => Application.loadedLevelName == "BattleScene" && me.UserData.army_info.out_army.Count == 0, 30);
+		Assert.Equal(200, me.UserData.army_info.army[0].soldier_num);
+		BottomMenuView.instance.onHome();
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+		Game.Exceptions.RemoveAll(e => e.Contains("at BattleObject"));
+		Assert.Empty(Game.Exceptions);
+		Tidy(me);
+	}
+
+	// Opens the Miracle's panel as the world map's Miracle does when tapped.
+	static BattleMiracleView OpenMiracle(MapCenterNode miracle)
+	{
+		BattleMiracleView.create().data = miracle;
+		return Game.View<BattleMiracleView>("BattleMiracleView(Clone)");
+	}
+
+	// From a city's panel, a title of the kingdom is granted to its owner (everyone concerned sees
+	// the notice, the list names the holder), then taken back after a confirm.
+	[Fact]
+	public void Job100_GrantAndRevokeATitle()
+	{
+		Game.Boot();
+		Game.Exceptions.Clear();
+		Player enemy = Enemy("rally-enemy100");
+		int k = enemy.BaseInfo.city_position.k;
+		Game.Server.World.KingdomTitles(k).Clear();
+		OpenCity(enemy).onAssign1();
+		KnightedRender title = Title();
+		string name = title.GetTText("Panel/Text_Title").text;
+		Assert.False(title.transform.Find("Panel/Text_Name").gameObject.activeSelf);
+		title.onClickRender();
+		Game.Until(() => enemy.BaseInfo.title_id != 0);
+		Assert.Equal(new[] { enemy.Uin }, Game.Server.World.KingdomTitles(k).ConvertAll(t => t.own));
+		Assert.Equal(LM.getText("com@KnightedNotice1", name, enemy.BaseInfo.user_name), Notice());
+		title = Title();
+		Game.Until(() => title.GetTText("Panel/Text_Name").text == enemy.BaseInfo.user_name);
+
+		title.onClickRender();
+		Assert.Equal(LM.getText("com@KnightedCancleInfo", enemy.BaseInfo.user_name, name), Game.Ok());
+		Game.Until(() => enemy.BaseInfo.title_id == 0);
+		Assert.Empty(Game.Server.World.KingdomTitles(k));
+		Assert.Equal(LM.getText("com@UnKnightedNotice1", enemy.BaseInfo.user_name, name), Notice());
+		Object.Destroy(GameObject.Find("KnightedSelectView(Clone)"));
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// The first title of the open title list, once it is filled.
+	static KnightedRender Title()
+	{
+		SimpleVList list = Game.View<SimpleVList>("KnightedSelectView(Clone)/Panel/Mask/List");
+		Game.Until(() => list.getRenderNum() > 0);
+		Game.Frames(0.1);
+		return list.getRender(0).GetComponent<KnightedRender>();
+	}
+
+	// The text of the title notice shown; it is then closed.
+	static string Notice()
+	{
+		NoticeView notice = Game.View<NoticeView>("NoticeView(Clone)");
+		string text = notice.GetTText("Panel/descTxt").text;
+		notice.name = "closed";
+		Object.Destroy(notice.gameObject);
+		return text;
+	}
+
+	// Opens the enemy city's panel as the world map's city does when tapped.
+	static BattleCityView OpenCity(Player enemy)
+	{
+		MapCityNode node = new MapCityNode();
+		node.id = enemy.Uin;
+		node.name = enemy.BaseInfo.user_name;
+		node.level = 20;
+		node.position = enemy.BaseInfo.city_position;
+		BattleCityView view = BattleCityView.create();
+		view.data = node;
+		return Game.View<BattleCityView>("BattleCityView(Clone)");
+	}
+
+	// Starts a rally against enemy from its city panel: the gathering time, then the troops.
+	static UnionAttack StartRally(Player me, Player enemy)
+	{
+		OpenCity(enemy).mass();
+		Game.View<ChooseMassTimeView>("ChooseMassTimeView(Clone)").onConfirm();
+		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		Choose(troops);
+		troops.go();
+		GameObject a = GameObject.Find("Alert(Clone)");
+		Assert.Equal("", a == null ? "" : a.transform.Find("Panel/Text").GetComponent<UnityEngine.UI.Text>().text);
+		DBUnionData union = Game.Server.World.FindAlliance(me.UnionId);
+		Game.Until(() => union.union_attack_list.Count == 1);
+		Game.Until(() => LoginService.Instance.loginInfo.union_data.union_attack_list.Count == 1);
+		return union.union_attack_list[0];
+	}
+
+	// Fills the march as the player does (auto), then sets its first troop (the hero's, if the
+	// player has one) to 150 of the soldiers, as its slider does: the hero's capacity counts in
+	// the auto choice.
+	static void Choose(BattleTroopView troops)
+	{
+		troops.autoChoose();
+		BattleTroopSession.instance.updateTroop(0, SOLDIER, 150);
+		EngineLoop.Frame();
+	}
+
+	// Another player's city, a little way off.
+	static Player Enemy(string name)
+	{
+		lock (Game.Server.World)
+		{
+			Player enemy = Game.Server.World.FindPlayer(name) ?? Game.Server.World.CreatePlayer(name, string.Empty, 0);
+			enemy.BaseInfo.city_position.x = StartingCity.CITY_X + 5;
+			return enemy;
+		}
+	}
+
+	// The account with a Command Center and 200 soldiers at home, unshielded, in an alliance of its own or in
+	// none, started again.
+	static Player Setup(bool inAlliance, Action<Player> more = null)
+	{
+		Game.Boot();
+		Player me = Account;
+		lock (Game.Server.World)
+		{
+			DBUnionData old = Game.Server.World.FindAlliance(me.UnionId);
+			if (old != null)
+			{
+				Game.Server.World.RemoveMember(old, me);
+			}
+			if (inAlliance)
+			{
+				Game.Server.World.CreateAlliance(me, "Rally" + me.Uin, "R" + me.Uin % 100);
+			}
+			DBBuilding city = me.UserData.building_info;
+			if (!city.building_list.Exists(b => b.type == CDC))
+			{
+				city.building_list.Add(new BuildingBaseInfo { inst = ++city.base_inst, type = CDC, level = 1, pos = CDC_PLOT });
+			}
+			me.UserData.army_info.army.Clear();
+			me.UserData.army_info.out_army.Clear();
+			me.AddTroops(SOLDIER, 200);
+			// No peace shield (buff 1), which a rally would end after a question.
+			me.UserData.buff_info.item_buff.RemoveAll(b => b.buff_id == 1);
+			if (more != null)
+			{
+				more(me);
+			}
+		}
+		Restart();
+		return me;
+	}
+
+	// Leaves the account as the other tests expect: no alliance of its own, no rally.
+	static void Tidy(Player me)
+	{
+		lock (Game.Server.World)
+		{
+			DBUnionData union = Game.Server.World.FindAlliance(me.UnionId);
+			if (union != null)
+			{
+				Game.Server.World.DisbandAlliance(union);
+			}
+		}
+	}
+
+	// The game started again on the account it logs in as, with the new-player tutorials marked
+	// done; it starts only once the chat socket is up (as HeroTests does).
+	static void Restart()
+	{
+		Game.Exceptions.Clear();
+		Game.Until(ChatConnected);
+		lock (Game.Server.World)
+		{
+			string guide = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", "conf", "conf_newguide_c.xml");
+			foreach (XElement step in XDocument.Load(guide).Root.Elements())
+			{
+				int id = (int)step.Element("newguide_id");
+				if ((int)step.Element("newguide_islaststep") == 1 && !Account.BaseInfo.step_list.Contains(id))
+				{
+					Account.BaseInfo.step_list.Add(id);
+				}
+			}
+		}
+		Application.LoadLevel("InitScene");
+		Game.Until(() => Application.loadedLevelName != "BuildingScene");
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt() && ChatConnected(), 30);
+		Game.Frames(0.3);
+	}
+
+	static bool ChatConnected()
+	{
+		GameObject chat = GameObject.Find("SocketWrapperChat");
+		return chat != null && chat.GetComponent<SocketWrapper>().isConnected;
+	}
+
+	// The server's record of the account the game logs in as when started.
+	static Player Account
+	{
+		get { return Game.Server.World.FindPlayer(Game.User.name); }
+	}
+}
