@@ -2,13 +2,14 @@ using UnityEngine;
 
 /// <summary>
 /// The items area's lists: the bag's list makes a plain cell, a cell with the item's contents, or a
-/// locked cell (PackVList.RenderPrefabs 0, 1, 2); the boosts view, the VIP and
-/// the quick-buy views make theirs.
+/// locked cell (PackVList.RenderPrefabs 0, 1, 2); the boosts, VIP and quick-buy views make theirs.
 /// </summary>
 public static partial class Prefabs
 {
 	static partial void item()
 	{
+		// A cell with the item's contents lists them (item_show) in its own list.
+		EngineLoop.AddPrefab("cells/ShowItemRender", prefab => prefab.transform.Find("List").GetComponent<SimpleVList>().renderPrefab = Resources.Load<GameObject>("cells/ShowItemSubRender"));
 		EngineLoop.AddPrefab("ui/pack/PackView", prefab =>
 		{
 			PackVList list = prefab.transform.Find("Panel/Panel/Mask/List").gameObject.AddComponent<PackVList>();
