@@ -96,12 +96,16 @@ public class RallyTests
 		return list.getRender(0).GetComponent<SCMassRender>();
 	}
 
-	// A finished nuke is fired from the enemy city's panel, after its confirm, and is used up.
+	// The city's one super weapon, a finished nuke, is fired from the enemy city's panel, after its confirm, and is used up.
 	[Fact]
 	public void Job98_FireANukeAtACity()
 	{
 		Player enemy = Enemy("rally-enemy98");
-		Player me = Setup(false, p => p.UserData.super_weapon_info.super_weapon_list.Add(new SuperWeaponInfo { type = 1, inst_id = 98, status = 2 }));
+		Player me = Setup(false, p =>
+		{
+			p.UserData.super_weapon_info.super_weapon_list.Clear();
+			p.UserData.super_weapon_info.super_weapon_list.Add(new SuperWeaponInfo { type = 1, inst_id = 98, status = 2 });
+		});
 		Assert.Single(Weapons());
 		BattleCityView city = OpenCity(enemy);
 		// The owner's details have come (the spinner is gone).
