@@ -92,7 +92,7 @@ namespace GameServer
 				CsInfo info = reply(CmdID.RspUnionMemberChange);
 				info.rsp_union_member_change = new CmdRspUnionMemberChange();
 				info.rsp_union_member_change.type = type;
-				info.rsp_union_member_change.user_info = member;
+				info.rsp_union_member_change.user_info = ProtoBuf.Serializer.DeepClone(member);
 				info.rsp_union_member_change.simple_info = p != null ? simpleInfo(p) : null;
 				return info;
 			}, skip);
@@ -100,14 +100,15 @@ namespace GameServer
 
 		/// <summary>
 		/// The player now in alliance u, as the client takes both a new and a joined alliance
-		/// (RspCreateUnion: union_data and the player's union_user_info).
+		/// (RspCreateUnion: union_data and the player's union_user_info), copied since a notice is
+		/// written out after the world is let go.
 		/// </summary>
 		private CsInfo inAlliance(DBUnionData u, Player p)
 		{
 			CsInfo rsp = reply(CmdID.RspCreateUnion);
 			rsp.rsp_create_union = new CmdRspCreateUnion();
-			rsp.rsp_create_union.union_data = u;
-			rsp.rsp_create_union.union_user = p.UserData.union_user_info;
+			rsp.rsp_create_union.union_data = ProtoBuf.Serializer.DeepClone(u);
+			rsp.rsp_create_union.union_user = ProtoBuf.Serializer.DeepClone(p.UserData.union_user_info);
 			return rsp;
 		}
 
@@ -504,18 +505,38 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A member leaves (the leader disbands instead); the others see it go.
+		/// A member leaves; the others see it go. (The game has the leader disband instead; a leader
+		/// that leaves all the same ends an alliance it is alone in, else hands it to the member of
+		/// highest rank.)
 		/// </summary>
 		private CsInfo quitUnion(FrameConnection c, CsInfo req)
 		{
 			Player p = me(c, req);
 			DBUnionData u = allianceOf(p);
-			if (u == null || u.union_boss == p.Uin)
+			if (u == null)
 			{
 				return reply(CmdID.RspQuitUnion, ResultCode.INVALID_REQUEST);
 			}
 			DBUnionUser m = _world.FindMember(u, p.Uin);
 			_world.RemoveMember(u, p);
+			if (u.user_list.Count == 0)
+			{
+				_world.DisbandAlliance(u);
+			}
+			else if (u.union_boss == p.Uin)
+			{
+				DBUnionUser next = u.user_list[0];
+				foreach (DBUnionUser other in u.user_list)
+				{
+					if (other.user_level > next.user_level)
+					{
+						next = other;
+					}
+				}
+				next.user_level = World.LEADER_LEVEL;
+				u.union_boss = next.user_id;
+				noticeMemberChange(u, next, MEMBER_SET);
+			}
 			noticeMemberChange(u, m, MEMBER_REMOVED);
 			CsInfo rsp = reply(CmdID.RspQuitUnion);
 			rsp.rsp_quit_union = new CmdRspQuitUnion();

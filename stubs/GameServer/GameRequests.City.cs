@@ -44,6 +44,7 @@ namespace GameServer
 			_answers[CmdID.ReqGetSuperWeaponInfo] = reqGetSuperWeaponInfo;
 			_answers[CmdID.ReqSuperUse] = reqSuperUse;
 			_answers[CmdID.ReqMonsterInsideAttack] = reqMonsterInsideAttack;
+			_answers[CmdID.ReqAskHelpArmyBack] = reqAskHelpArmyBack;
 		}
 
 		/// <summary>
@@ -253,7 +254,7 @@ namespace GameServer
 			if (weapon.status == WEAPON_BUILDING)
 			{
 				ProgressInfo timer = p.UserData.progress_info.progress_info.Find(t => t.type == ProgressType.BuildingSuperWeapon && t.param == weapon.inst_id.ToString());
-				if (timer == null || World.Now >= timer.begin + timer.totaltime)
+				if (timer == null || World.Now >= timer.begin + timer.totaltime - (uint)timer.speedtime)
 				{
 					if (timer != null)
 					{
@@ -352,6 +353,43 @@ namespace GameServer
 				monsters.clear_pos.Add(r.pos);
 			}
 			rsp.ext_info1.rsp_monster_inside_attack.inside_monster_info = monster;
+			return rsp;
+		}
+
+		/// <summary>
+		/// Sends every alliance reinforcement stationed in the city home (the request names none):
+		/// each helper's soldiers join its own army again.
+		/// </summary>
+		private CsInfo reqAskHelpArmyBack(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			if (p == null)
+			{
+				return reply(CmdID.RspAskHelpArmyBack, ResultCode.INVALID_REQUEST);
+			}
+			foreach (DBFriendArmyInfo help in p.UserData.friend_army.friend_army)
+			{
+				Player helper = _world.FindPlayer(help.uin);
+				if (helper == null)
+				{
+					continue;
+				}
+				foreach (ArmyDesc troop in help.army_list)
+				{
+					ArmyDesc home = helper.UserData.army_info.army.Find(a => a.soldier_type == troop.soldier_type);
+					if (home == null)
+					{
+						home = new ArmyDesc();
+						home.soldier_type = troop.soldier_type;
+						helper.UserData.army_info.army.Add(home);
+					}
+					home.soldier_num += troop.soldier_num;
+				}
+			}
+			p.UserData.friend_army.friend_army.Clear();
+			CsInfo rsp = reply(CmdID.RspAskHelpArmyBack);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_ask_help_army_back = new CmdRspAskHelpArmyBack();
 			return rsp;
 		}
 	}

@@ -10,8 +10,15 @@ using Xunit;
 /// the guest out of any alliance through the game's own leave job; other players and their
 /// alliances are made through the server's world.
 /// </summary>
-public class AllianceTests
+public class AllianceTests : System.IDisposable
 {
+	// After each test the guest is out of any alliance again and the alliance windows are closed,
+	// as the other areas' tests expect to find it.
+	public void Dispose()
+	{
+		Guildless();
+	}
+
 	[Fact]
 	public void Job63_CreateAnAlliance()
 	{
@@ -132,6 +139,11 @@ public class AllianceTests
 		Game.Frames(0.1);
 		Assert.Equal(LM.getText("com@statsName02"), Row(statsList, 1).GetTText("left/leftTxt").text);
 		Assert.Equal("0", Row(statsList, 1).GetTText("right/rightTxt").text);
+		SimpleVList ranks = stats.GetTUI<SimpleVList>("mask/totalList/rankList");
+		Game.Until(() => ranks.getRender(0) != null);
+		Game.Frames(0.1);
+		int rank;
+		Assert.True(int.TryParse(Row(ranks, 0).GetTText("right/rightTxt").text, out rank) && rank > 0);
 		Assert.Empty(Game.Exceptions);
 	}
 
@@ -310,8 +322,9 @@ public class AllianceTests
 	public void Job69_EditNameDescriptionBannerAndLanguage()
 	{
 		DBUnionData mine = Lead();
-		Game.Server.Grant(Game.Me.Uin, new Cost(), 8, 1);
+		Game.Server.Grant(Game.Me.Uin, new Cost { cash = 100 }, 8, 1);
 		int cash = Game.Me.BaseInfo.cash;
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.cash == cash);
 		ALManageView manage = Manage();
 		Assert.True(manage.transform.Find("mask/list/changeNameBtn").gameObject.activeSelf);
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using data;
 using GameServer;
 using UnityEngine;
@@ -18,19 +19,23 @@ public class CityTests
 	const int TUTORIAL_END = 5;
 	const int MONSTER_PLOT = 14;
 	const int SOLDIER = 1;
+	// The buildings that can't be moved stand on plots of their own (host/Scenes.cs).
+	const int EMBASSY = 26;
+	const int EMBASSY_PLOT = 46;
 	const int FUND = 33;
 	const int SUPER_WEAPON = 32;
-	const int FUND_PLOT = 39;
-	const int SUPER_WEAPON_PLOT = 40;
+	const int FUND_PLOT = 51;
+	const int SUPER_WEAPON_PLOT = 50;
 
 	// Job 18: the city is renamed from the stronghold and the hero with a rename item from the bag,
-	// each taking one owned item; a name of under 3 characters is refused first.
+	// each taking one owned item, then the city again with a rename item bought for gems; a name of
+	// under 3 characters is refused first.
 	[Fact]
 	public void Job18_RenameTheCityAndTheHero()
 	{
 		Game.Boot();
 		Reload(city => HasHero(city));
-		Game.Server.Grant(Game.Me.Uin, new Cost(), CITY_RENAME, 1, HERO_RENAME, 1);
+		Game.Server.Grant(Game.Me.Uin, new Cost { cash = 1000 }, CITY_RENAME, 1, HERO_RENAME, 1);
 		Game.Until(() => PackService.GetInstance.GetUserItemCountByID(HERO_RENAME) > 0);
 		string cityName = "Harbor" + Game.Me.Uin;
 		string heroName = "Ironside" + Game.Me.Uin;
@@ -47,6 +52,18 @@ public class CityTests
 		Assert.True(rename == null);
 		Assert.Equal(LM.getText("com@cityNameTxt") + cityName, stronghold.GetTText("StrongholdInterface/mask0/list/nameInfo/nameTxt/cityNameTxt").text);
 		Assert.Equal(cityName, Game.Me.BaseInfo.city_name);
+		Assert.Equal(0, Game.Me.ItemCount(CITY_RENAME));
+
+		// With no rename item left, OK offers to buy one; once bought, the rename goes out.
+		int cash = Game.Me.BaseInfo.cash;
+		stronghold.changeName();
+		rename = Game.View<ChangeCityNameView>("ChangeCityNameView(Clone)");
+		Game.Fill(rename, NAME_FIELD, "Port" + cityName);
+		rename.okBtnOnClick();
+		Game.View<UseSingleItemView>("UseSingleItemView(Clone)").onClick();
+		Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+		Assert.Equal("Port" + cityName, Game.Me.BaseInfo.city_name);
+		Assert.Equal(cash - ItemConfProxy.GetInstance.GetItemVOByID(CITY_RENAME).nPrice, Game.Me.BaseInfo.cash);
 		Assert.Equal(0, Game.Me.ItemCount(CITY_RENAME));
 
 		new HandleUseItemCommand().Excute(new UseItemData { pItemVO = ItemConfProxy.GetInstance.GetItemVOByID(HERO_RENAME) });
@@ -205,14 +222,68 @@ public class CityTests
 		city.progress_info.progress_info.RemoveAll(p => p.type == ProgressType.BuildingSuperWeapon);
 	}
 
-	// The view's card of a weapon type (a part of its prefab, which sets the card's type).
+	// Job 23: two alliance members' troops stand in the city's embassy; one row's send-back (the
+	// request names no one) sends them all home, and the embassy shows none.
+	[Fact]
+	public void Job23_SendBackAllianceReinforcements()
+	{
+		Game.Boot();
+		World world = Game.Server.World;
+		Player[] helpers = { world.FindPlayer("helper23a") ?? world.CreatePlayer("helper23a", "", 0), world.FindPlayer("helper23b") ?? world.CreatePlayer("helper23b", "", 0) };
+		Reload(city =>
+		{
+			CityHas(city, EMBASSY, EMBASSY_PLOT);
+			Player me = world.FindPlayer(city.base_info.uin);
+			DBUnionData alliance = world.FindAlliance(me.UnionId) ?? world.CreateAlliance(me, "Embassy" + me.Uin, "E" + me.Uin % 100);
+			city.friend_army.friend_army.Clear();
+			foreach (Player helper in helpers)
+			{
+				if (world.FindMember(alliance, helper.Uin) == null)
+				{
+					world.AddMember(alliance, helper);
+				}
+				helper.UserData.army_info.army.Clear();
+				DBFriendArmyInfo help = new DBFriendArmyInfo();
+				help.uin = helper.Uin;
+				help.army_list.Add(new ArmyDesc { soldier_type = 1, soldier_num = 100 });
+				help.army_list.Add(new ArmyDesc { soldier_type = 2, soldier_num = 50 });
+				city.friend_army.friend_army.Add(help);
+			}
+		});
+
+		EmbassyView embassy = Open<EmbassyView>(EMBASSY_PLOT, "EmbassyView(Clone)");
+		Assert.Equal(LM.getText("CommonInfoView@Text_TroopALLNum", "300"), embassy.GetTText("total/numTxt").text);
+		Assert.False(embassy.transform.Find("noReinforce").gameObject.activeSelf);
+		FreindArmyDescRender row = embassy.transform.Find("mask/list").GetComponentInChildren<FreindArmyDescRender>();
+		row.sendBack();
+		Game.Until(() => embassy.transform.Find("noReinforce").gameObject.activeSelf);
+		Assert.Equal(LM.getText("CommonInfoView@Text_TroopALLNum", "0"), embassy.GetTText("total/numTxt").text);
+		Assert.Empty(Game.Me.UserData.friend_army.friend_army);
+		foreach (Player helper in helpers)
+		{
+			Assert.Equal(150, helper.UserData.army_info.army.Sum(a => a.soldier_num));
+		}
+		Reload(city => LeaveAlliance(Game.Server.World.FindPlayer(city.base_info.uin)));
+	}
+
+	// The view's card of a weapon type.
 	static SuperWeaponRender Card(SuperWeaponView view, int type)
 	{
-		Transform part = view.transform.Find("mask0/cards/card" + type);
-		SuperWeaponRender card = part.GetComponent<SuperWeaponRender>();
-		card.type = type;
-		Game.Frames(0.1);
-		return card;
+		return view.transform.Find("mask0/list/card" + type).GetComponent<SuperWeaponRender>();
+	}
+
+	// The player leaves its alliance in the server's world, as the other areas' tests expect a player
+	// of no alliance.
+	static void LeaveAlliance(Player player)
+	{
+		lock (Game.Server.World)
+		{
+			DBUnionData alliance = Game.Server.World.FindAlliance(player.UnionId);
+			if (alliance != null)
+			{
+				Game.Server.World.RemoveMember(alliance, player);
+			}
+		}
 	}
 
 	// The player has a hero, standing in the city, and is done with the tutorial that starts with
@@ -225,9 +296,7 @@ public class CityTests
 		}
 		if (city.hero_info.hero_id == 0)
 		{
-			city.hero_info.hero_id = 1;
-			city.hero_info.hero_name = "Hero" + city.base_info.uin;
-			city.hero_info.hero_level = 1;
+			Game.Server.World.FindPlayer(city.base_info.uin).RecruitHero(1, "Hero" + city.base_info.uin);
 		}
 	}
 
@@ -260,14 +329,21 @@ public class CityTests
 		Assert.Equal(player.Uin, LoginService.Instance.userID);
 	}
 
-	// The connection drops; the game logs in again on its own and comes back to the city with the
-	// world's data.
+	// The connection drops (once the chat socket is up too, as a connect under way would be cut off);
+	// the game logs in again on its own and comes back to the city with the world's data, chat and all.
 	static void Reconnect()
 	{
+		Game.Until(ChatConnected);
 		Game.Server.Drop(LoginService.Instance.userID);
 		Game.Until(() => Application.loadedLevelName == "ReconnectingScene");
-		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt() && ChatConnected(), 30);
 		Game.Frames(0.5);
+	}
+
+	static bool ChatConnected()
+	{
+		GameObject chat = GameObject.Find("SocketWrapperChat");
+		return chat != null && chat.GetComponent<SocketWrapper>().isConnected;
 	}
 
 	// Taps the building on plot placeID and returns the view it opens.
