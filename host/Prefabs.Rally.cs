@@ -11,6 +11,8 @@ public static partial class Prefabs
 		{
 			prefab.transform.Find("mask/list").GetComponent<SimpleVListForSCBattle>().massRenderPrefab = Resources.Load<GameObject>("cells/SCMassRender");
 		});
+		Cells("ui/mass/MassListView", "mask/list", typeof(MassListRender));
+		Cells("ui/mass/MassDetailView", "mask/list", typeof(MassedRender));
 		Cells("ui/alliance/ReinforceTroopView", "Panel/mask/list/list", typeof(ReinforceTroopRender));
 		Cells("ui/knighted/KnightedSelectView", "Panel/Mask/List", typeof(KnightedRender));
 	}

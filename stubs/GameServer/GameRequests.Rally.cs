@@ -17,6 +17,10 @@ namespace GameServer
 		private const int RALLY_SET = 1;
 		private const int RALLY_GONE = 2;
 		/// <summary>
+		/// The item (items_c, func 16) that opens one more place in a rally (UnlockMassFieldView).
+		/// </summary>
+		private const int RALLY_SLOT_ITEM = 43;
+		/// <summary>
 		/// The Miracle stands at the centre of each kingdom's 512-tile map.
 		/// </summary>
 		private const int MIRACLE_X = 256;
@@ -32,6 +36,7 @@ namespace GameServer
 			_answers[CmdID.ReqUnionFightBegin] = rallyBegin;
 			_answers[CmdID.ReqUnionAttack] = rallyAttack;
 			_answers[CmdID.ReqUnionFightCancel] = rallyCancel;
+			_answers[CmdID.ReqUnlockFileAndSendTroop] = rallyUnlockAndJoin;
 			_answers[CmdID.ReqGetCenterData] = centerData;
 			_answers[CmdID.ReqAppointed] = appointed;
 			_answers[CmdID.ReqNuclearAlunch] = nuclearLaunch;
@@ -108,6 +113,49 @@ namespace GameServer
 				return reply(CmdID.RspNoticeUnionFight, ResultCode.INVALID_REQUEST);
 			}
 			endRally(union, rally);
+			return null;
+		}
+
+		/// <summary>
+		/// Opens one more place in an ally's gathering rally (the one gathering at the march's
+		/// target) for a slot item, and joins it: the asker's troops march there, arriving after
+		/// MARCH_SECONDS. The members are told by RspNoticeUnionFight and the asker of the item by
+		/// RspNoticeCashOrGoodsUpdate. Refused without such a rally, without the item, or without
+		/// the troops sent.
+		/// </summary>
+		private CsInfo rallyUnlockAndJoin(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqUnlockFileAndSendTroop r = req.ext_info != null ? req.ext_info.req_unlock_file_and_sendTroop : null;
+			DBUnionData union = p != null ? _world.FindAlliance(p.UnionId) : null;
+			ArmyShowInfo show = r != null && r.army_info != null ? r.army_info.show_info : null;
+			UnionAttack rally = union != null && show != null && show.target != null
+				? union.union_attack_list.Find(a => a.move_pos.x == show.target.x && a.move_pos.y == show.target.y && a.main_army.progress_info.begin == 0)
+				: null;
+			if (rally == null || rally.add_army.Exists(a => a.uin == p.Uin))
+			{
+				return reply(CmdID.RspNoticeUnionFight, ResultCode.INVALID_REQUEST);
+			}
+			if (p.ItemCount(RALLY_SLOT_ITEM) <= 0)
+			{
+				return reply(CmdID.RspNoticeUnionFight, ResultCode.NOT_ENOUGH_ITEMS);
+			}
+			if (!p.TakeTroops(r.army_info.army_desc))
+			{
+				return reply(CmdID.RspNoticeUnionFight, ResultCode.INVALID_REQUEST);
+			}
+			DBItemInfo item = p.AddItem(RALLY_SLOT_ITEM, -1);
+			rally.max_user++;
+			UnionArmy army = rallyArmy(p, r.army_info.army_desc);
+			army.progress_info.totaltime = MARCH_SECONDS;
+			rally.add_army.Add(army);
+			CsInfo goods = reply(CmdID.RspNoticeCashOrGoodsUpdate);
+			goods.ext_info = new CsExtInfo();
+			goods.ext_info.rsp_notice_cash_or_goods_update = new CmdRspNoticeCashOrGoodsUpdate();
+			goods.ext_info.rsp_notice_cash_or_goods_update.cash = p.BaseInfo.cash;
+			goods.ext_info.rsp_notice_cash_or_goods_update.item_list.Add(item);
+			notice(p.Uin, goods);
+			tellRally(union, rally, RALLY_SET);
 			return null;
 		}
 

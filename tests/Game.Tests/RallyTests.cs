@@ -18,6 +18,8 @@ public class RallyTests
 	const int CDC = 27;
 	const int CDC_PLOT = 47;
 	const int SOLDIER = 1;
+	// The item that opens one more place in a rally (items_c 43).
+	const int SLOT_ITEM = 43;
 
 	// A rally is started from an enemy city's panel: first without an alliance (refused by the
 	// client), then, in one, with a Command Center; the alliance sees its countdown.
@@ -38,6 +40,56 @@ public class RallyTests
 		Assert.Equal(me.Uin, seen.create_user);
 		// The countdown stands among the player's timers.
 		Assert.Single(MassService.instance.getMassCDProgresses(true, true));
+		Assert.Empty(Game.Exceptions);
+		Tidy(me);
+	}
+
+	// An ally's gathering rally is full: from the alliance's rally list and its details, the
+	// player opens one more place with the slot item and joins it with troops.
+	[Fact]
+	public void Job88_UnlockAPlaceAndJoinARally()
+	{
+		Player enemy = Enemy("rally-enemy88");
+		Player ally = Enemy("rally-ally88");
+		UnionAttack rally = new UnionAttack { create_user = ally.Uin, attack_user = enemy.Uin, attack_pos = enemy.BaseInfo.city_position, move_pos = ally.BaseInfo.city_position, start_time = World.Now, duration = 600, max_user = 2, max_army = 1000 };
+		rally.main_army = new UnionArmy { uin = ally.Uin, progress_info = new ProgressInfo() };
+		UnionArmy allyArmy = new UnionArmy { uin = ally.Uin, progress_info = new ProgressInfo { begin = World.Now } };
+		allyArmy.army_list.Add(new ArmyDesc { soldier_type = SOLDIER, soldier_num = 100 });
+		rally.add_army.Add(allyArmy);
+		Player me = Setup(true, p =>
+		{
+			DBUnionData union = Game.Server.World.FindAlliance(p.UnionId);
+			Game.Server.World.AddMember(union, ally);
+			union.union_attack_list.Add(rally);
+			p.AddItem(SLOT_ITEM, 1 - p.ItemCount(SLOT_ITEM));
+		});
+
+		MassListView.create();
+		SimpleVList list = Game.View<SimpleVList>("MassListView(Clone)/mask/list");
+		Game.Until(() => list.getRenderNum() == 1);
+		MassListRender row = list.getRender(0).GetComponent<MassListRender>();
+		// The row opens its details once the creator's and the target's names have come.
+		Game.Until(() =>
+		{
+			row.onClickRender();
+			return GameObject.Find("MassDetailView(Clone)") != null;
+		});
+		SimpleVList places = Game.View<SimpleVList>("MassDetailView(Clone)/mask/list");
+		Game.Until(() => places.getRenderNum() == 3);
+		Game.Frames(0.1);
+		places.getRender(2).GetComponent<MassedRender>().onUnlock();
+		Game.View<UnlockMassFieldView>("UnlockMassFieldView(Clone)").unlockForSelf();
+		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		Choose(troops);
+		troops.go();
+		Game.Until(() => rally.add_army.Count == 2);
+		Assert.Equal(3, rally.max_user);
+		Assert.Equal(150, rally.add_army[1].army_list[0].soldier_num);
+		Assert.Equal(0, me.ItemCount(SLOT_ITEM));
+		Game.Until(() => LoginService.Instance.loginInfo.union_data.union_attack_list[0].add_army.Exists(a => a.uin == me.Uin));
+		Game.Until(() => places.getRenderNum() == 4);
+		Object.Destroy(GameObject.Find("MassDetailView(Clone)"));
+		Object.Destroy(GameObject.Find("MassListView(Clone)"));
 		Assert.Empty(Game.Exceptions);
 		Tidy(me);
 	}
@@ -263,6 +315,7 @@ public class RallyTests
 	// Another player's city, a little way off.
 	static Player Enemy(string name)
 	{
+		Game.Boot();
 		lock (Game.Server.World)
 		{
 			Player enemy = Game.Server.World.FindPlayer(name) ?? Game.Server.World.CreatePlayer(name, string.Empty, 0);
