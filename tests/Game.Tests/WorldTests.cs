@@ -13,7 +13,8 @@ using Xunit;
 /// </summary>
 public class WorldTests : IDisposable
 {
-	// What the account had before the test changed it (troops, research, bookmarks, city place),
+	// What the account had before the test changed it (troops, research, bookmarks, buildings,
+	// buffs, city place),
 	// given back when the test ends so that other tests find it as they left it.
 	static Player s_saved;
 	static CUserData s_before;
@@ -491,6 +492,8 @@ public class WorldTests : IDisposable
 			now.building_info.building_list.AddRange(before.building_info.building_list);
 			now.base_info.city_position = before.base_info.city_position;
 			now.base_info.base_k = before.base_info.base_k;
+			now.buff_info.item_buff.Clear();
+			now.buff_info.item_buff.AddRange(before.buff_info.item_buff);
 		}
 		Game.Until(() => Application.loadedLevelName == "BuildingScene" || Application.loadedLevelName == "BattleScene", 30);
 		Restart();
@@ -570,7 +573,8 @@ public class WorldTests : IDisposable
 	}
 
 	// The game started again (as the player does) on the account it logs in as, with the server's
-	// data of it (its city back at its starting place, changed by setup); the new-player tutorials are marked done so that they leave the menus open.
+	// data of it (its city back at its starting place, no buff such as a peace shield asking first,
+	// changed by setup); the new-player tutorials are marked done so that they leave the menus open.
 	static void Restart(Action<Player> setup = null)
 	{
 		Game.Boot();
@@ -585,6 +589,7 @@ public class WorldTests : IDisposable
 			}
 			Account.BaseInfo.city_position = new Position { k = KINGDOM, x = HOME_X, y = HOME_Y };
 			Account.BaseInfo.base_k = KINGDOM;
+			Account.UserData.buff_info.item_buff.Clear();
 			if (setup != null)
 			{
 				setup(Account);
