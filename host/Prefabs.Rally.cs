@@ -3,8 +3,9 @@ using UnityEngine;
 
 public static partial class Prefabs
 {
-	// The lists of the rally, Miracle and title screens. The march list (SCBattleView) makes a cell of its own kind for
-	// each entry; a rally's is an SCMassRender.
+	// The lists of the rally, Miracle and title screens. The march list (SCBattleView) makes a cell
+	// of its own kind for each entry; a rally's is an SCMassRender (the other kinds are the world
+	// map's to give). The list's SimpleVListForSCBattle is taken, or added if none is there yet.
 	static partial void rally()
 	{
 		EngineLoop.AddPrefab("ui/battle/SCBattleView", prefab =>
