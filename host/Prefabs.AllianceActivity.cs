@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The alliance activity windows' prefab parts: the cell of each list (gift shop, message board, help,
-/// members to send resources to, players and alliances to mute), and
+/// members to send resources to, players and alliances to mute, gift boxes), and
 /// the windows that go back to the one under them.
 /// </summary>
 public static partial class Prefabs
@@ -12,6 +12,7 @@ public static partial class Prefabs
 		Cells("ui/alliance/alliancemember/AllianceMemberGiftView", "LayOut/Panel/Mask/List", typeof(AllianceMemberGiftRender));
 		Cells("ui/alliance/alliancereview/AllianceReviewView", "Panel/Mask/List", typeof(AllianceReviewViewRender));
 		Cells("ui/alliance/AllianceHelpView", "mask/list", typeof(AllianceHelpRender));
+		Cells("ui/alliance/alliancegift/AllianceGiftView", "Mask/List", typeof(AllianceGiftRender));
 		// Each rank's cell of the resource window is itself a list of that rank's members.
 		Cells("ui/alliance/allianceresourcehelp/AllianceResourceHelpView", "Panel/Mask/List", typeof(AllianceResourceHelpViewRender));
 		EngineLoop.AddPrefab("cells/AllianceResourceHelpViewRender", prefab =>

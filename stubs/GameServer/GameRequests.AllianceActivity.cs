@@ -1,5 +1,5 @@
 // Stand-in for the game's server: the answers of the alliance activity jobs (gifts to members,
-// resources, help with timers, message board, mute).
+// resources, help with timers, message board, mute, gift boxes).
 using System.Collections.Generic;
 using data;
 
@@ -26,6 +26,94 @@ namespace GameServer
 			_answers[CmdID.ReqGetUnionComment] = getUnionComment;
 			_answers[CmdID.ReqSendUnionComment] = sendUnionComment;
 			_answers[CmdID.ReqRefuseSpeak] = refuseSpeak;
+			_answers[CmdID.ReqGetUnionGiftHistory] = getUnionGiftHistory;
+			_answers[CmdID.ReqGetUnionGift] = getUnionGift;
+			_answers[CmdID.ReqClearUnionGiftHistory] = clearUnionGiftHistory;
+			_world.AllianceGiftAdded += allianceGiftAdded;
+		}
+
+		/// <summary>
+		/// Tells the online members of an alliance that it was given a gift box.
+		/// </summary>
+		private void allianceGiftAdded(DBUnionData u, DBUnionGift gift)
+		{
+			lock (_world)
+			{
+				noticeMembers(u, () =>
+				{
+					CsInfo info = reply(CmdID.RspNoticeAddUnionGift);
+					info.ext_info = new CsExtInfo();
+					info.ext_info.rsp_notice_add_union_gift = new CmdRspNoticeAddUnionGift();
+					info.ext_info.rsp_notice_add_union_gift.union_gift = gift;
+					return info;
+				});
+			}
+			sendNotices();
+		}
+
+		/// <summary>
+		/// The player's record of its alliance's gift boxes it opened or cleared.
+		/// </summary>
+		private CsInfo getUnionGiftHistory(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			if (allianceOf(p) == null)
+			{
+				return reply(CmdID.RspGetUnionGiftHistory, ResultCode.INVALID_REQUEST);
+			}
+			CsInfo rsp = reply(CmdID.RspGetUnionGiftHistory);
+			rsp.ext_info1 = new CsExtInfo1();
+			rsp.ext_info1.rsp_union_gift_history = new CmdRspGetUnionGiftHistory();
+			rsp.ext_info1.rsp_union_gift_history.gift_history.AddRange(_world.GiftHistory(p));
+			return rsp;
+		}
+
+		/// <summary>
+		/// Opens one of the alliance's gift boxes and gives its awards; the reply carries the city's
+		/// resources. Refused when the box is gone, a day old or opened already.
+		/// </summary>
+		private CsInfo getUnionGift(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqGetUnionGift r = req.ext_info != null ? req.ext_info.req_get_union_gift : null;
+			DBUnionData u = allianceOf(p);
+			DBUnionUserGift opened = u == null || r == null ? null : _world.OpenGift(u, p, r.gift_inst_id);
+			if (opened == null)
+			{
+				return reply(CmdID.RspGetUnionGift, ResultCode.INVALID_REQUEST);
+			}
+			award(p, opened.award_list);
+			CsInfo rsp = reply(CmdID.RspGetUnionGift);
+			rsp.ext_info = new CsExtInfo();
+			rsp.ext_info.rsp_get_union_gift = new CmdRspGetUnionGift();
+			rsp.ext_info.rsp_get_union_gift.gift_award = opened;
+			rsp.ext_info.rsp_get_union_gift.source_change_info = sources(p);
+			return rsp;
+		}
+
+		/// <summary>
+		/// Clears gift boxes from the player's list; the reply names those cleared.
+		/// </summary>
+		private CsInfo clearUnionGiftHistory(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqClearUnionGiftHistory r = req.ext_info != null ? req.ext_info.req_clear_union_gift_history : null;
+			DBUnionData u = allianceOf(p);
+			if (u == null || r == null)
+			{
+				return reply(CmdID.RspClearUnionGiftHistory, ResultCode.INVALID_REQUEST);
+			}
+			CsInfo rsp = reply(CmdID.RspClearUnionGiftHistory);
+			rsp.ext_info = new CsExtInfo();
+			rsp.ext_info.rsp_clear_union_gift_history = new CmdRspClearUnionGiftHistory();
+			foreach (int inst in r.inst_id_list)
+			{
+				if (_world.ClearGift(u, p, inst))
+				{
+					rsp.ext_info.rsp_clear_union_gift_history.inst_id_list.Add(inst);
+				}
+			}
+			return rsp;
 		}
 
 		/// <summary>

@@ -1,5 +1,6 @@
 // Stand-in for the game's server: what the alliances' activities leave in the world (help requests,
-// message boards, muted speakers).
+// message boards, muted speakers, gift boxes).
+using System;
 using System.Collections.Generic;
 using data;
 
@@ -8,12 +9,109 @@ namespace GameServer
 	/// <summary>
 	/// An alliance's help requests are its DBUnionData.help_list (numbered from help_base_inst), its
 	/// muted players and alliances its refuse_member and refuse_union; its message board is kept
-	/// here, counted by speak_num.
+	/// here, counted by speak_num. Its gift boxes are its union_gift_list; what each member did with
+	/// them (opened, cleared) is kept here by player.
 	/// </summary>
 	public partial class World
 	{
 		private readonly Dictionary<int, List<UnionSpeakInfo>> _boards = new Dictionary<int, List<UnionSpeakInfo>>();
 		private int _nextSpeakId = 1;
+		private readonly Dictionary<int, List<AwardInfo>> _giftAwards = new Dictionary<int, List<AwardInfo>>();
+		private readonly Dictionary<int, List<DBUnionUserGift>> _giftHistory = new Dictionary<int, List<DBUnionUserGift>>();
+		private int _nextGiftId = 1;
+
+		/// <summary>
+		/// Raised when an alliance is given a gift box (the online members then hear of it).
+		/// </summary>
+		public event Action<DBUnionData, DBUnionGift> AllianceGiftAdded;
+
+		/// <summary>
+		/// Gives the alliance a gift box of type (conf alliancegifts_c) holding awards, as the server
+		/// does when a member buys a pack; each member may open it once within a day.
+		/// </summary>
+		public DBUnionGift GiveAllianceGift(DBUnionData u, int type, params AwardInfo[] awards)
+		{
+			DBUnionGift gift = new DBUnionGift();
+			lock (this)
+			{
+				gift.inst_id = _nextGiftId++;
+				gift.create_time = Now;
+				gift.type = type;
+				u.union_gift_list.Add(gift);
+				_giftAwards[gift.inst_id] = new List<AwardInfo>(awards);
+			}
+			if (AllianceGiftAdded != null)
+			{
+				AllianceGiftAdded(u, gift);
+			}
+			return gift;
+		}
+
+		/// <summary>
+		/// The player's record of the alliance's gift boxes it opened or cleared.
+		/// </summary>
+		public List<DBUnionUserGift> GiftHistory(Player p)
+		{
+			lock (this)
+			{
+				List<DBUnionUserGift> history;
+				if (!_giftHistory.TryGetValue(p.Uin, out history))
+				{
+					_giftHistory[p.Uin] = history = new List<DBUnionUserGift>();
+				}
+				return history;
+			}
+		}
+
+		/// <summary>
+		/// The player opens the alliance's gift box inst: its record with the awards, or null if there
+		/// is no such box, it is a day old, or the player opened or cleared it already.
+		/// </summary>
+		public DBUnionUserGift OpenGift(DBUnionData u, Player p, int inst)
+		{
+			lock (this)
+			{
+				DBUnionGift gift = u.union_gift_list.Find(g => g.inst_id == inst);
+				List<DBUnionUserGift> history = GiftHistory(p);
+				if (gift == null || Now - gift.create_time >= 86400 || history.Exists(h => h.inst == inst))
+				{
+					return null;
+				}
+				DBUnionUserGift opened = new DBUnionUserGift();
+				opened.inst = inst;
+				opened.type = gift.type;
+				opened.award_list.AddRange(_giftAwards[inst]);
+				history.Add(opened);
+				p.UserData.union_user_info.union_gift.Add(inst);
+				return opened;
+			}
+		}
+
+		/// <summary>
+		/// The player clears the alliance's gift box inst from its list; false if there is no such box.
+		/// </summary>
+		public bool ClearGift(DBUnionData u, Player p, int inst)
+		{
+			lock (this)
+			{
+				DBUnionGift gift = u.union_gift_list.Find(g => g.inst_id == inst);
+				if (gift == null)
+				{
+					return false;
+				}
+				List<DBUnionUserGift> history = GiftHistory(p);
+				DBUnionUserGift record = history.Find(h => h.inst == inst);
+				if (record == null)
+				{
+					record = new DBUnionUserGift();
+					record.inst = inst;
+					record.type = gift.type;
+					history.Add(record);
+				}
+				record.clear_flag = 1;
+				return true;
+			}
+		}
 
 		/// <summary>
 		/// Puts the player's request for help with its timer (type, id) on the alliance's list.

@@ -12,6 +12,9 @@ using Xunit;
 /// </summary>
 public class AllianceActivityTests : System.IDisposable
 {
+	// An item a gift box holds (a hero's experience item).
+	const int ITEM = 501;
+
 	// Whether the test made the guest's alliance (Mine).
 	bool _made;
 
@@ -330,6 +333,42 @@ public class AllianceActivityTests : System.IDisposable
 		}
 	}
 
+	[Fact]
+	public void Job78_OpenOrClearAllianceGiftBoxes()
+	{
+		DBUnionData mine = Mine();
+		Player me = Game.Me;
+		ulong food = me.BaseInfo.source1;
+		int item = me.ItemCount(ITEM);
+		DBUnionGift box = Game.Server.World.GiveAllianceGift(mine, 2,
+			new AwardInfo { type = AwardType.AWARD_SOURCE, id = 1, param = 1000 }, new AwardInfo { type = AwardType.AWARD_ITEM, id = ITEM, param = 2 });
+		AllianceGiftVO kind = AllianceGiftConfProxy.GetInstance.GetAllianceGiftVOByID(2);
+		Assert.Equal(LM.getText("com@AddUnionGift") + kind.strName, Game.Hint());
+
+		Main().OnGiftBtnClick();
+		AllianceGiftView gifts = Game.View<AllianceGiftView>("AllianceGiftView(Clone)");
+		SimpleVList list = gifts.GetTUI<SimpleVList>("Mask/List");
+		Game.Until(() => list.getRender(0) != null && list.getRender(0).GetComponent<AllianceGiftRender>().GetTText("Text_Name").text != "");
+		AllianceGiftRender row = list.getRender(0).GetComponent<AllianceGiftRender>();
+		Assert.False(gifts.GetTGameObject("Mask/Panel_Load").activeSelf);
+		Assert.Equal(LM.getText(kind.strName), row.GetTText("Text_Name").text);
+		Assert.True(row.GetTGameObject("Button_Open").activeSelf);
+		row.OnButtonClick();
+
+		string awards = new AwardVO(new AwardInfo { type = AwardType.AWARD_SOURCE, id = 1, param = 1000 }).awardDesc + "," + new AwardVO(new AwardInfo { type = AwardType.AWARD_ITEM, id = ITEM, param = 2 }).awardDesc;
+		Assert.Equal(LM.getText("com@GetUnionGiftSuccess") + awards, Game.Hint());
+		Assert.Equal(food + 1000, me.BaseInfo.source1);
+		Assert.Equal(item + 2, me.ItemCount(ITEM));
+		Assert.Contains(box.inst_id, me.UserData.union_user_info.union_gift);
+		Game.Until(() => row.GetTGameObject("Button_Clean").activeSelf && !row.GetTGameObject("Button_Open").activeSelf);
+		Assert.Equal(awards, row.GetTText("Text_Desc").text);
+
+		gifts.OnCleanALLBtnClick();
+		Game.Until(() => list.dataProvider.Count == 0);
+		Assert.Equal(1, Game.Server.World.GiftHistory(me).Find(h => h.inst == box.inst_id).clear_flag);
+		Assert.Empty(Game.Exceptions);
+	}
+
 	// The guest's alliance as the world holds it: the one it is in, else a new one of its own made
 	// through the game's create request (#63). Closes the windows of earlier tests.
 	DBUnionData Mine()
@@ -389,7 +428,7 @@ public class AllianceActivityTests : System.IDisposable
 	// The windows of these jobs, closed one by one before a test opens its own.
 	static readonly string[] WINDOWS = { "AllianceMainView", "AllianceMemberView", "AllianceMemberSelectView",
 		"AllianceMemberGiftView", "AllianceResourceHelpView", "AllianceResourceHelpSelectView", "AllianceHelpView",
-		"AllianceReviewView", "AllianceReviewSendView", "AllianceBanView", "SendMailView", "AcademyView", "Alert", "GameHint" };
+		"AllianceReviewView", "AllianceReviewSendView", "AllianceGiftView", "AllianceBanView", "SendMailView", "AcademyView", "Alert", "GameHint" };
 
 	static void CloseAll()
 	{
