@@ -12,9 +12,6 @@ using Xunit;
 /// </summary>
 public class AllianceActivityTests : System.IDisposable
 {
-	// An item a gift box holds (a hero's experience item).
-	const int ITEM = 501;
-
 	// Whether the test made the guest's alliance (Mine).
 	bool _made;
 
@@ -339,9 +336,9 @@ public class AllianceActivityTests : System.IDisposable
 		DBUnionData mine = Mine();
 		Player me = Game.Me;
 		ulong food = me.BaseInfo.source1;
-		int item = me.ItemCount(ITEM);
+		ulong wood = me.BaseInfo.source2;
 		DBUnionGift box = Game.Server.World.GiveAllianceGift(mine, 2,
-			new AwardInfo { type = AwardType.AWARD_SOURCE, id = 1, param = 1000 }, new AwardInfo { type = AwardType.AWARD_ITEM, id = ITEM, param = 2 });
+			new AwardInfo { type = AwardType.AWARD_SOURCE, id = 1, param = 1000 }, new AwardInfo { type = AwardType.AWARD_SOURCE, id = 2, param = 500 });
 		AllianceGiftVO kind = AllianceGiftConfProxy.GetInstance.GetAllianceGiftVOByID(2);
 		Assert.Equal(LM.getText("com@AddUnionGift") + kind.strName, Game.Hint());
 
@@ -355,10 +352,10 @@ public class AllianceActivityTests : System.IDisposable
 		Assert.True(row.GetTGameObject("Button_Open").activeSelf);
 		row.OnButtonClick();
 
-		string awards = new AwardVO(new AwardInfo { type = AwardType.AWARD_SOURCE, id = 1, param = 1000 }).awardDesc + "," + new AwardVO(new AwardInfo { type = AwardType.AWARD_ITEM, id = ITEM, param = 2 }).awardDesc;
+		string awards = new AwardVO(new AwardInfo { type = AwardType.AWARD_SOURCE, id = 1, param = 1000 }).awardDesc + "," + new AwardVO(new AwardInfo { type = AwardType.AWARD_SOURCE, id = 2, param = 500 }).awardDesc;
 		Assert.Equal(LM.getText("com@GetUnionGiftSuccess") + awards, Game.Hint());
 		Assert.Equal(food + 1000, me.BaseInfo.source1);
-		Assert.Equal(item + 2, me.ItemCount(ITEM));
+		Assert.Equal(wood + 500, me.BaseInfo.source2);
 		Assert.Contains(box.inst_id, me.UserData.union_user_info.union_gift);
 		Game.Until(() => row.GetTGameObject("Button_Clean").activeSelf && !row.GetTGameObject("Button_Open").activeSelf);
 		Assert.Equal(awards, row.GetTText("Text_Desc").text);
