@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The alliance activity windows' prefab parts: the cell of each list (gift shop, message board, help,
-/// members to send resources to, players and alliances to mute, gift boxes), and
+/// members to send resources to, players and alliances to mute, gift boxes, the status centre), and
 /// the windows that go back to the one under them.
 /// </summary>
 public static partial class Prefabs
@@ -25,6 +25,16 @@ public static partial class Prefabs
 			SimpleVListForAllianceBan list = prefab.transform.Find("mask/list").gameObject.AddComponent<SimpleVListForAllianceBan>();
 			list.banUserRender = Resources.Load<GameObject>("cells/BanUserRender");
 			list.banAllianceRender = Resources.Load<GameObject>("cells/BanAllianceRender");
+		});
+		// The status centre's list makes a march's, a gathering's, a reinforcement's or a rally's row by
+		// what it shows.
+		EngineLoop.AddPrefab("ui/battle/SCBattleView", prefab =>
+		{
+			SimpleVListForSCBattle list = prefab.transform.Find("mask/list").gameObject.AddComponent<SimpleVListForSCBattle>();
+			list.armyRenderPrefab = Resources.Load<GameObject>("cells/SCBattleArmyRender");
+			list.sourceRenderPrefab = Resources.Load<GameObject>("cells/SCBattleSourceRender");
+			list.reinforceRenderPrefab = Resources.Load<GameObject>("cells/SCBattleReinforceRender");
+			list.massRenderPrefab = Resources.Load<GameObject>("cells/SCMassRender");
 		});
 		ResourceButtons("ui/alliance/allianceresourcehelp/AllianceResourceHelpSelectView", "Panel/Panel_Res");
 		// Windows that go back to the one under them when closed.

@@ -366,6 +366,70 @@ public class AllianceActivityTests : System.IDisposable
 		Assert.Empty(Game.Exceptions);
 	}
 
+	// The saved account (the one that logs in again) has a march out and an army gathering; the
+	// status centre shows a row of each kind.
+	[Fact]
+	public void Job86_ViewMyArmiesInTheStatusCentre()
+	{
+		Game.Boot();
+		CloseAll();
+		Player me = Game.Server.World.FindPlayer(Game.User.name);
+		ArmyInfo march = new ArmyInfo { show_info = new ArmyShowInfo { id = me.Uin, type = 2, status = 1, begin_time = (int)World.Now, total_time = 3600 } };
+		OutArmySourceInfo gather = new OutArmySourceInfo { army_info = new ArmyInfo { show_info = new ArmyShowInfo { id = me.Uin, type = 3, status = 1, begin_time = (int)World.Now, total_time = 3600 } } };
+		lock (Game.Server.World)
+		{
+			march.show_info.inst_id = ++me.UserData.army_info.army_inst;
+			gather.army_info.show_info.inst_id = ++me.UserData.army_info.army_inst;
+			march.show_info.from = gather.army_info.show_info.from = me.BaseInfo.city_position;
+			march.show_info.target = gather.army_info.show_info.target = new Position { x = 5, y = 7 };
+			me.UserData.army_info.out_army.Add(march);
+			me.UserData.army_info.source_army.Add(gather);
+		}
+		try
+		{
+			Reconnect();
+			Game.Exceptions.Clear();
+			// The status hint (a part of the city's hint column) counts them and opens the centre.
+			GameObject hint = (GameObject)Object.Instantiate(Resources.Load<GameObject>("SCBattleHint"));
+			hint.SetActive(true);
+			Game.Until(() => hint.GetTText("SCBattleArmyBtn/Text").text == "2");
+			hint.GetComponent<SCBattleHint>().goSCBattleArmyView();
+			Object.Destroy(hint);
+			SCBattleView view = Game.View<SCBattleView>("SCBattleView(Clone)");
+			Game.Until(() => view.GetComponentsInChildren<SCBattleArmyRender>().Length == 1 && view.GetComponentsInChildren<SCBattleSourceRender>().Length == 1);
+			Game.Frames(0.1);
+			Assert.Equal(LM.getText("com@posNameTxt", PositionUtil.getStr(gather.army_info.show_info.target)), view.GetComponentInChildren<SCBattleSourceRender>().GetTText("txt").text);
+			Assert.Empty(Game.Exceptions);
+			Object.Destroy(view.gameObject);
+		}
+		finally
+		{
+			lock (Game.Server.World)
+			{
+				me.UserData.army_info.out_army.Remove(march);
+				me.UserData.army_info.source_army.Remove(gather);
+			}
+			Reconnect();
+		}
+	}
+
+	// The game's connection dropped: it logs in again (as the saved account) and reads its city anew.
+	static void Reconnect()
+	{
+		CloseAll();
+		Game.Until(ChatConnected);
+		Game.Server.Drop(LoginService.Instance.userID);
+		Game.Until(() => Application.loadedLevelName == "ReconnectingScene");
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt() && ChatConnected(), 30);
+		Game.Frames(0.5);
+	}
+
+	static bool ChatConnected()
+	{
+		GameObject chat = GameObject.Find("SocketWrapperChat");
+		return chat != null && chat.GetComponent<SocketWrapper>().isConnected;
+	}
+
 	// The guest's alliance as the world holds it: the one it is in, else a new one of its own made
 	// through the game's create request (#63). Closes the windows of earlier tests.
 	DBUnionData Mine()
