@@ -330,6 +330,106 @@ public class AllianceActivityTests : System.IDisposable
 		}
 	}
 
+	[Fact]
+	public void Job78_OpenOrClearAllianceGiftBoxes()
+	{
+		DBUnionData mine = Mine();
+		Player me = Game.Me;
+		ulong food = me.BaseInfo.source1;
+		ulong wood = me.BaseInfo.source2;
+		DBUnionGift box = Game.Server.World.GiveAllianceGift(mine, 2,
+			new AwardInfo { type = AwardType.AWARD_SOURCE, id = 1, param = 1000 }, new AwardInfo { type = AwardType.AWARD_SOURCE, id = 2, param = 500 });
+		AllianceGiftVO kind = AllianceGiftConfProxy.GetInstance.GetAllianceGiftVOByID(2);
+		Assert.Equal(LM.getText("com@AddUnionGift") + kind.strName, Game.Hint());
+
+		Main().OnGiftBtnClick();
+		AllianceGiftView gifts = Game.View<AllianceGiftView>("AllianceGiftView(Clone)");
+		SimpleVList list = gifts.GetTUI<SimpleVList>("Mask/List");
+		Game.Until(() => list.getRender(0) != null && list.getRender(0).GetComponent<AllianceGiftRender>().GetTText("Text_Name").text != "");
+		AllianceGiftRender row = list.getRender(0).GetComponent<AllianceGiftRender>();
+		Assert.False(gifts.GetTGameObject("Mask/Panel_Load").activeSelf);
+		Assert.Equal(LM.getText(kind.strName), row.GetTText("Text_Name").text);
+		Assert.True(row.GetTGameObject("Button_Open").activeSelf);
+		row.OnButtonClick();
+
+		string awards = new AwardVO(new AwardInfo { type = AwardType.AWARD_SOURCE, id = 1, param = 1000 }).awardDesc + "," + new AwardVO(new AwardInfo { type = AwardType.AWARD_SOURCE, id = 2, param = 500 }).awardDesc;
+		Assert.Equal(LM.getText("com@GetUnionGiftSuccess") + awards, Game.Hint());
+		Assert.Equal(food + 1000, me.BaseInfo.source1);
+		Assert.Equal(wood + 500, me.BaseInfo.source2);
+		Assert.Contains(box.inst_id, me.UserData.union_user_info.union_gift);
+		Game.Until(() => row.GetTGameObject("Button_Clean").activeSelf && !row.GetTGameObject("Button_Open").activeSelf);
+		Assert.Equal(awards, row.GetTText("Text_Desc").text);
+
+		gifts.OnCleanALLBtnClick();
+		Game.Until(() => list.dataProvider.Count == 0);
+		Assert.Equal(1, Game.Server.World.GiftHistory(me).Find(h => h.inst == box.inst_id).clear_flag);
+		Assert.Empty(Game.Exceptions);
+	}
+
+	// The saved account (the one that logs in again) has a march out and an army gathering; the
+	// status centre shows a row of each kind.
+	[Fact]
+	public void Job86_ViewMyArmiesInTheStatusCentre()
+	{
+		Game.Boot();
+		CloseAll();
+		Player me = Game.Server.World.FindPlayer(Game.User.name);
+		ArmyInfo march = new ArmyInfo { show_info = new ArmyShowInfo { id = me.Uin, type = 2, status = 1, begin_time = (int)World.Now, total_time = 3600 } };
+		OutArmySourceInfo gather = new OutArmySourceInfo { army_info = new ArmyInfo { show_info = new ArmyShowInfo { id = me.Uin, type = 3, status = 1, begin_time = (int)World.Now, total_time = 3600 } } };
+		lock (Game.Server.World)
+		{
+			march.show_info.inst_id = ++me.UserData.army_info.army_inst;
+			gather.army_info.show_info.inst_id = ++me.UserData.army_info.army_inst;
+			march.show_info.from = gather.army_info.show_info.from = me.BaseInfo.city_position;
+			march.show_info.target = gather.army_info.show_info.target = new Position { x = 5, y = 7 };
+			me.UserData.army_info.out_army.Add(march);
+			me.UserData.army_info.source_army.Add(gather);
+		}
+		try
+		{
+			Reconnect();
+			Game.Exceptions.Clear();
+			// The status hint (a part of the city's hint column) counts them and opens the centre.
+			GameObject hint = (GameObject)Object.Instantiate(Resources.Load<GameObject>("SCBattleHint"));
+			hint.SetActive(true);
+			Game.Until(() => hint.GetTText("SCBattleArmyBtn/Text").text == "2");
+			hint.GetComponent<SCBattleHint>().goSCBattleArmyView();
+			Object.Destroy(hint);
+			SCBattleView view = Game.View<SCBattleView>("SCBattleView(Clone)");
+			Game.Until(() => view.GetComponentsInChildren<SCBattleArmyRender>().Length == 1 && view.GetComponentsInChildren<SCBattleSourceRender>().Length == 1);
+			Game.Frames(0.1);
+			Assert.Equal(LM.getText("com@posNameTxt", PositionUtil.getStr(gather.army_info.show_info.target)), view.GetComponentInChildren<SCBattleSourceRender>().GetTText("txt").text);
+			Assert.Empty(Game.Exceptions);
+			Object.Destroy(view.gameObject);
+		}
+		finally
+		{
+			lock (Game.Server.World)
+			{
+				me.UserData.army_info.out_army.Remove(march);
+				me.UserData.army_info.source_army.Remove(gather);
+			}
+			Reconnect();
+		}
+	}
+
+	// The game's connection dropped: it logs in again (as the saved account) and reads its city anew.
+	static void Reconnect()
+	{
+		CloseAll();
+		Game.Until(ChatConnected);
+		Game.Server.Drop(LoginService.Instance.userID);
+		Game.Until(() => Application.loadedLevelName == "ReconnectingScene");
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt() && ChatConnected(), 30);
+		Game.Frames(0.5);
+	}
+
+	static bool ChatConnected()
+	{
+		GameObject chat = GameObject.Find("SocketWrapperChat");
+		return chat != null && chat.GetComponent<SocketWrapper>().isConnected;
+	}
+
 	// The guest's alliance as the world holds it: the one it is in, else a new one of its own made
 	// through the game's create request (#63). Closes the windows of earlier tests.
 	DBUnionData Mine()
@@ -389,7 +489,7 @@ public class AllianceActivityTests : System.IDisposable
 	// The windows of these jobs, closed one by one before a test opens its own.
 	static readonly string[] WINDOWS = { "AllianceMainView", "AllianceMemberView", "AllianceMemberSelectView",
 		"AllianceMemberGiftView", "AllianceResourceHelpView", "AllianceResourceHelpSelectView", "AllianceHelpView",
-		"AllianceReviewView", "AllianceReviewSendView", "AllianceBanView", "SendMailView", "AcademyView", "Alert", "GameHint" };
+		"AllianceReviewView", "AllianceReviewSendView", "AllianceGiftView", "AllianceBanView", "SendMailView", "AcademyView", "Alert", "GameHint" };
 
 	static void CloseAll()
 	{
