@@ -3,7 +3,7 @@ using UnityEngine;
 
 public static partial class Prefabs
 {
-	// The lists of the rally, Miracle and title screens. The march list (SCBattleView) makes a cell
+	// The lists of the rally, Miracle, title and missile screens. The march list (SCBattleView) makes a cell
 	// of its own kind for each entry; a rally's is an SCMassRender (the other kinds are the world
 	// map's to give). The list's SimpleVListForSCBattle is taken, or added if none is there yet.
 	static partial void rally()
@@ -16,5 +16,6 @@ public static partial class Prefabs
 		Cells("ui/mass/MassDetailView", "mask/list", typeof(MassedRender));
 		Cells("ui/alliance/ReinforceTroopView", "Panel/mask/list/list", typeof(ReinforceTroopRender));
 		Cells("ui/knighted/KnightedSelectView", "Panel/Mask/List", typeof(KnightedRender));
+		Cells("ui/battle/LanuchMissileView", "mask/list", typeof(LanuchMissileRender));
 	}
 }

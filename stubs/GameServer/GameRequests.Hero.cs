@@ -269,7 +269,7 @@ namespace GameServer
 		{
 			Player p = me(c, req);
 			ArmyInfo army = req.req_armyaction != null ? req.req_armyaction.army_info : null;
-			if (p == null || army == null || army.show_info == null || army.show_info.target == null || !p.TakeTroops(army.army_desc))
+			if (p == null || army == null || army.show_info == null || army.show_info.target == null || !takeMarch(p, army))
 			{
 				return reply(CmdID.RspArmyAction, ResultCode.INVALID_REQUEST);
 			}

@@ -40,6 +40,7 @@ namespace GameServer
 			_answers[CmdID.ReqGetCenterData] = centerData;
 			_answers[CmdID.ReqAppointed] = appointed;
 			_answers[CmdID.ReqNuclearAlunch] = nuclearLaunch;
+			_answers[CmdID.ReqUnionArmyHelp] = reinforceMiracle;
 		}
 
 		/// <summary>
@@ -225,6 +226,8 @@ namespace GameServer
 			d.position = new Position { k = r.k, x = MIRACLE_X, y = MIRACLE_Y };
 			d.title_list.AddRange(_world.KingdomTitles(r.k));
 			d.army_list.AddRange(_world.MiracleGarrison(r.k));
+			// The Miracle has no army of its own (ReinforceConfirmView counts it).
+			d.main_army = new ArmyInfo();
 			CsInfo rsp = reply(CmdID.RspGetCenterData);
 			rsp.ext_info = new CsExtInfo();
 			rsp.ext_info.rsp_get_center_data = new CmdRspGetCenterData();
@@ -300,6 +303,70 @@ namespace GameServer
 			rsp.ext_info.rsp_nuclearAlunch.target = r.target;
 			rsp.ext_info.rsp_nuclearAlunch.targe_user = r.targe_user;
 			return rsp;
+		}
+
+		/// <summary>
+		/// Sends troops to reinforce a kingdom's Miracle: they march there (told by RspArmyInfoChange,
+		/// as any march) and join the Miracle's garrison on arrival. Refused for any other target or
+		/// without the troops sent.
+		/// </summary>
+		private CsInfo reinforceMiracle(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqUnionArmyHelp r = req.req_union_army_help;
+			if (p == null || r == null || r.target_pos == null || r.target_pos.x != MIRACLE_X || r.target_pos.y != MIRACLE_Y || !p.TakeTroops(r.army_list))
+			{
+				return reply(CmdID.RspArmyAction, ResultCode.INVALID_REQUEST);
+			}
+			DBArmyDesc armies = p.UserData.army_info;
+			ArmyInfo army = new ArmyInfo();
+			army.army_desc.AddRange(r.army_list);
+			army.show_info = new ArmyShowInfo();
+			army.show_info.type = REINFORCE_ACTION;
+			army.show_info.target = r.target_pos;
+			army.show_info.id = p.Uin;
+			army.show_info.name = p.BaseInfo.user_name;
+			army.show_info.from = p.BaseInfo.city_position;
+			army.show_info.inst_id = ++armies.army_inst;
+			army.show_info.union_id = p.UnionId;
+			armies.out_army.Add(army);
+			march(p, army, MARCH_OUT);
+			later(MARCH_SECONDS, () =>
+			{
+				armies.out_army.Remove(army);
+				army.show_info.status = 0;
+				offRoad(p, army);
+				_world.MiracleGarrison(r.target_pos.k).Add(army);
+			});
+			return null;
+		}
+
+		/// <summary>
+		/// Takes what a march sends from the city: the missiles of the city's tactics (told to the
+		/// client by RspTacticsMissileInfo) for a missile strike, else soldiers. False, with nothing
+		/// taken, when the city has too few.
+		/// </summary>
+		private bool takeMarch(Player p, ArmyInfo army)
+		{
+			if (army.show_info.type != MISSILE_ACTION)
+			{
+				return p.TakeTroops(army.army_desc);
+			}
+			List<DefenceInfo> missiles = p.UserData.tactics_missile.defence_list;
+			if (!army.army_desc.TrueForAll(t => t.soldier_num >= 0 && missiles.Exists(m => m.id == t.soldier_type && m.num >= t.soldier_num)))
+			{
+				return false;
+			}
+			foreach (ArmyDesc t in army.army_desc)
+			{
+				missiles.Find(m => m.id == t.soldier_type).num -= t.soldier_num;
+			}
+			missiles.RemoveAll(m => m.num == 0);
+			CsInfo n = reply(CmdID.RspTacticsMissileInfo);
+			n.rsp_defence_info = new CmdRspDefenceInfo();
+			n.rsp_defence_info.defence_info = p.UserData.tactics_missile;
+			notice(p.Uin, n);
+			return true;
 		}
 	}
 }

@@ -24,6 +24,7 @@ namespace GameServer
 		private const int REINFORCE_ACTION = 4;
 		private const int MASS_MARCH_ACTION = 7;
 		private const int SOURCE_HELP_ACTION = 8;
+		private const int MISSILE_ACTION = 9;
 		// The kinds of radar warning (RadarVO): a strike, troops or resources sent to help, a rally.
 		private const int RADAR_STRIKE = 1;
 		private const int RADAR_HELP = 2;
@@ -152,6 +153,10 @@ namespace GameServer
 						tileChanged(null, null, new MapMonsterNode { position = monster.position });
 						report(p, MONSTER_REPORT, new MailDesc { type = COMMON_REPORT }, monster.name);
 					}
+					break;
+				case MISSILE_ACTION:
+					// The missiles are spent on the target.
+					army.army_desc.Clear();
 					break;
 				case GATHER_ACTION:
 				case CAMP_ACTION:

@@ -4,6 +4,7 @@ using System.Xml.Linq;
 using data;
 using GameServer;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -20,6 +21,8 @@ public class RallyTests
 	const int SOLDIER = 1;
 	// The item that opens one more place in a rally (items_c 43).
 	const int SLOT_ITEM = 43;
+	// A tactical missile (unit_c).
+	const int MISSILE = 111;
 
 	// A rally is started from an enemy city's panel: first without an alliance (refused by the
 	// client), then, in one, with a Command Center; the alliance sees its countdown.
@@ -148,7 +151,9 @@ public class RallyTests
 		return list.getRender(0).GetComponent<SCMassRender>();
 	}
 
-	// The city's one super weapon, a finished nuke, is fired from the enemy city's panel, after its confirm, and is used up.
+	// The city's one super weapon, a finished nuke, is fired from the enemy city's panel, after its
+	// confirm, and is used up; then two of its three tactical missiles are launched at the city: they
+	// fly there as a march and are spent.
 	[Fact]
 	public void Job98_FireANukeAtACity()
 	{
@@ -157,6 +162,8 @@ public class RallyTests
 		{
 			p.UserData.super_weapon_info.super_weapon_list.Clear();
 			p.UserData.super_weapon_info.super_weapon_list.Add(new SuperWeaponInfo { type = 1, inst_id = 98, status = 2 });
+			p.UserData.tactics_missile.defence_list.Clear();
+			p.UserData.tactics_missile.defence_list.Add(new DefenceInfo { id = MISSILE, num = 3 });
 		});
 		Assert.Single(Weapons());
 		BattleCityView city = OpenCity(enemy);
@@ -168,6 +175,25 @@ public class RallyTests
 		confirm.confrimUse();
 		Game.Until(() => Weapons().Count == 0);
 		Assert.Empty(me.UserData.super_weapon_info.super_weapon_list);
+
+		OpenCity(enemy).useMissile();
+		LanuchMissileView launch = Game.View<LanuchMissileView>("LanuchMissileView(Clone)");
+		SimpleVList list = Game.View<SimpleVList>("LanuchMissileView(Clone)/mask/list");
+		Game.Until(() => list.getRenderNum() == 1);
+		Game.Frames(0.1);
+		LanuchMissileRender cell = list.getRender(0).GetComponent<LanuchMissileRender>();
+		// The slider moved to 2, which calls its change handler.
+		cell.GetTSlider("Slider").value = 2;
+		cell.onSliderChange();
+		Assert.Equal(LM.getText("com@count:", "2/3"), launch.GetTText("infoPanel/armyTxt").text);
+		launch.go();
+		Game.Until(() => me.UserData.army_info.out_army.Count == 1);
+		Assert.Equal(9, me.UserData.army_info.out_army[0].show_info.type);
+		Assert.Equal(1, me.UserData.tactics_missile.defence_list[0].num);
+		Game.Until(() => DefenceSystemService.GetInstance.GetTacticsUnitList()[0].num == 1);
+		Game.Until(() => me.UserData.army_info.out_army.Count == 0, 30);
+		Assert.Equal(200, me.UserData.army_info.army[0].soldier_num);
+		Assert.Single(me.UserData.army_info.army);
 		Assert.Empty(Game.Exceptions);
 	}
 
@@ -178,7 +204,8 @@ public class RallyTests
 	}
 
 	// The Miracle's panel explains it, lists its garrison by soldier type, and sends an attack
-	// march there, which reaches it, turns and comes home (seen on the world map).
+	// march there, which reaches it, turns and comes home (seen on the world map); troops sent to
+	// reinforce it join its garrison.
 	[Fact]
 	public void Job99_InspectAndAttackTheMiracle()
 	{
@@ -210,6 +237,19 @@ public class RallyTests
 		Assert.Equal(256, me.UserData.army_info.out_army[0].show_info.target.x);
 		Game.Until(() => Application.loadedLevelName == "BattleScene" && me.UserData.army_info.out_army.Count == 0, 30);
 		Assert.Equal(200, me.UserData.army_info.army[0].soldier_num);
+
+		OpenMiracle(miracle).onReinforce();
+		ReinforceConfirmView reinforce = Game.View<ReinforceConfirmView>("ReinforceConfirmView(Clone)");
+		Text held = reinforce.GetTText("Panel/numTxt");
+		Game.Until(() => held.text == "30/" + ParamConfProxy.instance.GetIntParam("core_area_defence_limit"));
+		reinforce.confirmReinforce();
+		send = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		Choose(send);
+		send.go();
+		Game.Until(() => garrison.Count == 2, 15);
+		Assert.Equal(150, garrison[1].army_desc[0].soldier_num);
+		Assert.Equal(50, me.UserData.army_info.army[0].soldier_num);
+		Assert.Empty(me.UserData.army_info.out_army);
 		BottomMenuView.instance.onHome();
 		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
 		Game.Exceptions.RemoveAll(e => e.Contains("at BattleObject"));
