@@ -18,5 +18,6 @@ public static partial class Prefabs
 		}
 		Cells("ui/mail/MailView", "Panel/Panel_Read/Panel/Mask/List", typeof(MailRender));
 		Cells("ui/mail/MailMessageView", "Panel/Mask/List/Panel_Position", typeof(MailPositionRender));
+		Cells("ui/mail/MailPositionSelectView", "Mask/List", typeof(MailPositionSelectRender));
 	}
 }

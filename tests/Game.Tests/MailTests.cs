@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using data;
 using GameServer;
@@ -107,6 +108,18 @@ public class MailTests
 		Assert.Equal(LM.getText("com@MailInvalidateUser"), Game.Ok());
 		Close(view);
 
+		// A place the player has bookmarked goes with the reply: the game learns its bookmarks at login.
+		Position camp = new Position { k = 1, x = 120, y = 130 };
+		lock (Game.Server.World)
+		{
+			Game.Me.UserData.bookmark_info.bookmark_info_list.RemoveAll(b => b.position.x == camp.x && b.position.y == camp.y);
+			Game.Me.UserData.bookmark_info.bookmark_info_list.Add(new BookmarkInfo { intst_id = 110, position = camp, title = "camp" });
+		}
+		Game.Until(() => GameObject.Find("SocketWrapperChat") != null && GameObject.Find("SocketWrapperChat").GetComponent<SocketWrapper>().isConnected);
+		Game.Server.Drop(LoginService.Instance.userID);
+		Game.Until(() => Application.loadedLevelName == "ReconnectingScene");
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+		Game.Frames(0.5);
 		Game.Server.World.SendMail(friend.Uin, Game.Me.Uin, "hello", "see you at the camp");
 		view = OpenMail();
 		Row(view, 0).onClickRender();
@@ -118,11 +131,18 @@ public class MailTests
 		panel.OnSendBtnClick();
 		Assert.Equal(LM.getText("com@MailInvalidateMessage"), Game.Ok());
 		Game.Fill(panel, "Panel_Message/Panel_Message/InputField", "on my way");
+		panel.OnSendPositionBtnClick();
+		SimpleVList places = Game.View<MailPositionSelectView>("MailPositionSelectView(Clone)").GetTUI<SimpleVList>("Mask/List");
+		MailPositionSelectRender place = null;
+		Game.Until(() => (place = places.GetComponentsInChildren<MailPositionSelectRender>().FirstOrDefault(r => ((MapMarkVO)r.data).id == 110)) != null);
+		place.OnToggleChanged();
+		Object.Destroy(places.transform.root.gameObject);
 		panel.OnSendBtnClick();
 		Game.Until(() => reply == null);
 		Mail sent = friend.Mails[friend.Mails.Count - 1];
 		Assert.Equal(Game.Me.Uin, sent.Info.from_uin);
 		Assert.Equal(new[] { LM.getText("com@ReplyTitle") + "hello", "on my way" }, sent.Info.param);
+		Assert.Equal(camp.x, sent.Info.bookmark_info.Single().position.x);
 		Object.Destroy(mail.gameObject);
 		Close(view);
 	}
