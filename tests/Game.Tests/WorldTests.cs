@@ -38,6 +38,9 @@ public class WorldTests : IDisposable
 	const int BOOKMARK_ITEM = 42;
 	// A scout's march action (ArmyActionType.SPY).
 	const int SPY_ACTION = 1;
+	// A kingdom so far from mine (the world grid's row 10, column 10) that no march reaches it
+	// within the longest march time (WorldDistance).
+	const int FAR_KINGDOM = 170;
 	// Hero 2 of startherodata_c.
 	const int HERO = 2;
 
@@ -75,21 +78,45 @@ public class WorldTests : IDisposable
 		Assert.Empty(Game.Exceptions);
 	}
 
-	// A neighbour's city is tapped and attacked: without troops chosen the march is refused; with
+	// A neighbour's city is tapped and attacked: a city kingdoms away (found by the search) is
+	// refused as too far to march to; without troops chosen the march is refused; with
 	// the chosen ones it leaves, is seen on the road, and comes home with a report for both sides.
+	// The neighbour's camp is attacked from its view, and its city, holding my hero, from the
+	// hero button's rescue.
 	[Fact]
 	public void Job92_AttackACity()
 	{
 		Player other = Neighbour("world-attack", 104, 104);
-		WithTroops();
+		WithTroops(p =>
+		{
+			other.UserData.prision.hero_list_.Clear();
+			if (p.Hero.hero_id == 0)
+			{
+				p.RecruitHero(HERO, "Hero" + p.Uin);
+			}
+			Game.Server.World.Imprison(other, p);
+			Game.Server.World.Camps.RemoveAll(c => c.id == other.Uin);
+			Game.Server.World.Camps.Add(new MapCampNode { position = new Position { k = KINGDOM, x = 102, y = 104 }, id = other.Uin, name = other.BaseInfo.user_name });
+		});
 		Player me = Game.Me;
 		int reports = Reports(other);
+		Player far = Neighbour("world-far", 500, 500, FAR_KINGDOM);
 		ToBattleMap();
+		Search(FAR_KINGDOM, 500, 500);
 		BattleObjectCity city = null;
-		Game.Until(() => (city = Cities().Find(c => c.data.id == other.Uin)) != null);
+		Game.Until(() => (city = Cities().Find(c => c.data.id == far.Uin)) != null);
 		city.onTouchClick(null);
 		Game.View<BattleCityView>("BattleCityView(Clone)").attack();
 		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		troops.autoChoose();
+		troops.go();
+		Assert.Equal(LM.getText("com@toFarToMarch"), Game.Ok());
+		UnityEngine.Object.Destroy(troops.gameObject);
+		Search(KINGDOM, 104, 104);
+		Game.Until(() => (city = Cities().Find(c => c.data.id == other.Uin)) != null);
+		city.onTouchClick(null);
+		Game.View<BattleCityView>("BattleCityView(Clone)").attack();
+		troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
 		troops.go();
 		Assert.Equal(LM.getText("com@needAtleastOneArmy"), Game.Ok());
 		troops.autoChoose();
@@ -101,8 +128,40 @@ public class WorldTests : IDisposable
 		Game.Until(() => me.UserData.army_info.out_army.Count == 0, 10);
 		Assert.Equal(2 * SOLDIERS, Soldiers(me));
 		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.army_info.out_army.Count == 0);
+
+		BattleObjectCamp camp = null;
+		Game.Until(() => (camp = Array.Find(GameObject.FindGameObjectWithTag("GlobalWorld").GetComponentsInChildren<BattleObjectCamp>(),
+			c => c.data != null && c.data.id == other.Uin && c.gameObject.activeInHierarchy)) != null);
+		camp.onTouchClick(null);
+		Game.View<BattleCampView>("BattleCampView(Clone)").attack();
+		Assert.Equal(102, March(reports + 2).x);
 		Home();
+
+		GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnHeroBtnClick();
+		Game.View<HeroBeArrestedView>("HeroBeArrestedView(Clone)").goToSave();
+		Assert.Equal(104, March(reports + 3).x);
+		lock (Game.Server.World)
+		{
+			Game.Server.World.Camps.RemoveAll(c => c.id == other.Uin);
+			other.UserData.prision.hero_list_.Clear();
+			me.SetHeroStatus(Player.HERO_FREE, null);
+		}
 		Assert.Empty(Game.Exceptions);
+	}
+
+	// Sends the chosen troops from the open troop view and waits until the neighbour at (104, 104)
+	// has reports reports and my march is home; returns where the march went.
+	static Position March(int reports)
+	{
+		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		troops.autoChoose();
+		troops.go();
+		Position target = null;
+		Game.Until(() => Game.Me.UserData.army_info.out_army.Count == 1 && (target = Game.Me.UserData.army_info.out_army[0].show_info.target) != null);
+		Game.Until(() => Reports(Game.Server.World.CityAt(new Position { k = KINGDOM, x = 104, y = 104 })) == reports, 10);
+		Game.Until(() => Game.Me.UserData.army_info.out_army.Count == 0, 10);
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.army_info.out_army.Count == 0);
+		return target;
 	}
 
 	// A free wood tile (conf_commonres_c type 1) is gathered: the army camps on it, comes home with
@@ -192,15 +251,20 @@ public class WorldTests : IDisposable
 	}
 
 	// A neighbour's city is scouted once its research (1990, scout_effect_func) is done: the scout
-	// leaves with no troops and comes home; each side gets its report.
+	// leaves with no troops and comes home; each side gets its report. Then the neighbour's resource
+	// tile, its camp and the kingdom's Miracle are scouted from their views.
 	[Fact]
 	public void Job93_ScoutACity()
 	{
 		Player other = Neighbour("world-scout", 96, 104);
+		Position at = new Position { k = KINGDOM, x = 98, y = 104 };
 		WithTroops(p =>
 		{
 			p.UserData.building_info.reseach_info.id_list.RemoveAll(r => r.class_type == SCOUT_RESEARCH_CLASS);
 			p.UserData.building_info.reseach_info.id_list.Add(new ReaeachClassInfo { id = SCOUT_RESEARCH, class_type = SCOUT_RESEARCH_CLASS });
+			Game.Server.World.PlaceSource(at, 1, 1, 50000).id = other.Uin;
+			Game.Server.World.Camps.RemoveAll(c => c.id == other.Uin);
+			Game.Server.World.Camps.Add(new MapCampNode { position = new Position { k = KINGDOM, x = 102, y = 98 }, id = other.Uin, name = other.BaseInfo.user_name });
 		});
 		Player me = Game.Me;
 		int reports = Reports(other);
@@ -217,8 +281,41 @@ public class WorldTests : IDisposable
 		Assert.Equal(SPY_ACTION, me.UserData.army_info.out_army[0].show_info.type);
 		Game.Until(() => Reports(me) == 1 && Reports(other) == reports + 1, 10);
 		Game.Until(() => me.UserData.army_info.out_army.Count == 0, 10);
+
+		OpenTile(at).onSpy();
+		Assert.Equal(98, Scout(2).x);
+		BattleObjectCamp camp = null;
+		Game.Until(() => (camp = Array.Find(GameObject.FindGameObjectWithTag("GlobalWorld").GetComponentsInChildren<BattleObjectCamp>(),
+			c => c.data != null && c.data.id == other.Uin && c.gameObject.activeInHierarchy)) != null);
+		camp.onTouchClick(null);
+		Game.View<BattleCampView>("BattleCampView(Clone)").spy();
+		Assert.Equal(102, Scout(3).x);
+		BattleMiracleView.create().data = new MapCenterNode { position = new Position { k = KINGDOM, x = 256, y = 256 }, status = 1, status_end_time = World.Now + 3600 };
+		Game.View<BattleMiracleView>("BattleMiracleView(Clone)").onSpy();
+		Assert.Equal(256, Scout(4).x);
+		lock (Game.Server.World)
+		{
+			Game.Server.World.Sources.RemoveAll(t => t.id == other.Uin);
+			Game.Server.World.Camps.RemoveAll(c => c.id == other.Uin);
+		}
 		Home();
 		Assert.Empty(Game.Exceptions);
+	}
+
+	// Sends the scout from the open scout view and waits until I have reports reports and it is
+	// home; returns where it went.
+	static Position Scout(int reports)
+	{
+		BattleSpyView spy = null;
+		Game.Until(() => (spy = UnityEngine.Object.FindObjectOfType<BattleSpyView>()) != null);
+		EngineLoop.Frame();
+		spy.spy();
+		Position target = null;
+		Game.Until(() => Game.Me.UserData.army_info.out_army.Count == 1 && (target = Game.Me.UserData.army_info.out_army[0].show_info.target) != null);
+		Game.Until(() => Reports(Game.Me) == reports, 10);
+		Game.Until(() => Game.Me.UserData.army_info.out_army.Count == 0, 10);
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.army_info.out_army.Count == 0);
+		return target;
 	}
 
 	// A monster (conf_commonmonster_c row 1) is hunted with the hero: the march leaves with it, the
@@ -540,14 +637,26 @@ public class WorldTests : IDisposable
 		return cities;
 	}
 
-	// Another player (made as a login does), whose city stands at x, y of my kingdom.
-	static Player Neighbour(string name, int x, int y)
+	// Centres the battle map on x, y of kingdom k by the map's search, as the player does.
+	static void Search(int k, int x, int y)
+	{
+		GameObject.Find("BattleUI").GetComponent<BattleUI>().onSearch();
+		SearchKingdomByPosPanel search = Game.View<SearchKingdomByPosPanel>("SearchKingdomByPosPanel(Clone)");
+		Game.Fill(search, "Panel/txts/kTxt", k.ToString());
+		Game.Fill(search, "Panel/txts/xTxt", x.ToString());
+		Game.Fill(search, "Panel/txts/yTxt", y.ToString());
+		search.search();
+		Game.Until(() => search == null);
+	}
+
+	// Another player (made as a login does), whose city stands at x, y of kingdom k (mine unless told).
+	static Player Neighbour(string name, int x, int y, int k = KINGDOM)
 	{
 		Game.Boot();
 		Player p = Game.Server.World.FindPlayer(name) ?? Game.Server.World.CreatePlayer(name, string.Empty, 0);
 		lock (Game.Server.World)
 		{
-			p.BaseInfo.city_position = new Position { k = KINGDOM, x = x, y = y };
+			p.BaseInfo.city_position = new Position { k = k, x = x, y = y };
 		}
 		return p;
 	}
