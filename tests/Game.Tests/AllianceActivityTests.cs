@@ -153,8 +153,8 @@ public class AllianceActivityTests : System.IDisposable
 		Player builder = Member(mine);
 		Player scholar = Member(mine);
 		int waiting = AllianceHelpService.instance.needHelpNumWithoutSelf;
-		As(builder.Uin, new CsInfo { cmd = CmdID.ReqUnionNeedSpeed, req_union_need_speed = new CmdReqUnionNeedSpeed { type = 3, id = 7 } });
-		As(scholar.Uin, new CsInfo { cmd = CmdID.ReqUnionNeedSpeed, req_union_need_speed = new CmdReqUnionNeedSpeed { type = 2, id = 1990 } });
+		AllianceTests.As(builder.Uin, new CsInfo { cmd = CmdID.ReqUnionNeedSpeed, req_union_need_speed = new CmdReqUnionNeedSpeed { type = 3, id = 7 } });
+		AllianceTests.As(scholar.Uin, new CsInfo { cmd = CmdID.ReqUnionNeedSpeed, req_union_need_speed = new CmdReqUnionNeedSpeed { type = 2, id = 1990 } });
 		Game.Until(() => AllianceHelpService.instance.needHelpNumWithoutSelf == waiting + 2);
 
 		Main().OnHelpBtnClick();
@@ -460,7 +460,7 @@ public class AllianceActivityTests : System.IDisposable
 		Player p = Game.Server.World.CreatePlayer("ally" + Game.Server.World.Players.Count, "", 0);
 		int open = union.open_flag;
 		union.open_flag = 1;
-		As(p.Uin, new CsInfo { cmd = CmdID.ReqJoinUnion, req_join_union = new CmdReqJoinUnion { union_id = union.union_id } });
+		AllianceTests.As(p.Uin, new CsInfo { cmd = CmdID.ReqJoinUnion, req_join_union = new CmdReqJoinUnion { union_id = union.union_id } });
 		union.open_flag = open;
 		Game.Until(() => AllianceCreateAndJoinService.instance.getIsAllianceMember(p.Uin));
 		return p;
@@ -507,31 +507,5 @@ public class AllianceActivityTests : System.IDisposable
 			}
 			return none;
 		});
-	}
-
-	// Another player's own session (a second login on the game port) sends req; returns the first
-	// message it then gets.
-	static CsInfo As(int uin, CsInfo req)
-	{
-		Player p = Game.Server.World.FindPlayer(uin);
-		JFSocket<CsInfo> socket = new JFSocket<CsInfo>();
-		List<CsInfo> got = new List<CsInfo>();
-		socket.OnSeverMsg += (info, head) => { lock (got) { got.Add(info); } };
-		socket.Connect("127.0.0.1", GameConfig.PORT);
-		Game.Until(() => socket.isConnected);
-		Send(socket, new CsInfo { cmd = CmdID.ReqNewLogin, req_login = new CmdReqLogin { user_name = p.LoginName, password = p.Password } });
-		Game.Until(() => { lock (got) { return got.Count >= 1; } });
-		req.id = uin;
-		Send(socket, req);
-		Game.Until(() => { lock (got) { return got.Count >= 2; } });
-		socket.Closed();
-		return got[1];
-	}
-
-	static void Send(JFSocket<CsInfo> socket, CsInfo req)
-	{
-		System.IO.MemoryStream stream = new System.IO.MemoryStream();
-		ProtoBuf.Serializer.Serialize(stream, req);
-		socket.SendMessage(stream, new HeadStruct { frame_command = (uint)req.cmd });
 	}
 }

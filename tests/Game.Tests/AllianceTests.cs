@@ -639,7 +639,7 @@ public class AllianceTests : System.IDisposable
 
 	// Another player's own session (a second login on the game port) sends req; returns the first
 	// message it then gets.
-	static CsInfo As(int uin, CsInfo req)
+	internal static CsInfo As(int uin, CsInfo req)
 	{
 		Player p = Game.Server.World.FindPlayer(uin);
 		JFSocket<CsInfo> socket = new JFSocket<CsInfo>();
