@@ -59,6 +59,9 @@ public class AllianceActivityTests : System.IDisposable
 	[Fact]
 	public void Job75_SendResourcesToAMember()
 	{
+		// The game logs in again below, as its saved account: the test starts on that one.
+		Game.Boot();
+		CityTests.Reconnect();
 		DBUnionData mine = Mine();
 		Player member = Member(mine);
 		Player me = Game.Me;
@@ -83,9 +86,21 @@ public class AllianceActivityTests : System.IDisposable
 			Game.Until(() => BuildingService.instance.getBuildingListByType(marketClass).Count == 1);
 			Game.Hint();
 		}
-		row.OnHelpBtnClick();
-		AllianceResourceHelpSelectView send = Game.View<AllianceResourceHelpSelectView>("AllianceResourceHelpSelectView(Clone)");
-		Game.Frames(0.1);
+		// With every march slot taken by armies out (as the world holds them when the game logs in
+		// again) nothing can be sent.
+		List<ArmyInfo> armies = me.UserData.army_info.out_army, added = new List<ArmyInfo>();
+		while (armies.Count + added.Count < CalBuffUtil.getMaxCorpsNum())
+		{
+			added.Add(new ArmyInfo { show_info = new ArmyShowInfo { id = me.Uin, inst_id = ++me.UserData.army_info.army_inst, from = me.BaseInfo.city_position, target = member.BaseInfo.city_position } });
+		}
+		armies.AddRange(added);
+		CityTests.Reconnect();
+		AllianceResourceHelpSelectView send = Send(member);
+		send.OnHelpBtnClick();
+		Assert.Equal(LM.getText("com@tooMuchCrops"), Game.Ok());
+		armies.RemoveAll(added.Contains);
+		CityTests.Reconnect();
+		send = Send(member);
 		Button go = send.GetTButton("Panel/Panel/Button");
 		Assert.False(go.interactable);
 		Slide(send, 0, 3000);
@@ -471,6 +486,19 @@ public class AllianceActivityTests : System.IDisposable
 	{
 		GameObject.Find("BottomMenuView").GetComponent<BottomMenuView>().onAlliance();
 		return Game.View<AllianceMainView>("AllianceMainView(Clone)");
+	}
+
+	// The window sending resources to the member, opened from the main window's member list.
+	static AllianceResourceHelpSelectView Send(Player member)
+	{
+		Main().OnResourceHelpBtnClick();
+		AllianceResourceHelpViewSubRender row = null;
+		AllianceResourceHelpView members = Game.View<AllianceResourceHelpView>("AllianceResourceHelpView(Clone)");
+		Game.Until(() => (row = System.Array.Find(members.GetComponentsInChildren<AllianceResourceHelpViewSubRender>(), r => r.data != null && ((DBUnionUser)r.data).user_id == member.Uin)) != null);
+		row.OnHelpBtnClick();
+		AllianceResourceHelpSelectView send = Game.View<AllianceResourceHelpSelectView>("AllianceResourceHelpSelectView(Clone)");
+		Game.Frames(0.1);
+		return send;
 	}
 
 	// The player's row in the member window (opened from the main window if not open).

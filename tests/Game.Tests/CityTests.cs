@@ -331,7 +331,7 @@ public class CityTests
 
 	// The connection drops (once the chat socket is up too, as a connect under way would be cut off);
 	// the game logs in again on its own and comes back to the city with the world's data, chat and all.
-	static void Reconnect()
+	internal static void Reconnect()
 	{
 		Game.Until(ChatConnected);
 		Game.Server.Drop(LoginService.Instance.userID);
