@@ -23,6 +23,7 @@ public static partial class Prefabs
 		rally();
 		mail();
 		events();
+		reinforce();
 	}
 
 	static partial void building();
@@ -38,6 +39,7 @@ public static partial class Prefabs
 	static partial void rally();
 	static partial void mail();
 	static partial void events();
+	static partial void reinforce();
 
 	// The list at listPath in the prefab at path (a SimpleVList, or the subclass listType) makes cells
 	// carrying the ARender render.

@@ -307,14 +307,18 @@ namespace GameServer
 
 		/// <summary>
 		/// Sends troops to reinforce a kingdom's Miracle: they march there (told by RspArmyInfoChange,
-		/// as any march) and join the Miracle's garrison on arrival. Refused for any other target or
-		/// without the troops sent.
+		/// as any march) and join the Miracle's garrison on arrival; any other target is a member's
+		/// city (reinforceCity). Refused without the troops sent.
 		/// </summary>
 		private CsInfo reinforceMiracle(FrameConnection c, CsInfo req)
 		{
 			Player p = me(c, req);
 			CmdReqUnionArmyHelp r = req.req_union_army_help;
-			if (p == null || r == null || r.target_pos == null || r.target_pos.x != MIRACLE_X || r.target_pos.y != MIRACLE_Y || !p.TakeTroops(r.army_list))
+			if (p != null && r != null && r.target_pos != null && (r.target_pos.x != MIRACLE_X || r.target_pos.y != MIRACLE_Y))
+			{
+				return reinforceCity(p, r);
+			}
+			if (p == null || r == null || r.target_pos == null || !p.TakeTroops(r.army_list))
 			{
 				return reply(CmdID.RspArmyAction, ResultCode.INVALID_REQUEST);
 			}

@@ -47,6 +47,7 @@ namespace GameServer
 			addRallyAnswers();
 			addMailAnswers();
 			addEventAnswers();
+			addReinforceAnswers();
 		}
 
 		partial void addBuildingAnswers();
@@ -62,6 +63,7 @@ namespace GameServer
 		partial void addRallyAnswers();
 		partial void addMailAnswers();
 		partial void addEventAnswers();
+		partial void addReinforceAnswers();
 
 		/// <summary>
 		/// Sends info to the player uin, if online, after the reply being made (a server-side notice,
@@ -517,6 +519,8 @@ namespace GameServer
 			s.vip = u.vip_info.vip_level;
 			s.title_id = u.base_info.title_id;
 			s.boss_title_id = u.base_info.boss_title_id;
+			s.totalReinforce = embassyRoom(p);
+			s.gotReinforce = reinforcements(p);
 			return s;
 		}
 
