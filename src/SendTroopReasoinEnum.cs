@@ -14,6 +14,7 @@ public enum SendTroopReasoinEnum
 	UNLOCK_AND_MASS,
 	CITY_MF,
 	MF,
-	MassAtk,
-	MassDefend
+	// Joining a rally, for an attack or a defence, sends the troops as rally support.
+	MassAtk = MASS_SUPPORT,
+	MassDefend = MASS_SUPPORT
 }

@@ -269,6 +269,10 @@ namespace GameServer
 		{
 			Player p = me(c, req);
 			ArmyInfo army = req.req_armyaction != null ? req.req_armyaction.army_info : null;
+			if (army != null && army.show_info != null && army.show_info.type == MASS_ACTION)
+			{
+				return rallyJoin(p, army, false);
+			}
 			if (p == null || army == null || army.show_info == null || army.show_info.target == null || !takeMarch(p, army))
 			{
 				return reply(CmdID.RspArmyAction, ResultCode.INVALID_REQUEST);

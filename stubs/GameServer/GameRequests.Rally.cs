@@ -1,4 +1,5 @@
 // Stand-in for the game's server: the answers of the alliance rally jobs.
+using System;
 using System.Collections.Generic;
 using data;
 
@@ -21,6 +22,10 @@ namespace GameServer
 		/// </summary>
 		private const int RALLY_SLOT_ITEM = 43;
 		/// <summary>
+		/// The march action (ArmyActionType) of troops joining a rally.
+		/// </summary>
+		private const int MASS_ACTION = 6;
+		/// <summary>
 		/// The Miracle stands at the centre of each kingdom's 512-tile map.
 		/// </summary>
 		private const int MIRACLE_X = 256;
@@ -37,6 +42,7 @@ namespace GameServer
 			_answers[CmdID.ReqUnionAttack] = rallyAttack;
 			_answers[CmdID.ReqUnionFightCancel] = rallyCancel;
 			_answers[CmdID.ReqUnlockFileAndSendTroop] = rallyUnlockAndJoin;
+			_answers[CmdID.ReqUnionArmySpeed] = rallySpeed;
 			_answers[CmdID.ReqGetCenterData] = centerData;
 			_answers[CmdID.ReqAppointed] = appointed;
 			_answers[CmdID.ReqNuclearAlunch] = nuclearLaunch;
@@ -118,18 +124,26 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Opens one more place in an ally's gathering rally (the one gathering at the march's
-		/// target) for a slot item, and joins it: the asker's troops march there, arriving after
-		/// MARCH_SECONDS. The members are told by RspNoticeUnionFight and the asker of the item by
-		/// RspNoticeCashOrGoodsUpdate. Refused without such a rally, without the item, or without
-		/// the troops sent.
+		/// Opens one more place in an ally's gathering rally for a slot item and joins it (rallyJoin).
 		/// </summary>
 		private CsInfo rallyUnlockAndJoin(FrameConnection c, CsInfo req)
 		{
-			Player p = me(c, req);
 			CmdReqUnlockFileAndSendTroop r = req.ext_info != null ? req.ext_info.req_unlock_file_and_sendTroop : null;
+			return rallyJoin(me(c, req), r != null ? r.army_info : null, true);
+		}
+
+		/// <summary>
+		/// Joins an ally's gathering rally (the one gathering at the march's target) in a free place
+		/// (a march of type MASS_ACTION) or, for a slot item, in one more place (unlock): the asker's
+		/// troops march there (told by RspArmyInfoChange, as any march) and wait in the rally from
+		/// their arrival (rallyArrive). The members are told by RspNoticeUnionFight and the asker of the
+		/// item by RspNoticeCashOrGoodsUpdate. Refused without such a rally or when in it already,
+		/// without the item, or without the troops sent.
+		/// </summary>
+		private CsInfo rallyJoin(Player p, ArmyInfo army, bool unlock)
+		{
 			DBUnionData union = p != null ? _world.FindAlliance(p.UnionId) : null;
-			ArmyShowInfo show = r != null && r.army_info != null ? r.army_info.show_info : null;
+			ArmyShowInfo show = army != null ? army.show_info : null;
 			UnionAttack rally = union != null && show != null && show.target != null
 				? union.union_attack_list.Find(a => a.move_pos.x == show.target.x && a.move_pos.y == show.target.y && a.main_army.progress_info.begin == 0)
 				: null;
@@ -137,27 +151,104 @@ namespace GameServer
 			{
 				return reply(CmdID.RspNoticeUnionFight, ResultCode.INVALID_REQUEST);
 			}
-			if (p.ItemCount(RALLY_SLOT_ITEM) <= 0)
+			if (unlock && p.ItemCount(RALLY_SLOT_ITEM) <= 0)
 			{
 				return reply(CmdID.RspNoticeUnionFight, ResultCode.NOT_ENOUGH_ITEMS);
 			}
-			if (!p.TakeTroops(r.army_info.army_desc))
+			if (!p.TakeTroops(army.army_desc))
 			{
 				return reply(CmdID.RspNoticeUnionFight, ResultCode.INVALID_REQUEST);
 			}
-			DBItemInfo item = p.AddItem(RALLY_SLOT_ITEM, -1);
-			rally.max_user++;
-			UnionArmy army = rallyArmy(p, r.army_info.army_desc);
-			army.progress_info.totaltime = MARCH_SECONDS;
-			rally.add_army.Add(army);
+			if (unlock)
+			{
+				rally.max_user++;
+				itemChanged(p, p.AddItem(RALLY_SLOT_ITEM, -1));
+			}
+			UnionArmy joined = rallyArmy(p, army.army_desc);
+			joined.progress_info.totaltime = MARCH_SECONDS;
+			rally.add_army.Add(joined);
+			show.type = MASS_ACTION;
+			show.id = p.Uin;
+			show.name = p.BaseInfo.user_name;
+			show.from = p.BaseInfo.city_position;
+			show.inst_id = joined.army_inst_id;
+			show.union_id = p.UnionId;
+			p.UserData.army_info.out_army.Add(army);
+			march(p, army, MARCH_OUT);
+			rallyArrive(p, army, MARCH_SECONDS);
+			tellRally(union, rally, RALLY_SET);
+			return null;
+		}
+
+		/// <summary>
+		/// A march joining a rally reaches the rally point in seconds, unless sped up since or gone:
+		/// it leaves the road, its troops stay in the rally.
+		/// </summary>
+		private void rallyArrive(Player p, ArmyInfo army, int seconds)
+		{
+			int leg = nextLeg(army);
+			later(seconds, () =>
+			{
+				if (onLeg(army, leg) && _legs.Remove(army) && p.UserData.army_info.out_army.Remove(army))
+				{
+					army.show_info.status = 0;
+					offRoad(p, army);
+				}
+			});
+		}
+
+		/// <summary>
+		/// Speeds up an ally's (or one's own) march joining a rally of the asker's alliance, named by
+		/// its owner and instance, with an item from the asker's bag: item_param1 ten-thousandths of
+		/// its time left come off its march and its progress in the rally, and it arrives that much
+		/// sooner. The owner is told by RspArmyInfoChange, the members by RspNoticeUnionFight, the asker
+		/// of the item by RspNoticeCashOrGoodsUpdate. Refused without such a march or without the item.
+		/// </summary>
+		private CsInfo rallySpeed(FrameConnection c, CsInfo req)
+		{
+			Player p = me(c, req);
+			CmdReqUnionArmySpeed r = req.ext_info != null ? req.ext_info.req_union_army_speed : null;
+			DBUnionData union = p != null && r != null ? _world.FindAlliance(p.UnionId) : null;
+			UnionAttack rally = union != null ? union.union_attack_list.Find(a => a.add_army.Exists(j => j.uin == r.army_user && j.army_inst_id == r.army_inst_id)) : null;
+			Player owner = rally != null ? _world.FindPlayer(r.army_user) : null;
+			ArmyInfo army = owner != null ? owner.UserData.army_info.out_army.Find(a => a.show_info.type == MASS_ACTION && a.show_info.inst_id == r.army_inst_id) : null;
+			if (army == null)
+			{
+				return reply(CmdID.RspNoticeUnionFight, ResultCode.INVALID_REQUEST);
+			}
+			if (p.ItemCount(r.item_id) <= 0)
+			{
+				return reply(CmdID.RspNoticeUnionFight, ResultCode.NOT_ENOUGH_ITEMS);
+			}
+			itemChanged(p, p.AddItem(r.item_id, -1));
+			ProgressInfo timer = rally.add_army.Find(j => j.uin == r.army_user && j.army_inst_id == r.army_inst_id).progress_info;
+			int left = Math.Max(army.show_info.begin_time + army.show_info.total_time - (int)World.Now, 0);
+			int cut = left * itemConf(r.item_id).nParam / 10000;
+			army.show_info.total_time -= cut;
+			timer.totaltime -= (uint)cut;
+			CsInfo n = reply(CmdID.RspArmyInfoChange);
+			n.ext_info = new CsExtInfo();
+			n.ext_info.rsp_army_info_change = new CmdRspArmyInfoChange();
+			n.ext_info.rsp_army_info_change.armyinfo_list = army;
+			n.ext_info.rsp_army_info_change.progress_info.Add(timer);
+			notice(owner.Uin, n);
+			onMap(owner, army);
+			rallyArrive(owner, army, left - cut);
+			tellRally(union, rally, RALLY_SET);
+			return null;
+		}
+
+		/// <summary>
+		/// Tells the player its gems and the count of an item (RspNoticeCashOrGoodsUpdate).
+		/// </summary>
+		private void itemChanged(Player p, DBItemInfo item)
+		{
 			CsInfo goods = reply(CmdID.RspNoticeCashOrGoodsUpdate);
 			goods.ext_info = new CsExtInfo();
 			goods.ext_info.rsp_notice_cash_or_goods_update = new CmdRspNoticeCashOrGoodsUpdate();
 			goods.ext_info.rsp_notice_cash_or_goods_update.cash = p.BaseInfo.cash;
 			goods.ext_info.rsp_notice_cash_or_goods_update.item_list.Add(item);
 			notice(p.Uin, goods);
-			tellRally(union, rally, RALLY_SET);
-			return null;
 		}
 
 		/// <summary>

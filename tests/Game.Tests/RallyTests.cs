@@ -21,6 +21,8 @@ public class RallyTests
 	const int SOLDIER = 1;
 	// The item that opens one more place in a rally (items_c 43).
 	const int SLOT_ITEM = 43;
+	// A march speed-up of 50% (items_c 112).
+	const int SPEED_ITEM = 112;
 	// A tactical missile (unit_c).
 	const int MISSILE = 111;
 
@@ -47,54 +49,171 @@ public class RallyTests
 		Tidy(me);
 	}
 
-	// An ally's gathering rally is full: from the alliance's rally list and its details, the
-	// player opens one more place with the slot item and joins it with troops.
+	// From the alliance's rally list and a rally's details, the player joins an ally's gathering
+	// rally in its free place: the troops march to the rally point (a march of the player's) and
+	// wait in the rally. Another ally's rally is full: the player opens one more place with the slot
+	// item and joins that one too.
 	[Fact]
-	public void Job88_UnlockAPlaceAndJoinARally()
+	public void Job88_JoinARally()
 	{
 		Player enemy = Enemy("rally-enemy88");
 		Player ally = Enemy("rally-ally88");
-		UnionAttack rally = new UnionAttack { create_user = ally.Uin, attack_user = enemy.Uin, attack_pos = enemy.BaseInfo.city_position, move_pos = ally.BaseInfo.city_position, start_time = World.Now, duration = 600, max_user = 2, max_army = 1000 };
-		rally.main_army = new UnionArmy { uin = ally.Uin, progress_info = new ProgressInfo() };
-		UnionArmy allyArmy = new UnionArmy { uin = ally.Uin, progress_info = new ProgressInfo { begin = World.Now } };
-		allyArmy.army_list.Add(new ArmyDesc { soldier_type = SOLDIER, soldier_num = 100 });
-		rally.add_army.Add(allyArmy);
+		Player other = Enemy("rally-other88");
+		UnionAttack open = null;
+		UnionAttack full = null;
+		Player me = Setup(true, p =>
+		{
+			DBUnionData union = Game.Server.World.FindAlliance(p.UnionId);
+			other.BaseInfo.city_position.y = StartingCity.CITY_Y + 5;
+			open = AllyRally(ally, enemy, 3);
+			full = AllyRally(other, enemy, 2);
+			Game.Server.World.AddMember(union, ally);
+			Game.Server.World.AddMember(union, other);
+			union.union_attack_list.Add(open);
+			union.union_attack_list.Add(full);
+			p.AddItem(SLOT_ITEM, 1 - p.ItemCount(SLOT_ITEM));
+		});
+
+		MassListView.create();
+		SimpleVList places = Places(ally);
+		places.getRender(2).GetComponent<MassedRender>().onJoin();
+		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		Choose(troops);
+		troops.go();
+		Game.Until(() => open.add_army.Count == 2);
+		Assert.Equal(me.Uin, open.add_army[1].uin);
+		Assert.Equal(150, open.add_army[1].army_list[0].soldier_num);
+		Assert.Equal(6, me.UserData.army_info.out_army[0].show_info.type);
+		Game.Until(() => places.getRender(2).GetTText("top/supportTxt").text == LM.getText("com@haveSupport", 150));
+		Game.Until(() => me.UserData.army_info.out_army.Count == 0, 10);
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.army_info.out_army.Count == 0);
+		Assert.Equal(50, me.UserData.army_info.army[0].soldier_num);
+		Close("MassDetailView(Clone)");
+
+		places = Places(other);
+		places.getRender(2).GetComponent<MassedRender>().onUnlock();
+		Game.View<UnlockMassFieldView>("UnlockMassFieldView(Clone)").unlockForSelf();
+		troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		Choose(troops, 50);
+		troops.go();
+		Game.Until(() => full.add_army.Count == 2);
+		Assert.Equal(3, full.max_user);
+		Assert.Equal(50, full.add_army[1].army_list[0].soldier_num);
+		Assert.Equal(0, me.ItemCount(SLOT_ITEM));
+		Game.Until(() => places.getRenderNum() == 4);
+		Close("MassDetailView(Clone)");
+		Close("MassListView(Clone)");
+		Assert.Empty(Game.Exceptions);
+		Tidy(me);
+	}
+
+	// The details of the rally creator started, opened from the open rally list, with its places
+	// filled.
+	static SimpleVList Places(Player creator)
+	{
+		SimpleVList list = Game.View<SimpleVList>("MassListView(Clone)/mask/list");
+		// The row opens its details once the creator's and the target's names have come.
+		Game.Until(() =>
+		{
+			for (int i = 0; i < list.getRenderNum(); i++)
+			{
+				MassListRender row = list.getRender(i).GetComponent<MassListRender>();
+				if (((UnionAttack)row.data).create_user == creator.Uin)
+				{
+					row.onClickRender();
+				}
+			}
+			return GameObject.Find("MassDetailView(Clone)") != null;
+		});
+		SimpleVList places = Game.View<SimpleVList>("MassDetailView(Clone)/mask/list");
+		Game.Until(() => places.getRenderNum() == 3 || places.getRenderNum() == 4);
+		Game.Frames(0.1);
+		return places;
+	}
+
+	// The player's troops are on their way to an ally's rally. From the march list, a march
+	// speed-up item (50%) from the bag halves their time left, and they reach the rally that much
+	// sooner.
+	[Fact]
+	public void Job90_SpeedUpARallyMarch()
+	{
+		Player enemy = Enemy("rally-enemy90");
+		Player ally = Enemy("rally-ally90");
+		UnionAttack rally = AllyRally(ally, enemy, 3);
+		ArmyInfo march = new ArmyInfo();
 		Player me = Setup(true, p =>
 		{
 			DBUnionData union = Game.Server.World.FindAlliance(p.UnionId);
 			Game.Server.World.AddMember(union, ally);
 			union.union_attack_list.Add(rally);
-			p.AddItem(SLOT_ITEM, 1 - p.ItemCount(SLOT_ITEM));
+			// The march a join sends (GameRequests.Rally.cs), on a longer way.
+			UnionArmy joined = new UnionArmy { uin = p.Uin, army_inst_id = ++p.UserData.army_info.army_inst };
+			joined.army_list.Add(new ArmyDesc { soldier_type = SOLDIER, soldier_num = 150 });
+			joined.progress_info = new ProgressInfo { type = ProgressType.ArmyProgress, param = p.Uin + "_" + joined.army_inst_id, begin = World.Now, totaltime = 30 };
+			rally.add_army.Add(joined);
+			march.army_desc.AddRange(joined.army_list);
+			march.show_info = new ArmyShowInfo { type = 6, status = 1, id = p.Uin, inst_id = joined.army_inst_id, index = joined.progress_info.param, from = p.BaseInfo.city_position, target = rally.move_pos, begin_time = (int)World.Now, total_time = 30 };
+			p.UserData.army_info.out_army.Add(march);
+			p.TakeTroops(joined.army_list);
+			p.AddItem(SPEED_ITEM, 2 - p.ItemCount(SPEED_ITEM));
 		});
+		int begin = march.show_info.begin_time;
 
-		MassListView.create();
-		SimpleVList list = Game.View<SimpleVList>("MassListView(Clone)/mask/list");
-		Game.Until(() => list.getRenderNum() == 1);
-		MassListRender row = list.getRender(0).GetComponent<MassListRender>();
-		// The row opens its details once the creator's and the target's names have come.
-		Game.Until(() =>
-		{
-			row.onClickRender();
-			return GameObject.Find("MassDetailView(Clone)") != null;
-		});
-		SimpleVList places = Game.View<SimpleVList>("MassDetailView(Clone)/mask/list");
-		Game.Until(() => places.getRenderNum() == 3);
-		Game.Frames(0.1);
-		places.getRender(2).GetComponent<MassedRender>().onUnlock();
-		Game.View<UnlockMassFieldView>("UnlockMassFieldView(Clone)").unlockForSelf();
-		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
-		Choose(troops);
-		troops.go();
-		Game.Until(() => rally.add_army.Count == 2);
-		Assert.Equal(3, rally.max_user);
-		Assert.Equal(150, rally.add_army[1].army_list[0].soldier_num);
-		Assert.Equal(0, me.ItemCount(SLOT_ITEM));
-		Game.Until(() => LoginService.Instance.loginInfo.union_data.union_attack_list[0].add_army.Exists(a => a.uin == me.Uin));
-		Game.Until(() => places.getRenderNum() == 4);
-		Object.Destroy(GameObject.Find("MassDetailView(Clone)"));
-		Object.Destroy(GameObject.Find("MassListView(Clone)"));
+		SCBattleView.create();
+		SCBattleArmyRender row = MarchRow();
+		row.onAcc();
+		QuickBuyItemView quickBuy = Game.View<QuickBuyItemView>("QuickBuyItemView(Clone)");
+		QuickBuyItemRender offer = null;
+		Game.Until(() => (offer = Array.Find(quickBuy.GetComponentsInChildren<QuickBuyItemRender>(), r => r.data is ShopItemVO && ((ShopItemVO)r.data).pItemVO.nID == SPEED_ITEM)) != null);
+		Assert.Equal(LM.getText("com@use"), offer.GetTText("Button/Text").text);
+		offer.OnBtnClick();
+		Game.Until(() => me.ItemCount(SPEED_ITEM) == 1);
+		int end = march.show_info.begin_time + march.show_info.total_time;
+		Assert.True(march.show_info.total_time < 30);
+		Assert.Equal((uint)march.show_info.total_time, rally.add_army[1].progress_info.totaltime);
+		Game.Until(() => PackService.GetInstance.GetUserItemCountByID(SPEED_ITEM) == 1);
+		Game.Until(() => MarchRow().GetTText("Panel/Slider/txt").text == MartchNameUtil.getName(march.show_info) + "   " + DateUtil.getTimeStr(end - LoginService.Instance.serverTime));
+		Game.Until(() => me.UserData.army_info.out_army.Count == 0, 30);
+		Assert.True(World.Now < begin + 30);
+		Assert.Equal(me.Uin, rally.add_army[1].uin);
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.army_info.out_army.Count == 0);
+		Close("QuickBuyItemView(Clone)");
+		Close("SCBattleView(Clone)");
 		Assert.Empty(Game.Exceptions);
 		Tidy(me);
+	}
+
+	// The player's march in the open march list.
+	static SCBattleArmyRender MarchRow()
+	{
+		SimpleVList list = Game.View<SimpleVList>("SCBattleView(Clone)/mask/list");
+		SCBattleArmyRender row = null;
+		Game.Until(() => (row = list.GetComponentInChildren<SCBattleArmyRender>()) != null);
+		Game.Frames(0.1);
+		return row;
+	}
+
+	// An ally's rally against enemy gathering at the ally's city with the ally's 100 soldiers, with
+	// places for players in all.
+	static UnionAttack AllyRally(Player ally, Player enemy, int places)
+	{
+		UnionAttack rally = new UnionAttack { create_user = ally.Uin, attack_user = enemy.Uin, attack_pos = enemy.BaseInfo.city_position, move_pos = ally.BaseInfo.city_position, start_time = World.Now, duration = 600, max_user = places, max_army = 1000 };
+		rally.main_army = new UnionArmy { uin = ally.Uin, progress_info = new ProgressInfo() };
+		UnionArmy allyArmy = new UnionArmy { uin = ally.Uin, progress_info = new ProgressInfo { begin = World.Now } };
+		allyArmy.army_list.Add(new ArmyDesc { soldier_type = SOLDIER, soldier_num = 100 });
+		rally.add_army.Add(allyArmy);
+		return rally;
+	}
+
+	// Closes a window if it is still open.
+	static void Close(string name)
+	{
+		GameObject view = GameObject.Find(name);
+		if (view != null)
+		{
+			view.name = "closed";
+			Object.Destroy(view);
+		}
 	}
 
 	// On the world map, the creator's march list shows the gathering rally: cancelled (after a
@@ -343,12 +462,12 @@ public class RallyTests
 	}
 
 	// Fills the march as the player does (auto), then sets its first troop (the hero's, if the
-	// player has one) to 150 of the soldiers, as its slider does: the hero's capacity counts in
-	// the auto choice.
-	static void Choose(BattleTroopView troops)
+	// player has one) to 150 (or soldiers) of the soldiers, as its slider does: the hero's capacity
+	// counts in the auto choice.
+	static void Choose(BattleTroopView troops, int soldiers = 150)
 	{
 		troops.autoChoose();
-		BattleTroopSession.instance.updateTroop(0, SOLDIER, 150);
+		BattleTroopSession.instance.updateTroop(0, SOLDIER, soldiers);
 		EngineLoop.Frame();
 	}
 
