@@ -18,6 +18,11 @@ namespace GameServer
 		private const int RALLY_SET = 1;
 		private const int RALLY_GONE = 2;
 		/// <summary>
+		/// The places of a rally (its creator's and two to join), as the game's own sample rallies
+		/// hold (FillNullLoginInfoManager); the slot item opens more.
+		/// </summary>
+		private const int RALLY_PLACES = 3;
+		/// <summary>
 		/// The item (items_c, func 16) that opens one more place in a rally (UnlockMassFieldView).
 		/// </summary>
 		private const int RALLY_SLOT_ITEM = 43;
@@ -73,6 +78,8 @@ namespace GameServer
 			rally.start_time = World.Now;
 			rally.duration = RALLY_SECONDS[r.time_type >= 0 && r.time_type < RALLY_SECONDS.Length ? r.time_type : 0];
 			rally.hero_index = r.hero_flag;
+			rally.max_user = RALLY_PLACES;
+			rally.max_army = buildingScale(p, BuildingType.COMMAND_DURING_CENTER, "warroom_c", "warroom_buildid", "warroom_scale");
 			// The main army sets off (progress begun) only when the rally is launched; until then
 			// the creator's troops stand in it as its first joined army.
 			rally.main_army = rallyArmy(p, new List<ArmyDesc>());

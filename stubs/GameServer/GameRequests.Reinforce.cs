@@ -86,17 +86,25 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The soldiers the city's Embassy can hold (embassy_c embassy_scale of its build id); 0
-		/// without an Embassy.
+		/// The soldiers the city's Embassy can hold; 0 without an Embassy.
 		/// </summary>
 		private static int embassyRoom(Player p)
 		{
-			BuildingBaseInfo embassy = p.UserData.building_info.building_list.Find(b =>
+			return buildingScale(p, EMBASSY_CLASS, "embassy_c", "embassy_buildid", "embassy_scale");
+		}
+
+		/// <summary>
+		/// What the city's building of a class holds (the value tag of its build id's row in the
+		/// table); 0 without one.
+		/// </summary>
+		private static int buildingScale(Player p, int buildClass, string table, string keyTag, string valueTag)
+		{
+			BuildingBaseInfo building = p.UserData.building_info.building_list.Find(b =>
 			{
 				BuildAdvancedVO conf = BuildConfProxy.instance.getBuildAdvancedVOByID(b.type);
-				return conf != null && conf.type == EMBASSY_CLASS;
+				return conf != null && conf.type == buildClass;
 			});
-			return embassy != null ? confValue("embassy_c", "embassy_buildid", embassy.type.ToString(), "embassy_scale") : 0;
+			return building != null ? confValue(table, keyTag, building.type.ToString(), valueTag) : 0;
 		}
 
 		/// <summary>

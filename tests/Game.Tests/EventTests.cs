@@ -19,7 +19,7 @@ public class EventTests
 		me.BaseInfo.login_gift_flag = 0;
 		me.BaseInfo.login_day = 2;
 		StartAgain();
-		ulong stone = LoginService.Instance.getSourceNum(3);
+		ulong stone = me.BaseInfo.source3;
 		int items = me.ItemCount(102);
 		GameObject.Find("QuickHintView/pShortcutPanel/NoticeBtn").GetComponent<NoticeBtn>().OnBtnClick();
 		NoticePopUpView notice = Game.View<NoticePopUpView>("NoticePopUpView(Clone)");
@@ -34,7 +34,8 @@ public class EventTests
 		Assert.Equal(items + 2, me.ItemCount(102));
 		Assert.Equal(items + 2, PackService.GetInstance.GetUserItemCountByID(102));
 		Assert.Equal(stone + 5000, me.BaseInfo.source3);
-		Game.Until(() => LoginService.Instance.getSourceNum(3) == stone + 5000);
+		// The game adds what the city's quarries made since its last reading.
+		Game.Until(() => LoginService.Instance.getSourceNum(3) >= stone + 5000);
 		Assert.Equal(1, me.BaseInfo.login_gift_flag);
 
 		// A second claim the same day: the server's refusal, then the gift's own message.

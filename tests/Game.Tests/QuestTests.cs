@@ -73,6 +73,8 @@ public class QuestTests
 		DBSpecialMission started = me.UserData.mission_info.single_mission.union_mission_list.Single(q => q.level == 1);
 		Assert.Equal(1, started.status);
 		Assert.Contains(me.UserData.progress_info.progress_info, p => p.type == ProgressType.DayMissionProgress && p.param == started.inst_id.ToString());
+		// The quest is dropped again, as its end would show a hint in a later test.
+		Reload(NoQuests);
 	}
 
 	// Job 60: a daily and an alliance quest, each started and sped up to its end with a speed-up

@@ -41,6 +41,9 @@ public class RallyTests
 		Assert.Equal(enemy.Uin, rally.attack_user);
 		Assert.Equal(150, rally.add_army[0].army_list[0].soldier_num);
 		Assert.Equal(50, me.UserData.army_info.army[0].soldier_num);
+		// Its places and the Command Center's cap, which the troop choice kept to.
+		Assert.Equal(3, rally.max_user);
+		Assert.Equal(BattleTroopSession.instance.reinforceMaxNum, rally.max_army);
 		UnionAttack seen = LoginService.Instance.loginInfo.union_data.union_attack_list[0];
 		Assert.Equal(me.Uin, seen.create_user);
 		// The countdown stands among the player's timers.

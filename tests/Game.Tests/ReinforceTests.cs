@@ -43,7 +43,8 @@ public class ReinforceTests
 			// No peace shield (buff 1), which a reinforcement would end after a question.
 			me.UserData.buff_info.item_buff.RemoveAll(b => b.buff_id == 1);
 		}
-		Reconnect();
+		CityTests.Reconnect();
+		Game.Exceptions.Clear();
 
 		GameObject.Find("BottomMenuView").GetComponent<BottomMenuView>().onAlliance();
 		Game.View<AllianceMainView>("AllianceMainView(Clone)").OnReinforceBtnClick();
@@ -83,6 +84,18 @@ public class ReinforceTests
 		Assert.Equal(150, member.UserData.friend_army.friend_army[0].army_list[0].soldier_num);
 		Assert.Equal(50, me.UserData.army_info.army[0].soldier_num);
 		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.army_info.out_army.Count == 0);
+
+		// A member's army arriving in the player's Embassy is told to the player.
+		lock (world)
+		{
+			me.UserData.building_info.building_list.Add(new BuildingBaseInfo { inst = ++me.UserData.building_info.base_inst, type = EMBASSY, level = 1, pos = EMBASSY_PLOT });
+			member.AddTroops(SOLDIER, 10);
+		}
+		CmdReqUnionArmyHelp help = new CmdReqUnionArmyHelp { behelp_user = me.Uin, target_pos = me.BaseInfo.city_position };
+		help.army_list.Add(new ArmyDesc { soldier_type = SOLDIER, soldier_num = 10 });
+		AllianceTests.As(member.Uin, new CsInfo { cmd = CmdID.ReqUnionArmyHelp, req_union_army_help = help });
+		Assert.Equal(LM.getText("com@allianceArrive", member.BaseInfo.user_name), Game.Hint());
+		Assert.Equal(member.Uin, me.UserData.friend_army.friend_army[0].uin);
 		Object.Destroy(GameObject.Find("AllianceReinforceView(Clone)"));
 		Object.Destroy(GameObject.Find("AllianceMainView(Clone)"));
 		Assert.Empty(Game.Exceptions);
@@ -90,22 +103,5 @@ public class ReinforceTests
 		{
 			world.DisbandAlliance(union);
 		}
-	}
-
-	// The game logs in again (its connection dropped) and reads its city anew.
-	static void Reconnect()
-	{
-		Game.Until(ChatConnected);
-		Game.Server.Drop(LoginService.Instance.userID);
-		Game.Until(() => Application.loadedLevelName == "ReconnectingScene");
-		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt() && ChatConnected(), 30);
-		Game.Frames(0.5);
-		Game.Exceptions.Clear();
-	}
-
-	static bool ChatConnected()
-	{
-		GameObject chat = GameObject.Find("SocketWrapperChat");
-		return chat != null && chat.GetComponent<SocketWrapper>().isConnected;
 	}
 }
