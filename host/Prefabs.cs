@@ -19,6 +19,7 @@ public static partial class Prefabs
 		quest();
 		alliance();
 		allianceActivity();
+		allianceShop();
 		world();
 		rally();
 		mail();
@@ -34,6 +35,7 @@ public static partial class Prefabs
 	static partial void quest();
 	static partial void alliance();
 	static partial void allianceActivity();
+	static partial void allianceShop();
 	static partial void world();
 	static partial void rally();
 	static partial void mail();

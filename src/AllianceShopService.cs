@@ -30,7 +30,7 @@ public class AllianceShopService : TInstanceWithEventDispatcher<AllianceShopServ
     /// <summary>
     /// 库区模块是否加载完成
     /// </summary>
-    private bool m_bSceneLoad;
+    private static bool m_bSceneLoad;
     /// <summary>
     /// 构造函数
     /// </summary>
@@ -54,7 +54,6 @@ public class AllianceShopService : TInstanceWithEventDispatcher<AllianceShopServ
     protected override void OnInitialize() {
         m_pItemInfoList = new List<CmdRspUnionItemChange>();
         SocketWrapper.Instance.OnSeverMsg += OnSeverMsg;
-        m_bSceneLoad = false;
 
         m_bIsInit = true;
     }

@@ -43,6 +43,7 @@ namespace GameServer
 			addQuestAnswers();
 			addAllianceAnswers();
 			addAllianceActivityAnswers();
+			addAllianceShopAnswers();
 			addWorldAnswers();
 			addRallyAnswers();
 			addMailAnswers();
@@ -58,6 +59,7 @@ namespace GameServer
 		partial void addQuestAnswers();
 		partial void addAllianceAnswers();
 		partial void addAllianceActivityAnswers();
+		partial void addAllianceShopAnswers();
 		partial void addWorldAnswers();
 		partial void addRallyAnswers();
 		partial void addMailAnswers();
