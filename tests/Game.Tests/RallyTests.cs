@@ -26,8 +26,8 @@ public class RallyTests
 	// A tactical missile (unit_c).
 	const int MISSILE = 111;
 
-	// A rally is started from an enemy city's panel: first without an alliance (refused by the
-	// client), then, in one, with a Command Center; the alliance sees its countdown.
+	// A rally is started from an enemy city's panel: first without an alliance, then without a
+	// Command Center (both refused by the client), then with both; the alliance sees its countdown.
 	[Fact]
 	public void Job87_StartARallyAgainstACity()
 	{
@@ -35,6 +35,9 @@ public class RallyTests
 		Player enemy = Enemy("rally-enemy87");
 		OpenCity(enemy).mass();
 		Assert.Equal(LM.getText("com@youNeedAllianceFirst"), Game.Ok());
+		Setup(true, p => p.UserData.building_info.building_list.RemoveAll(b => b.type == CDC));
+		OpenCity(enemy).mass();
+		Assert.Equal(LM.getText("com@youNeedCDC"), Game.Ok());
 
 		me = Setup(true);
 		UnionAttack rally = StartRally(me, enemy);
