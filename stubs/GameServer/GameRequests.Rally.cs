@@ -420,26 +420,7 @@ namespace GameServer
 			{
 				return reply(CmdID.RspArmyAction, ResultCode.INVALID_REQUEST);
 			}
-			DBArmyDesc armies = p.UserData.army_info;
-			ArmyInfo army = new ArmyInfo();
-			army.army_desc.AddRange(r.army_list);
-			army.show_info = new ArmyShowInfo();
-			army.show_info.type = REINFORCE_ACTION;
-			army.show_info.target = r.target_pos;
-			army.show_info.id = p.Uin;
-			army.show_info.name = p.BaseInfo.user_name;
-			army.show_info.from = p.BaseInfo.city_position;
-			army.show_info.inst_id = ++armies.army_inst;
-			army.show_info.union_id = p.UnionId;
-			armies.out_army.Add(army);
-			march(p, army, MARCH_OUT);
-			later(MARCH_SECONDS, () =>
-			{
-				armies.out_army.Remove(army);
-				army.show_info.status = 0;
-				offRoad(p, army);
-				_world.MiracleGarrison(r.target_pos.k).Add(army);
-			});
+			reinforceMarch(p, r.army_list, r.target_pos, army => _world.MiracleGarrison(r.target_pos.k).Add(army));
 			return null;
 		}
 

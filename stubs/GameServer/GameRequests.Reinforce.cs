@@ -54,12 +54,33 @@ namespace GameServer
 			{
 				return reply(CmdID.RspArmyAction, ResultCode.INVALID_REQUEST);
 			}
+			reinforceMarch(p, r.army_list, member.BaseInfo.city_position, army =>
+			{
+				DBFriendArmyInfo help = new DBFriendArmyInfo();
+				help.uin = p.Uin;
+				help.army_inst_id = army.show_info.inst_id;
+				help.army_list.AddRange(army.army_desc);
+				member.UserData.friend_army.friend_army.Add(help);
+				CsInfo n = reply(CmdID.RspUnionHelpArmyChange);
+				n.rsp_union_help_army_change = new CmdRspUnionHelpArmyChange();
+				n.rsp_union_help_army_change.army_list.Add(help);
+				notice(member.Uin, n);
+			});
+			return null;
+		}
+
+		/// <summary>
+		/// Sends troops already taken from the city as a reinforcement march to target (told by
+		/// RspArmyInfoChange, as any march); on arrival they leave the road and arrive takes them.
+		/// </summary>
+		private void reinforceMarch(Player p, List<ArmyDesc> troops, Position target, System.Action<ArmyInfo> arrive)
+		{
 			DBArmyDesc armies = p.UserData.army_info;
 			ArmyInfo army = new ArmyInfo();
-			army.army_desc.AddRange(r.army_list);
+			army.army_desc.AddRange(troops);
 			army.show_info = new ArmyShowInfo();
 			army.show_info.type = REINFORCE_ACTION;
-			army.show_info.target = member.BaseInfo.city_position;
+			army.show_info.target = target;
 			army.show_info.id = p.Uin;
 			army.show_info.name = p.BaseInfo.user_name;
 			army.show_info.from = p.BaseInfo.city_position;
@@ -72,17 +93,8 @@ namespace GameServer
 				armies.out_army.Remove(army);
 				army.show_info.status = 0;
 				offRoad(p, army);
-				DBFriendArmyInfo help = new DBFriendArmyInfo();
-				help.uin = p.Uin;
-				help.army_inst_id = army.show_info.inst_id;
-				help.army_list.AddRange(army.army_desc);
-				member.UserData.friend_army.friend_army.Add(help);
-				CsInfo n = reply(CmdID.RspUnionHelpArmyChange);
-				n.rsp_union_help_army_change = new CmdRspUnionHelpArmyChange();
-				n.rsp_union_help_army_change.army_list.Add(help);
-				notice(member.Uin, n);
+				arrive(army);
 			});
-			return null;
 		}
 
 		/// <summary>

@@ -171,19 +171,6 @@ public class AllianceShopTests : System.IDisposable
 
 	static void CloseAll()
 	{
-		Game.Until(() =>
-		{
-			bool none = true;
-			foreach (string name in WINDOWS)
-			{
-				GameObject go = GameObject.Find(name + "(Clone)");
-				if (go != null)
-				{
-					Object.Destroy(go);
-					none = false;
-				}
-			}
-			return none;
-		});
+		AllianceTests.CloseAll(WINDOWS);
 	}
 }

@@ -587,10 +587,16 @@ public class AllianceTests : System.IDisposable
 
 	static void CloseAll()
 	{
+		CloseAll(WINDOWS);
+	}
+
+	// Closes the windows named, one by one, until none is open.
+	internal static void CloseAll(string[] windows)
+	{
 		Game.Until(() =>
 		{
 			bool none = true;
-			foreach (string name in WINDOWS)
+			foreach (string name in windows)
 			{
 				GameObject go = GameObject.Find(name + "(Clone)");
 				if (go != null)
