@@ -136,7 +136,8 @@ public class BuildingTests
 		Game.Until(() => plot.building == null);
 		Assert.Null(ServerBuilding(plot));
 		Assert.Equal(wood, me.BaseInfo.source1);
-		Assert.Equal(wood, LoginService.Instance.getSourceNum(1));
+		// The game adds what the city's camps made since its last reading.
+		Game.Until(() => LoginService.Instance.getSourceNum(1) >= wood);
 		Assert.Null(BuildingService.instance.getBuildingBaseInfoByPos(plot.placeID));
 		Assert.DoesNotContain(ProgressService.instance.getProgressList(), p => p.type == ProgressType.BuildProgress && p.param == plot.placeID.ToString());
 
@@ -152,7 +153,7 @@ public class BuildingTests
 		Game.Until(() => me.FindTimer(training.progress_inst) == null);
 		Game.Frames(0.2);
 		Assert.Equal(food, me.BaseInfo.source2);
-		Assert.Equal(food, LoginService.Instance.getSourceNum(2));
+		Game.Until(() => LoginService.Instance.getSourceNum(2) >= food);
 		Assert.Null(ProgressService.instance.getProgressInfoByInstID(training.progress_inst));
 	}
 

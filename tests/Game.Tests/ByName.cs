@@ -5,7 +5,7 @@ using Xunit;
 using Xunit.Sdk;
 
 /// <summary>
-/// Runs a class's tests in the order of their names, for tests that carry one game session along.
+/// Runs the tests in the order of their names, so that every run, wherever it is made, takes one path.
 /// </summary>
 public class ByName : ITestCaseOrderer, ITestCollectionOrderer
 {

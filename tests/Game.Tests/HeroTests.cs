@@ -64,6 +64,7 @@ public class HeroTests
 		{
 			p.SetHeroStatus(Player.HERO_DEAD, null);
 			p.Hero.hero_exp = 4200;
+			p.BaseInfo.cash += 10;
 		});
 		int cash = me.BaseInfo.cash;
 		HeroPropertyView view = OpenHero();
