@@ -143,7 +143,7 @@ public class AllianceActivityTests : System.IDisposable
 					me.EndTimer(old.progress_inst);
 				}
 			}
-			SocketWrapper.Instance.SendData(new CsInfo { cmd = CmdID.ReqReseach, req_reseach = new CmdReqReseach { id = TEC, use_time = 4 } });
+			SocketWrapper.Instance.SendData(new CsInfo { cmd = CmdID.ReqReseach, req_reseach = new CmdReqReseach { id = TEC, use_time = 8 } });
 		}
 		ProgressInfo research = null;
 		Game.Until(() => (research = ProgressService.instance.getProgressList().Find(p => p.type == ProgressType.ReseacheProgress)) != null);
