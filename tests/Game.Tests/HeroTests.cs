@@ -498,7 +498,7 @@ public class HeroTests
 	// The game started again (as the player does) on the account it logs in as, with the server's
 	// data of it (the exceptions logged before are dropped); the new-player tutorials are marked done so that they leave the menus open. It
 	// starts only once the chat socket is up, as a connect still under way would be cut off.
-	static void Restart()
+	internal static void Restart()
 	{
 		Game.Exceptions.Clear();
 		Game.Until(ChatConnected);

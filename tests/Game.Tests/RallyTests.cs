@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Xml.Linq;
 using data;
 using GameServer;
 using UnityEngine;
@@ -521,7 +520,7 @@ public class RallyTests
 				more(me);
 			}
 		}
-		Restart();
+		HeroTests.Restart();
 		return me;
 	}
 
@@ -536,36 +535,6 @@ public class RallyTests
 				Game.Server.World.DisbandAlliance(union);
 			}
 		}
-	}
-
-	// The game started again on the account it logs in as, with the new-player tutorials marked
-	// done; it starts only once the chat socket is up (as HeroTests does).
-	static void Restart()
-	{
-		Game.Exceptions.Clear();
-		Game.Until(ChatConnected);
-		lock (Game.Server.World)
-		{
-			string guide = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", "conf", "conf_newguide_c.xml");
-			foreach (XElement step in XDocument.Load(guide).Root.Elements())
-			{
-				int id = (int)step.Element("newguide_id");
-				if ((int)step.Element("newguide_islaststep") == 1 && !Account.BaseInfo.step_list.Contains(id))
-				{
-					Account.BaseInfo.step_list.Add(id);
-				}
-			}
-		}
-		Application.LoadLevel("InitScene");
-		Game.Until(() => Application.loadedLevelName != "BuildingScene");
-		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt() && ChatConnected(), 30);
-		Game.Frames(0.3);
-	}
-
-	static bool ChatConnected()
-	{
-		GameObject chat = GameObject.Find("SocketWrapperChat");
-		return chat != null && chat.GetComponent<SocketWrapper>().isConnected;
 	}
 
 	// The server's record of the account the game logs in as when started.
