@@ -149,20 +149,8 @@ public class AllianceShopTests : System.IDisposable
 	static void Guildless()
 	{
 		Game.Boot();
-		Game.Exceptions.Clear();
 		CloseAll();
-		if (LoginService.Instance.loginInfo.union_data != null)
-		{
-			if (LoginService.Instance.loginInfo.union_data.union_boss == LoginService.Instance.userID)
-			{
-				ALManageService.instance.reqCancelUnion();
-			}
-			else
-			{
-				ALManageService.instance.reqQuitUnion();
-			}
-			Game.Until(() => LoginService.Instance.loginInfo.union_data == null);
-		}
+		AllianceTests.Guildless();
 		CloseAll();
 	}
 

@@ -477,7 +477,7 @@ public class AllianceTests : System.IDisposable
 
 	// Brings the guest out of any alliance through the game's own leave job (#67), then closes
 	// every view.
-	static void Guildless()
+	internal static void Guildless()
 	{
 		Game.Boot();
 		Game.Exceptions.Clear();
