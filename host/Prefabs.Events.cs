@@ -37,6 +37,9 @@ public static partial class Prefabs
 		Cells("ui/event/EventAwardInfoView", "Panel/Mask/List", typeof(RankAwardRender));
 		// A rank's reward row lists the reward's items itself.
 		EngineLoop.AddPrefab("cells/RankAwardRender", cell => cell.GetComponent<SimpleVList>().renderPrefab = Resources.Load<GameObject>("cells/RankAwardSubRender"));
+		// The login gift's "more" view: a row for each day, which lists the day's awards itself.
+		Cells("ui/notice/LoginGiftInfoView", "Mask/List", typeof(LoginGiftInfoRender));
+		EngineLoop.AddPrefab("cells/LoginGiftInfoRender", cell => cell.GetComponent<SimpleVList>().renderPrefab = Resources.Load<GameObject>("cells/AwardInfoRender"));
 		// The login gift's three award slots.
 		EngineLoop.AddPrefab("ui/notice/NoticePopUpView", prefab =>
 		{

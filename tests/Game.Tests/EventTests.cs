@@ -43,6 +43,21 @@ public class EventTests
 		Assert.Equal(ServerErrorProxy.instance.getErrMsg(ResultCode.INVALID_REQUEST), Game.Ok());
 		Assert.Equal(LM.getText("LoginGift@Fail"), Game.Ok());
 		Game.Until(() => !TInstance<LoadManager>.GetInstance.bIsLoading);
+
+		// The "more" view lists today's and tomorrow's gifts, each with its awards.
+		notice.OnMoreBtnClick();
+		LoginGiftInfoView more = Game.View<LoginGiftInfoView>("LoginGiftInfoView(Clone)");
+		SimpleVList days = more.GetTUI<SimpleVList>("Mask/List");
+		LoginGiftVO[] gifts = { LoginGiftConfProxy.GetInstance.GetTodayLoginGiftVO(), LoginGiftConfProxy.GetInstance.GetTomorrowLoginGiftVO() };
+		Game.Until(() => days.getRenderNum() == 2 && days.getRender(1).GetComponent<SimpleVList>().getRenderNum() == gifts[1].pAwardInfoList.Count);
+		Game.Frames(0.1);
+		Assert.Equal(LM.getText("LoginGift@Today"), days.getRender(0).GetComponent<LoginGiftInfoRender>().GetTText("Panel/Text").text);
+		for (int day = 0; day < 2; day++)
+		{
+			SimpleVList list = days.getRender(day).GetComponent<SimpleVList>();
+			Assert.Equal(gifts[day].pAwardInfoList.Select(award => new AwardVO(award).name), Enumerable.Range(0, list.getRenderNum()).Select(i => list.getRender(i).GetComponent<AwardInfoRender>().NameText.text));
+		}
+		UnityEngine.Object.Destroy(more.gameObject);
 		notice.OnCloseBtnClick();
 	}
 
