@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -20,6 +22,10 @@ public class SettingsTests
 		StartAgain();
 		Assert.Equal(2, LM.CURRENT_LANG);
 		Assert.Equal(LM.getText("com@langName2"), OpenOption().GetTText("Panel/Panel_2/Button/langTxt").text.Split(':', '：')[1].Trim());
+		// The conf texts of the language the game now starts in, opened as LMForConf opens them; a starting hero's
+		// nickname is read as ChooseHeroView reads it.
+		XElement property = XDocument.Parse(TResources.loadText("lang/conf_" + LM.currentLangName, "xml")).Root.Elements("lang").First(l => (string)l.Element("id") == "starthero_property_1");
+		Assert.Equal("磐石", new HeroVO { strarr = property.Element("str").Value.Split('|') }.nickName);
 		ChooseLang(1);
 		Game.Ok();
 		StartAgain();
