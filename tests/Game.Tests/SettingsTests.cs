@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
-using System.Xml.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -22,10 +20,8 @@ public class SettingsTests
 		StartAgain();
 		Assert.Equal(2, LM.CURRENT_LANG);
 		Assert.Equal(LM.getText("com@langName2"), OpenOption().GetTText("Panel/Panel_2/Button/langTxt").text.Split(':', '：')[1].Trim());
-		// The conf texts of the language the game now starts in, opened as LMForConf opens them; a starting hero's
-		// nickname is read as ChooseHeroView reads it.
-		XElement property = XDocument.Parse(TResources.loadText("lang/conf_" + LM.currentLangName, "xml")).Root.Elements("lang").First(l => (string)l.Element("id") == "starthero_property_1");
-		Assert.Equal("磐石", new HeroVO { strarr = property.Element("str").Value.Split('|') }.nickName);
+		Assert.Equal("领取", LM.getText("com@receive"));
+		Assert.Equal("磐石", new HeroDataProxy().getHeroVOByid(1).nickName);
 		ChooseLang(1);
 		Game.Ok();
 		StartAgain();
@@ -138,6 +134,8 @@ public class SettingsTests
 	// The game quit; it is started again on the same saved settings.
 	static void StartAgain()
 	{
+		// The game quits to start again, so the new process reads the conf texts anew.
+		typeof(LM).Assembly.GetType("LMForConf").GetMethod("reset").Invoke(null, null);
 		Application.LoadLevel("InitScene");
 		Game.Until(() => Application.loadedLevelName != "BuildingScene");
 		Game.Until(Game.CityBuilt, 30);
