@@ -16,6 +16,10 @@ namespace GameServer
 		/// How many members may help one request (UnionHelpInfo.max_num).
 		/// </summary>
 		private const int HELP_MAX = 5;
+		/// <summary>
+		/// The seconds each member's help takes off the requester's timer.
+		/// </summary>
+		private const int HELP_SECONDS = 60;
 
 		partial void addAllianceActivityAnswers()
 		{
@@ -207,7 +211,7 @@ namespace GameServer
 		/// <summary>
 		/// The player helps each listed request of its alliance once (its own and full ones are
 		/// passed over); a request helped by its most members leaves the list. Every member hears of
-		/// each change.
+		/// each change, and each help takes time off the requester's timer.
 		/// </summary>
 		private CsInfo unionSpeed(FrameConnection c, CsInfo req)
 		{
@@ -225,9 +229,52 @@ namespace GameServer
 				{
 					int type = help.uin_list.Count >= help.max_num ? HELP_REMOVED : HELP_SET;
 					noticeMembers(u, () => helpChange(help, type));
+					speedHelped(help);
 				}
 			}
 			return null;
+		}
+
+		/// <summary>
+		/// Takes HELP_SECONDS off the requester's timer that the help request names (no further than
+		/// its end) and tells the requester's client as a speed-up without an item.
+		/// </summary>
+		private void speedHelped(UnionHelpInfo help)
+		{
+			Player to = _world.FindPlayer(help.uin);
+			ProgressInfo timer = to == null ? null : helpedTimer(to, help);
+			if (timer == null)
+			{
+				return;
+			}
+			int left = (int)timer.totaltime - (int)(World.Now - timer.begin) - timer.speedtime;
+			timer.speedtime += System.Math.Max(System.Math.Min(left, HELP_SECONDS), 0);
+			CsInfo info = reply(CmdID.RspProgressSpeed);
+			info.rsp_progress_speed = new CmdRspProgressSpeed();
+			info.rsp_progress_speed.progress_info = ProtoBuf.Serializer.DeepClone(timer);
+			info.rsp_progress_speed.svr_time = World.Now;
+			notice(to.Uin, info);
+		}
+
+		/// <summary>
+		/// The timer a help request names, as the client asks: a research by its technology (type 2),
+		/// the troops' healing (5), the defences' repair (6), else a building's by its inst (1, 3, 4);
+		/// null if none runs.
+		/// </summary>
+		private static ProgressInfo helpedTimer(Player p, UnionHelpInfo help)
+		{
+			List<ProgressInfo> timers = p.UserData.progress_info.progress_info;
+			switch (help.type)
+			{
+				case 2:
+					return timers.Find(t => t.type == ProgressType.ReseacheProgress && t.param == help.id.ToString());
+				case 5:
+					return timers.Find(t => t.type == ProgressType.RepairProgrss);
+				case 6:
+					return timers.Find(t => t.type == ProgressType.DefenceRepairProgress);
+			}
+			BuildingBaseInfo b = p.UserData.building_info.building_list.Find(i => i.inst == help.id);
+			return b == null ? null : buildTimer(p, b.pos);
 		}
 
 		/// <summary>

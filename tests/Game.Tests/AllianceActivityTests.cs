@@ -157,7 +157,11 @@ public class AllianceActivityTests : System.IDisposable
 		UnionHelpInfo help = mine.help_list.Find(h => h.uin == me.Uin && h.type == 2);
 		Assert.Equal(research.param, help.id.ToString());
 		Assert.True(new TecVO(TecConfProxy.instance.getTecAdvancedVOByID(help.id)).haveSendHelp);
-		Game.Until(() => !ProgressService.instance.getProgressList().Exists(p => p.type == ProgressType.ReseacheProgress), 20);
+		// A member's help takes time off the research, which so ends at once.
+		ProgressInfo timer = me.FindTimer(research.progress_inst);
+		AllianceTests.As(Member(mine).Uin, new CsInfo { cmd = CmdID.ReqUnionSpeed, req_union_speed = new CmdReqUnionSpeed { union_help_inst_list = { new CSUnionSpeedInfo { help_inst = help.inst } } } });
+		Assert.True(timer.speedtime > 0);
+		Game.Until(() => !ProgressService.instance.getProgressList().Exists(p => p.type == ProgressType.ReseacheProgress), 3);
 		Assert.Empty(Game.Exceptions);
 	}
 
@@ -168,7 +172,14 @@ public class AllianceActivityTests : System.IDisposable
 		Player builder = Member(mine);
 		Player scholar = Member(mine);
 		int waiting = AllianceHelpService.instance.needHelpNumWithoutSelf;
-		AllianceTests.As(builder.Uin, new CsInfo { cmd = CmdID.ReqUnionNeedSpeed, req_union_need_speed = new CmdReqUnionNeedSpeed { type = 3, id = 7 } });
+		// The builder upgrades its logging camp (inst 2, on plot 1) and the scholar researches.
+		ProgressInfo upgrade, research;
+		lock (Game.Server.World)
+		{
+			upgrade = builder.StartTimer(ProgressType.BuildProgress, 3600, "1", null);
+			research = scholar.StartTimer(ProgressType.ReseacheProgress, 3600, "1990", null);
+		}
+		AllianceTests.As(builder.Uin, new CsInfo { cmd = CmdID.ReqUnionNeedSpeed, req_union_need_speed = new CmdReqUnionNeedSpeed { type = 3, id = 2 } });
 		AllianceTests.As(scholar.Uin, new CsInfo { cmd = CmdID.ReqUnionNeedSpeed, req_union_need_speed = new CmdReqUnionNeedSpeed { type = 2, id = 1990 } });
 		Game.Until(() => AllianceHelpService.instance.needHelpNumWithoutSelf == waiting + 2);
 
@@ -182,11 +193,13 @@ public class AllianceActivityTests : System.IDisposable
 		Assert.Equal(LM.getText("com@helpSucess"), Game.Hint());
 		Game.Until(() => HelpRow(help, builder) == null && HelpRow(help, scholar) != null);
 		Assert.Contains(Game.Me.Uin, mine.help_list.Find(h => h.uin == builder.Uin).uin_list);
+		Assert.Equal(60, upgrade.speedtime);
 
 		help.helpAll();
 		Assert.Equal(LM.getText("com@helpSucess"), Game.Hint());
 		Game.Until(() => HelpRow(help, scholar) == null);
 		Assert.Contains(Game.Me.Uin, mine.help_list.Find(h => h.uin == scholar.Uin).uin_list);
+		Assert.Equal(60, research.speedtime);
 		Assert.False(help.GetTButton("bottom/helpAllBtn").interactable);
 		Assert.Empty(Game.Exceptions);
 	}
