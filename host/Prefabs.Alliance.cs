@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The alliance windows' prefab parts: the screens a window holds (create, find, invitations;
-/// search, invited, applicants), the cell of each list, the kind of row a list makes, and the
-/// main window closing when the player leaves.
+/// search, invited, applicants), the cell of each list, the kind of row a list makes, the badges
+/// counting applicants and invitations, and the main window closing when the player leaves.
 /// </summary>
 public static partial class Prefabs
 {
@@ -16,6 +16,11 @@ public static partial class Prefabs
 		EngineLoop.AddPrefab("ui/alliance/AllianceCreateAndJoinView", prefab =>
 		{
 			prefab.transform.Find("AllianceJoinView/mask/Panel/list").GetComponent<SimpleVListForAlliance>().type = AllianceHandleType.SEARCH;
+			// The invitations' screen has two tabs, the alliances applied to and the invitations; the
+			// second carries the invitations' badge.
+			Transform tabs = prefab.transform.Find("AllianceInviteView/SimpleTab");
+			tabs.Find("Button_Applied");
+			tabs.Find("Button_Invited/Panel_Num").gameObject.AddComponent<InviteInfoNum>();
 		});
 		Cells("ui/alliance/ChooseAllianceIconView", "mask/list", typeof(AllianceIconRender));
 		Cells("ui/alliance/ChooseLangView", "mask/list", typeof(LangRender));
@@ -41,6 +46,8 @@ public static partial class Prefabs
 		});
 
 		EngineLoop.AddPrefab("ui/alliance/AllianceMainView", prefab => prefab.AddComponent<DestroyWhenLeaveAlliance>());
+		// The recruit button's badge counts the applicants.
+		EngineLoop.AddPrefab("ui/alliance/AllianceMainView", prefab => prefab.transform.Find("Panel/Panel_Center/Button_Proposer/Panel").gameObject.AddComponent<ApplicantNum>());
 		Cells("ui/alliance/alliancemanage/ALChangeImg2ndView", "mask/list", typeof(ALChangeImg2ndRender));
 		Cells("ui/alliance/alliancemanage/ALChangeLeaderView", "Panel/mask/menberList", typeof(ALChangeLeaderRender));
 		// Each rank's cell of the member window is itself a list of that rank's members.

@@ -110,6 +110,8 @@ public static class Scenes
 		Root("TopMenuView", typeof(TopMenuView));
 		GameObject bottom = Root("BottomMenuView", typeof(BottomMenuView));
 		Child(bottom, "bottomView/btns/homeBtn", typeof(HomeBtnControler));
+		// The alliance button's badge counts what waits in the alliance.
+		Child(bottom, "bottomView/btns/unionBtn/aviableNum", typeof(ListenAllianceInvite));
 		Root("SCProgressView", typeof(SCProgressView));
 		Root("SuggestBaseQuestView", typeof(SuggestBaseQuestView));
 		Root("ListenEvent", typeof(ListenEvent));

@@ -179,6 +179,7 @@ public class AllianceTests : System.IDisposable
 		As(hawks.union_boss, new CsInfo { cmd = CmdID.ReqInviteUnion, req_invite_union = new CmdReqInviteUnion { invite_uin = me.Uin } });
 		As(eagles.union_boss, new CsInfo { cmd = CmdID.ReqInviteUnion, req_invite_union = new CmdReqInviteUnion { invite_uin = me.Uin } });
 		mine.GetTUI<SimpleTab>("SimpleTab").onBtnClick(1);
+		Game.Until(() => mine.GetTText("SimpleTab/Button_Invited/Panel_Num/Text").text == "2" && BottomMenuView.instance.GetTText("bottomView/btns/unionBtn/aviableNum/Text").text == "2");
 		Game.Until(() => sent.getRender(1) != null);
 		Game.Frames(0.1);
 		AllianceSearchRender eagle = (AllianceSearchRender)Row(sent, ((UnionSimpleInfo)Row(sent, 0).data).union_id == eagles.union_id ? 0 : 1);
@@ -214,7 +215,9 @@ public class AllianceTests : System.IDisposable
 		Game.Until(() => LoginService.Instance.loginInfo.union_data.join_id_list.Count == 2);
 
 		OpenAlliance();
-		Game.View<AllianceMainView>("AllianceMainView(Clone)").OnProposerBtnClick();
+		AllianceMainView main = Game.View<AllianceMainView>("AllianceMainView(Clone)");
+		Game.Until(() => main.GetTText("Panel/Panel_Center/Button_Proposer/Panel/Text").text == "2" && BottomMenuView.instance.GetTText("bottomView/btns/unionBtn/aviableNum/Text").text == "2");
+		main.OnProposerBtnClick();
 		const string WINDOW = "AllianceManageInviteView(Clone)/";
 		AllianceSearchUserView search = Game.View<AllianceSearchUserView>(WINDOW + "AllianceSearchUserView");
 		SimpleVList found = search.GetTUI<SimpleVList>("mask/list");
