@@ -99,19 +99,28 @@ public class SocketWrapper : MonoBehaviour
 	{
 		// Only a status is recorded here, since this may run off the main thread. Update raises
 		// the public events.
-		this.status.Add(SocketStatusEnum.CONNECT_SUCESS);
+		lock (this.status)
+		{
+			this.status.Add(SocketStatusEnum.CONNECT_SUCESS);
+		}
 		this._isConnected = true;
 	}
 
 	protected void onConnectFailHandler ()
 	{
-		this.status.Add(SocketStatusEnum.CONNECT_FAIL);
+		lock (this.status)
+		{
+			this.status.Add(SocketStatusEnum.CONNECT_FAIL);
+		}
 		this._isConnected = false;
 	}
 
 	protected void onDisconnectHandler ()
 	{
-		this.status.Add(SocketStatusEnum.DISCONNECT);
+		lock (this.status)
+		{
+			this.status.Add(SocketStatusEnum.DISCONNECT);
+		}
 		this._isConnected = false;
 	}
 
@@ -125,7 +134,10 @@ public class SocketWrapper : MonoBehaviour
 
 	private void onSeverMsg (CsInfo info, HeadStruct head)
 	{
-		this.InfoList.Add(info);
+		lock (this.InfoList)
+		{
+			this.InfoList.Add(info);
+		}
 		// A reply clears its transaction id whether or not anyone handles the message.
 		if (_transDic.ContainsKey(head.transaction_id)) {
 			_transDic.Remove (head.transaction_id);
@@ -155,55 +167,60 @@ public class SocketWrapper : MonoBehaviour
 	{
 		// Statuses are handled in arrival order, one Update drains them all, and queued messages
 		// are then dispatched.
-		while (this.status.Count > 0)
+		lock (this.status)
 		{
-			SocketStatusEnum socketstatus = (SocketStatusEnum)this.status[0];
-			switch (socketstatus)
+			while (this.status.Count > 0)
 			{
-			case SocketStatusEnum.CONNECT_SUCESS:
-				if (this.OnConnectSucess != null)
+				SocketStatusEnum socketstatus = (SocketStatusEnum)this.status[0];
+				switch (socketstatus)
 				{
-					// _closed is cleared only when a success listener exists.
-					_closed=false;
-					this.OnConnectSucess();
+				case SocketStatusEnum.CONNECT_SUCESS:
+					if (this.OnConnectSucess != null)
+					{
+						// _closed is cleared only when a success listener exists.
+						_closed=false;
+						this.OnConnectSucess();
+					}
+					break;
+				case SocketStatusEnum.CONNECT_FAIL:
+					if (this.OnConnectFail != null)
+					{
+						this.OnConnectFail();
+					}
+					break;
+				case SocketStatusEnum.DISCONNECT:
+					if (this.OnDisconnect != null)
+					{
+						this.OnDisconnect();
+					}
+					// The disconnect command runs even with no OnDisconnect listener.
+					handleDisconnect();
+					break;
+				default:
+					break;
 				}
-				break;
-			case SocketStatusEnum.CONNECT_FAIL:
-				if (this.OnConnectFail != null)
-				{
-					this.OnConnectFail();
-				}
-				break;
-			case SocketStatusEnum.DISCONNECT:
-				if (this.OnDisconnect != null)
-				{
-					this.OnDisconnect();
-				}
-				// The disconnect command runs even with no OnDisconnect listener.
-				handleDisconnect();
-				break;
-			default:
-				break;
+				status.RemoveAt(0);
 			}
-			status.RemoveAt(0);
 		}
 		handleSermsg ();
 	}
 	
 	protected virtual void handleSermsg() {
-		while (this.InfoList.Count > 0) {
-			if (this.OnSeverMsg != null) {
-				// Messages received before a disconnect are dropped, not delivered. A listener
-				// exception is logged so the rest of the queue still drains.
-				if (this.socket.isConnected) {
-					try{
-						this.OnSeverMsg (this.InfoList [0]);
-					}catch(Exception e){
-						DebugUtil.LogError(e);
+		lock (this.InfoList) {
+			while (this.InfoList.Count > 0) {
+				if (this.OnSeverMsg != null) {
+					// Messages received before a disconnect are dropped, not delivered. A listener
+					// exception is logged so the rest of the queue still drains.
+					if (this.socket.isConnected) {
+						try{
+							this.OnSeverMsg (this.InfoList [0]);
+						}catch(Exception e){
+							DebugUtil.LogError(e);
+						}
 					}
 				}
+				this.InfoList.RemoveAt (0);	
 			}
-			this.InfoList.RemoveAt (0);	
 		}
 	}
 

@@ -124,7 +124,9 @@ class SocketWrapperChat : SocketWrapper
 
 	private void onSeverMsg (CSChatInfo info, HeadStruct head)
 	{
-		this.InfoList.Add(info);
+		lock (this.InfoList) {
+			this.InfoList.Add(info);
+		}
 		if (_transDic.ContainsKey (head.transaction_id)) {
 			_transDic.Remove (head.transaction_id);
 			DebugUtil.Log ("remove trans id " + head.transaction_id);
@@ -139,13 +141,15 @@ class SocketWrapperChat : SocketWrapper
 	/// this frame.
 	/// </summary>
 	protected override void handleSermsg() {
-		while (this.InfoList.Count > 0) {
-			if (this.OnSeverMsg != null) {
-				if (this.socket.isConnected) {
-					this.OnSeverMsg (this.InfoList [0]);
+		lock (this.InfoList) {
+			while (this.InfoList.Count > 0) {
+				if (this.OnSeverMsg != null) {
+					if (this.socket.isConnected) {
+						this.OnSeverMsg (this.InfoList [0]);
+					}
 				}
+				this.InfoList.RemoveAt (0);	
 			}
-			this.InfoList.RemoveAt (0);	
 		}
 	}
 	
