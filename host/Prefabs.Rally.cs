@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static partial class Prefabs
 {
@@ -11,6 +12,15 @@ public static partial class Prefabs
 		EngineLoop.AddPrefab("ui/battle/SCBattleView", prefab =>
 		{
 			prefab.transform.Find("mask/list").GetComponent<SimpleVListForSCBattle>().massRenderPrefab = Resources.Load<GameObject>("cells/SCMassRender");
+		});
+		// The gathering times, one toggle each in MassSession.massTime's order (5 min, 15 min, 30 min,
+		// 1 h, 8 h); the first is on.
+		EngineLoop.AddPrefab("ui/mass/ChooseMassTimeView", prefab =>
+		{
+			for (int i = 1; i <= 5; i++)
+			{
+				prefab.transform.Find("Toggle" + i).GetComponent<Toggle>().isOn = i == 1;
+			}
 		});
 		Cells("ui/mass/MassListView", "mask/list", typeof(MassListRender));
 		Cells("ui/mass/MassDetailView", "mask/list", typeof(MassedRender));

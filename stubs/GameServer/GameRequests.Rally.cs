@@ -9,9 +9,9 @@ namespace GameServer
 	{
 		/// <summary>
 		/// The gathering time of a rally, in seconds, by the time choice of ChooseMassTimeView (1-based
-		/// toggle order; 0, no toggle on, takes the first).
+		/// toggle order; 0, no toggle on, takes the first), as MassSession.massTime shows them.
 		/// </summary>
-		private static readonly int[] RALLY_SECONDS = { 300, 300, 600, 1800, 3600 };
+		private static readonly int[] RALLY_SECONDS = { 300, 300, 900, 1800, 3600, 28800 };
 		/// <summary>
 		/// RspNoticeUnionFight.type: 1 adds or replaces the rally, any other value removes it.
 		/// </summary>
@@ -80,18 +80,17 @@ namespace GameServer
 			rally.hero_index = r.hero_flag;
 			rally.max_user = RALLY_PLACES;
 			rally.max_army = buildingScale(p, BuildingType.COMMAND_DURING_CENTER, "warroom_c", "warroom_buildid", "warroom_scale");
-			// The main army sets off (progress begun) only when the rally is launched; until then
-			// the creator's troops stand in it as its first joined army.
-			rally.main_army = rallyArmy(p, new List<ArmyDesc>());
+			// The main army (the creator's troops; the joiners' are in add_army) sets off (progress
+			// begun) only when the rally is launched.
+			rally.main_army = rallyArmy(p, r.army_desc);
 			rally.main_army.progress_info.begin = 0;
-			rally.add_army.Add(rallyArmy(p, r.army_desc));
 			union.union_attack_list.Add(rally);
 			tellRally(union, rally, RALLY_SET);
 			return null;
 		}
 
 		/// <summary>
-		/// Launches the asker's gathering rally: all its troops march as the main army, reach the
+		/// Launches the asker's gathering rally: all its troops march with the main army, reach the
 		/// target after MARCH_SECONDS and are home again MARCH_SECONDS later, when the rally ends.
 		/// </summary>
 		private CsInfo rallyAttack(FrameConnection c, CsInfo req)
@@ -102,10 +101,6 @@ namespace GameServer
 			if (rally == null || rally.main_army.progress_info.begin != 0)
 			{
 				return reply(CmdID.RspNoticeUnionFight, ResultCode.INVALID_REQUEST);
-			}
-			foreach (UnionArmy a in rally.add_army)
-			{
-				rally.main_army.army_list.AddRange(a.army_list);
 			}
 			rally.main_army.progress_info.begin = World.Now;
 			rally.main_army.progress_info.totaltime = 2 * MARCH_SECONDS;
@@ -154,7 +149,7 @@ namespace GameServer
 			UnionAttack rally = union != null && show != null && show.target != null
 				? union.union_attack_list.Find(a => a.move_pos.x == show.target.x && a.move_pos.y == show.target.y && a.main_army.progress_info.begin == 0)
 				: null;
-			if (rally == null || rally.add_army.Exists(a => a.uin == p.Uin))
+			if (rally == null || rally.create_user == p.Uin || rally.add_army.Exists(a => a.uin == p.Uin))
 			{
 				return reply(CmdID.RspNoticeUnionFight, ResultCode.INVALID_REQUEST);
 			}
@@ -259,7 +254,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Takes the rally off its alliance and sends each joined army's troops home.
+		/// Takes the rally off its alliance and sends the creator's and each joined army's troops home.
 		/// </summary>
 		private void endRally(DBUnionData union, UnionAttack rally)
 		{
@@ -267,7 +262,7 @@ namespace GameServer
 			{
 				return;
 			}
-			foreach (UnionArmy a in rally.add_army)
+			foreach (UnionArmy a in new List<UnionArmy>(rally.add_army) { rally.main_army })
 			{
 				Player owner = _world.FindPlayer(a.uin);
 				if (owner != null)

@@ -26,7 +26,8 @@ public class RallyTests
 	const int MISSILE = 111;
 
 	// A rally is started from an enemy city's panel: first without an alliance, then without a
-	// Command Center (both refused by the client), then with both; the alliance sees its countdown.
+	// Command Center (both refused by the client), then with both, gathering for the second time
+	// offered (15 min); the alliance sees its countdown.
 	[Fact]
 	public void Job87_StartARallyAgainstACity()
 	{
@@ -39,17 +40,19 @@ public class RallyTests
 		Assert.Equal(LM.getText("com@youNeedCDC"), Game.Ok());
 
 		me = Setup(true);
-		UnionAttack rally = StartRally(me, enemy);
+		UnionAttack rally = StartRally(me, enemy, 2);
 		Assert.Equal(enemy.Uin, rally.attack_user);
-		Assert.Equal(150, rally.add_army[0].army_list[0].soldier_num);
+		Assert.Equal(900, rally.duration);
+		Assert.Equal(150, rally.main_army.army_list[0].soldier_num);
+		Assert.Empty(rally.add_army);
 		Assert.Equal(50, me.UserData.army_info.army[0].soldier_num);
 		// Its places and the Command Center's cap, which the troop choice kept to.
 		Assert.Equal(3, rally.max_user);
 		Assert.Equal(BattleTroopSession.instance.reinforceMaxNum, rally.max_army);
 		UnionAttack seen = LoginService.Instance.loginInfo.union_data.union_attack_list[0];
 		Assert.Equal(me.Uin, seen.create_user);
-		// The countdown stands among the player's timers.
-		Assert.Single(MassService.instance.getMassCDProgresses(true, true));
+		// The countdown stands among the alliance's rallies.
+		Assert.Equal(900u, Assert.Single(MassService.instance.getMassCDProgresses(true)).totaltime);
 		Assert.Empty(Game.Exceptions);
 		Tidy(me);
 	}
@@ -57,7 +60,7 @@ public class RallyTests
 	// From the alliance's rally list and a rally's details, the player joins an ally's gathering
 	// rally in its free place: the troops march to the rally point (a march of the player's) and
 	// wait in the rally. Another ally's rally is full: the player opens one more place with the slot
-	// item and joins that one too.
+	// item and joins that one too. The details list the creator and every joiner.
 	[Fact]
 	public void Job88_JoinARally()
 	{
@@ -72,6 +75,7 @@ public class RallyTests
 			other.BaseInfo.city_position.y = StartingCity.CITY_Y + 5;
 			open = AllyRally(ally, enemy, 3);
 			full = AllyRally(other, enemy, 2);
+			full.add_army.Add(new UnionArmy { uin = ally.Uin, progress_info = new ProgressInfo { begin = World.Now } });
 			Game.Server.World.AddMember(union, ally);
 			Game.Server.World.AddMember(union, other);
 			union.union_attack_list.Add(open);
@@ -81,15 +85,16 @@ public class RallyTests
 
 		MassListView.create();
 		SimpleVList places = Places(ally);
-		places.getRender(2).GetComponent<MassedRender>().onJoin();
+		places.getRender(1).GetComponent<MassedRender>().onJoin();
 		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
 		Choose(troops);
 		troops.go();
-		Game.Until(() => open.add_army.Count == 2);
-		Assert.Equal(me.Uin, open.add_army[1].uin);
-		Assert.Equal(150, open.add_army[1].army_list[0].soldier_num);
+		Game.Until(() => open.add_army.Count == 1);
+		Assert.Equal(me.Uin, open.add_army[0].uin);
+		Assert.Equal(150, open.add_army[0].army_list[0].soldier_num);
 		Assert.Equal(6, me.UserData.army_info.out_army[0].show_info.type);
-		Game.Until(() => places.getRender(2).GetTText("top/supportTxt").text == LM.getText("com@haveSupport", 150));
+		Game.Until(() => places.getRender(1).GetTText("top/supportTxt").text == LM.getText("com@haveSupport", 150));
+		Assert.Equal(LM.getText("com@haveSupport", 100), places.getRender(0).GetTText("top/supportTxt").text);
 		Game.Until(() => me.UserData.army_info.out_army.Count == 0, 10);
 		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.army_info.out_army.Count == 0);
 		Assert.Equal(50, me.UserData.army_info.army[0].soldier_num);
@@ -106,6 +111,9 @@ public class RallyTests
 		Assert.Equal(50, full.add_army[1].army_list[0].soldier_num);
 		Assert.Equal(0, me.ItemCount(SLOT_ITEM));
 		Game.Until(() => places.getRenderNum() == 4);
+		Game.Until(() => places.getRender(2).GetTText("top/supportTxt").text == LM.getText("com@haveSupport", 50));
+		Assert.Equal(LM.getText("com@haveSupport", 100), places.getRender(0).GetTText("top/supportTxt").text);
+		Assert.Equal(LM.getText("com@haveSupport", 0), places.getRender(1).GetTText("top/supportTxt").text);
 		Close("MassDetailView(Clone)");
 		Close("MassListView(Clone)");
 		Assert.Empty(Game.Exceptions);
@@ -175,12 +183,12 @@ public class RallyTests
 		Game.Until(() => me.ItemCount(SPEED_ITEM) == 1);
 		int end = march.show_info.begin_time + march.show_info.total_time;
 		Assert.True(march.show_info.total_time < 30);
-		Assert.Equal((uint)march.show_info.total_time, rally.add_army[1].progress_info.totaltime);
+		Assert.Equal((uint)march.show_info.total_time, rally.add_army[0].progress_info.totaltime);
 		Game.Until(() => PackService.GetInstance.GetUserItemCountByID(SPEED_ITEM) == 1);
 		Game.Until(() => MarchRow().GetTText("Panel/Slider/txt").text == MartchNameUtil.getName(march.show_info) + "   " + DateUtil.getTimeStr(end - LoginService.Instance.serverTime));
 		Game.Until(() => me.UserData.army_info.out_army.Count == 0, 30);
 		Assert.True(World.Now < begin + 30);
-		Assert.Equal(me.Uin, rally.add_army[1].uin);
+		Assert.Equal(me.Uin, rally.add_army[0].uin);
 		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.army_info.out_army.Count == 0);
 		Close("QuickBuyItemView(Clone)");
 		Close("SCBattleView(Clone)");
@@ -204,9 +212,7 @@ public class RallyTests
 	{
 		UnionAttack rally = new UnionAttack { create_user = ally.Uin, attack_user = enemy.Uin, attack_pos = enemy.BaseInfo.city_position, move_pos = ally.BaseInfo.city_position, start_time = World.Now, duration = 600, max_user = places, max_army = 1000 };
 		rally.main_army = new UnionArmy { uin = ally.Uin, progress_info = new ProgressInfo() };
-		UnionArmy allyArmy = new UnionArmy { uin = ally.Uin, progress_info = new ProgressInfo { begin = World.Now } };
-		allyArmy.army_list.Add(new ArmyDesc { soldier_type = SOLDIER, soldier_num = 100 });
-		rally.add_army.Add(allyArmy);
+		rally.main_army.army_list.Add(new ArmyDesc { soldier_type = SOLDIER, soldier_num = 100 });
 		return rally;
 	}
 
@@ -450,11 +456,16 @@ public class RallyTests
 		return Game.View<BattleCityView>("BattleCityView(Clone)");
 	}
 
-	// Starts a rally against enemy from its city panel: the gathering time, then the troops.
-	static UnionAttack StartRally(Player me, Player enemy)
+	// Starts a rally against enemy from its city panel: the gathering time (the time-th toggle, as
+	// the player taps it; the toggles' group turns the first off), then the troops.
+	static UnionAttack StartRally(Player me, Player enemy, int time = 1)
 	{
 		OpenCity(enemy).mass();
-		Game.View<ChooseMassTimeView>("ChooseMassTimeView(Clone)").onConfirm();
+		ChooseMassTimeView choose = Game.View<ChooseMassTimeView>("ChooseMassTimeView(Clone)");
+		Toggle[] times = choose.GetComponentsInChildren<Toggle>();
+		times[0].isOn = false;
+		times[time - 1].isOn = true;
+		choose.onConfirm();
 		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
 		Choose(troops);
 		troops.go();
