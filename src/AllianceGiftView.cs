@@ -72,7 +72,7 @@ public class AllianceGiftView : MonoBehaviour
         }
         else if (pTEvent.name == "ON_GET_USER_GIFT_FAIL")
         {
-            Alert.Show(null, "com@GetAllianceGiftFail");
+            Alert.Show(null, LM.getText("com@GetAllianceGiftFail"));
         }
 
         // pALLGiftList returns a new copy each time, so sorting it does not reorder the service's

@@ -176,7 +176,7 @@ public class HackBaseSecondView : MonoBehaviour
         } 
         else 
         {
-            Alert.Show(null, "com@killNeedLevel");
+            Alert.Show(null, LM.getText("com@killNeedLevel"));
         }
     }
     

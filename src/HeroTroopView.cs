@@ -31,7 +31,7 @@ public class HeroTroopView : MonoBehaviour
 		// Without a hero the view alerts and closes before subscribing to map changes.
 		if (!TInstanceWithEventDispatcher<HeroService>.GetInstance.hasHero)
 		{
-			Alert.Show(null, "com@NoHeroToAtkMonster", null, string.Empty);
+			Alert.Show(null, LM.getText("com@NoHeroToAtkMonster"), null, string.Empty);
 			this.close();
 			return;
 		}

@@ -47,7 +47,7 @@ public class HeroViewEquipmentRender : ARender
 			break;
 		case 8:
 			if (forgeAdvancedVO.level < 21) {
-				Alert.Show (null, LM.getText("com@forgeUnlock16"));
+				Alert.Show (null, LM.getText("com@forgeUnlock21"));
 				return;
 			}
 			showType = 5;
@@ -58,7 +58,7 @@ public class HeroViewEquipmentRender : ARender
 			break;
 		case 7:
 			if (forgeAdvancedVO.level < 16) {
-				Alert.Show (null, LM.getText("com@forgeUnlock21"));
+				Alert.Show (null, LM.getText("com@forgeUnlock16"));
 				return;
 			}
 			showType = 6;

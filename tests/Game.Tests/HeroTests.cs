@@ -141,13 +141,16 @@ public class HeroTests
 		OpenHero().heroSkillBtn();
 		HeroSkillTreeView tree = Game.View<HeroSkillTreeView>("HeroSkillTreeView(Clone)");
 		Assert.Equal(LM.getText("com@heroSkill_fight:", 1), tree.GetTText("top/pointTxt").text);
-		ConfirmLearnView learn = ConfirmLearnView.create();
-		learn.type = FIGHT_TREE;
-		EngineLoop.Frame();
+		Game.Frames(0.1);
+		HeroTreeRender node = Array.Find(tree.GetComponentsInChildren<HeroTreeRender>(), r => r.type == FIGHT_TREE);
+		Assert.Equal("0/3", node.GetTText("lvTxt").text);
+		node.onClickRender();
+		ConfirmLearnView learn = Game.View<ConfirmLearnView>("ConfirmLearnView(Clone)");
 		learn.research();
 		Game.Until(() => me.Hero.fight_use_skill == 1);
 		Game.Frames(0.1);
 		Assert.Equal(FIGHT_SKILL, me.Hero.id_list[0].id);
+		Assert.Equal("1/3", node.GetTText("lvTxt").text);
 		Assert.True(HeroSkillTreeService.instance.getTecFinished(FIGHT_SKILL));
 		Assert.Equal(LM.getText("com@heroSkill_fight:", 0), tree.GetTText("top/pointTxt").text);
 		learn.research();
@@ -274,8 +277,9 @@ public class HeroTests
 		Assert.Empty(Game.Exceptions);
 	}
 
-	// Two heroes are held in the Hack Base: one is set free, the other executed. (Today's login gift
-	// is taken, so that its window, shown above base level 2, stays shut.)
+	// Two heroes are held in the Hack Base: one is set free; the other's skills are looked at, and it
+	// is executed once the base has the level for it. (Today's login gift is taken, so that its
+	// window, shown above base level 2, stays shut.)
 	[Fact]
 	public void Job39_ReleaseOrExecuteACapturedHero()
 	{
@@ -283,7 +287,7 @@ public class HeroTests
 		Player executed = null;
 		Player me = WithHero(p =>
 		{
-			p.BaseInfo.level = KILL_LEVEL;
+			p.BaseInfo.level = KILL_LEVEL - 1;
 			p.BaseInfo.login_gift_flag = 1;
 			Build(p, HACK_BASE, HACK_BASE_PLOT);
 			p.UserData.prision.hero_list_.Clear();
@@ -302,6 +306,20 @@ public class HeroTests
 		Assert.Single(cells);
 		Assert.Equal(executed.Hero.hero_name, cells[0].GetTText("leftPanel/upTxt").text);
 		cells[0].onClickRender();
+		HackBaseSecondView second = Game.View<HackBaseSecondView>("HackBaseSecondView(Clone)");
+		second.killBtn();
+		Assert.Equal(LM.getText("com@killNeedLevel"), Game.Ok());
+		second.skillBtn();
+		HeroSkillTreeViewForOther skills = Game.View<HeroSkillTreeViewForOther>("HeroSkillTreeViewForOther(Clone)");
+		Game.Frames(0.1);
+		Assert.Equal(4, skills.GetComponentsInChildren<HeroTreeRender>().Length);
+		Assert.Equal("0/3", skills.GetComponentsInChildren<HeroTreeRender>()[0].GetTText("lvTxt").text);
+		lock (Game.Server.World)
+		{
+			me.BaseInfo.level = KILL_LEVEL;
+		}
+		Restart();
+		Prisoners()[0].onClickRender();
 		Game.View<HackBaseSecondView>("HackBaseSecondView(Clone)").killBtn();
 		Assert.Equal(LM.getText("com@confirmKill"), Game.Ok());
 		Assert.Equal(LM.getText("com@KillSuccess"), Game.Ok());
