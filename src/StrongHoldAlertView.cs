@@ -181,7 +181,7 @@ public class StrongHoldAlertView : MonoBehaviour
 						LM.setText (txt_3, shVO.upgradegiftFunStr);
 
 
-				} else if (shVO.upgradegiftBuildIDList.Length <= 0 && shVO.upgradegiftFunStr != string.Empty) {
+				} else if (shVO.upgradegiftBuildIDList [0] == string.Empty && shVO.upgradegiftFunStr != string.Empty) {
 						LM.setText (txt_2_title, "com@StrongholdAlertTxt3Title");
 						LM.setText (txt_2, shVO.upgradegiftFunStr);
 						panel3.SetActive (false);

@@ -393,7 +393,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Puts building b at its next level; the stronghold's level is the city's.
+		/// Puts building b at its next level; the stronghold's level is the city's, and the level it
+		/// reaches gives its gift's resources (conf_upgradegift_c's resgift, the sixth being gems).
 		/// </summary>
 		private static void upgrade(Player p, BuildingBaseInfo b)
 		{
@@ -403,6 +404,8 @@ namespace GameServer
 			if (next.type == STRONGHOLD_CLASS)
 			{
 				p.BaseInfo.level = next.level;
+				string[] gift = StrongHoldProxy.instance.getStrongHoldVOByID(next.id).upgradegiftRecList;
+				p.Give(new Cost { source1 = ulong.Parse(gift[0]), source2 = ulong.Parse(gift[1]), source3 = ulong.Parse(gift[2]), source4 = ulong.Parse(gift[3]), source5 = ulong.Parse(gift[4]), cash = int.Parse(gift[5]) });
 			}
 		}
 
