@@ -18,6 +18,11 @@ public static partial class Prefabs
 		{
 			prefab.GetComponent<SimpleVList>().renderPrefab = Resources.Load<GameObject>("cells/CommonInfoSubRender");
 		});
+		// The Training Room's, the Data Centre's and the Prison's own information tables.
+		Cells("ui/building/InfoCenterInfoView", "MoreInformation/mask/totalList/prisonDetailList", typeof(InfoCenterInfoRender));
+		Cells("ui/building/information/DataCenterInfoView", "MoreInformation/Mask/list", typeof(DataCenterInfoRender));
+		Cells("ui/building/HackBaseInfoView", "MoreInformation/mask/totalList/prisonDetailList", typeof(BenefitsRender));
+		Cells("ui/building/HackBaseInfoView", "MoreInformation/mask/totalList/AdditionalList", typeof(BenefitsRender));
 		Cells("ui/quickbuy/QuickBuyItemView", "LayOut/Panel/Mask/List", typeof(QuickBuyItemRender), typeof(QuickBuyItemVList));
 	}
 }

@@ -46,13 +46,14 @@ public class BuildPrivilegeProxy {
 
 			StrongHoldVO statVO = StrongHoldProxy.instance.getStrongHoldVOByID(vo.id);
 			// Troop buildings take {d0}..{d2} from stronghold data and storehouses take {d0} from
-			// storehouse data; other types keep their raw text.
-			if (BuildConfProxy.instance.getBuildAdvancedVOByID(vo.id).type == (int)BuildType.TROOP) {
+			// storehouse data; other types, and ids build_c lacks (the Prison's 3020 of
+			// HackBaseInfoView), keep their raw text.
+			if (BuildConfProxy.instance.getBuildAdvancedVOByID(vo.id)?.type == (int)BuildType.TROOP) {
 				vo.str 			= vo.str.Replace("{d0}", statVO.troopMen.ToString());
 				vo.str 			= vo.str.Replace("{d1}", statVO.troopNum.ToString());
 				vo.str 			= vo.str.Replace("{d2}", statVO.cropsNum.ToString());
             }
-            else if (BuildConfProxy.instance.getBuildAdvancedVOByID(vo.id).type == (int)BuildType.STORSHOUSE) {
+            else if (BuildConfProxy.instance.getBuildAdvancedVOByID(vo.id)?.type == (int)BuildType.STORSHOUSE) {
                 vo.str = vo.str.Replace("{d0}", StorshouseDataProxy.instance.getStorshouseDataVOByLevel(vo.id).food.ToString());
             }
 			_dic[vo.id]                  = vo;
@@ -73,7 +74,7 @@ public class BuildPrivilegeProxy {
 	public List<BuildPrivilegeVO> getBPVOListByBuildVO(BuildingVO bVO) {
 		List<BuildPrivilegeVO> listRes = new List<BuildPrivilegeVO>();
 		foreach(int key in dic.Keys) {
-			if (bVO.advancedVO.type == BuildConfProxy.instance.getBuildAdvancedVOByID(key).type) {
+			if (bVO.advancedVO.type == BuildConfProxy.instance.getBuildAdvancedVOByID(key)?.type) {
 				listRes.Add(dic[key]);
 			}
 		}
