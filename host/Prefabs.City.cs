@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The city's views: the super weapon building's card of each weapon type, and the embassy's list of
-/// stationed alliance troops.
+/// The city's views: the super weapon building's card of each weapon type, the embassy's list of
+/// stationed alliance troops, and the list of what killing a city monster won.
 /// </summary>
 public static partial class Prefabs
 {
@@ -16,5 +16,11 @@ public static partial class Prefabs
 			}
 		});
 		Cells("ui/building/alliance/EmbassyView", "mask/list", typeof(FreindArmyDescRender));
+		// The city monster's award list; its second cell, for army, defence and missile awards, shows
+		// them as any other award.
+		EngineLoop.AddPrefab("ui/battle/ShowMonsterAwardListView", prefab => prefab.transform.Find("Panel/Mask/List").gameObject.AddComponent<ShowMonsterAwardVList>().RenderPrefabs = new[]
+		{
+			Resources.Load<GameObject>("cells/AwardInfoRender"), Resources.Load<GameObject>("cells/AwardInfoRender")
+		});
 	}
 }

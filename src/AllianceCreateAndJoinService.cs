@@ -384,6 +384,8 @@ public class AllianceCreateAndJoinService : TEventDispatcher {
 	//批量撤回我的部队
 	public uint reqSendBackReinforce(List<int> arr) {
 		CmdReqAskHelpArmyBack p = new CmdReqAskHelpArmyBack();
+		// One ally's uin sends that ally home; 0 sends every ally.
+		p.revert = arr.Count == 1 ? arr[0] : 0;
 		CsInfo info = new CsInfo();
 		info.cmd = CmdID.ReqAskHelpArmyBack;
 		info.ext_info1 = new CsExtInfo1();
@@ -896,9 +898,9 @@ public class AllianceCreateAndJoinService : TEventDispatcher {
 
 			case CmdID.RspAskHelpArmyBack:
 				if (info.result == 0) {
-					// A successful recall empties the local friend army list before BattleService
-					// is told.
-					LoginService.Instance.loginInfo.home_user_data.friend_army.friend_army.Clear();
+					// A successful recall takes the ally it names (revert), or every ally for 0, off
+					// the local friend army list before BattleService is told.
+					LoginService.Instance.loginInfo.home_user_data.friend_army.friend_army.RemoveAll(p => info.ext_info1.rsp_ask_help_army_back.revert == 0 || p.uin == info.ext_info1.rsp_ask_help_army_back.revert);
 					BattleService.Instance.onSendAllHelpArmyBack();
 				}
 				break;

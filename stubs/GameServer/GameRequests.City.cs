@@ -272,7 +272,8 @@ namespace GameServer
 
 		/// <summary>
 		/// Puts the finished shield (type 2) or iron dome (type 3) to use: the shield's energy circle
-		/// fills to shield_max_duration, the iron dome's protection runs iron_duration_time seconds.
+		/// fills to shield_max_duration, the iron dome's protection runs iron_duration_time seconds,
+		/// added to the time of one still running.
 		/// </summary>
 		private CsInfo reqSuperUse(FrameConnection c, CsInfo req)
 		{
@@ -294,9 +295,12 @@ namespace GameServer
 			}
 			else
 			{
-				weapons.protect_circle = new ProtectCircle();
-				weapons.protect_circle.begin_time = (int)World.Now;
-				weapons.protect_circle.last_time = confValue("conf_superweapon_c", "superweapon_confname", "iron_duration_time", "superweapon_confparam");
+				if (weapons.protect_circle == null || (int)World.Now - weapons.protect_circle.begin_time >= weapons.protect_circle.last_time)
+				{
+					weapons.protect_circle = new ProtectCircle();
+					weapons.protect_circle.begin_time = (int)World.Now;
+				}
+				weapons.protect_circle.last_time += confValue("conf_superweapon_c", "superweapon_confname", "iron_duration_time", "superweapon_confparam");
 			}
 			CsInfo rsp = reply(CmdID.RspSuperUse);
 			rsp.ext_info = new CsExtInfo();
@@ -308,7 +312,8 @@ namespace GameServer
 		/// <summary>
 		/// An attack on the city monster at pos (conf_citymonster_c, its hp from
 		/// conf_commonmonster_c): each soldier sent takes one hp, and none is lost. A monster with no
-		/// hp left is cleared from its plot.
+		/// hp left is cleared from its plot, and the attack that kills it wins, of each resource its
+		/// row shows (icon/resource/N), as much as its hp: the kill's award and the attack's.
 		/// </summary>
 		private CsInfo reqMonsterInsideAttack(FrameConnection c, CsInfo req)
 		{
@@ -351,23 +356,32 @@ namespace GameServer
 			{
 				monsters.inside_monster_list.Remove(monster);
 				monsters.clear_pos.Add(r.pos);
+				MonsterVO conf = MonsterProxy.instance.getMonsterVOByID(monsterId);
+				foreach (string icon in conf.awardIcons)
+				{
+					AwardInfo a = award(AwardType.AWARD_SOURCE, int.Parse(icon.Substring(icon.LastIndexOf('/') + 1)), conf.hp);
+					giveAward(p, a);
+					rsp.ext_info1.rsp_monster_inside_attack.kill_award.Add(a);
+				}
+				rsp.ext_info1.rsp_monster_inside_attack.attack_award.AddRange(rsp.ext_info1.rsp_monster_inside_attack.kill_award);
 			}
 			rsp.ext_info1.rsp_monster_inside_attack.inside_monster_info = monster;
 			return rsp;
 		}
 
 		/// <summary>
-		/// Sends every alliance reinforcement stationed in the city home (the request names none):
-		/// each helper's soldiers join its own army again.
+		/// Sends the alliance reinforcement of the helper the request names (revert) home, or every
+		/// one stationed in the city for 0: each helper's soldiers join its own army again.
 		/// </summary>
 		private CsInfo reqAskHelpArmyBack(FrameConnection c, CsInfo req)
 		{
 			Player p = me(c, req);
-			if (p == null)
+			CmdReqAskHelpArmyBack r = req.ext_info1 != null ? req.ext_info1.req_ask_help_army_back : null;
+			if (p == null || r == null)
 			{
 				return reply(CmdID.RspAskHelpArmyBack, ResultCode.INVALID_REQUEST);
 			}
-			foreach (DBFriendArmyInfo help in p.UserData.friend_army.friend_army)
+			foreach (DBFriendArmyInfo help in p.UserData.friend_army.friend_army.FindAll(f => r.revert == 0 || f.uin == r.revert))
 			{
 				Player helper = _world.FindPlayer(help.uin);
 				if (helper == null)
@@ -386,10 +400,11 @@ namespace GameServer
 					home.soldier_num += troop.soldier_num;
 				}
 			}
-			p.UserData.friend_army.friend_army.Clear();
+			p.UserData.friend_army.friend_army.RemoveAll(f => r.revert == 0 || f.uin == r.revert);
 			CsInfo rsp = reply(CmdID.RspAskHelpArmyBack);
 			rsp.ext_info1 = new CsExtInfo1();
 			rsp.ext_info1.rsp_ask_help_army_back = new CmdRspAskHelpArmyBack();
+			rsp.ext_info1.rsp_ask_help_army_back.revert = r.revert;
 			return rsp;
 		}
 	}
