@@ -15,6 +15,9 @@ public class BuildingTests
 	const int FARM = 12;
 	const int MINE = 15;
 	const int VILLA = 16;
+	const int TRAINING_ROOM = 25;
+	const int PRISON = 30;
+	const int DATA_CENTRE = 31;
 
 	[Fact]
 	public void Job10_BuildOnAnEmptyPlot()
@@ -60,7 +63,8 @@ public class BuildingTests
 	}
 
 	// A timed upgrade shows its timer in the building's header until the free speed-up ends it; an
-	// instant stronghold upgrade raises the city's level and opens the reward window.
+	// instant stronghold upgrade raises the city's level, gives the level's gift and opens the
+	// reward window, which names what the level unlocks.
 	[Fact]
 	public void Job11_UpgradeABuilding()
 	{
@@ -70,6 +74,7 @@ public class BuildingTests
 		BuildingArea stronghold = Game.Plot(25);
 		int level = stronghold.building.data.advancedVO.level;
 		int type = stronghold.building.data.baseInfo.type;
+		ulong stone = me.BaseInfo.source1;
 		BuildingHeadView head = Head(stronghold);
 		head.onUpgradeBuild();
 		BuildingDetailView detail = Game.View<BuildingDetailView>("BuildingDetailView(Clone)");
@@ -82,6 +87,12 @@ public class BuildingTests
 		Assert.Equal(level + 1, me.BaseInfo.level);
 		Assert.Equal(level + 1, LoginService.Instance.loginInfo.home_user_data.base_info.level);
 		Assert.Equal(level + 1, ServerBuilding(stronghold).level);
+		StrongHoldVO gift = StrongHoldProxy.instance.getStrongHoldVOByID(ServerBuilding(stronghold).type);
+		ulong given = stone + ulong.Parse(gift.upgradegiftRecList[0]);
+		Assert.Equal(given, me.BaseInfo.source1);
+		Assert.True(LoginService.Instance.getSourceNum(1) >= given);
+		Assert.Equal(gift.upgradegiftFunStr, reward.GetTText("Panel/mask/list/Panel_2/Text").text);
+		Assert.False(reward.transform.Find("Panel/mask/list/Panel_3").gameObject.activeSelf);
 		reward.closeBtn();
 		Close(head);
 		// The stronghold goes back to where it was for the tests that read the starting city; the
@@ -310,6 +321,35 @@ public class BuildingTests
 		Assert.NotEmpty(info.GetComponentsInChildren<CommonInfoSubRender>());
 		UnityEngine.Object.Destroy(info.gameObject);
 		Close(head);
+
+		// The Training Room, the Data Centre and the Prison, offered on their reserved plots, have
+		// tables of their own.
+		detail = Reserved(TRAINING_ROOM);
+		detail.moreInfo();
+		InfoCenterInfoView training = Game.View<InfoCenterInfoView>("InfoCenterInfoView(Clone)");
+		Game.Frames(0.1);
+		Assert.Equal(InfoCenterProxy.instance.getInfoCenterVOList().Count, training.GetComponentsInChildren<InfoCenterInfoRender>().Length);
+		UnityEngine.Object.Destroy(training.gameObject);
+		UnityEngine.Object.Destroy(detail.gameObject);
+		EngineLoop.Frame();
+		detail = Reserved(DATA_CENTRE);
+		detail.moreInfo();
+		DataCenterInfoView dataCentre = Game.View<DataCenterInfoView>("DataCenterInfoView(Clone)");
+		Game.Frames(0.1);
+		DataCenterInfoRender[] levels = dataCentre.GetComponentsInChildren<DataCenterInfoRender>();
+		Assert.Equal(DataCenterProxy.instance.getDataCenterVOList().Count, levels.Length);
+		Assert.Equal("1", levels[0].GetTText("LvPanel/Text").text);
+		UnityEngine.Object.Destroy(dataCentre.gameObject);
+		UnityEngine.Object.Destroy(detail.gameObject);
+		EngineLoop.Frame();
+		detail = Reserved(PRISON);
+		detail.moreInfo();
+		HackBaseInfoView prison = Game.View<HackBaseInfoView>("HackBaseInfoView(Clone)");
+		Game.Frames(0.1);
+		Assert.Equal(BuildPrivilegeProxy.instance.getBPVOByBuildID(PRISON).desc(), prison.GetTText("MoreInformation/mask/totalList/AdditionalList/DescriptionTxt").text);
+		Assert.Equal(HackBaseProxy.instance.getHackBaseVOList().Count + HackBaseProxy.instance.getHackBaseBenefitsList().Count, prison.GetComponentsInChildren<BenefitsRender>().Length);
+		UnityEngine.Object.Destroy(prison.gameObject);
+		UnityEngine.Object.Destroy(detail.gameObject);
 	}
 
 	// Boots the game and takes away the hints earlier tests left.
@@ -390,6 +430,20 @@ public class BuildingTests
 		row.onClickRender();
 		UnityEngine.Object.Destroy(choose.gameObject);
 		return Game.View<BuildingDetailView>("BuildingDetailView(Clone)");
+	}
+
+	// Taps the reservation of the building id that can't be moved and returns its detail panel.
+	static BuildingDetailView Reserved(int id)
+	{
+		for (int placeID = 41; ; placeID++)
+		{
+			FakeBuilding fake = Game.Plot(placeID).transform.Find("FakeBuilding").GetComponent<FakeBuilding>();
+			if (fake.buildingID == id)
+			{
+				fake.onClick();
+				return Game.View<BuildingDetailView>("BuildingDetailView(Clone)");
+			}
+		}
 	}
 
 	// Taps the building on the plot and returns the header of the view it opens.

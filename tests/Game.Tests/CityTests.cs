@@ -78,7 +78,8 @@ public class CityTests
 	}
 
 	// Job 19: the hero leads the city's soldiers (the troop view's own choice) against the monster
-	// on its plot, which falls; the plot is then clear.
+	// on its plot, which falls; the plot is then clear, and the kill wins each resource the monster's
+	// row shows, told in a hint and then in the award list.
 	[Fact]
 	public void Job19_FightAMonsterInsideTheCity()
 	{
@@ -92,6 +93,7 @@ public class CityTests
 		});
 
 		Game.Until(() => Game.Plot(MONSTER_PLOT).haveMonster && !Game.Plot(MONSTER_PLOT).isPlayingMonsterAni);
+		ulong stone = Game.Me.BaseInfo.source1;
 		Game.Plot(MONSTER_PLOT).onClick();
 		CityMonsterView monster = Game.View<CityMonsterView>("CityMonsterView(Clone)");
 		Assert.Equal(LM.getText("com@hp:", "100%"), monster.GetTText("Panel/mask/content/infoPanel/TProgressBar/lifeTxt").text);
@@ -106,6 +108,15 @@ public class CityTests
 		Assert.Empty(monsters.inside_monster_list);
 		Assert.Contains(MONSTER_PLOT, monsters.clear_pos);
 		Game.Until(() => !Game.Plot(MONSTER_PLOT).haveMonster, 10);
+		MonsterVO conf = MonsterProxy.instance.getMonsterVOByID(CityMonsterProxy.instance.getMonsterVOByPos(MONSTER_PLOT).monsterID);
+		Assert.Equal(stone + (ulong)conf.hp, Game.Me.BaseInfo.source1);
+		string won = string.Join(" | ", Enumerable.Range(1, 4).Select(i => new AwardVO(new AwardInfo { type = AwardType.AWARD_SOURCE, id = i, param = conf.hp }).awardDesc));
+		Game.Until(() => Game.Hint() == LM.getText("com@youGetAwardByMF", won));
+		ShowMonsterAwardListView awards = Game.View<ShowMonsterAwardListView>("ShowMonsterAwardListView(Clone)");
+		Game.Frames(0.1);
+		Assert.Equal(LM.getText("com@chargeMonsterWin"), awards.GetTText("Panel/Panel_Title/Text").text);
+		Assert.Equal(4, awards.GetComponentsInChildren<AwardInfoRender>().Length);
+		awards.OnCloseBtnClick();
 	}
 
 	// Job 20: 10,000 gems go into the 7-day plan, then come back early (without interest) after the
@@ -174,7 +185,8 @@ public class CityTests
 	}
 
 	// Job 22: a shield and an iron dome, each built at once for gems, are put to use one after the
-	// other and both show among the weapons in use.
+	// other and both show among the weapons in use; a second iron dome, used while the first runs,
+	// says so and adds its time.
 	[Fact]
 	public void Job22_ActivateFinishedSuperWeapons()
 	{
@@ -205,6 +217,18 @@ public class CityTests
 		Assert.Equal(3600, LoginService.Instance.loginInfo.home_user_data.super_weapon_info.protect_circle.last_time);
 		Assert.False(view.transform.Find("mask2/noRecord").gameObject.activeSelf);
 		Assert.Equal("2", view.GetTText("SimpleTab/Button_ItemType2/numTxt/Text").text);
+
+		SuperWeaponRender iron = Card(view, 3);
+		iron.OnPointerClick(null);
+		Game.View<SuperWeaponDetailView>("SuperWeaponDetailView(Clone)").quickBuild();
+		Game.Until(() => GameObject.Find("SuperWeaponDetailView(Clone)") == null);
+		Game.Frames(0.1);
+		iron.OnPointerClick(null);
+		UseSuperWeaponView use = Game.View<UseSuperWeaponView>("UseSuperWeaponView(Clone)");
+		Assert.Equal("A missile strike is already ready. Using this will add to it.", use.GetTText("Panel/hintTxt").text);
+		use.use();
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.super_weapon_info.protect_circle.last_time == 7200);
+		Assert.Equal(7200, weapons.protect_circle.last_time);
 	}
 
 	// The super weapon building on its plot, its three researches done, no weapon built or in use.
@@ -222,8 +246,8 @@ public class CityTests
 		city.progress_info.progress_info.RemoveAll(p => p.type == ProgressType.BuildingSuperWeapon);
 	}
 
-	// Job 23: two alliance members' troops stand in the city's embassy; one row's send-back (the
-	// request names no one) sends them all home, and the embassy shows none.
+	// Job 23: two alliance members' troops stand in the city's embassy; one row's send-back sends
+	// that row's member home, and the embassy's own sends the other, after which it shows none.
 	[Fact]
 	public void Job23_SendBackAllianceReinforcements()
 	{
@@ -255,7 +279,12 @@ public class CityTests
 		Assert.Equal(LM.getText("CommonInfoView@Text_TroopALLNum", "300"), embassy.GetTText("total/numTxt").text);
 		Assert.False(embassy.transform.Find("noReinforce").gameObject.activeSelf);
 		FreindArmyDescRender row = embassy.transform.Find("mask/list").GetComponentInChildren<FreindArmyDescRender>();
+		int sent = ((FriendArmyDescVO)row.data).uin;
 		row.sendBack();
+		Game.Until(() => embassy.GetTText("total/numTxt").text == LM.getText("CommonInfoView@Text_TroopALLNum", "150"));
+		Assert.NotEqual(sent, Assert.Single(Game.Me.UserData.friend_army.friend_army).uin);
+		Assert.Equal(150, world.FindPlayer(sent).UserData.army_info.army.Sum(a => a.soldier_num));
+		embassy.sendBack();
 		Game.Until(() => embassy.transform.Find("noReinforce").gameObject.activeSelf);
 		Assert.Equal(LM.getText("CommonInfoView@Text_TroopALLNum", "0"), embassy.GetTText("total/numTxt").text);
 		Assert.Empty(Game.Me.UserData.friend_army.friend_army);
