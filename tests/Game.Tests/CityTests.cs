@@ -225,7 +225,7 @@ public class CityTests
 		Game.Frames(0.1);
 		iron.OnPointerClick(null);
 		UseSuperWeaponView use = Game.View<UseSuperWeaponView>("UseSuperWeaponView(Clone)");
-		Assert.Equal("A missile strike is already ready. Using this will add to it.", use.GetTText("Panel/hintTxt").text);
+		Assert.Equal("An iron dome is already up. Using this will add to its time.", use.GetTText("Panel/hintTxt").text);
 		use.use();
 		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.super_weapon_info.protect_circle.last_time == 7200);
 		Assert.Equal(7200, weapons.protect_circle.last_time);
