@@ -263,7 +263,8 @@ namespace GameServer
 		/// A march of any action type: the troops (and hero) leave the city and reach the target after
 		/// MARCH_SECONDS, where arrive (GameRequests.World.cs) does what the action does and sends them
 		/// home; each step is told by RspArmyInfoChange (the client has no reply for the request).
-		/// Refused when the city lacks the troops sent.
+		/// A scout (which sends no troops) costs detected_cost of resource 5 (conf_config_c), told by
+		/// RspCityStatusChange. Refused when the city lacks the troops sent or the scout's cost.
 		/// </summary>
 		private CsInfo armyAction(FrameConnection c, CsInfo req)
 		{
@@ -276,6 +277,14 @@ namespace GameServer
 			if (p == null || army == null || army.show_info == null || army.show_info.target == null || !takeMarch(p, army))
 			{
 				return reply(CmdID.RspArmyAction, ResultCode.INVALID_REQUEST);
+			}
+			if (army.show_info.type == SPY_ACTION)
+			{
+				if (!p.Pay(new Cost { source5 = (ulong)confValue("conf_config_c", "conf_confname", "detected_cost", "conf_param") }))
+				{
+					return reply(CmdID.RspArmyAction, ResultCode.NOT_ENOUGH_RESOURCES);
+				}
+				citySources(p);
 			}
 			DBArmyDesc armies = p.UserData.army_info;
 			ArmyShowInfo show = army.show_info;

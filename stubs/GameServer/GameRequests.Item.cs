@@ -14,7 +14,7 @@ namespace GameServer
 		private const int FUNC_ADD_RES1 = 31;
 		private const int FUNC_ADD_RES5 = 35;
 		// A kingdom's tiles run 0..511 on each axis.
-		private const int KINGDOM_SIZE = ZONE_SIZE * ZONES_PER_ROW;
+		internal const int KINGDOM_SIZE = ZONE_SIZE * ZONES_PER_ROW;
 
 		private readonly Random _random = new Random();
 
@@ -295,19 +295,9 @@ namespace GameServer
 			{
 				return reply(CmdID.RspMove, ResultCode.INVALID_REQUEST);
 			}
-			if (p.ItemCount(r.item_id) > 0)
+			if (!useOrBuy(p, r.item_id))
 			{
-				p.AddItem(r.item_id, -1);
-			}
-			else
-			{
-				Dictionary<string, string> goods = Conf.Rows("conf_goods_c", "Conf_Goods").Find(g => g["goods_itemid"] == r.item_id.ToString());
-				Cost cost = new Cost();
-				cost.cash = goods == null ? 0 : int.Parse(goods["goods_price"]);
-				if (goods == null || !p.Pay(cost))
-				{
-					return reply(CmdID.RspMove, ResultCode.NOT_ENOUGH_CASH);
-				}
+				return reply(CmdID.RspMove, ResultCode.NOT_ENOUGH_CASH);
 			}
 			p.BaseInfo.city_position = new Position();
 			p.BaseInfo.city_position.k = to.k;
@@ -325,6 +315,23 @@ namespace GameServer
 			rsp.rsp_move.item_num = p.ItemCount(r.item_id);
 			rsp.rsp_move.cash = p.BaseInfo.cash;
 			return rsp;
+		}
+
+		/// <summary>
+		/// Takes one of an item from the bag or, with none held, the item's store price in gems
+		/// (conf_goods_c); false, with nothing taken, when the gems are too few.
+		/// </summary>
+		private bool useOrBuy(Player p, int itemId)
+		{
+			if (p.ItemCount(itemId) > 0)
+			{
+				p.AddItem(itemId, -1);
+				return true;
+			}
+			Dictionary<string, string> goods = Conf.Rows("conf_goods_c", "Conf_Goods").Find(g => g["goods_itemid"] == itemId.ToString());
+			Cost cost = new Cost();
+			cost.cash = goods == null ? 0 : int.Parse(goods["goods_price"]);
+			return goods != null && p.Pay(cost);
 		}
 
 		private Player cityAt(Position pos)

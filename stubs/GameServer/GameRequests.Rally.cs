@@ -33,8 +33,8 @@ namespace GameServer
 		/// <summary>
 		/// The Miracle stands at the centre of each kingdom's 512-tile map.
 		/// </summary>
-		private const int MIRACLE_X = 256;
-		private const int MIRACLE_Y = 256;
+		internal const int MIRACLE_X = 256;
+		internal const int MIRACLE_Y = 256;
 		/// <summary>
 		/// A finished nuke: SuperWeaponInfo type 1 with status 2 (see GameRequests.City.cs).
 		/// </summary>

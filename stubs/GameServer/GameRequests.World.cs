@@ -306,7 +306,13 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Recalls an army: one on its way out or on a tile turns home now. Told by notices.
+		/// The item a march on its way out is recalled with (items_c 352, UseSingleItemView).
+		/// </summary>
+		private const int RECALL_ITEM = 352;
+
+		/// <summary>
+		/// Recalls an army: one on a tile turns home now, one on its way out too for the recall item
+		/// or, with none held, its price in gems (useOrBuy). Told by notices.
 		/// </summary>
 		private CsInfo back(FrameConnection c, CsInfo req)
 		{
@@ -322,8 +328,9 @@ namespace GameServer
 			{
 				leave(p, source);
 			}
-			else if (army != null && army.show_info.status == MARCH_OUT)
+			else if (army != null && army.show_info.status == MARCH_OUT && useOrBuy(p, RECALL_ITEM))
 			{
+				itemChanged(p, p.AddItem(RECALL_ITEM, 0));
 				turnBack(p, army);
 			}
 			return null;

@@ -528,7 +528,8 @@ namespace GameServer
 
 		/// <summary>
 		/// The cities standing in the asked zones (zone = (y / 32) * 16 + x / 32 within kingdom k),
-		/// and the world's other map objects there (GameRequests.World.cs).
+		/// the kingdom's Miracle when a zone holds its centre, and the world's other map objects there
+		/// (GameRequests.World.cs).
 		/// </summary>
 		private CsInfo mapInfo(CsInfo req)
 		{
@@ -550,6 +551,11 @@ namespace GameServer
 						rsp.rsp_mapinfo.mapcitynode_list.Add(cityNode(p));
 					}
 				}
+			}
+			AreaPosition centre = req.req_mapinfo.begin.Find(a => a.areaid == (MIRACLE_Y / ZONE_SIZE) * ZONES_PER_ROW + MIRACLE_X / ZONE_SIZE);
+			if (centre != null)
+			{
+				rsp.rsp_mapinfo.mapcenternode = _world.Miracle(centre.k);
 			}
 			mapObjects(req.req_mapinfo, rsp.rsp_mapinfo);
 			return rsp;

@@ -1,4 +1,4 @@
-// Stand-in for the game's server: the titles and the Miracle's garrison of each kingdom.
+// Stand-in for the game's server: the titles, the Miracle and its garrison of each kingdom.
 using System.Collections.Generic;
 using data;
 
@@ -48,6 +48,29 @@ namespace GameServer
 					Garrisons[k] = armies;
 				}
 				return armies;
+			}
+		}
+
+		/// <summary>
+		/// The Miracle of each kingdom as its map shows it: phase, holder and prisoners.
+		/// </summary>
+		public readonly Dictionary<int, MapCenterNode> Miracles = new Dictionary<int, MapCenterNode>();
+
+		/// <summary>
+		/// The Miracle of kingdom k, at the centre of its map, held by none at first.
+		/// </summary>
+		public MapCenterNode Miracle(int k)
+		{
+			lock (this)
+			{
+				MapCenterNode miracle;
+				if (!Miracles.TryGetValue(k, out miracle))
+				{
+					miracle = new MapCenterNode();
+					miracle.position = new Position { k = k, x = GameRequests.MIRACLE_X, y = GameRequests.MIRACLE_Y };
+					Miracles[k] = miracle;
+				}
+				return miracle;
 			}
 		}
 	}

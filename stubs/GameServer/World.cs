@@ -60,8 +60,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Makes a player with the starting city (StartingCity) under a new uin; null if the name is
-		/// taken.
+		/// Makes a player with the starting city (StartingCity) under a new uin, on a free tile; null if
+		/// the name is taken.
 		/// </summary>
 		public Player CreatePlayer(string loginName, string password, int type, int deviceType = 0, string language = "")
 		{
@@ -77,6 +77,12 @@ namespace GameServer
 				p.Type = type;
 				p.Uin = _nextUin++;
 				p.UserData = StartingCity.Create(p.Uin, loginName, deviceType, language ?? string.Empty, Now);
+				// A city standing on the starting tile sends the new one to a free tile, as a move does.
+				while (CityAt(p.BaseInfo.city_position) != null)
+				{
+					p.BaseInfo.city_position.x = Random.Shared.Next(GameRequests.KINGDOM_SIZE);
+					p.BaseInfo.city_position.y = Random.Shared.Next(GameRequests.KINGDOM_SIZE);
+				}
 				_players[loginName] = p;
 				_playersByUin[p.Uin] = p;
 				return p;

@@ -327,7 +327,8 @@ public class RallyTests
 		return LoginService.Instance.loginInfo.home_user_data.super_weapon_info.super_weapon_list;
 	}
 
-	// The Miracle's panel explains it, lists its garrison by soldier type, and sends an attack
+	// The Miracle's panel, opened from the Miracle on the battle map in the state the server keeps
+	// for it, explains it, lists its garrison by soldier type, and sends an attack
 	// march there, which reaches it, turns and comes home (seen on the world map); troops sent to
 	// reinforce it join its garrison.
 	[Fact]
@@ -340,9 +341,12 @@ public class RallyTests
 		ArmyInfo ally = new ArmyInfo();
 		ally.army_desc.Add(new ArmyDesc { soldier_type = SOLDIER, soldier_num = 30 });
 		garrison.Add(ally);
-		MapCenterNode miracle = new MapCenterNode { position = new Position { k = k, x = 256, y = 256 }, status = 1, status_end_time = World.Now + 3600 };
+		MapCenterNode miracle = Game.Server.World.Miracle(k);
+		miracle.status = 1;
+		miracle.status_end_time = World.Now + 3600;
 
 		BattleMiracleView view = OpenMiracle(miracle);
+		Assert.True(view.GetTButton("Panel/btnsPanel/list/comBtns/atkBtn").interactable);
 		view.onInfo();
 		Assert.Equal(LM.getText("com@miracleExplian"), Game.Ok());
 		view.onTroopForce();
@@ -381,10 +385,19 @@ public class RallyTests
 		Tidy(me);
 	}
 
-	// Opens the Miracle's panel as the world map's Miracle does when tapped.
+	// Opens the Miracle's panel by tapping the Miracle on the battle map, as the player does.
 	static BattleMiracleView OpenMiracle(MapCenterNode miracle)
 	{
-		BattleMiracleView.create().data = miracle;
+		if (Application.loadedLevelName != "BattleScene")
+		{
+			BottomMenuView.instance.onHome();
+			Game.Until(() => Application.loadedLevelName == "BattleScene", 30);
+		}
+		WorldTests.Search(miracle.position.k, miracle.position.x, miracle.position.y);
+		BattleObjectMiracle tapped = null;
+		Game.Until(() => (tapped = Array.Find(GameObject.FindGameObjectWithTag("GlobalWorld").GetComponentsInChildren<BattleObjectMiracle>(),
+			m => m.data != null && m.gameObject.activeInHierarchy)) != null);
+		tapped.onTouchClick(null);
 		return Game.View<BattleMiracleView>("BattleMiracleView(Clone)");
 	}
 

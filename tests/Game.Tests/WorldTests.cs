@@ -43,6 +43,8 @@ public class WorldTests : IDisposable
 	const int FAR_KINGDOM = 170;
 	// Hero 2 of startherodata_c.
 	const int HERO = 2;
+	// The item a march on its way out is recalled with (items_c 352).
+	const int RECALL_ITEM = 352;
 
 	// From the city to the battle map; a search for a bad, then a good coordinate shows the city
 	// standing there; the world map shows my kingdom, whose tile takes me back to the battle map at
@@ -50,7 +52,7 @@ public class WorldTests : IDisposable
 	[Fact]
 	public void Job91_BrowseTheMapsAndJumpToCoordinates()
 	{
-		Player other = Neighbour("world-browse", 256, 256);
+		Player other = Neighbour("world-browse", 260, 260);
 		Restart();
 		ToBattleMap();
 		Game.Until(() => Cities().Exists(c => c.data.position.x == HOME_X && c.data.position.y == HOME_Y));
@@ -59,8 +61,8 @@ public class WorldTests : IDisposable
 		Game.Fill(search, "Panel/txts/xTxt", "");
 		search.search();
 		Assert.Equal(LM.getText("com@inputGoodPos"), Game.Ok());
-		Game.Fill(search, "Panel/txts/xTxt", "256");
-		Game.Fill(search, "Panel/txts/yTxt", "256");
+		Game.Fill(search, "Panel/txts/xTxt", "260");
+		Game.Fill(search, "Panel/txts/yTxt", "260");
 		search.search();
 		Game.Until(() => Cities().Exists(c => c.data.id == other.Uin));
 		Assert.True(search == null);
@@ -193,12 +195,14 @@ public class WorldTests : IDisposable
 		Assert.Empty(Game.Exceptions);
 	}
 
-	// An army gathering on my tile is recalled from the tile's view: it leaves the tile at once.
+	// An army gathering on my tile is recalled from the tile's view: it leaves the tile at once. A
+	// march on its way there is recalled from its panel on the map for the recall item, then, with
+	// none left, for the item's price in gems.
 	[Fact]
 	public void Job97_RecallAnArmy()
 	{
 		Position at = new Position { k = KINGDOM, x = 98, y = 102 };
-		WithTroops();
+		WithTroops(p => p.AddItem(RECALL_ITEM, 1 - p.ItemCount(RECALL_ITEM)));
 		MapSouceNode tile = Game.Server.World.PlaceSource(at, 2, 1, 50000);
 		Player me = Game.Me;
 		OpenTile(at).onOccupy();
@@ -214,8 +218,33 @@ public class WorldTests : IDisposable
 		Game.Until(() => me.UserData.army_info.out_army.Count == 0, 10);
 		Assert.Equal(2 * SOLDIERS, Soldiers(me));
 		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.army_info.source_army.Count == 0);
+		int gems = me.BaseInfo.cash;
+		RecallOnTheWay(at);
+		Assert.Equal(0, me.ItemCount(RECALL_ITEM));
+		Assert.Equal(gems, me.BaseInfo.cash);
+		RecallOnTheWay(at);
+		Assert.Equal(gems - TInstance<ItemConfProxy>.GetInstance.GetItemVOByID(RECALL_ITEM).nPrice, me.BaseInfo.cash);
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.base_info.cash == me.BaseInfo.cash);
 		Home();
 		Assert.Empty(Game.Exceptions);
+	}
+
+	// Sends the chosen troops to the tile at pos and, on their way, recalls them from the march's
+	// panel on the map (tapping the march), confirming the recall item's use; waits until they are home.
+	static void RecallOnTheWay(Position pos)
+	{
+		OpenTile(pos).onOccupy();
+		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
+		troops.autoChoose();
+		troops.go();
+		BattleObjectArmy army = null;
+		Game.Until(() => (army = Array.Find(GameObject.FindGameObjectWithTag("GlobalWorld").GetComponentsInChildren<BattleObjectArmy>(),
+			a => a.data != null && a.data.id == Game.Me.Uin && a.gameObject.activeInHierarchy)) != null);
+		army.onTouchClick(null);
+		Game.View<BattleArmyInfoView>("BattleArmyInfoView(Clone)").callBack();
+		Game.View<UseSingleItemView>("UseSingleItemView(Clone)").onClick();
+		Game.Until(() => Game.Me.UserData.army_info.out_army.Count == 0, 10);
+		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.army_info.out_army.Count == 0);
 	}
 
 	// An empty tile is occupied: my camp stands on it; from the camp's view it is recalled and the
@@ -250,13 +279,16 @@ public class WorldTests : IDisposable
 		Assert.Empty(Game.Exceptions);
 	}
 
-	// A neighbour's city is scouted once its research (1990, scout_effect_func) is done: the scout
-	// leaves with no troops and comes home; each side gets its report. Then the neighbour's resource
-	// tile, its camp and the kingdom's Miracle are scouted from their views.
+	// A new player's city, on a tile of its own, is scouted once my research (1990, scout_effect_func)
+	// is done: the scout leaves with no troops for its cost in resource 5 (detected_cost) and comes
+	// home; each side gets its report. Then the neighbour's resource tile, its camp and the kingdom's
+	// Miracle are scouted from their views.
 	[Fact]
 	public void Job93_ScoutACity()
 	{
-		Player other = Neighbour("world-scout", 96, 104);
+		Game.Boot();
+		Player other = Game.Server.World.FindPlayer("world-scout") ?? Game.Server.World.CreatePlayer("world-scout", string.Empty, 0);
+		Position home = other.BaseInfo.city_position;
 		Position at = new Position { k = KINGDOM, x = 98, y = 104 };
 		WithTroops(p =>
 		{
@@ -267,8 +299,11 @@ public class WorldTests : IDisposable
 			Game.Server.World.Camps.Add(new MapCampNode { position = new Position { k = KINGDOM, x = 102, y = 98 }, id = other.Uin, name = other.BaseInfo.user_name });
 		});
 		Player me = Game.Me;
+		Assert.False(World.SamePlace(home, me.BaseInfo.city_position));
+		ulong silver = me.BaseInfo.source5;
 		int reports = Reports(other);
 		ToBattleMap();
+		Search(home.k, home.x, home.y);
 		BattleObjectCity city = null;
 		Game.Until(() => (city = Cities().Find(c => c.data.id == other.Uin)) != null);
 		city.onTouchClick(null);
@@ -279,9 +314,11 @@ public class WorldTests : IDisposable
 		spy.spy();
 		Game.Until(() => me.UserData.army_info.out_army.Count == 1);
 		Assert.Equal(SPY_ACTION, me.UserData.army_info.out_army[0].show_info.type);
+		Assert.Equal(silver - (ulong)ParamConfProxy.instance.GetIntParam("detected_cost"), me.BaseInfo.source5);
 		Game.Until(() => Reports(me) == 1 && Reports(other) == reports + 1, 10);
 		Game.Until(() => me.UserData.army_info.out_army.Count == 0, 10);
 
+		Search(KINGDOM, HOME_X, HOME_Y);
 		OpenTile(at).onSpy();
 		Assert.Equal(98, Scout(2).x);
 		BattleObjectCamp camp = null;
@@ -638,7 +675,7 @@ public class WorldTests : IDisposable
 	}
 
 	// Centres the battle map on x, y of kingdom k by the map's search, as the player does.
-	static void Search(int k, int x, int y)
+	public static void Search(int k, int x, int y)
 	{
 		GameObject.Find("BattleUI").GetComponent<BattleUI>().onSearch();
 		SearchKingdomByPosPanel search = Game.View<SearchKingdomByPosPanel>("SearchKingdomByPosPanel(Clone)");
