@@ -49,6 +49,8 @@ public class MailPositionRender:ARender
 	
 	public void OnPositionClick ()
 	{
+		new MoveToTileCommand ().excute ((this.data as MapMarkVO).pos);
+		UnityEngine.Object.Destroy (base.transform.root.gameObject);
 	}
 	
 	public void OnSaveBtnClick ()

@@ -200,8 +200,11 @@ public class MissileReportView : MonoBehaviour {
 	public void goToPos(int flag)
 	{
 		if (flag>0) {
-			
+			new MoveToTileCommand ().excute (this.data.missile_fight_result.attack_result.pos);
+		} else {
+			new MoveToTileCommand ().excute (this.data.missile_fight_result.defence_result.pos);
 		}
+		this.onBack ();
 	}
 	
 	/// <summary>

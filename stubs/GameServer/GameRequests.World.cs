@@ -130,10 +130,10 @@ namespace GameServer
 			switch (show.type)
 			{
 				case SPY_ACTION:
-					report(p, SPY_REPORT, new MailDesc { type = COMMON_REPORT }, target != null ? target.BaseInfo.user_name : position(show.target));
+					report(p, SPY_REPORT, new MailDesc { type = COMMON_REPORT, scout_info = scouted(target) }, target != null ? target.BaseInfo.user_name : position(show.target));
 					if (target != null)
 					{
-						report(target, SPIED_REPORT, new MailDesc { type = COMMON_REPORT }, p.BaseInfo.user_name);
+						report(target, SPIED_REPORT, new MailDesc { type = COMMON_REPORT, scout_info = scouted(target) }, p.BaseInfo.user_name);
 					}
 					break;
 				case ATTACK_ACTION:
@@ -151,7 +151,7 @@ namespace GameServer
 					{
 						_world.Monsters.Remove(monster);
 						tileChanged(null, null, new MapMonsterNode { position = monster.position });
-						report(p, MONSTER_REPORT, new MailDesc { type = COMMON_REPORT }, monster.name);
+						report(p, MONSTER_REPORT, new MailDesc { type = COMMON_REPORT }, monster.res_id.ToString(), monster.name);
 					}
 					break;
 				case MISSILE_ACTION:
@@ -246,7 +246,7 @@ namespace GameServer
 			p.UserData.army_info.out_army.Add(army);
 			if (source.got > 0)
 			{
-				report(p, GATHER_REPORT, new MailDesc { type = COMMON_REPORT }, source.got.ToString());
+				report(p, GATHER_REPORT, new MailDesc { type = COMMON_REPORT, gather_info = new GatherInfo { source = source.got, param = tile.type } }, source.got.ToString(), position(army.show_info.target));
 			}
 			turnBack(p, army, tile != null ? tile.type : 0, source.got);
 		}
@@ -457,10 +457,21 @@ namespace GameServer
 		}
 
 		// Files a report in p's report box and tells p's client.
-		private void report(Player p, int wordId, MailDesc desc, string param)
+		private void report(Player p, int wordId, MailDesc desc, params string[] param)
 		{
 			_world.FileReport(p.Uin, wordId, desc, param);
 			mailChanged(p);
+		}
+
+		// What a scout sees of its target: a city's resources (ScoutInfo type 1, the one that shows
+		// them; none on a tile without a city); the other parts are empty, as the stand-in scouts
+		// nothing else.
+		private static ScoutInfo scouted(Player target)
+		{
+			DBBaseInfo b = target != null ? target.BaseInfo : new DBBaseInfo();
+			return new ScoutInfo { type = 1, sourceinfo = new ScoutSourceInfo { source1 = (int)b.source1, source2 = (int)b.source2, source3 = (int)b.source3, source4 = (int)b.source4, source5 = (int)b.source5 },
+				army_info = new ScoutArmyInfo(), coll_army_info = new ScoutReinforceUserInfo(), user_info = new ScoutReinforceUserInfo(), building_info = new ScoutBuildingInfo(),
+				hero_info = new ScoutHeroInfo(), defence_info = new ScoutDefenceInfo() };
 		}
 
 		private static string position(Position pos)

@@ -44,9 +44,10 @@ public class MailTests
 		Close(view);
 	}
 
-	// A missile report opens from the reports box with both sides' places; its next button steps
-	// to the older battle report, where a tap on the defender's card goes to that place on the
-	// world map.
+	// Spy, gathering and monster reports open with their parts. A missile report opens from the
+	// reports box with both sides' places; its next button steps to the older battle report, where
+	// a tap on the defender's card goes to that place on the world map, as the missile report's
+	// go-to does to the attacker's.
 	[Fact]
 	public void Job109_OpenReportsAndGoToTheirCoordinates()
 	{
@@ -63,10 +64,26 @@ public class MailTests
 		missile.attack_result = new MissileResult { id = Game.Me.Uin, pos = home, name = Game.Me.BaseInfo.user_name, union_nick = string.Empty };
 		missile.defence_result = new MissileResult { pos = camp, name = "Camp", union_nick = string.Empty };
 		Game.Server.World.FileReport(Game.Me.Uin, 43, new MailDesc { type = 2, missile_fight_result = missile });
+		ScoutInfo scout = new ScoutInfo { type = 1, sourceinfo = new ScoutSourceInfo { source1 = 1200 }, army_info = new ScoutArmyInfo(), coll_army_info = new ScoutReinforceUserInfo(),
+			user_info = new ScoutReinforceUserInfo(), building_info = new ScoutBuildingInfo(), hero_info = new ScoutHeroInfo(), defence_info = new ScoutDefenceInfo() };
+		Game.Server.World.FileReport(Game.Me.Uin, 22, new MailDesc { type = 3, scout_info = scout }, "Camp").Info.create_time -= 8;
+		Game.Server.World.FileReport(Game.Me.Uin, 42, new MailDesc { type = 3, gather_info = new GatherInfo { source = 1000, param = 1 } }, "1000", "1:120:80").Info.create_time -= 7;
+		Game.Server.World.FileReport(Game.Me.Uin, 50, new MailDesc { type = 3 }, "1", "Bandit Camp").Info.create_time -= 6;
 
 		MailView view = OpenMail();
 		view.GetTUI<SimpleTab>("Panel/Panel_Read/Panel_Tab").onBtnClick(1);
-		Game.Until(() => Titles(view).Count == 2);
+		Game.Until(() => Titles(view).Count == 5);
+		CommonReportView spy = Report(view, 4);
+		Game.Until(() => spy.GetTText("mask/list/imgContentPanel/titlePanel/Text").text == LM.getText("com@spyonSuccess"));
+		Assert.Equal(new[] { "1", "1200" }, (string[])spy.GetTUI<SimpleVList>("mask/list/resourcePanel").dataProvider[0]);
+		Assert.Equal("Gathered at 1:120:80...", Row(view, 3).GetTText("Text_Desc").text);
+		CommonReportView gather = Report(view, 3);
+		Game.Until(() => gather.GetTText("mask/list/imgContentPanel/titlePanel/Text").text == "Gathered at 1:120:80.");
+		Assert.Equal(new[] { "1", "1000" }, (string[])gather.GetTUI<SimpleVList>("mask/list/resourcePanel").dataProvider[0]);
+		Assert.Equal("Monster slain: Bandi...", Titles(view)[2]);
+		CommonReportView monster = Report(view, 2);
+		Game.Until(() => monster.GetTText("titlePanel/Text_2").text == "Monster slain: Bandit Camp");
+		monster.onBack();
 		Row(view, 0).onClickRender();
 		MissileReportView strike = Game.View<MissileReportView>("MissileReportView(Clone)");
 		Game.Until(() => strike.GetTText("titlePanel/Text_2").text == "Missile strike succeeded");
@@ -86,13 +103,25 @@ public class MailTests
 		Game.Frames(0.5);
 		BottomMenuView.instance.onHome();
 		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+
+		view = OpenMail();
+		view.GetTUI<SimpleTab>("Panel/Panel_Read/Panel_Tab").onBtnClick(1);
+		Game.Until(() => Titles(view).Count == 5);
+		Row(view, 0).onClickRender();
+		Game.View<MissileReportView>("MissileReportView(Clone)").goToPos(1);
+		Game.Until(() => Application.loadedLevelName == "BattleScene", 30);
+		Assert.Equal(home.x, MoveToTile.pos.x);
+		Assert.Equal(home.y, MoveToTile.pos.y);
+		Game.Frames(0.5);
+		BottomMenuView.instance.onHome();
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
 		// The world map's ground tiles have no sprites yet (the world area's part): their
 		// exceptions are not this job's.
 		Game.Exceptions.RemoveAll(e => e.Contains("BattleObjectBg.refreshView"));
 	}
 
 	// A mail is opened from the inbox and answered; a mail with nobody to send to, or with no
-	// words, is not sent.
+	// words, is not sent. The place the mail carries takes the player there on the world map.
 	[Fact]
 	public void Job110_WriteAndReply()
 	{
@@ -120,7 +149,7 @@ public class MailTests
 		Game.Until(() => Application.loadedLevelName == "ReconnectingScene");
 		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
 		Game.Frames(0.5);
-		Game.Server.World.SendMail(friend.Uin, Game.Me.Uin, "hello", "see you at the camp");
+		Game.Server.World.SendMail(friend.Uin, Game.Me.Uin, "hello", "see you at the camp").Info.bookmark_info.Add(new BookmarkInfo { position = camp, title = "camp" });
 		view = OpenMail();
 		Row(view, 0).onClickRender();
 		MailMessageView mail = Game.View<MailMessageView>("MailMessageView(Clone)");
@@ -143,8 +172,13 @@ public class MailTests
 		Assert.Equal(Game.Me.Uin, sent.Info.from_uin);
 		Assert.Equal(new[] { LM.getText("com@ReplyTitle") + "hello", "on my way" }, sent.Info.param);
 		Assert.Equal(camp.x, sent.Info.bookmark_info.Single().position.x);
-		Object.Destroy(mail.gameObject);
-		Close(view);
+		mail.GetTUI<SimpleVList>("Panel/Mask/List/Panel_Position").getRender(0).GetComponent<MailPositionRender>().OnPositionClick();
+		Game.Until(() => Application.loadedLevelName == "BattleScene", 30);
+		Assert.Equal(camp.y, MoveToTile.pos.y);
+		Game.Frames(0.5);
+		BottomMenuView.instance.onHome();
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+		Game.Exceptions.RemoveAll(e => e.Contains("BattleObjectBg.refreshView"));
 	}
 
 	// Two mails chosen are marked read (the inbox badge counts the one left), one is saved (the
@@ -236,6 +270,19 @@ public class MailTests
 	static MailRender Row(MailView view, int i)
 	{
 		return Rows(view)[i];
+	}
+
+	// Opens the common report of the row i and closes the report open before it.
+	static CommonReportView Report(MailView view, int i)
+	{
+		CommonReportView open = Object.FindObjectOfType<CommonReportView>();
+		if (open != null)
+		{
+			open.onBack();
+			Game.Until(() => open == null);
+		}
+		Row(view, i).onClickRender();
+		return Game.View<CommonReportView>("CommonReportView(Clone)");
 	}
 
 	// The titles the mailbox rows show, top first.
