@@ -71,6 +71,10 @@ namespace GameServer
 				b.status = BUILDING_BUILDING;
 				rsp.rsp_build.progress_info = p.StartTimer(ProgressType.BuildProgress, (uint)conf.costTime, b.pos.ToString(), cost);
 			}
+			else
+			{
+				baseQuestsDone(p);
+			}
 			rsp.rsp_build.building_info = b;
 			rsp.rsp_build.source_change_info = sources(p);
 			rsp.rsp_build.cash = p.BaseInfo.cash;
@@ -106,6 +110,7 @@ namespace GameServer
 			else
 			{
 				upgrade(p, b);
+				baseQuestsDone(p);
 			}
 			rsp.rsp_build_update.building_info = b;
 			rsp.rsp_build_update.source_change_info = sources(p);
@@ -238,6 +243,7 @@ namespace GameServer
 				{
 					p.EndTimer(timer.progress_inst);
 					finishWork(p, buildingAt(p, int.Parse(timer.param)));
+					baseQuestsDone(p);
 				}
 			}
 			CsInfo rsp = reply(CmdID.RspGetBuildingList);

@@ -286,6 +286,47 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// Puts each main quest not yet complete or claimed whose target the city now meets into
+		/// base_complete_mission and tells the client (RspNoticeMissionComplete); called where a
+		/// building, upgrade, research or training finishes.
+		/// </summary>
+		private void baseQuestsDone(Player p)
+		{
+			DBMissionData m = p.UserData.mission_info;
+			CsInfo done = reply(CmdID.RspNoticeMissionComplete);
+			done.ext_info1 = new CsExtInfo1();
+			done.ext_info1.rsp_notice_mission_complete = new CmdRspNoticeMissionComplete();
+			foreach (Dictionary<string, string> row in Conf.Rows("conf_basemission_c", "Conf_BaseMission_C"))
+			{
+				int id = int.Parse(row["id"]);
+				if (!m.base_complete_mission.Contains(id) && !m.base_got_mission.Contains(id) && baseQuestMet(p, int.Parse(row["fuc"]), int.Parse(row["rid"]), int.Parse(row["prm"])))
+				{
+					m.base_complete_mission.Add(id);
+					done.ext_info1.rsp_notice_mission_complete.complete_mission.Add(id);
+				}
+			}
+			if (done.ext_info1.rsp_notice_mission_complete.complete_mission.Count > 0)
+			{
+				notice(p.Uin, done);
+			}
+		}
+
+		/// <summary>
+		/// A main quest's target (conf_basemission_c's fuc, rid and prm) as the city meets it: 1 a
+		/// building of rid's class at rid's level or above, standing; 2 prm troops of unit rid; 3
+		/// technology rid researched; 17 prm of resource rid stored.
+		/// </summary>
+		private static bool baseQuestMet(Player p, int fuc, int rid, int prm)
+		{
+			DBBaseInfo c = p.BaseInfo;
+			BuildAdvancedVO want = fuc == 1 ? BuildConfProxy.instance.getBuildAdvancedVOByID(rid) : null;
+			return fuc == 1 ? p.UserData.building_info.building_list.Exists(b => b.status != BUILDING_BUILDING && b.level >= want.level && BuildConfProxy.instance.getBuildAdvancedVOByID(b.type).type == want.type)
+				: fuc == 2 ? count(p.UserData.army_info.army, rid) >= prm
+				: fuc == 3 ? finishedTec(p, researchLine(researchConf(rid))) >= rid
+				: fuc == 17 && new[] { c.source1, c.source2, c.source3, c.source4, c.source5 }[rid - 1] >= (ulong)prm;
+		}
+
+		/// <summary>
 		/// New quests for a kind's list, for one refresh item of that kind or, with none owned, its
 		/// gem price.
 		/// </summary>

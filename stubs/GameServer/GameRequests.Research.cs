@@ -74,6 +74,7 @@ namespace GameServer
 			if (r.cash > 0)
 			{
 				finishTec(p, r.id, researchLine(tec));
+				baseQuestsDone(p);
 			}
 			else
 			{
@@ -100,6 +101,7 @@ namespace GameServer
 				p.EndTimer(timer.progress_inst);
 				int id = int.Parse(timer.param);
 				finishTec(p, id, researchLine(researchConf(id)));
+				baseQuestsDone(p);
 			}
 			CsInfo rsp = reply(CmdID.RspReseachInfo);
 			rsp.rsp_reseach_info = new CmdRspReseachInfo();
@@ -185,6 +187,7 @@ namespace GameServer
 			if (r.cash > 0)
 			{
 				addArmy(p.UserData.army_info.army, r.army_desc.soldier_type, r.army_desc.soldier_num);
+				baseQuestsDone(p);
 			}
 			else
 			{
@@ -322,7 +325,7 @@ namespace GameServer
 		/// <summary>
 		/// Ends the training and healing timers whose time is up: their troops join the army.
 		/// </summary>
-		private static void endTroopTimers(Player p)
+		private void endTroopTimers(Player p)
 		{
 			DBArmyDesc a = p.UserData.army_info;
 			ProgressInfo t = findTimer(p, ProgressType.TraningProgrss);
@@ -334,6 +337,7 @@ namespace GameServer
 					addArmy(a.army, a.training_info.army_desc.soldier_type, a.training_info.army_desc.soldier_num);
 				}
 				a.training_info = new TrainingInfo();
+				baseQuestsDone(p);
 			}
 			HospitalInfo h = p.UserData.building_info.hospital_info;
 			t = findTimer(p, ProgressType.RepairProgrss);

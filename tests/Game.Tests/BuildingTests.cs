@@ -381,7 +381,7 @@ public class BuildingTests
 	}
 
 	// Taps the plot, picks building id in the building list and returns its detail panel.
-	static BuildingDetailView Detail(BuildingArea plot, int id)
+	internal static BuildingDetailView Detail(BuildingArea plot, int id)
 	{
 		plot.onClick();
 		ChooseBuildingView choose = Game.View<ChooseBuildingView>("ChooseBuildingView(Clone)");
@@ -414,7 +414,7 @@ public class BuildingTests
 
 	// Waits for a game hint with this text and takes it away, with any other hint shown before it
 	// (other timers may end meanwhile).
-	static void SeeHint(string text, double seconds = 15)
+	internal static void SeeHint(string text, double seconds = 15)
 	{
 		Game.Until(() =>
 		{

@@ -16,8 +16,10 @@ public class QuestTests
 	const int SPEED_UP = 101;
 	const int REFRESH_DAILY = 21;
 
-	// Job 58: two finished main quests are claimed, the featured one and one from the list; each
-	// gives its conf_basemission_c reward.
+	// Job 58: the suggested main quest (build a Barracks) is followed and its building bought at
+	// once, which completes it and the quest of 5000 of resource 4 stored (the city is given that
+	// and the gems); the "quest complete" hint shows. Both are claimed, the featured one and the
+	// other from the list; each gives its conf_basemission_c reward.
 	[Fact]
 	public void Job58_ClaimMainQuestRewards()
 	{
@@ -26,8 +28,17 @@ public class QuestTests
 		{
 			city.mission_info.base_got_mission.Clear();
 			city.mission_info.base_complete_mission.Clear();
-			city.mission_info.base_complete_mission.AddRange(new[] { 1, 2 });
 		});
+		Game.Server.Grant(me.Uin, new Cost { source4 = 5000, cash = 1000 });
+		BaseQuestVO quest = BaseQuestConfProxy.GetInstance.pDictionary[1];
+		SuggestBaseQuestView suggest = GameObject.Find("SuggestBaseQuestView").GetComponent<SuggestBaseQuestView>();
+		Game.Until(() => suggest.GetTText("Panel/Panel_Text/Text").text == quest.strDesc);
+		suggest.jumpToBuild();
+		GameObject arrow = null;
+		Game.Until(() => (arrow = GameObject.Find("BuildIndicator(Clone)")) != null, 10);
+		BuildingTests.Detail(arrow.transform.parent.GetComponent<BuildingArea>(), quest.newBuildID).instantBuild();
+		BuildingTests.SeeHint(LM.getText("com@missionFinish", LM.getText("com@baseMission")));
+		Assert.Equal(new[] { 1, 5 }, me.UserData.mission_info.base_complete_mission);
 		ulong food = me.BaseInfo.source1;
 		int items = me.ItemCount(SPEED_UP);
 
@@ -35,15 +46,15 @@ public class QuestTests
 		BaseQuestView main = Game.View<BaseQuestView>("BaseQuestView(Clone)");
 		Game.Until(() => main.transform.Find("Mask/List/Panel_Top/Panel/Button").gameObject.activeSelf);
 		BaseQuestSubRender row = null;
-		Game.Until(() => (row = main.GetComponentsInChildren<BaseQuestSubRender>().FirstOrDefault(r => ((BaseQuestVO)r.data).nID == 2)) != null);
+		Game.Until(() => (row = main.GetComponentsInChildren<BaseQuestSubRender>().FirstOrDefault(r => ((BaseQuestVO)r.data).nID == 5)) != null);
 		row.OnGetBtnClick();
 		Game.Hint();
 		main.OnGetBtnClick();
 		Assert.Equal(AwardHint(new[] { Source(1, 500), Source(2, 500), Source(4, 500), Item(SPEED_UP, 2) }), Game.Hint());
 		Game.Until(() => main.transform.Find("Mask/List/Panel_Top/Panel/Image_Info").gameObject.activeSelf);
-		Assert.Equal(new[] { 2, 1 }, me.UserData.mission_info.base_got_mission);
+		Assert.Equal(new[] { 5, 1 }, me.UserData.mission_info.base_got_mission);
 		Assert.Empty(me.UserData.mission_info.base_complete_mission);
-		Assert.Equal(food + 1000, me.BaseInfo.source1);
+		Assert.Equal(food + 500, me.BaseInfo.source1);
 		Assert.Equal(items + 2, me.ItemCount(SPEED_UP));
 		Assert.Equal(items + 2, PackService.GetInstance.GetUserItemCountByID(SPEED_UP));
 	}
