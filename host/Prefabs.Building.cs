@@ -10,6 +10,8 @@ public static partial class Prefabs
 	{
 		Cells("ui/building/ChooseBuildingView", "mask/list", typeof(ChooseBuildingRender));
 		Cells("ui/building/ChooseBuildingView", "mask/list/fixedBuildings", typeof(ChooseBuildingRender));
+		// A row's frame shows only on the quest's target building (ChooseBuildingView.scrollToTargetRender).
+		EngineLoop.AddPrefab("cells/ChooseBuildingRender", prefab => prefab.transform.Find("frame").gameObject.SetActive(false));
 		Cells("ui/building/BuildingDetailView", "mask/content/requireList", typeof(BuildingRequireRender));
 		Cells("ui/building/BuildingDetailView", "mask/content/rewardList", typeof(BuildingRewardRender));
 		Cells("ui/building/information/CommonInfoView", "MoreInformation/Mask/List", typeof(CommonInfoRender));

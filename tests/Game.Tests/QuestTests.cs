@@ -166,7 +166,7 @@ public class QuestTests
 	}
 
 	// Job 62: the suggested main quest (build a building on plot 30) leads to its plot, which the
-	// arrow marks; tapping the plot opens the building list at that building.
+	// arrow marks; tapping the plot opens the building list at that building, the one row framed.
 	[Fact]
 	public void Job62_FollowTheSuggestedQuestToItsPlot()
 	{
@@ -191,6 +191,7 @@ public class QuestTests
 		ChooseBuildingRender row = null;
 		Game.Until(() => (row = choose.GetComponentsInChildren<ChooseBuildingRender>().FirstOrDefault(r => r.data is BuildingVO && ((BuildingVO)r.data).advancedVO.id == quest.newBuildID)) != null
 			&& row.transform.Find("frame").gameObject.activeSelf);
+		Assert.Equal(new[] { row }, choose.GetComponentsInChildren<ChooseBuildingRender>().Where(r => r.transform.Find("frame").gameObject.activeSelf));
 		UnityEngine.Object.Destroy(choose.gameObject);
 		Game.Frames(0.1);
 	}
