@@ -346,6 +346,7 @@ public class HeroTests
 				p.UserData.army_info.out_army.Clear();
 				p.AddTroops(SOLDIER, 200);
 				jailer.Player.BaseInfo.city_position.x = StartingCity.CITY_X + 10;
+				jailer.Player.BaseInfo.city_position.y = StartingCity.CITY_Y;
 				Game.Server.World.Imprison(jailer.Player, p);
 			});
 			GameObject.Find("TopMenuView").GetComponent<TopMenuView>().OnHeroBtnClick();

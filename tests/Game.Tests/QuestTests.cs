@@ -38,7 +38,8 @@ public class QuestTests
 		Game.Until(() => (arrow = GameObject.Find("BuildIndicator(Clone)")) != null, 10);
 		BuildingTests.Detail(arrow.transform.parent.GetComponent<BuildingArea>(), quest.newBuildID).instantBuild();
 		BuildingTests.SeeHint(LM.getText("com@missionFinish", LM.getText("com@baseMission")));
-		Assert.Equal(new[] { 1, 5 }, me.UserData.mission_info.base_complete_mission);
+		// Quests whose targets the city met already complete with them.
+		Assert.Equal(new[] { 1, 5 }, me.UserData.mission_info.base_complete_mission.Intersect(new[] { 1, 5 }));
 		ulong food = me.BaseInfo.source1;
 		int items = me.ItemCount(SPEED_UP);
 
@@ -53,7 +54,7 @@ public class QuestTests
 		Assert.Equal(AwardHint(new[] { Source(1, 500), Source(2, 500), Source(4, 500), Item(SPEED_UP, 2) }), Game.Hint());
 		Game.Until(() => main.transform.Find("Mask/List/Panel_Top/Panel/Image_Info").gameObject.activeSelf);
 		Assert.Equal(new[] { 5, 1 }, me.UserData.mission_info.base_got_mission);
-		Assert.Empty(me.UserData.mission_info.base_complete_mission);
+		Assert.Empty(me.UserData.mission_info.base_complete_mission.Intersect(new[] { 1, 5 }));
 		Assert.Equal(food + 500, me.BaseInfo.source1);
 		Assert.Equal(items + 2, me.ItemCount(SPEED_UP));
 		Assert.Equal(items + 2, PackService.GetInstance.GetUserItemCountByID(SPEED_UP));

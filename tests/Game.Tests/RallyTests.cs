@@ -508,6 +508,7 @@ public class RallyTests
 		{
 			Player enemy = Game.Server.World.FindPlayer(name) ?? Game.Server.World.CreatePlayer(name, string.Empty, 0);
 			enemy.BaseInfo.city_position.x = StartingCity.CITY_X + 5;
+			enemy.BaseInfo.city_position.y = StartingCity.CITY_Y;
 			return enemy;
 		}
 	}

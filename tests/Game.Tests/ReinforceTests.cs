@@ -32,6 +32,7 @@ public class ReinforceTests
 		{
 			member = world.FindPlayer("reinforce-member82") ?? world.CreatePlayer("reinforce-member82", "", 0);
 			member.BaseInfo.city_position.x = StartingCity.CITY_X + 5;
+			member.BaseInfo.city_position.y = StartingCity.CITY_Y;
 			union = world.FindAlliance(me.UnionId) ?? world.CreateAlliance(me, "Reinforce" + me.Uin, "F" + me.Uin % 100);
 			if (world.FindMember(union, member.Uin) == null)
 			{
