@@ -16,8 +16,6 @@ namespace GameServer
 		// A kingdom's tiles run 0..511 on each axis.
 		internal const int KINGDOM_SIZE = ZONE_SIZE * ZONES_PER_ROW;
 
-		private readonly Random _random = new Random();
-
 		partial void addItemAnswers()
 		{
 			_answers[CmdID.ReqBuyItem] = reqBuyItem;
@@ -282,14 +280,8 @@ namespace GameServer
 			Position to = r.target_position;
 			if (to == null)
 			{
-				to = new Position();
-				to.k = from.k;
-				do
-				{
-					to.x = _random.Next(KINGDOM_SIZE);
-					to.y = _random.Next(KINGDOM_SIZE);
-				}
-				while (cityAt(to) != null);
+				to = new Position { k = from.k, x = from.x, y = from.y };
+				_world.FreeTile(to);
 			}
 			else if (to.x < 0 || to.y < 0 || to.x >= KINGDOM_SIZE || to.y >= KINGDOM_SIZE || cityAt(to) != null)
 			{

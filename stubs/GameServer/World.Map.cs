@@ -81,6 +81,21 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>
+		/// Moves pos to a tile of its kingdom picked at random, as long as a city stands on it.
+		/// </summary>
+		public void FreeTile(Position pos)
+		{
+			lock (this)
+			{
+				while (CityAt(pos) != null)
+				{
+					pos.x = Random.Shared.Next(GameRequests.KINGDOM_SIZE);
+					pos.y = Random.Shared.Next(GameRequests.KINGDOM_SIZE);
+				}
+			}
+		}
+
 		public MapSouceNode SourceAt(Position pos)
 		{
 			lock (this)

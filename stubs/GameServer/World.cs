@@ -78,11 +78,7 @@ namespace GameServer
 				p.Uin = _nextUin++;
 				p.UserData = StartingCity.Create(p.Uin, loginName, deviceType, language ?? string.Empty, Now);
 				// A city standing on the starting tile sends the new one to a free tile, as a move does.
-				while (CityAt(p.BaseInfo.city_position) != null)
-				{
-					p.BaseInfo.city_position.x = Random.Shared.Next(GameRequests.KINGDOM_SIZE);
-					p.BaseInfo.city_position.y = Random.Shared.Next(GameRequests.KINGDOM_SIZE);
-				}
+				FreeTile(p.BaseInfo.city_position);
 				_players[loginName] = p;
 				_playersByUin[p.Uin] = p;
 				return p;
