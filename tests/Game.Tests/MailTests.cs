@@ -97,24 +97,14 @@ public class MailTests
 		Game.Until(() => battle.gameObject.activeSelf);
 		Game.Frames(0.1);
 		battle.onClickCity(new GameObject("p2"));
-		Game.Until(() => Application.loadedLevelName == "BattleScene", 30);
-		Assert.Equal(camp.x, MoveToTile.pos.x);
-		Assert.Equal(camp.y, MoveToTile.pos.y);
-		Game.Frames(0.5);
-		BottomMenuView.instance.onHome();
-		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+		OnTheMapAt(camp);
 
 		view = OpenMail();
 		view.GetTUI<SimpleTab>("Panel/Panel_Read/Panel_Tab").onBtnClick(1);
 		Game.Until(() => Titles(view).Count == 5);
 		Row(view, 0).onClickRender();
 		Game.View<MissileReportView>("MissileReportView(Clone)").goToPos(1);
-		Game.Until(() => Application.loadedLevelName == "BattleScene", 30);
-		Assert.Equal(home.x, MoveToTile.pos.x);
-		Assert.Equal(home.y, MoveToTile.pos.y);
-		Game.Frames(0.5);
-		BottomMenuView.instance.onHome();
-		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+		OnTheMapAt(home);
 		// The world map's ground tiles have no sprites yet (the world area's part): their
 		// exceptions are not this job's.
 		Game.Exceptions.RemoveAll(e => e.Contains("BattleObjectBg.refreshView"));
@@ -173,11 +163,7 @@ public class MailTests
 		Assert.Equal(new[] { LM.getText("com@ReplyTitle") + "hello", "on my way" }, sent.Info.param);
 		Assert.Equal(camp.x, sent.Info.bookmark_info.Single().position.x);
 		mail.GetTUI<SimpleVList>("Panel/Mask/List/Panel_Position").getRender(0).GetComponent<MailPositionRender>().OnPositionClick();
-		Game.Until(() => Application.loadedLevelName == "BattleScene", 30);
-		Assert.Equal(camp.y, MoveToTile.pos.y);
-		Game.Frames(0.5);
-		BottomMenuView.instance.onHome();
-		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+		OnTheMapAt(camp);
 		Game.Exceptions.RemoveAll(e => e.Contains("BattleObjectBg.refreshView"));
 	}
 
@@ -270,6 +256,17 @@ public class MailTests
 	static MailRender Row(MailView view, int i)
 	{
 		return Rows(view)[i];
+	}
+
+	// The world map opens on the place a go-to names; the player then goes home.
+	static void OnTheMapAt(Position at)
+	{
+		Game.Until(() => Application.loadedLevelName == "BattleScene", 30);
+		Assert.Equal(at.x, MoveToTile.pos.x);
+		Assert.Equal(at.y, MoveToTile.pos.y);
+		Game.Frames(0.5);
+		BottomMenuView.instance.onHome();
+		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
 	}
 
 	// Opens the common report of the row i and closes the report open before it.
