@@ -63,15 +63,28 @@ public static class Game
 		EngineLoop.Frame();
 	}
 
-	// Runs frames until done holds, failing after seconds.
+	// Runs frames until done holds, failing after seconds. Once the server runs, done is read under
+	// the lock its handlers and timers hold, so it never sees a step of the server's half made.
 	public static void Until(Func<bool> done, double seconds = 15)
 	{
 		Stopwatch clock = Stopwatch.StartNew();
-		while (!done())
+		while (!Holds(done))
 		{
 			Assert.True(clock.Elapsed.TotalSeconds < seconds, "timed out; exceptions:\n" + string.Join("\n", Exceptions));
 			EngineLoop.Frame();
 			Thread.Sleep(2);
+		}
+	}
+
+	static bool Holds(Func<bool> done)
+	{
+		if (Server == null)
+		{
+			return done();
+		}
+		lock (Server.World)
+		{
+			return done();
 		}
 	}
 
