@@ -239,6 +239,7 @@ public class ResearchTests
 		Assert.Equal(1, count(me.UserData.defence_info.destory_list, TRAP + 1));
 		Game.Until(() => !view.transform.Find("LayOut/MaskBG").gameObject.activeSelf, 20);
 		Assert.Equal(3, count(me.UserData.defence_info.defence_list, TRAP + 1));
+		Game.Until(() => count(LoginService.Instance.loginInfo.home_user_data.defence_info.defence_list, TRAP + 1) == 3);
 
 		int gems = me.BaseInfo.cash;
 		view.OnRepairALLBtnClick();
