@@ -192,7 +192,7 @@ namespace GameServer
 
 		/// <summary>
 		/// Posts the player's request for help with a timer (type and id as the client names it) on
-		/// the alliance's help list; every member hears of it.
+		/// the alliance's help list, standing until that timer's end; every member hears of it.
 		/// </summary>
 		private CsInfo unionNeedSpeed(FrameConnection c, CsInfo req)
 		{
@@ -204,6 +204,8 @@ namespace GameServer
 				return reply(CmdID.RspUnionSpeedListChange, ResultCode.INVALID_REQUEST);
 			}
 			UnionHelpInfo help = _world.AddHelp(u, p, r.type, r.id, HELP_MAX);
+			ProgressInfo timer = helpedTimer(p, help);
+			help.end_time = timer == null ? 0 : timer.begin + timer.totaltime;
 			noticeMembers(u, () => helpChange(help, HELP_SET));
 			return null;
 		}

@@ -129,13 +129,24 @@ public static class Game
 		view.GetTInputField(path).text = text;
 	}
 
-	// The text of the oldest game hint not yet read; it is then taken away.
+	// The text of the oldest game hint not yet read; it is then taken away. The main quests' hint,
+	// which shows a second after any timer that completes one ends, is taken away unread.
 	public static string Hint()
 	{
-		GameObject hint = null;
-		Until(() => (hint = GameObject.Find("GameHint(Clone)")) != null);
-		string text = hint.transform.Find("Panel/Text").GetComponent<Text>().text;
-		UnityEngine.Object.Destroy(hint);
+		string quest = LM.getText("com@missionFinish", LM.getText("com@baseMission"));
+		string text = null;
+		Until(() =>
+		{
+			GameObject hint = GameObject.Find("GameHint(Clone)");
+			if (hint == null)
+			{
+				return false;
+			}
+			text = hint.transform.Find("Panel/Text").GetComponent<Text>().text;
+			hint.name = "read";
+			UnityEngine.Object.Destroy(hint);
+			return text != quest;
+		});
 		EngineLoop.Frame();
 		return text;
 	}
