@@ -79,7 +79,11 @@ namespace GameServer
 				{
 					return;
 				}
-				ThreadPool.QueueUserWorkItem(_ => serve(client));
+				// A thread of its own, as serve blocks reading the request: on the pool, a burst of
+				// requests would wait for the threads their own downloads need.
+				Thread t = new Thread(() => serve(client));
+				t.IsBackground = true;
+				t.Start();
 			}
 		}
 
