@@ -283,7 +283,7 @@ namespace GameServer
 				to = new Position { k = from.k, x = from.x, y = from.y };
 				_world.FreeTile(to);
 			}
-			else if (to.x < 0 || to.y < 0 || to.x >= KINGDOM_SIZE || to.y >= KINGDOM_SIZE || cityAt(to) != null)
+			else if (to.x < 0 || to.y < 0 || to.x >= KINGDOM_SIZE || to.y >= KINGDOM_SIZE || _world.CityAt(to) != null)
 			{
 				return reply(CmdID.RspMove, ResultCode.INVALID_REQUEST);
 			}
@@ -324,19 +324,6 @@ namespace GameServer
 			Cost cost = new Cost();
 			cost.cash = goods == null ? 0 : int.Parse(goods["goods_price"]);
 			return goods != null && p.Pay(cost);
-		}
-
-		private Player cityAt(Position pos)
-		{
-			foreach (Player other in _world.Players.Values)
-			{
-				Position at = other.BaseInfo.city_position;
-				if (at.k == pos.k && at.x == pos.x && at.y == pos.y)
-				{
-					return other;
-				}
-			}
-			return null;
 		}
 
 		/// <summary>
