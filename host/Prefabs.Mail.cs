@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The chat and mail prefabs' lists (chat lines, the translation languages, the mailbox); the
-/// translation-language chooser, a mail or report and the mail writer go back to the view they were
-/// opened from.
+/// The chat and mail prefabs' lists (chat lines, the translation languages, the mailbox, a report's
+/// resources); the translation-language chooser, a mail or report and the mail writer go back to the
+/// view they were opened from.
 /// </summary>
 public static partial class Prefabs
 {
@@ -19,5 +19,6 @@ public static partial class Prefabs
 		Cells("ui/mail/MailView", "Panel/Panel_Read/Panel/Mask/List", typeof(MailRender));
 		Cells("ui/mail/MailMessageView", "Panel/Mask/List/Panel_Position", typeof(MailPositionRender));
 		Cells("ui/mail/MailPositionSelectView", "Mask/List", typeof(MailPositionSelectRender));
+		Cells("ui/mail/CommonReportView", "mask/list/resourcePanel", typeof(ResourcePanelRender));
 	}
 }

@@ -14,12 +14,15 @@ public static partial class Prefabs
 			prefab.transform.Find("mask/list").GetComponent<SimpleVListForSCBattle>().massRenderPrefab = Resources.Load<GameObject>("cells/SCMassRender");
 		});
 		// The gathering times, one toggle each in MassSession.massTime's order (5 min, 15 min, 30 min,
-		// 1 h, 8 h); the first is on.
+		// 1 h, 8 h), joined by the view's toggle group into one choice; the first is on.
 		EngineLoop.AddPrefab("ui/mass/ChooseMassTimeView", prefab =>
 		{
+			ToggleGroup group = prefab.GetComponent<ToggleGroup>();
 			for (int i = 1; i <= 5; i++)
 			{
-				prefab.transform.Find("Toggle" + i).GetComponent<Toggle>().isOn = i == 1;
+				Toggle toggle = prefab.transform.Find("Toggle" + i).GetComponent<Toggle>();
+				toggle.group = group;
+				toggle.isOn = i == 1;
 			}
 		});
 		Cells("ui/mass/MassListView", "mask/list", typeof(MassListRender));

@@ -76,7 +76,7 @@ public class HeroTreeListViewForOther : MonoBehaviour {
         //这个上阵英雄没有该技能,则用存1级的技能信息
         else
         {
-            var currentSkill = HeroSkillTreeConfProxy.instance.getTecAdvacedVOListByType(type).Find(p => { return p.level <= 1; });
+            var currentSkill = HeroSkillTreeConfProxy.instance.getTecAdvacedVOListByType(type).Find(p => { return p.level <= 1; }).Clone();
             currentSkill.level = 0;
             return currentSkill;
         }

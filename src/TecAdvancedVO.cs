@@ -116,4 +116,12 @@ public class TecAdvancedVO
 	public bool isTec;
 
 	public string longName;
+
+	/// <summary>
+	/// A copy of this row, to be changed without changing the table's own.
+	/// </summary>
+	public TecAdvancedVO Clone()
+	{
+		return (TecAdvancedVO)MemberwiseClone();
+	}
 }

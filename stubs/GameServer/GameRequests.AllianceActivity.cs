@@ -259,6 +259,25 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// Takes off the list of the player's alliance each help request whose timer has ended (run,
+		/// sped or helped to its end, or stopped); every member hears of it.
+		/// </summary>
+		private void helpsEnded(Player p)
+		{
+			DBUnionData u = allianceOf(p);
+			foreach (UnionHelpInfo help in u == null ? new UnionHelpInfo[0] : u.help_list.ToArray())
+			{
+				Player to = _world.FindPlayer(help.uin);
+				ProgressInfo timer = to == null ? null : helpedTimer(to, help);
+				if (timer == null || timeUp(timer))
+				{
+					u.help_list.Remove(help);
+					noticeMembers(u, () => helpChange(help, HELP_REMOVED));
+				}
+			}
+		}
+
+		/// <summary>
 		/// The timer a help request names, as the client asks: a research by its technology (type 2),
 		/// the troops' healing (5), the defences' repair (6), else a building's by its inst (1, 3, 4);
 		/// null if none runs.

@@ -364,6 +364,7 @@ namespace GameServer
 					rsp.ext_info1.rsp_monster_inside_attack.kill_award.Add(a);
 				}
 				rsp.ext_info1.rsp_monster_inside_attack.attack_award.AddRange(rsp.ext_info1.rsp_monster_inside_attack.kill_award);
+				citySources(p);
 			}
 			rsp.ext_info1.rsp_monster_inside_attack.inside_monster_info = monster;
 			return rsp;

@@ -220,6 +220,7 @@ namespace GameServer
 			lock (_world)
 			{
 				rsp = answer(c, req);
+				helpsEnded(_world.FindPlayer(c.Uin));
 				if (c.Uin != 0)
 				{
 					_online[c.Uin] = c;

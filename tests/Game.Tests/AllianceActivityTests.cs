@@ -162,6 +162,9 @@ public class AllianceActivityTests : System.IDisposable
 		AllianceTests.As(Member(mine).Uin, new CsInfo { cmd = CmdID.ReqUnionSpeed, req_union_speed = new CmdReqUnionSpeed { union_help_inst_list = { new CSUnionSpeedInfo { help_inst = help.inst } } } });
 		Assert.True(timer.speedtime > 0);
 		Game.Until(() => !ProgressService.instance.getProgressList().Exists(p => p.type == ProgressType.ReseacheProgress), 3);
+		// The research ended, its request leaves the list, and the next research may ask again.
+		Game.Until(() => !new TecVO(TecConfProxy.instance.getTecAdvancedVOByID(help.id)).haveSendHelp, 3);
+		Assert.DoesNotContain(help, mine.help_list);
 		Assert.Empty(Game.Exceptions);
 	}
 

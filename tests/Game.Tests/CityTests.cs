@@ -79,7 +79,7 @@ public class CityTests
 
 	// Job 19: the hero leads the city's soldiers (the troop view's own choice) against the monster
 	// on its plot, which falls; the plot is then clear, and the kill wins each resource the monster's
-	// row shows, told in a hint and then in the award list.
+	// row shows, told in a hint and then in the award list, and the top bar's amounts grow by it.
 	[Fact]
 	public void Job19_FightAMonsterInsideTheCity()
 	{
@@ -110,6 +110,7 @@ public class CityTests
 		Game.Until(() => !Game.Plot(MONSTER_PLOT).haveMonster, 10);
 		MonsterVO conf = MonsterProxy.instance.getMonsterVOByID(CityMonsterProxy.instance.getMonsterVOByPos(MONSTER_PLOT).monsterID);
 		Assert.Equal(stone + (ulong)conf.hp, Game.Me.BaseInfo.source1);
+		Game.Until(() => LoginService.Instance.getSourceNum(1) >= stone + (ulong)conf.hp);
 		string won = string.Join(" | ", Enumerable.Range(1, 4).Select(i => new AwardVO(new AwardInfo { type = AwardType.AWARD_SOURCE, id = i, param = conf.hp }).awardDesc));
 		Game.Until(() => Game.Hint() == LM.getText("com@youGetAwardByMF", won));
 		ShowMonsterAwardListView awards = Game.View<ShowMonsterAwardListView>("ShowMonsterAwardListView(Clone)");

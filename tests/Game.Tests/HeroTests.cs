@@ -313,7 +313,10 @@ public class HeroTests
 		HeroSkillTreeViewForOther skills = Game.View<HeroSkillTreeViewForOther>("HeroSkillTreeViewForOther(Clone)");
 		Game.Frames(0.1);
 		Assert.Equal(4, skills.GetComponentsInChildren<HeroTreeRender>().Length);
-		Assert.Equal("0/3", skills.GetComponentsInChildren<HeroTreeRender>()[0].GetTText("lvTxt").text);
+		HeroTreeRender node = skills.GetComponentsInChildren<HeroTreeRender>()[0];
+		Assert.Equal("0/3", node.GetTText("lvTxt").text);
+		// The player's own tree reads the same table row, which keeps its level.
+		Assert.Equal(1, HeroSkillTreeConfProxy.instance.getTecAdvacedVOListByType(node.type).Find(p => p.level <= 1).level);
 		lock (Game.Server.World)
 		{
 			me.BaseInfo.level = KILL_LEVEL;

@@ -75,14 +75,15 @@ public class MailTests
 		Game.Until(() => Titles(view).Count == 5);
 		CommonReportView spy = Report(view, 4);
 		Game.Until(() => spy.GetTText("mask/list/imgContentPanel/titlePanel/Text").text == LM.getText("com@spyonSuccess"));
-		Assert.Equal(new[] { "1", "1200" }, (string[])spy.GetTUI<SimpleVList>("mask/list/resourcePanel").dataProvider[0]);
+		Game.Until(() => Amount(spy) == "1200");
 		Assert.Equal("Gathered at 1:120:80...", Row(view, 3).GetTText("Text_Desc").text);
 		CommonReportView gather = Report(view, 3);
 		Game.Until(() => gather.GetTText("mask/list/imgContentPanel/titlePanel/Text").text == "Gathered at 1:120:80.");
-		Assert.Equal(new[] { "1", "1000" }, (string[])gather.GetTUI<SimpleVList>("mask/list/resourcePanel").dataProvider[0]);
+		Game.Until(() => Amount(gather) == "1000");
 		Assert.Equal("Monster slain: Bandi...", Titles(view)[2]);
 		CommonReportView monster = Report(view, 2);
 		Game.Until(() => monster.GetTText("titlePanel/Text_2").text == "Monster slain: Bandit Camp");
+		Assert.Equal("Your troops slew Bandit Camp.", monster.GetTText("mask/list/imgContentPanel/txtPanel/Text").text);
 		monster.onBack();
 		Row(view, 0).onClickRender();
 		MissileReportView strike = Game.View<MissileReportView>("MissileReportView(Clone)");
@@ -267,6 +268,13 @@ public class MailTests
 		Game.Frames(0.5);
 		BottomMenuView.instance.onHome();
 		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt(), 30);
+	}
+
+	// The amount a report's first resource row shows; null before its cell is made.
+	static string Amount(CommonReportView report)
+	{
+		ResourcePanelRender[] rows = report.GetTUI<SimpleVList>("mask/list/resourcePanel").GetComponentsInChildren<ResourcePanelRender>();
+		return rows.Length == 0 ? null : rows[0].GetTText("valueTxt").text;
 	}
 
 	// Opens the common report of the row i and closes the report open before it.

@@ -476,7 +476,6 @@ public class RallyTests
 		OpenCity(enemy).mass();
 		ChooseMassTimeView choose = Game.View<ChooseMassTimeView>("ChooseMassTimeView(Clone)");
 		Toggle[] times = choose.GetComponentsInChildren<Toggle>();
-		times[0].isOn = false;
 		times[time - 1].isOn = true;
 		choose.onConfirm();
 		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
