@@ -8,6 +8,13 @@ namespace GameServer
 	public partial class World
 	{
 		/// <summary>
+		/// What a resource tile the world places beside a new city holds, and the conf_commonmonster_c
+		/// row (its first) of the monster placed there.
+		/// </summary>
+		const int TILE_AMOUNT = 50000;
+		const int FIRST_MONSTER = 1;
+
+		/// <summary>
 		/// The resource tiles, camps and monsters standing on the map.
 		/// </summary>
 		public readonly List<MapSouceNode> Sources = new List<MapSouceNode>();
@@ -92,6 +99,43 @@ namespace GameServer
 				{
 					pos.x = Random.Shared.Next(GameRequests.KINGDOM_SIZE);
 					pos.y = Random.Shared.Next(GameRequests.KINGDOM_SIZE);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Beside a new city at pos: a level-1 resource tile of each kind conf_commonres_c lists and a
+		/// monster of conf_commonmonster_c's first row, each on a free tile.
+		/// </summary>
+		void PlaceAround(Position pos)
+		{
+			foreach (BattleSourceVO kind in BattleSourceConfProxy.instance.dic.Values)
+			{
+				PlaceSource(NearFreeTile(pos), kind.type, 1, TILE_AMOUNT);
+			}
+			MonsterVO monster = MonsterProxy.instance.getMonsterVOByID(FIRST_MONSTER);
+			PlaceMonster(NearFreeTile(pos), monster.id, monster.name, monster.hp);
+		}
+
+		/// <summary>
+		/// The first tile of pos's kingdom with no city, resource tile, camp or monster on it, walking
+		/// out ring by ring from three steps around pos.
+		/// </summary>
+		Position NearFreeTile(Position pos)
+		{
+			for (int d = 3; ; d++)
+			{
+				for (int dx = -d; dx <= d; dx++)
+				{
+					for (int dy = -d; dy <= d; dy++)
+					{
+						Position at = new Position { k = pos.k, x = pos.x + dx, y = pos.y + dy };
+						if (Math.Max(Math.Abs(dx), Math.Abs(dy)) == d && at.x >= 0 && at.y >= 0 && at.x < GameRequests.KINGDOM_SIZE
+							&& at.y < GameRequests.KINGDOM_SIZE && CityAt(at) == null && SourceAt(at) == null && CampAt(at) == null && MonsterAt(at) == null)
+						{
+							return at;
+						}
+					}
 				}
 			}
 		}

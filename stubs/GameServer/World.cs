@@ -60,8 +60,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Makes a player with the starting city (StartingCity) under a new uin, on a free tile; null if
-		/// the name is taken.
+		/// Makes a player with the starting city (StartingCity) under a new uin, on a free tile with
+		/// resource tiles and a monster beside it (PlaceAround); null if the name is taken.
 		/// </summary>
 		public Player CreatePlayer(string loginName, string password, int type, int deviceType = 0, string language = "")
 		{
@@ -79,6 +79,7 @@ namespace GameServer
 				p.UserData = StartingCity.Create(p.Uin, loginName, deviceType, language ?? string.Empty, Now);
 				// A city standing on the starting tile sends the new one to a free tile, as a move does.
 				FreeTile(p.BaseInfo.city_position);
+				PlaceAround(p.BaseInfo.city_position);
 				_players[loginName] = p;
 				_playersByUin[p.Uin] = p;
 				return p;

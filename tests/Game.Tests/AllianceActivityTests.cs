@@ -132,6 +132,21 @@ public class AllianceActivityTests : System.IDisposable
 			Game.Hint();
 		}
 		Game.Server.Grant(me.Uin, new Cost { source1 = 5000, source2 = 5000, source3 = 5000, source4 = 5000 });
+		// A level-2 stronghold's upgrade, longer than the free speed-up, runs beside the research.
+		BuildingArea stronghold = Game.Plot(25);
+		BuildingBaseInfo keep = BuildingTests.ServerBuilding(stronghold);
+		int keepType = keep.type, keepLevel = keep.level;
+		lock (Game.Server.World)
+		{
+			keep.type = 101;
+			keep.level = 2;
+		}
+		BuildingService.instance.reqGetBuilding(stronghold.placeID);
+		Game.Until(() => stronghold.building.data.baseInfo.type == 101);
+		Game.Hint();
+		Game.Server.Grant(me.Uin, new Cost { source1 = 2000, source2 = 2000, source3 = 500, source4 = 200 });
+		BuildingService.instance.reqUpdateBuilding(keep.inst, false);
+		Game.Until(() => stronghold.building.data.baseInfo.status == (int)BuildingStatus.update);
 		// A short research, unless one is on, started as the academy's research button starts it.
 		if (!ProgressService.instance.getProgressList().Exists(p => p.type == ProgressType.ReseacheProgress))
 		{
@@ -157,6 +172,12 @@ public class AllianceActivityTests : System.IDisposable
 		UnionHelpInfo help = mine.help_list.Find(h => h.uin == me.Uin && h.type == 2);
 		Assert.Equal(research.param, help.id.ToString());
 		Assert.True(new TecVO(TecConfProxy.instance.getTecAdvancedVOByID(help.id)).haveSendHelp);
+		// While the research's request stands, the stronghold's speed-up asks for its own help.
+		BuildingTests.Close(academy.GetComponentInChildren<BuildingHeadView>());
+		BuildingHeadView head = BuildingTests.Head(stronghold);
+		head.onUpgradeBuild();
+		Assert.Equal(LM.getText("com@sentHelpRequire"), Game.Hint());
+		Assert.Contains(mine.help_list, h => h.uin == me.Uin && h.type == 3 && h.id == keep.inst);
 		// A member's help takes time off the research, which so ends at once.
 		ProgressInfo timer = me.FindTimer(research.progress_inst);
 		AllianceTests.As(Member(mine).Uin, new CsInfo { cmd = CmdID.ReqUnionSpeed, req_union_speed = new CmdReqUnionSpeed { union_help_inst_list = { new CSUnionSpeedInfo { help_inst = help.inst } } } });
@@ -165,6 +186,18 @@ public class AllianceActivityTests : System.IDisposable
 		// The research ended, its request leaves the list, and the next research may ask again.
 		Game.Until(() => !new TecVO(TecConfProxy.instance.getTecAdvancedVOByID(help.id)).haveSendHelp, 3);
 		Assert.DoesNotContain(help, mine.help_list);
+		// The stronghold's upgrade is stopped and the stronghold goes back to what it was.
+		head.onCancelBuild();
+		Assert.Equal(LM.getText("com@sureToCancel"), Game.Ok());
+		Game.Until(() => stronghold.building.data.baseInfo.status == 0);
+		BuildingTests.Close(head);
+		lock (Game.Server.World)
+		{
+			keep.type = keepType;
+			keep.level = keepLevel;
+		}
+		BuildingService.instance.reqGetBuilding(stronghold.placeID);
+		Game.Until(() => stronghold.building.data.baseInfo.type == keepType);
 		Assert.Empty(Game.Exceptions);
 	}
 

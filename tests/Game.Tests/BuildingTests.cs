@@ -398,7 +398,7 @@ public class BuildingTests
 	}
 
 	// What the server's world holds on the plot.
-	static BuildingBaseInfo ServerBuilding(BuildingArea plot)
+	internal static BuildingBaseInfo ServerBuilding(BuildingArea plot)
 	{
 		lock (Game.Server.World)
 		{
@@ -447,7 +447,7 @@ public class BuildingTests
 	}
 
 	// Taps the building on the plot and returns the header of the view it opens.
-	static BuildingHeadView Head(BuildingArea plot)
+	internal static BuildingHeadView Head(BuildingArea plot)
 	{
 		Game.Frames(0.1);
 		plot.building.onClick();
@@ -457,7 +457,7 @@ public class BuildingTests
 		return head;
 	}
 
-	static void Close(BuildingHeadView head)
+	internal static void Close(BuildingHeadView head)
 	{
 		if (head != null)
 		{

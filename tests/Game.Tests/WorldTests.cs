@@ -166,14 +166,15 @@ public class WorldTests : IDisposable
 		return target;
 	}
 
-	// A free wood tile (conf_commonres_c type 1) is gathered: the army camps on it, comes home with
-	// its load after a while, and the gathering report is filed.
+	// The wood tile (conf_commonres_c type 1) the world placed beside my new city is gathered: the
+	// army camps on it, comes home with its load after a while, and the gathering report is filed.
 	[Fact]
 	public void Job94_GatherResourcesFromATile()
 	{
-		Position at = new Position { k = KINGDOM, x = 102, y = 102 };
 		WithTroops();
-		MapSouceNode tile = Game.Server.World.PlaceSource(at, 1, 1, 50000);
+		MapSouceNode tile = Game.Server.World.Sources.Find(t => t.type == 1 && Beside(t.position));
+		Position at = tile.position;
+		int left = tile.leftnum;
 		Player me = Game.Me;
 		ulong wood = me.BaseInfo.source1;
 		BattleSourceView view = OpenTile(at);
@@ -187,7 +188,7 @@ public class WorldTests : IDisposable
 		Game.Until(() => me.UserData.army_info.out_army.Count == 1 && tile.id == 0, 10);
 		Game.Until(() => me.UserData.army_info.out_army.Count == 0, 10);
 		Assert.True(me.BaseInfo.source1 > wood);
-		Assert.Equal(50000 - (int)(me.BaseInfo.source1 - wood), tile.leftnum);
+		Assert.Equal(left - (int)(me.BaseInfo.source1 - wood), tile.leftnum);
 		Assert.Equal(1, Reports(me));
 		Game.Until(() => LoginService.Instance.loginInfo.home_user_data.army_info.out_army.Count == 0);
 		Game.Until(() => LoginService.Instance.getSourceNum(1) >= me.BaseInfo.source1);
@@ -355,8 +356,9 @@ public class WorldTests : IDisposable
 		return target;
 	}
 
-	// A monster (conf_commonmonster_c row 1) is hunted with the hero: the march leaves with it, the
-	// monster is gone from the map when it is slain, and the report is filed.
+	// The monster (conf_commonmonster_c row 1) the world placed beside my new city is hunted with the
+	// hero: the march leaves with it, the monster is gone from the map when it is slain, and the
+	// report is filed.
 	[Fact]
 	public void Job96_HuntAMonster()
 	{
@@ -369,8 +371,7 @@ public class WorldTests : IDisposable
 			p.SetHeroStatus(Player.HERO_FREE, null);
 		});
 		Player me = Game.Me;
-		Position at = new Position { k = KINGDOM, x = 104, y = 98 };
-		Game.Server.World.PlaceMonster(at, 1, "monster_name_1", 500);
+		Position at = Game.Server.World.Monsters.Find(m => m.res_id == 1 && Beside(m.position)).position;
 		ToBattleMap();
 		BattleObjectMonster monster = null;
 		Game.Until(() => (monster = Array.Find(GameObject.FindGameObjectWithTag("GlobalWorld").GetComponentsInChildren<BattleObjectMonster>(),
@@ -649,6 +650,13 @@ public class WorldTests : IDisposable
 		{
 			return p.UserData.army_info.army.ConvertAll(a => a.soldier_num).Sum();
 		}
+	}
+
+	// Whether pos is a few steps from my city's starting place, where the world put what it placed
+	// beside my new city.
+	static bool Beside(Position pos)
+	{
+		return pos.k == KINGDOM && Math.Abs(pos.x - HOME_X) <= 3 && Math.Abs(pos.y - HOME_Y) <= 3;
 	}
 
 	// The reports in p's report box.
