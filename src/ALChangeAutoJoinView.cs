@@ -77,6 +77,7 @@ public class ALChangeAutoJoinView : MonoBehaviour
         if (slider.value == initValue) return;
 
         ALManageService.instance.reqChangeOpenUnion();
+        initValue = slider.value;
         DebugUtil.Log("ValueChange");
     }
 
