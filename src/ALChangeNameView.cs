@@ -107,6 +107,7 @@ public class ALChangeNameView : MonoBehaviour
         if (inputField_2.text.Length < 4 || !CheckNameValidUtil.isValid(inputField_2.text))
         {
             okButton.interactable = false;
+            nameChangeFlag = false;
             transform.Find("mask/totalList/panel_2/content_2/Panel_1/InputField/trueImg").gameObject.SetActive(false);
             transform.Find("mask/totalList/panel_2/content_2/Panel_1/InputField/falseImg").gameObject.SetActive(true);
         }
@@ -141,6 +142,7 @@ public class ALChangeNameView : MonoBehaviour
         if (inputField_3.text.Length != 3 || !CheckNameValidUtil.isValid(inputField_3.text))
         {
             okButton.interactable = false;
+            nickChangeFlag = false;
             transform.Find("mask/totalList/panel_3/content_3/Panel_1/InputField/trueImg").gameObject.SetActive(false);
             transform.Find("mask/totalList/panel_3/content_3/Panel_1/InputField/falseImg").gameObject.SetActive(true);
         }
