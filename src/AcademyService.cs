@@ -204,7 +204,7 @@ class AcademyService: TEventDispatcher
 				// ON_NEW_TEC fires only for an id the client did not have yet.
 				if(info.rsp_reseach_info.reseach_info.id_list.Count > 0) {
 					int newID = info.rsp_reseach_info.reseach_info.id_list[info.rsp_reseach_info.reseach_info.id_list.Count - 1].id;
-					if(LoginService.Instance.loginInfo.home_user_data.building_info.reseach_info.id_list.Find(p => p.id == newID) == null) {
+					if(finishedTecs.Find(p => p.id == newID) == null) {
 						dispatchEvent(ON_NEW_TEC, newID);
 					}
 				}
@@ -238,6 +238,9 @@ class AcademyService: TEventDispatcher
 	/// </summary>
 	public void updateFinishedTec(int id) {
 		int type = TecConfProxy.instance.getTecAdvancedVOByID (id).type;
+		if (LoginService.Instance.loginInfo.home_user_data.building_info.reseach_info == null) {
+			LoginService.Instance.loginInfo.home_user_data.building_info.reseach_info = new ReseachInfo ();
+		}
 		List<ReaeachClassInfo> list = LoginService.Instance.loginInfo.home_user_data.building_info.reseach_info.id_list;
 		int index = list.FindIndex (p => p.class_type == type);
 		if (index >= 0) {
