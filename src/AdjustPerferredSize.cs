@@ -26,6 +26,7 @@ public class AdjustPerferredSize : MonoBehaviour
 	public GameObject Target = null;
 
 	Coroutine m_pCoroutine = null;
+	AdjustPerferredSize m_pSizeSource = null;
 	void OnEnable()
 	{
 		// RunOnce follows a Target that has this component through its change event, or else
@@ -36,6 +37,7 @@ public class AdjustPerferredSize : MonoBehaviour
 			if(iScripts != null)
 			{
 				iScripts.OnSizeChangeEvent += OnTargetSizeChangeEvent;
+				m_pSizeSource = iScripts;
 			}else
 			{
 				DelayCall.call((object pParam)=>{
@@ -55,6 +57,15 @@ public class AdjustPerferredSize : MonoBehaviour
 	void OnTargetSizeChangeEvent()
 	{
 		OnAdjustSize();
+	}
+
+	void OnDisable()
+	{
+		if(m_pSizeSource != null)
+		{
+			m_pSizeSource.OnSizeChangeEvent -= OnTargetSizeChangeEvent;
+			m_pSizeSource = null;
+		}
 	}
 
 	void OnDestroy()
