@@ -136,6 +136,7 @@ public class AdvertPanel : MonoBehaviour
         {
             // Starts at 1 because item 0 is already showing.
             m_nIndex = 1;
+            StopAllCoroutines();
             StartCoroutine(BeginMove());
         }
     }

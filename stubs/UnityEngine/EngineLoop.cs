@@ -220,7 +220,7 @@ namespace UnityEngine {
 			}
 		}
 
-		static void StopCoroutines(MonoBehaviour owner) {
+		internal static void StopCoroutines(MonoBehaviour owner) {
 			foreach (Coroutine coroutine in s_Coroutines) {
 				if (coroutine.m_Owner == owner) {
 					coroutine.Stop();

@@ -41,6 +41,10 @@ namespace UnityEngine {
 			EngineLoop.StopCoroutine(this, routine);
 		}
 
+		public void StopAllCoroutines() {
+			EngineLoop.StopCoroutines(this);
+		}
+
 		public void Invoke(string methodName, float time) {
 			EngineLoop.AddInvoke(this, methodName, time, -1f);
 		}
