@@ -35,6 +35,7 @@ public class AllianceBanView : MonoBehaviour {
 	void onTabChange(int dex)
 	{
 		transform.Find("mask/list").GetComponent<SimpleVList>().dataProvider = new List<object>();
+		_idArr = new List<int>();
 		_pageView.currentPage = 0;
 	}
 
@@ -123,8 +124,8 @@ public class AllianceBanView : MonoBehaviour {
 			transform.Find("mask/list").GetComponent<SimpleVList>().dataProvider = new List<object>();
 			return;
 		}
-		// Integer division happens before CeilToInt, so 25 ids give maxPage 2, not 3.
-		_pageView.maxPage =(Mathf.CeilToInt((_idArr.Count / numPerPage)));
+		// The count is divided as a float before CeilToInt, so 25 ids give maxPage 3.
+		_pageView.maxPage =(Mathf.CeilToInt(((float)_idArr.Count / numPerPage)));
 		// The page shown comes from where the first returned entry sits in _idArr.
 		int index = _idArr.IndexOf(userOrAllianceFirstID);
 		int page = index / numPerPage;
@@ -220,7 +221,7 @@ public class AllianceBanView : MonoBehaviour {
 	void onGetAllianceInfo(TEvent e)
 	{
 		List<UnionSimpleInfo> arr = e.data as List<UnionSimpleInfo>;
-		if(_firstAllianceID != arr[0].union_id)
+		if(arr.Count > 0 && _firstAllianceID != arr[0].union_id)
 		{
 			return;
 		}
