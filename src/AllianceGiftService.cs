@@ -32,6 +32,8 @@ public class AllianceGiftService : TInstanceWithEventDispatcher<AllianceGiftServ
     private int m_nGiftNum;
     //未打开数量
     private int m_nUnOPenGiftNum;
+    //计入未打开数量的礼物
+    private HashSet<int> m_pUnOpenGiftSet = new HashSet<int>();
 
     protected override void OnInitialize()
     {
@@ -59,6 +61,7 @@ public class AllianceGiftService : TInstanceWithEventDispatcher<AllianceGiftServ
             m_pGiftDictionary.Clear();
             m_nGiftNum = 0;
             m_nUnOPenGiftNum = 0;
+            m_pUnOpenGiftSet.Clear();
             int nCleanTime = LoginService.Instance.loginInfo.home_user_data.union_user_info.gift_clear_time;
             LoginService.Instance.loginInfo.union_data.union_gift_list.ForEach((DBUnionGift pDBUnionGift) =>
             {
@@ -71,6 +74,7 @@ public class AllianceGiftService : TInstanceWithEventDispatcher<AllianceGiftServ
                     if (LoginService.Instance.loginInfo.home_user_data.union_user_info.union_gift.IndexOf(pDBUnionGift.inst_id) == -1 && !IsGiftInvalidate(pDBUnionGift))
                     {
                         m_nUnOPenGiftNum++;
+                        m_pUnOpenGiftSet.Add(pDBUnionGift.inst_id);
                     }
 
                     m_pGiftDictionary[pDBUnionGift.inst_id] = pDBUnionGift;
@@ -137,6 +141,7 @@ public class AllianceGiftService : TInstanceWithEventDispatcher<AllianceGiftServ
                 DBUnionGift pDBUnionGift = pCsInfo.ext_info.rsp_notice_add_union_gift.union_gift;
                 LoginService.Instance.loginInfo.union_data.union_gift_list.Add(pDBUnionGift);
                 m_nUnOPenGiftNum++;
+                m_pUnOpenGiftSet.Add(pDBUnionGift.inst_id);
 
                 Sprite pIcon;
                 //提示添加联盟礼包
@@ -221,7 +226,7 @@ public class AllianceGiftService : TInstanceWithEventDispatcher<AllianceGiftServ
             //清空联盟礼包回包
             if (pCsInfo.result == 0)
             {
-                // An unopened entry lowers both counters, an opened one only the total. Ids not
+                // An unopened entry that was counted lowers both counters, any other only the total. Ids not
                 // held locally are skipped so the counts never go down twice.
                 foreach (int nInstID in pCsInfo.ext_info.rsp_clear_union_gift_history.inst_id_list)
                 {
@@ -229,7 +234,10 @@ public class AllianceGiftService : TInstanceWithEventDispatcher<AllianceGiftServ
                     {
                         if (m_pGiftDictionary[nInstID] is DBUnionGift)
                         {
-                            m_nUnOPenGiftNum--;
+                            if (m_pUnOpenGiftSet.Remove(nInstID))
+                            {
+                                m_nUnOPenGiftNum--;
+                            }
                             m_nGiftNum--;
                         }
                         else if (m_pGiftDictionary[nInstID] is DBUnionUserGift)
