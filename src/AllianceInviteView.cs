@@ -98,7 +98,7 @@ public class AllianceInviteView : MonoBehaviour {
         _allianceArr = e.data as List<UnionSimpleInfo>;
         // Replies whose first alliance is not the last requested id are ignored, so a late answer
         // cannot overwrite the tab now shown.
-        if (_allianceArr[0].union_id != _firstID)
+        if (_allianceArr.Count > 0 && _allianceArr[0].union_id != _firstID)
         {
             return;
         }
