@@ -320,9 +320,9 @@ public class AllianceMainView : MonoBehaviour {
 
     public void inputFieldEditEnd()
     {
-        // A request is sent only when the text differs from the current notice. Editing is locked
-        // until changeNotice unlocks it.
-        if (inputField.text != LoginService.Instance.loginInfo.union_data.notice)
+        // A request is sent only when the text is not empty and differs from the current notice.
+        // Editing is locked until changeNotice unlocks it.
+        if (!string.IsNullOrEmpty(inputField.text) && inputField.text != LoginService.Instance.loginInfo.union_data.notice)
         {
             inputField.interactable = false;
             AllianceCreateAndJoinService.instance.reqChangeAllianceNotice(inputField.text);
