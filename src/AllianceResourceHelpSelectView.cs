@@ -293,9 +293,11 @@ public class AllianceResourceHelpSelectView : MonoBehaviour
 
     public void OnResourceInputEnd(int nID)
     {
-        // int.Parse throws on empty or non-numeric text. Values are also cut down to int range
+        // Empty or non-numeric text counts as 0. Values are also cut down to int range
         // here.
-        int nValue = (int.Parse(m_pResourceInputFieldList[nID].text));
+        int nValue;
+        if (!int.TryParse(m_pResourceInputFieldList[nID].text, out nValue))
+            nValue = 0;
 
         int nMaxValue = (int)Mathf.Min(m_lMaxScaleWithRate, UserResourceUtil.GetResourceValue(nID + 1));
 
