@@ -127,5 +127,7 @@ public class AllianceShopHistoryView : MonoBehaviour
         {
             m_pSimpleTab.onTabChangeEvent -= OnTabChange;
         }
+        AllianceShopService.GetInstance.RemoveEventListener("ON_GET_SHOP_HISTORY_SUCCESS", this.OnGetShopHistorySuccess);
+        AllianceShopService.GetInstance.RemoveEventListener("ON_GET_SHOP_HISTORY_FAIL", this.OnGetShopHistoryFail);
     }
 }
