@@ -12,6 +12,7 @@ public class ApplePushNotificationManager : APushNotificationManager
     {
         base.OnInitialize();
         // Requests permission from the user. The token arrives later through OnTokenReceived.
+        ISN_Singleton<IOSNotificationController>.instance.addEventListener("device_token_received", OnTokenReceived);
         ISN_Singleton<IOSNotificationController>.instance.RequestNotificationPermissions();
     }
 
