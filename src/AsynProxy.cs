@@ -3,7 +3,7 @@ using System.Threading;
 
 public class AsynProxy
 {
-	protected bool _isReady;
+	protected volatile bool _isReady;
 	protected string _xmlText;
 
 	public AsynProxy()
@@ -13,13 +13,12 @@ public class AsynProxy
 
 	/// <summary>
 	/// setXMLText runs synchronously and setSource then runs on a background thread. isReady turns
-	/// true as soon as the thread starts, without waiting for setSource.
+	/// true once setSource has finished on that thread.
 	/// </summary>
 	protected void init()
 	{
 		setXMLText();
 		parseXMLAsyn();
-		_isReady = true;
 	}
 
 
@@ -35,7 +34,7 @@ public class AsynProxy
 
 	private void parseXMLAsyn()
 	{
-		Thread thread = new Thread(new ThreadStart(setSource));
+		Thread thread = new Thread(new ThreadStart(() => { setSource(); _isReady = true; }));
 		// A background thread does not keep the process alive at exit.
 		thread.IsBackground = true;
 		thread.Start();
