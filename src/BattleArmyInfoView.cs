@@ -143,7 +143,11 @@ public class BattleArmyInfoView : MonoBehaviour
 		// The camera follows the army's map object only when one exists.
 		var target = GameObject.FindGameObjectWithTag("GlobalWorld").GetComponent<RefreshArmyObjectManager>().getArmyObjectByDex(armyData.index);
 		if(target != null) {
-		    Camera.main.gameObject.AddComponent<FollowTarget>().target = target;
+		    FollowTarget follow = Camera.main.gameObject.GetComponent<FollowTarget>();
+		    if(follow == null) {
+		        follow = Camera.main.gameObject.AddComponent<FollowTarget>();
+		    }
+		    follow.target = target;
 		}
 		transform.Find("Panel/info/nameTxt").GetComponent<Text>().text = armyData.name;
 		// The back button is hidden while returning and for types 9 and 10.
