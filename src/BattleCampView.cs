@@ -233,8 +233,8 @@ public class BattleCampView : MonoBehaviour
 	}
 	
 	public void check(){
-		// Needs the owner's info to have arrived, because _userInfo is used without a check.
-		PlayerDetailsView.create().initView(data.id, _userInfo.server, null);
+		// Before the owner's info has arrived, -1 lets the details view look the server up itself.
+		PlayerDetailsView.create().initView(data.id, _userInfo != null ? _userInfo.server : -1, null);
 		close();
 	}
 	
