@@ -298,8 +298,8 @@ public class BattleCityView : MonoBehaviour
 	
 	public void check ()
 	{	
-		// This assumes the owner info has arrived. Before that, _userInfo is null.
-		PlayerDetailsView.create().initView(data.id, _userInfo.server, null);
+		// Before the owner info has arrived, -1 lets the details view look the server up itself.
+		PlayerDetailsView.create().initView(data.id, _userInfo != null ? _userInfo.server : -1, null);
 		close();
 	}
 	
