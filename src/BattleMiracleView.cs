@@ -264,7 +264,7 @@ public class BattleMiracleView : MonoBehaviour {
         {
             // Rally is refused if the alliance already has an attack aimed at this owner, or one
             // this player created.
-            if (union.union_attack_list.FindIndex(p => p.attack_user == _userInfo.uin) >= 0)
+            if (union.union_attack_list.FindIndex(p => p.attack_user == data.user_id) >= 0)
             {
                 Alert.Show(null, LM.getText("com@massRestrainInfo2"), null, "");
                 return;
@@ -312,9 +312,13 @@ public class BattleMiracleView : MonoBehaviour {
     }
 
     public void showSlavedHero() {
+        if(_userInfo == null) {
+            return;
+        }
         BattleSlavedHerosView view = BattleSlavedHerosView.create();
         view.uid = _userInfo.uin;
         view.userInfo = _userInfo;
+        view.heroList = data.prison_hero;
         onClose();
     }
 
