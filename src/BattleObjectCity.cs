@@ -104,6 +104,7 @@ public class BattleObjectCity : ISOObject
 			_statusTrans.Find ("shield").gameObject.SetActive (false);
 			_statusTrans.Find ("iron").gameObject.SetActive (false);
 			_statusTrans.Find ("slave").gameObject.SetActive (false);
+			_cityHurtStatus = -1;
 		}
 		// The services may already be gone during shutdown, so they are checked before
 		// unsubscribing.
