@@ -124,7 +124,7 @@ public class BattleObjectMiracle : ISOObject
 	{
 		System.Collections.Generic.List<data.UnionSimpleInfo> list = e.data as System.Collections.Generic.List<data.UnionSimpleInfo>;
 		// Replies for other unions are ignored and the listener stays subscribed.
-		if (list.Count > 0 && list [0].union_id == this.data.union_id && this.data.union_id != 0) {
+		if (list.Count > 0 && this.data != null && list [0].union_id == this.data.union_id && this.data.union_id != 0) {
 			AllianceCreateAndJoinService.instance.removeEventListener("ON_GET_ALLIANCE_SIMPLE_INFO", onGetUnionInfo);
 			Text kingTxt = view.transform.Find ("nameTxt").GetComponent<Text> ();
 			Image icon = view.transform.Find ("icon").GetComponent<Image> ();
