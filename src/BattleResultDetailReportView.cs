@@ -26,9 +26,8 @@ public class BattleResultDetailReportView : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        // Start refreshes only when data was set; a view filled through initView with no data
-        // never reaches refreshView here.
-        if (data != null) {
+        // Start refreshes when data was set or the view was filled through initView.
+        if (data != null || uarList != null) {
             refreshView();
         }
 	}
