@@ -539,7 +539,10 @@ public class BattleService:TEventDispatcher
 					// from, target and name feed the animation. Its stored ani_param is used, not
 					// the incoming one.
 					ArmyShowInfo killerInfo = getArmyInfoByIndex(info.armyinfo_list[i].index);
-					atkAniArr.Add(killerInfo);
+					if (killerInfo != null)
+					{
+						atkAniArr.Add(killerInfo);
+					}
 					DebugUtil.Log("get ani param "+info.armyinfo_list[i].ani_param+" when del army");
 				}
 				removeArmyInfo(info.armyinfo_list[i].index);
