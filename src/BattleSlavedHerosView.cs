@@ -20,6 +20,7 @@ public class BattleSlavedHerosView : MonoBehaviour {
         // event by matching uid.
         if (userInfo == null) {
             AllianceCreateAndJoinService.instance.addEventListener("ON_GET_USER_SIMPLE_INFO", onGetUserSimpleInfo);
+            AllianceCreateAndJoinService.instance.reqUserSimpleInfo(new List<int> { uid });
         }
 
         // Draws at once with whatever userInfo there is, clearing the text when it is still null.
