@@ -322,7 +322,8 @@ public class BattleSourceView : MonoBehaviour
 	{
 		
 		
-		PlayerDetailsView.create ().initView (data.id, _userInfo.server, null);
+		// Before the owner info has arrived, -1 lets the details view look the server up itself.
+		PlayerDetailsView.create ().initView (data.id, _userInfo != null ? _userInfo.server : -1, null);
 		
 		
 		onClose ();
