@@ -584,8 +584,12 @@ public class BattleTroopView : MonoBehaviour
         {
             if (p.id == dex)
             {
-                // The hero adds its own capacity to the troop's soldier count.
-                p.num += BattleTroopSession.instance.getHeroCap(p.type);
+                // The hero adds its own capacity to the troop's soldier count, limited to the
+                // soldiers of that type not already placed in a troop.
+                int used = 0;
+                BattleTroopSession.instance.list.ForEach(q => { if (q.type == p.type) used += q.num; });
+                int left = LoginService.Instance.getArmyDescByType(p.type).soldier_num - used;
+                p.num += Mathf.Min(BattleTroopSession.instance.getHeroCap(p.type), Mathf.Max(0, left));
                 p.hasHero = true;
                 hasHeroTroopVO = p;
             }

@@ -88,7 +88,7 @@ public class CityTests
 		{
 			HasHero(city);
 			city.army_info.army.RemoveAll(a => a.soldier_type == SOLDIER);
-			city.army_info.army.Add(new ArmyDesc { soldier_type = SOLDIER, soldier_num = 300 });
+			city.army_info.army.Add(new ArmyDesc { soldier_type = SOLDIER, soldier_num = 500 });
 			city.building_info.inside_monster_info = new InsideMosterData();
 		});
 
@@ -100,7 +100,9 @@ public class CityTests
 		monster.atk();
 		BattleTroopView troops = Game.View<BattleTroopView>("BattleTroopView(Clone)");
 		troops.autoChoose();
-		Assert.True(Assert.Single(BattleTroopSession.instance.list).hasHero);
+		TroopVO troop = Assert.Single(BattleTroopSession.instance.list);
+		Assert.True(troop.hasHero);
+		Assert.Equal(500, troop.num);
 		troops.go();
 		Game.Until(() => GameObject.Find("BattleTroopView(Clone)") == null);
 		Game.Until(() => CityMonsterService.instance.getIsDone(MONSTER_PLOT));
