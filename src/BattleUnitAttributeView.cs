@@ -142,7 +142,7 @@ public class BattleUnitAttributeView : MonoBehaviour
 					 *- 兵种相克减少建造时间【51】
 					 *强制添加
 					*/
-					if (System.Array.IndexOf(new int[] { 49, 50, 51 }, pFucDescVO.id) != -1)
+					if (pFucDescVO != null && System.Array.IndexOf(new int[] { 49, 50, 51 }, pFucDescVO.id) != -1)
 					{
 						// A jewel is added once per matching function, so one jewel with two
 						// matching functions appears twice.
