@@ -89,7 +89,7 @@ public class BattleUnitBuildSession : TEventDispatcher
 	public int nSelectCount
 	{
 		get { return (int)m_ulSelectCount; }
-		set { SetSelectCount((ulong)value); }
+		set { SetSelectCount(value >= 0 ? (ulong)value : 0); }
 	}
 
 	private void SetSelectCount(ulong ulValue)
