@@ -139,17 +139,26 @@ public class BattleUnitRepairSession : TInstanceWithEventDispatcher <BattleUnitR
             nRepairableCount = TInstanceWithEventDispatcher<MilitaryTroopService>.GetInstance.GetRepairableUnitCountByID(m_pRepairUnitVO.id);
         }
 
-        // Counts already selected for every unit, the active one included, are taken off the
-        // remaining capacity.
+        // Counts already selected for the other units are taken off the remaining capacity, and
+        // what those selections cost is kept for the resource check.
+        ulong[] arrOtherResourceCosts = new ulong[5];
         foreach (KeyValuePair<int, RepairUnitVO> pItem in m_pRepairUnitVODictionary)
         {
             RepairUnitVO pRepairUnitVO = pItem.Value;
+            if (pRepairUnitVO.id == m_pRepairUnitVO.id)
+            {
+                continue;
+            }
             nMaxValue -= pRepairUnitVO.nSelectRepairCount;
+            for (int j = 0; j < 5; j++)
+            {
+                arrOtherResourceCosts[j] += pRepairUnitVO.arrResourceCosts[j] * pRepairUnitVO.ulSelectRepairCount;
+            }
         }
 
-        // When no capacity is left, or the capacity exceeds what can be repaired, the repairable
-        // count of this unit is used instead.
-        if (nMaxValue <= 0 || nMaxValue > nRepairableCount)
+        // When the capacity exceeds what can be repaired, the repairable count of this unit is
+        // used instead.
+        if (nMaxValue > nRepairableCount)
         {
             nMaxValue = nRepairableCount;
         }
@@ -165,9 +174,9 @@ public class BattleUnitRepairSession : TInstanceWithEventDispatcher <BattleUnitR
             }
             else
             {
-                // Resources already spent by current selections, the active unit's included, are
-                // subtracted before dividing.
-                nAbleRepairCountByResource[i] = (int)((float)(UserResourceUtil.GetResourceValue(i + 1) - GetTotalResourceCostByResID(i + 1)) / (float)(m_pRepairUnitVO.arrResourceCosts[i]));
+                // Resources already spent by the other units' selections are subtracted before
+                // dividing.
+                nAbleRepairCountByResource[i] = (int)((float)(UserResourceUtil.GetResourceValue(i + 1) - arrOtherResourceCosts[i]) / (float)(m_pRepairUnitVO.arrResourceCosts[i]));
             }
         }
         System.Array.Sort(nAbleRepairCountByResource);
