@@ -22,6 +22,7 @@ public class BattleUnitSelectView : MonoBehaviour, IPointerClickHandler
     private Text m_pPriceText ;
     private Text m_pTimeText ;
     private bool m_bInvalidate;
+    private bool m_bTrainPending;
 
     void IPointerClickHandler.OnPointerClick(PointerEventData pPointerEventData)
     {
@@ -117,14 +118,15 @@ public class BattleUnitSelectView : MonoBehaviour, IPointerClickHandler
 
         m_pSliderInputBindUtil.SetMaxValue(nMaxValue);
         // Setting the selected value is expected to fire OnSelectValueChange, which refreshes
-        // costs; the default selection is the maximum trainable count.
-        m_pSliderInputBindUtil.nSelectValue = nMaxValue;
+        // costs; the default selection is the maximum trainable count, and a count the player
+        // chose is kept within the new maximum.
+        m_pSliderInputBindUtil.nSelectValue = m_pSliderInputBindUtil.nSelectValue > 0 ? Mathf.Min(m_pSliderInputBindUtil.nSelectValue, nMaxValue) : nMaxValue;
 
         // With a maximum of zero the selected value may not change, so no callback runs and costs
         // are refreshed directly to show zero and disable the buttons.
         if (nMaxValue == 0)
         {
-            UpdateValue();
+            OnSelectValueChange(0);
         }
     }
 
@@ -202,6 +204,7 @@ public class BattleUnitSelectView : MonoBehaviour, IPointerClickHandler
         }
 
         ButtonLoading.show(nNewProgressId, this.m_pTrainingButton, OnTrainResponse);
+        m_bTrainPending = nNewProgressId != 0;
         // The other button is disabled so normal and instant training cannot both be sent while
         // the request is pending.
         this.m_pInstantButton.interactable = false;
@@ -223,6 +226,7 @@ public class BattleUnitSelectView : MonoBehaviour, IPointerClickHandler
                 nNewProgressId = MilitaryTroopService.GetInstance.TrainingUnit(true);
             }
             ButtonLoading.show(nNewProgressId, this.m_pInstantButton, OnTrainResponse);
+            m_bTrainPending = nNewProgressId != 0;
             this.m_pTrainingButton.interactable = false;
         }
     }
@@ -244,8 +248,8 @@ public class BattleUnitSelectView : MonoBehaviour, IPointerClickHandler
         // fixed to "0".
         if (BattleUnitBuildSession.GetInstance.nSelectCount > 0)
         {
-            this.m_pInstantButton.interactable = true;
-            this.m_pTrainingButton.interactable = true;
+            this.m_pInstantButton.interactable = !m_bTrainPending;
+            this.m_pTrainingButton.interactable = !m_bTrainPending;
             m_pPriceText.text = BattleUnitBuildSession.GetInstance.nInstantPrice.ToString("N0");
         }
         else 
