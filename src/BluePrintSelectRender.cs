@@ -118,6 +118,8 @@ public class BluePrintSelectRender : ARender
         // level icon as a fourth entry.
         kConditionVOList.Add(new object[] { HeroLevelSprite, LM.getText("com@Hero_Level", kEquipmentVO.useLevel), nHeroLevel >= kEquipmentVO.useLevel });
         kConditionVOList.Add(new object[] { TResources.loadSprite("icon/resource/5"), kEquipmentVO.cast.ToString("N0"), (int)UserResourceUtil.GetResourceValue(5) >= kEquipmentVO.cast });
+        // Resource 5 is not required here: ForgeEquipView forges instantly for cash without it.
+        bCanForge = nHeroLevel >= kEquipmentVO.useLevel;
 
         List<ForgeMaterialVO> kUsedMaterial = new List<ForgeMaterialVO>();
         foreach (List<ForgeMaterialVO> kMaterialList in m_pMaterialTypeList)
@@ -156,6 +158,10 @@ public class BluePrintSelectRender : ARender
             if (bIsEnough)
             {
                 kUsedMaterial.Add(kMaterialVO);
+            }
+            else
+            {
+                bCanForge = false;
             }
 
             // When nothing in stock fits, the last material of the type is shown with a false
@@ -221,8 +227,7 @@ public class BluePrintSelectRender : ARender
 
         if (bCanForge)
         {
-            // bCanForge is never set false in this method, so this component is added on every
-            // refresh.
+            // This component is added on every refresh in which all conditions are met.
             gameObject.AddComponent<KeepRenderSibling>().keepInFirst = true;
         }
         
