@@ -23,7 +23,9 @@ public class ButtonLoading : MonoBehaviour {
 			}
 			
 			if (callBack != null) {
-				callBack();
+				Action cb = callBack;
+				callBack = null;
+				cb();
 			}
 			
 			Destroy(this.gameObject);
