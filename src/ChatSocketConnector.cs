@@ -140,7 +140,10 @@ public class ChatSocketConnector : MonoBehaviour {
             wrapper.OnConnectSucess -= onConnectSucess;
             wrapper.OnConnectFail -= onConnectFail;
         }
-        _instance = null;
+        if (_instance == gameObject)
+        {
+            _instance = null;
+        }
     }
     void OnLevelWasLoaded(int level)
     {
