@@ -15,7 +15,7 @@ public class ClickMask : MonoBehaviour {
 
 	void Awake(){
 		if(_instance != null){
-			Destroy(_instance);
+			Destroy(_instance.gameObject);
 		}
 		_instance = this;
 		myCamTransfrom = transform.Find ("Camera");
@@ -124,7 +124,9 @@ public class ClickMask : MonoBehaviour {
 	}
 
 	void OnDestroy(){
-		_instance = null;
+		if(_instance == this){
+			_instance = null;
+		}
 		if(_blockObj != null){
 			Destroy(_blockObj);
 		}
