@@ -156,7 +156,7 @@ public class CommonInfoSubRender : ARender
 			
 			// Highlights the highest unlocked perk tier. That is the tier at or below the current
 			// level whose next tier is still above it, or which is the top level. Rows above the
-			// current level keep the Image state left by the previous use.
+			// current level are not highlighted.
 			if(tBAVO.level <= CommonInfoSession.GetInstance.pBuildingVO.advancedVO.level)
 			{	
 				if(tBAVO.isMaxLevel || 
@@ -169,6 +169,10 @@ public class CommonInfoSubRender : ARender
 				{
 					transform.GetComponent<Image>().enabled = false;
 				}
+			}
+			else
+			{
+				transform.GetComponent<Image>().enabled = false;
 			}
 		}
 		else
