@@ -65,7 +65,7 @@ public class CommonReportView : MonoBehaviour
         // so the assignments below still run on this doomed object.
         if (md.missile_fight_result != null && md.missile_fight_result.fight_pos != null)
         {
-            MissileReportView.create().initView(mailVO, md, this.gameObject, this.gameObject);
+            MissileReportView.create().initView(mailVO, md, pre, this.gameObject);
             UnityEngine.Object.Destroy(gameObject);
         }
         data = md;
