@@ -203,8 +203,12 @@ public class ComposeView : MonoBehaviour
                 m_pForgeBaseIconList[i].gameObject.SetActive(true);
             }
             string sourceName = string.Empty;
-            // Index 1 always exists here because Add puts at least one copy after the target.
-            if (ComposeSession.GetInstance.pShowForgeVOList[1] is ForgeCoreAdvancedVO)
+            // Index 1 holds the first copy after the target; with no owned copy only the target is listed.
+            if (ComposeSession.GetInstance.pShowForgeVOList.Count < 2)
+            {
+                sourceName = string.Empty;
+            }
+            else if (ComposeSession.GetInstance.pShowForgeVOList[1] is ForgeCoreAdvancedVO)
             {
                 ForgeCoreAdvancedVO vo = ComposeSession.GetInstance.pShowForgeVOList[1] as ForgeCoreAdvancedVO;
                 sourceName = LM.getText("ComposeView@Info", vo.pForgeCoreVO.nLevel, vo.pForgeCoreVO.strName);
