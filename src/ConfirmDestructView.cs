@@ -53,9 +53,10 @@ public class ConfirmDestructView : MonoBehaviour
 	public void fastDestruct ()
 	{
 		if (data != null) {
-			// Too little of resource 6 opens the shop instead of sending the request; the view
-			// closes either way.
-			if (LoginService.Instance.getSourceNum (6) < (ulong)TInstance<ItemConfProxy>.GetInstance.GetItemVOByID (_fastDestuctItemID).nPrice) {
+			// With no item owned, too little of resource 6 opens the shop instead of sending the
+			// request; the view closes either way.
+			if (TInstanceWithEventDispatcher<PackService>.GetInstance.GetUserPackList ().FindAll (p => p.pItemVO.nItemFunc == 111).Count == 0
+				&& LoginService.Instance.getSourceNum (6) < (ulong)TInstance<ItemConfProxy>.GetInstance.GetItemVOByID (_fastDestuctItemID).nPrice) {
 				new HandleOpenShopCommand ().excute (null);
 			} else {
 				BuildingService.instance.reqCancelBuild (data.baseInfo.inst, _fastDestuctItemID);
