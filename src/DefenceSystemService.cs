@@ -318,7 +318,7 @@ public class DefenceSystemService:TInstanceWithEventDispatcher<DefenceSystemServ
             {
                 nCount += pInfo.num;
             }
-            foreach (DefenceInfo pInfo in LoginService.Instance.loginInfo.home_user_data.tactics_missile.defence_list)
+            foreach (DefenceInfo pInfo in GetTacticsUnitList())
             {
                 nCount += pInfo.num;
             }
