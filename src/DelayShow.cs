@@ -1,6 +1,6 @@
 using UnityEngine;
 
-[RequireComponent(typeof(CanvasGroup))]
+[RequireComponent(typeof(CanvasGroup), typeof(Canvas))]
 public class DelayShow : MonoBehaviour
 {
 	public float time = 0.0f;

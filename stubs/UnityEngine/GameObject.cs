@@ -182,9 +182,11 @@ namespace UnityEngine {
 				return m_Transform;
 			}
 			foreach (object attribute in componentType.GetCustomAttributes(typeof(RequireComponent), true)) {
-				Type required = ((RequireComponent)attribute).m_Type0;
-				if (required != null && FindComponent(required) == null) {
-					AddComponent(required, chain);
+				RequireComponent require = (RequireComponent)attribute;
+				foreach (Type required in new[] { require.m_Type0, require.m_Type1 }) {
+					if (required != null && FindComponent(required) == null) {
+						AddComponent(required, chain);
+					}
 				}
 			}
 			Component component = (Component)Activator.CreateInstance(componentType, true);
