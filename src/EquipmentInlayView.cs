@@ -121,10 +121,10 @@ public class EquipmentInlayView : MonoBehaviour {
 	
 	/// <summary>
 	/// pos is a socket number 1 to 4; other values do nothing. When the gem list from ForgeService
-	/// is empty, an alert is shown even for removal.
+	/// is empty, an alert is shown for an empty socket.
 	/// </summary>
 	public void gemBtn(int pos){
-		if(ForgeService.GetInstance.GetForgeJewelAdvancedVOList().Count <= 0){
+		if(ForgeService.GetInstance.GetForgeJewelAdvancedVOList().Count <= 0 && (pos == 1 ? gemID_1 : pos == 2 ? gemID_2 : pos == 3 ? gemID_3 : pos == 4 ? gemID_4 : 0) <= 0){
 			Alert.Show(null,LM.getText("com@theresNoGem"),null,"");
 			return;
 		}
