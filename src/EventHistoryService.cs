@@ -16,6 +16,7 @@ public class EventHistoryService : TInstanceWithEventDispatcher<EventHistoryServ
     private List<EventHistoryVO> m_pEventHistoryVOList;
     private List<string> m_pRequestList;
     private int m_nLoadCount;
+    private int m_nRequestId;
 
     public EventHistoryService()
 	{
@@ -51,11 +52,13 @@ public class EventHistoryService : TInstanceWithEventDispatcher<EventHistoryServ
     }
 
     /// <summary>
-    /// Starting a new request resets the counters and results, so callbacks from an earlier request
-    /// that arrive late are counted against the new list.
+    /// Starting a new request resets the counters and results; callbacks from an earlier request
+    /// that arrive late are ignored.
     /// </summary>
     public void GetHistoryInfo(int nType)
     {
+        m_nRequestId++;
+        int nRequestId = m_nRequestId;
         m_nLoadCount = 0;
         m_pEventHistoryVOList.Clear();
         m_pRequestList.Clear();
@@ -144,7 +147,7 @@ public class EventHistoryService : TInstanceWithEventDispatcher<EventHistoryServ
         {
             // The same handler is passed for both outcomes, so every request advances the counter
             // exactly once.
-            TInstance<LoadManager>.GetInstance.Load(strUrl, OnLoadResult, null, LoadFileType.TXT, LoadPriority.Two, OnLoadResult);
+            TInstance<LoadManager>.GetInstance.Load(strUrl, p => { if (nRequestId == m_nRequestId) OnLoadResult(p); }, null, LoadFileType.TXT, LoadPriority.Two, p => { if (nRequestId == m_nRequestId) OnLoadResult(p); });
         }
     }
 
