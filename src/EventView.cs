@@ -158,12 +158,14 @@ public class EventView : MonoBehaviour
     }
 
     /// <summary>
-    /// The event-info listeners are not removed here. They are cleared only when a reply or failure
+    /// The event-info listeners are removed here as well as when a reply or failure
     /// arrives.
     /// </summary>
     void OnDestroy()
     {
         EventService.GetInstance.RemoveEventListener("ON_EVENT_CHANGE", OnEventChange);
+        EventService.GetInstance.RemoveEventListener("ON_GET_EVENT_INFO_SUCCESS", OnGetEventInfoSuccess);
+        EventService.GetInstance.RemoveEventListener("ON_GET_EVENT_INFO_FAIL", OnGetEventInfoFail);
         EventHistoryService.GetInstance.RemoveEventListener("ON_GET_HISTORY_SUCCESS", OnGetEventHistoryInfoSuccess);
         EventHistoryService.GetInstance.RemoveEventListener("ON_GET_HISTORY_FAIL", OnGetEventHistoryInfoFail);
     }
