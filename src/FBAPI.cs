@@ -53,6 +53,11 @@ internal class FBAPI : MonoBehaviour
         string text = result.Text;
         DebugUtil.Log("get FBResult from facebook  " + text);
         Dictionary<string, object> dic = Json.Deserialize(text) as Dictionary<string, object>;
+        if (dic == null)
+        {
+            retry();
+            return;
+        }
         Dictionary<string, object> error;
         if (dic.ContainsKey("error"))
         {
