@@ -172,8 +172,8 @@ public class FakeBuilding : MonoBehaviour
 		SpriteRenderer[] srArr = transform.Find ("building").GetComponentsInChildren<SpriteRenderer> ();
 		for (int i = 0; i < srArr.Length; i++) {
 			if (srArr [i].GetComponent<TutoIndicator> () == null) {
-				// Sprites are left gray after the flash.
-				srArr [i].color = Color.gray;
+				// Sprites are restored to white after the flash.
+				srArr [i].color = Color.white;
 			}
 		}
 	}
