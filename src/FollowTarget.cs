@@ -8,7 +8,7 @@ public class FollowTarget : MonoBehaviour
 	RestrainBoundary _restrain;
 	Vector3 _pos;
 	private int _fixedTimes = 0;
-	private FollowTarget _instance;
+	private static FollowTarget _instance;
 	
 	public FollowTarget ()
 	{
@@ -74,7 +74,8 @@ public class FollowTarget : MonoBehaviour
 		if (target != null && target.GetComponent<BattleObjectArmy> () != null) {
 			target.GetComponent<BattleObjectArmy> ().followedByCam = false;
 		}
-		_instance = null;
+		if (_instance == this)
+			_instance = null;
 		target = null;
 		_cam = null;
 		_restrain = null;
