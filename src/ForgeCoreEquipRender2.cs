@@ -28,6 +28,7 @@ public class ForgeCoreEquipRender2 : ARender
     {
         // The info panel always gets the raw data, whichever branch below runs.
         m_pShowItemInfoPanel.pData = data ;
+        m_pSimpleVList.gameObject.SetActive( true ) ;
         if( data is ForgeCoreVO )
         {
             SetForgeCoreVO( data as ForgeCoreVO ) ;
