@@ -269,13 +269,13 @@ public class ForgeCoreEquipView : MonoBehaviour
         else
         {
             // 页签已在首页时直接切换会话，否则由页签改变触发
-            if (m_pPartSimpleTab.defaultSelectedIndex == 0)
+            if (m_pPartSimpleTab.selectedIndex == 0)
             {
                 OnTabChange(0);
             }
             else
             {
-                m_pPartSimpleTab.defaultSelectedIndex = 0;
+                m_pPartSimpleTab.selectedIndex = 0;
             }
         }
     }
