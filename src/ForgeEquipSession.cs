@@ -308,7 +308,7 @@ public class ForgeEquipSession : TEventDispatcher
 
 			pForgeMaterialVOSubList.ForEach(pForgeMaterialVO => {
 
-				if (ForgeService.GetInstance.GetMaterialNumByID(pForgeMaterialVO.nID) > 0) {
+				if (m_pForgeMaterialAdvancedVOList.Exists(pData => pData.pForgeMaterialVO.nID == pForgeMaterialVO.nID && pData.pGemOrMaterialInfo.gm_num > 0)) {
 					bHasMaterial = true;
 					if (pUserForgeMaterialVO != null) {
 						if (pUserForgeMaterialVO.nLevel < pForgeMaterialVO.nLevel) {
