@@ -98,7 +98,8 @@ public class GetAllianceUserSimpleInfoProcess : MonoBehaviour
     {
         // Replaces this run with an alert whose retry button starts a new run with the same
         // callBack.
-        Alert.Show(p => { run(callBack); }, LM.getText("com@getUserSimpleInfoFail"), null, LM.getText("com@retry"));
+        Action cb = callBack;
+        Alert.Show(p => { run(cb); }, LM.getText("com@getUserSimpleInfoFail"), null, LM.getText("com@retry"));
         Destroy(gameObject);
     }
 
