@@ -122,6 +122,7 @@ public class HackBaseSecondView : MonoBehaviour
     {
         if (LoginService.Instance.serverTime > info.release_time)
         {
+            this.GetTUI<Button>("Panel/Panel_2/btnPanel/Button_5").interactable = info.type == 1;
             if (coroutine != null)
             {
                 StopCoroutine(coroutine);
