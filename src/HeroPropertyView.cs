@@ -531,6 +531,7 @@ public class HeroPropertyView : MonoBehaviour
         if (LoginService.Instance.loginInfo.home_user_data.hero_change_info.hero_energy >= LoginService.Instance.loginInfo.home_user_data.hero_change_info.hero_energy_max && coroutine != null)
         {
             StopCoroutine(coroutine);
+            coroutine = null;
             this.transform.Find("Panel/bottomPanel/haveHeroPanel/fatiguePanel/Slider/timeTxt").gameObject.SetActive(false);
             this.GetTUI<Text>("Panel/bottomPanel/haveHeroPanel/fatiguePanel/Slider/numTxt").text = hci.hero_energy_max.ToString("N0") + " / " + hci.hero_energy_max.ToString("N0");
             this.GetTUI<Slider>("Panel/bottomPanel/haveHeroPanel/fatiguePanel/Slider").value = 1f;
@@ -548,6 +549,7 @@ public class HeroPropertyView : MonoBehaviour
             // near-zero time.
             if (hci.hero_energy_max - LoginService.Instance.loginInfo.home_user_data.hero_change_info.hero_energy > 1)
             {
+                this.transform.Find("Panel/bottomPanel/haveHeroPanel/fatiguePanel/Slider/timeTxt").gameObject.SetActive(true);
                 this.GetTUI<Text>("Panel/bottomPanel/haveHeroPanel/fatiguePanel/Slider/timeTxt").text = DateUtil.getTimeStr(time);
             }
             else
@@ -631,6 +633,10 @@ public class HeroPropertyView : MonoBehaviour
         // The rate is read again here because the change-info update can carry a new recover
         // value.
         this.ENGRecoverSpeed = LoginService.Instance.loginInfo.home_user_data.hero_change_info.hero_energy_recover / 3600f;
+        if (this.coroutine == null && LoginService.Instance.userID == this.userID)
+        {
+            this.coroutine = StartCoroutine(updateProgress());
+        }
         this.refreshENGSlider();
     }
 
