@@ -386,7 +386,9 @@ public class HeroService : TInstanceWithEventDispatcher<HeroService>
 			heroInfo.work_use_skill = 0;
 		}
 		// This feeds the current hero_info back through updateHeroInfo so that listeners get
-		// HERO_INFO_UPDATE. Energy is recalculated from hero_info.energy.
+		// HERO_INFO_UPDATE. Energy is recalculated from hero_info.energy, which is first set back
+		// to the baseline eng.
+		heroInfo.energy = eng;
 		updateHeroInfo(heroInfo);
 	}
 	
@@ -635,7 +637,8 @@ public class HeroService : TInstanceWithEventDispatcher<HeroService>
 			case CmdID.RspNewLogin:
 			case CmdID.RspLogin:
 				//两个login成功时，客户端表面体力值需要重置为玩家英雄体力值
-				eng = LoginService.Instance.loginInfo.home_user_data.hero_info.energy;
+				if(info.result == 0 && LoginService.Instance.loginInfo.home_user_data.hero_info != null)
+					eng = LoginService.Instance.loginInfo.home_user_data.hero_info.energy;
 				break;
 			case CmdID.RspNoticeHeroNameChange:
 				if(info.result == 0)
