@@ -186,9 +186,9 @@ public class JFSocket<T> where T : class, new()
 
                 remainBytes = combieBytes(remainBytes,result);
 
-                // Frames are split only when this read alone exceeds 48 bytes; smaller reads stay
+                // Frames are split once the buffered bytes hold at least a 48-byte header; fewer stay
                 // buffered in remainBytes for later.
-                if (receiveNumber > HEAD_LEN)
+                if (remainBytes.Length >= HEAD_LEN)
                 {
                     
                     SplitPackage(remainBytes);
