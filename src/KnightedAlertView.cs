@@ -36,7 +36,7 @@ public class KnightedAlertView  : MonoBehaviour {
         }
         MiracleService.Instance.removeEventListener("ON_GET_BOSS_USER_DATA_FAIL", OnGetBossUserDataFail);
         MiracleService.Instance.removeEventListener("ON_GET_BOSS_USER_DATA_SUCCESS", OnGetBossUserDataSuccess);
-        MiracleService.Instance.removeEventListener("ON_GET_MIRACLE_INFO", OnGetMiracleInfoFail);
+        MiracleService.Instance.removeEventListener("ON_GET_MIRACLE_INFO_FAIL", OnGetMiracleInfoFail);
         MiracleService.Instance.removeEventListener("ON_GET_MIRACLE_INFO", OnGetMiracleInfoSuccess);
     }
 
@@ -80,7 +80,7 @@ public class KnightedAlertView  : MonoBehaviour {
             }
             else
             {
-                OnPersonShow();
+                OnUserInfoReady();
             }
         }
         else if (m_pKnightedVO.nType == 3)
@@ -117,7 +117,11 @@ public class KnightedAlertView  : MonoBehaviour {
                 m_pUserSimpleInfoDictionary[pUserSimpleInfo.uin] = pUserSimpleInfo;
             }
         }
+        OnUserInfoReady();
+    }
 
+    private void OnUserInfoReady()
+    {
         // For type 0 titles, IDs 998 and 999 trigger an extra lookup that can switch to the timed
         // king notice; every other case goes straight to the plain notice.
         if (m_pKnightedVO.nType == 0)
@@ -127,7 +131,7 @@ public class KnightedAlertView  : MonoBehaviour {
                 if (m_nKnightedID != 0 && m_pUserSimpleInfoDictionary.ContainsKey(m_nKnightedID))
                 {
                     MiracleService.Instance.addEventListener("ON_GET_MIRACLE_INFO", OnGetMiracleInfoSuccess);
-                    MiracleService.Instance.addEventListener("ON_GET_MIRACLE_INFO", OnGetMiracleInfoFail);
+                    MiracleService.Instance.addEventListener("ON_GET_MIRACLE_INFO_FAIL", OnGetMiracleInfoFail);
                     MiracleService.Instance.reqMiracleInfo(m_pUserSimpleInfoDictionary[m_nKnightedID].server);
                     return;
                 }
@@ -175,14 +179,14 @@ public class KnightedAlertView  : MonoBehaviour {
     private void OnGetMiracleInfoFail(TEvent pTEvent)
     {
         MiracleService.Instance.removeEventListener("ON_GET_MIRACLE_INFO", OnGetMiracleInfoSuccess);
-        MiracleService.Instance.removeEventListener("ON_GET_MIRACLE_INFO", OnGetMiracleInfoFail);
+        MiracleService.Instance.removeEventListener("ON_GET_MIRACLE_INFO_FAIL", OnGetMiracleInfoFail);
         OnPersonShow();
     }
 
     private void OnGetMiracleInfoSuccess(TEvent pTEvent)
     {
         MiracleService.Instance.removeEventListener("ON_GET_MIRACLE_INFO", OnGetMiracleInfoSuccess);
-        MiracleService.Instance.removeEventListener("ON_GET_MIRACLE_INFO", OnGetMiracleInfoFail);
+        MiracleService.Instance.removeEventListener("ON_GET_MIRACLE_INFO_FAIL", OnGetMiracleInfoFail);
         CenterData metioEmpire = pTEvent.data as CenterData;
         if (metioEmpire.status == 1)
         {
