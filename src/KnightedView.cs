@@ -51,14 +51,14 @@ public class KnightedView : MonoBehaviour
 
         transform.GetComponent<PreView>().preView = pPreView;
 
-        // Only types 1 and 4 show the overlord panels; the info panel needs both the leader and
+        // Only types 1 and 4 show the overlord panels; the info panel needs the leader or
         // the alliance, otherwise the empty panel shows.
         if (m_nType == 1 || m_nType == 4)
         {
             m_pPanel1.SetActive(true);
             m_pPanel2.SetActive(true);
 
-            if (m_pUnionBoss == null || m_pBossUnion == null)
+            if (m_pUnionBoss == null && (m_pBossUnion == null || m_pBossUnion.union_id == 0))
             {
                 m_pNonePanel.SetActive(true);
                 m_pInfoPanel.SetActive(false);
