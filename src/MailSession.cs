@@ -433,9 +433,9 @@ public class MailSession : TInstanceWithEventDispatcher<MailSession>
 		if (m_bIsSelectALL)
 		{
 			m_pSelectInstIDList.Clear();
-			for (int i = 0; i < m_nTotalNum; i++)
+			for (int i = 0; i < m_pMailVOList.Count; i++)
 			{
-				m_pSelectInstIDList.Add(i);
+				m_pSelectInstIDList.Add(m_pMailVOList[i].nInstID);
 			}
 		}
 		return TInstanceWithEventDispatcher<MailService>.GetInstance.ReadMail(m_pSelectInstIDList, m_nActiveType);
