@@ -123,7 +123,12 @@ public class MailSystemMessageView:MonoBehaviour
         while (tIndex != -1)
         {
             // Only the one character after '#' is read, so indexes above 9 cannot be addressed; a
-            // non-digit or a trailing '#' throws.
+            // '#' that does not start a complete placeholder is skipped.
+            if (tIndex + 2 >= tInfo.Length || tInfo[tIndex + 1] < '0' || tInfo[tIndex + 1] > '9' || tInfo[tIndex + 2] != '#')
+            {
+                tIndex = tInfo.IndexOf('#', tIndex + 1);
+                continue;
+            }
             int tParamIndex = int.Parse(Encoding.ASCII.GetString(new byte[] { (byte)tInfo[tIndex + 1] }));//邮件第一处替换选择                
             // Stops at the first index with no parameter, leaving that placeholder and all later
             // ones untouched.
@@ -131,9 +136,10 @@ public class MailSystemMessageView:MonoBehaviour
             {
                 break;
             }
-            // Replace fills every occurrence of the same placeholder in one pass.
-            tInfo = tInfo.Replace("#" + tParamIndex + "#", m_pMailVO.pParamList[tParamIndex]);
-            tIndex = tInfo.IndexOf('#');
+            // Each placeholder is filled in turn, and the search resumes after the inserted value.
+            string tParam = m_pMailVO.pParamList[tParamIndex] ?? "";
+            tInfo = tInfo.Substring(0, tIndex) + tParam + tInfo.Substring(tIndex + 3);
+            tIndex = tInfo.IndexOf('#', tIndex + tParam.Length);
         }
 
         this.m_pMessageText.text = tInfo;
