@@ -43,6 +43,12 @@ public class MailVO : IComparable
 				
 				while (pIndex != -1)
 				{
+					// A '#' that does not start a complete placeholder is skipped.
+					if (pIndex + 2 >= pFrom.Length || pFrom[pIndex + 1] < '0' || pFrom[pIndex + 1] > '9' || pFrom[pIndex + 2] != '#')
+					{
+						pIndex = pFrom.IndexOf('#', pIndex + 1);
+						continue;
+					}
 					int nParamIndex 	= int.Parse(Encoding.ASCII.GetString(new byte[]{ (byte)pFrom[pIndex + 1] }));
 					
 					if(pParamList.Count - 1 < nParamIndex)
@@ -107,6 +113,12 @@ public class MailVO : IComparable
 
 					while (pIndex != -1)
 					{
+						// A '#' that does not start a complete placeholder is skipped.
+						if (pIndex + 2 >= pTitle.Length || pTitle[pIndex + 1] < '0' || pTitle[pIndex + 1] > '9' || pTitle[pIndex + 2] != '#')
+						{
+							pIndex = pTitle.IndexOf('#', pIndex + 1);
+							continue;
+						}
 						int nParamIndex = int.Parse(Encoding.ASCII.GetString(new byte[]{ (byte)pTitle[pIndex + 1] }));
 						
 						if(pParamList.Count - 1 < nParamIndex)
@@ -202,6 +214,12 @@ public class MailVO : IComparable
 					
 					while (pIndex != -1)
 					{
+						// A '#' that does not start a complete placeholder is skipped.
+						if (pIndex + 2 >= pMessage.Length || pMessage[pIndex + 1] < '0' || pMessage[pIndex + 1] > '9' || pMessage[pIndex + 2] != '#')
+						{
+							pIndex = pMessage.IndexOf('#', pIndex + 1);
+							continue;
+						}
 						int nParamIndex 	= int.Parse(Encoding.ASCII.GetString(new byte[]{ (byte)pMessage[pIndex + 1] }));
 						
 						if(pParamList.Count - 1 < nParamIndex)
@@ -227,13 +245,13 @@ public class MailVO : IComparable
 						{
 							pMessage = pMessage.Replace("#" + nParamIndex + "#" , MonsterProxy.instance.getMonsterVOByID ( Int32.Parse ( pParamList [ nParamIndex ] ) ).name );
 						}
+						else if ( strParam.IndexOf ( "res@" ) != -1 )
+						{
+							pMessage = pMessage.Replace("#" + nParamIndex + "#", BattleSourceConfProxy.instance.getBattleSourceVOByID ( Int32.Parse ( strParam.Substring ( strParam.IndexOf ( "res@" ) + 4 ) ) ).name);
+						}
 						else
 						{
 							pMessage = pMessage.Replace("#" + nParamIndex + "#", strParam);
-						}
-						if ( strParam.IndexOf ( "res@" ) != -1 )
-						{
-							pMessage = pMessage.Replace("#" + nParamIndex + "#", BattleSourceConfProxy.instance.getBattleSourceVOByID ( Int32.Parse ( strParam ) ).name);
 						}
 						
 						pIndex = pMessage.IndexOf('#');
@@ -263,10 +281,10 @@ public class MailVO : IComparable
 	{
 		get
 		{
-            DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+            DateTime startTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             long lTime = long.Parse(uDate + "0000000");
             TimeSpan toNow = new TimeSpan(lTime);
-            startTime = startTime.Add(toNow);
+            startTime = startTime.Add(toNow).ToLocalTime();
 
             return startTime.ToString("yyy/MM/dd HH:mm");
         }
