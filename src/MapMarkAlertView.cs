@@ -80,6 +80,8 @@ public class MapMarkAlertView : MonoBehaviour {
 		if (isChange) {//修改界面
 			LM.setText(titleTxt, "com@MapMarkAlertView_change");
 			LM.setText(posTxt, "com@MapMarkAlertView_position", mmVO.posStr);
+			clickToChooseType(mmVO.type);
+			inputField.text = mmVO.title;
 		}
 		else {//增加界面
 			LM.setText(titleTxt, "com@MapMarkAlertView_creat");
