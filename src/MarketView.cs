@@ -46,15 +46,15 @@ public class MarketView : MonoBehaviour {
 		// being lost.
 		m_bInvalidate = false;
 
-		List<DBUnionUser> pUnionUserList = LoginService.Instance.loginInfo.union_data.user_list;
+		List<DBUnionUser> pUnionUserList = new List<DBUnionUser>(LoginService.Instance.loginInfo.union_data.user_list);
 		var item = pUnionUserList.Find(delegate(DBUnionUser pDBUnionUser) {
 			return pDBUnionUser.user_id == LoginService.Instance.loginInfo.home_user_data.base_info.uin;
 		});
-		// Removes the local player from the shared login list itself, not a copy, so the list
-		// stays shortened for every other reader; Remove on a missing entry does nothing.
+		// Removes the local player from a copy of the shared login list, so other readers still
+		// see every member; Remove on a missing entry does nothing.
 		pUnionUserList.Remove(item);
 
-		// Sorts the shared list in place; each comparison looks up both names through the service.
+		// Sorts the copy in place; each comparison looks up both names through the service.
 		pUnionUserList.Sort(OnSort);
 
 		m_pSimpleVList.dataProvider = DataProviderUtil.getDataProvier(pUnionUserList);
