@@ -289,8 +289,7 @@ public class MissileReportView : MonoBehaviour {
 
 	private void comfirmToDelete(object o)
 	{
-		// The listener is added on each confirmation and never removed here, so repeated confirms
-		// register it again.
+		// The listener is added only when deletion is confirmed, and OnDestroy removes it.
 		TInstanceWithEventDispatcher<MailService>.GetInstance.AddEventListener("ON_DELETE_MAIL_SUCCESS",OnDeleteMailSuccess);
 		TInstanceWithEventDispatcher<MailService>.GetInstance.DeleteMail(mailVO);
 	}
@@ -322,6 +321,7 @@ public class MissileReportView : MonoBehaviour {
 		// Every teardown marks this window's PreView as going back, whether it closed through
 		// back, delete or paging.
 		this.GetComponent<PreView>().isBack=true;
+		TInstanceWithEventDispatcher<MailService>.GetInstance.RemoveEventListener("ON_DELETE_MAIL_SUCCESS",OnDeleteMailSuccess);
 	}
 
 }
