@@ -44,6 +44,8 @@ public class MoveSimpleVListUtil : MonoBehaviour
 		if (pPosVector2 == Vector2.zero || pSizeVector2 == Vector2.zero)
 		{
 			yield return new WaitForSeconds(1);
+			pPosVector2  = pARender.transform.localPosition;
+			pSizeVector2 = pARender.transform.GetComponent<RectTransform>().sizeDelta;
 		}
 		
 		RectTransform pRectTransform = m_pSimpleVList.GetComponent<RectTransform>();
