@@ -33,6 +33,7 @@ public class MoveToBuilding : MonoBehaviour {
 		pos = restrain.getRestrainedPos(_cam, pos);
 		if (spd <= 0f) {
 			gameObject.transform.position = pos;
+			onMoveComplete();
 			return;
 		}
 		float distance = Vector3.Distance(pos, gameObject.transform.position);
