@@ -36,7 +36,7 @@ public class MoveToK : MonoBehaviour
             GameObject g = world.GetComponent<RefreshKingdomManager>().getISOObjectInTile(k);
             if (g != null)
             {
-                this.moveTo(LoginService.Instance.userPosition.k, true);
+                this.moveTo(k, true);
                 yield break;
             }
         }
