@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 
 public class OnlineNoticeVO
 {
@@ -29,14 +30,21 @@ public class OnlineNoticeVO
 	}
 	
 	/// <summary>
-	/// Placeholders are "{" + format letter + single digit index + "}", e.g. "{d0}" with param
-	/// "12345" becomes "12,345" and "{p1}" with "2500" becomes "0.25%". Only one letter and one
-	/// digit are read, so two-letter formats and indexes above 9 are not parsed.
+	/// Placeholders are "{" + format letters + index digits + "}", e.g. "{d0}" with param
+	/// "12345" becomes "12,345" and "{p1}" with "2500" becomes "0.25%". The format is the leading
+	/// letters and the index the digits before "}"; other braces are left as they are.
 	/// </summary>
 	private string Replace(string strText, List<string> pParamList){
-		for(int i = strText.IndexOf('{'); i != -1; i = strText.IndexOf('{')){
-			var num = int.Parse(Encoding.ASCII.GetString(new byte[]{(byte)strText[i + 2]}));
-			var format = Encoding.ASCII.GetString(new byte[]{(byte)strText[i + 1]});
+		for(int i = strText.IndexOf('{'); i != -1; i = strText.IndexOf('{', i)){
+			var end = strText.IndexOf('}', i);
+			var digit = i + 1;
+			while(digit < end && char.IsLetter(strText[digit])) digit++;
+			int num;
+			if(end == -1 || digit == i + 1 || !int.TryParse(strText.Substring(digit, end - digit), NumberStyles.None, CultureInfo.InvariantCulture, out num)){
+				i++;
+				continue;
+			}
+			var format = strText.Substring(i + 1, digit - i - 1);
 			var str = string.Empty;
 
 			// Stops at the first placeholder whose index exceeds the params, leaving it and later
@@ -80,7 +88,8 @@ public class OnlineNoticeVO
 			
 			// Replaces every occurrence of the same token at once, so the loop moves to the next
 			// distinct '{'.
-			strText = strText.Replace("{" + format + num + "}", str);
+			strText = strText.Replace(strText.Substring(i, end - i + 1), str);
+			i += (str ?? string.Empty).Length;
 		}
 		return strText;
 	}
