@@ -84,7 +84,7 @@ public class PlayerCommentRender : ARender
 		if (HeroSession.instance.commentUserID == LoginService.Instance.userID) {
 			ButtonLoading.show (TInstanceWithEventDispatcher<HeroService>.GetInstance.reqDeletePlayerComments (LoginService.Instance.userID, infoData.user_id, infoData.inst_id), transform.Find ("TxtPanel/Panel_4/Button_2").GetComponent<Button> ());
 		}else if(HeroSession.instance.commentUserID != LoginService.Instance.userID && infoData.user_id == LoginService.Instance.userID){
-			ButtonLoading.show (TInstanceWithEventDispatcher<HeroService>.GetInstance.reqDeletePlayerComments (infoData.user_id, LoginService.Instance.userID, infoData.inst_id), transform.Find ("TxtPanel/Panel_4/Button_2").GetComponent<Button> ());
+			ButtonLoading.show (TInstanceWithEventDispatcher<HeroService>.GetInstance.reqDeletePlayerComments (HeroSession.instance.commentUserID, LoginService.Instance.userID, infoData.inst_id), transform.Find ("TxtPanel/Panel_4/Button_2").GetComponent<Button> ());
 		}
 	}
 	
