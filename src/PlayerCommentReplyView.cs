@@ -13,8 +13,8 @@ public class PlayerCommentReplyView : MonoBehaviour
     private int targetUserID;
     private string titleName;
     /// <summary>
-    /// Count of comment slots already requested. It starts at one page (20) and grows by one for
-    /// each comment posted here.
+    /// Count of comment slots already requested. It starts at one page (20), grows by a page for
+    /// each load-more request and by one for each comment posted here.
     /// </summary>
     private int lastNum = 20;
     public PlayerCommentReplyView()
@@ -102,8 +102,8 @@ public class PlayerCommentReplyView : MonoBehaviour
 
     public void sendComment()
     {
-        // A listener is added on every send attempt, including rejected ones. OnDestroy removes it
-        // only once.
+        // A listener is added on every send attempt, but AddEventListener keeps one entry per
+        // handler. OnDestroy removes it.
         TInstanceWithEventDispatcher<HeroService>.GetInstance.AddEventListener("RSP_SEND_COMMENT_SUCCESS", new Action<TEvent>(this.sendSuccess));
         string text = TExtensionMethods.GetTUI<InputField>(this, "Panel/inputAndSendBtn/InputField").text;
         // Text made only of spaces counts as empty. Tabs and newlines are not stripped.
@@ -121,12 +121,13 @@ public class PlayerCommentReplyView : MonoBehaviour
     public void addMoreComment()
     {
         List<int> inst_ids = new List<int>();
-        // lastNum is never advanced here, so each call asks for the same range again. For example,
-        // lastNum 20 requests 20 through 39 every time.
+        // Each call asks for the next page and advances lastNum. For example, lastNum 20 requests
+        // 20 through 39 and then becomes 40.
         for (int i = this.lastNum; i < (this.lastNum + 20); i++)
         {
             inst_ids.Add(i);
         }
+        this.lastNum += 20;
         TInstanceWithEventDispatcher<HeroService>.GetInstance.reqGetReplyComments(this.targetUserID, inst_ids);
     }
 
