@@ -211,8 +211,8 @@ public class PlayerCommentView : MonoBehaviour
             user_speak_info = this.data.user_speak_info;
         }
         // A batch of fewer than 10 is treated as having gaps, so a larger request is sent again
-        // from the newest id. The check reads the logged-in user's speak_num, not the target's.
-        if (comment.user_speak_info.Count < 10 && LoginService.Instance.loginInfo.home_user_data.base_info.speak_num >= 10)
+        // from the newest id. The check reads the target's speak_num.
+        if (comment.user_speak_info.Count < 10 && this.heroInfo.user_speak_num >= 10)
         {
             TInstanceWithEventDispatcher<HeroService>.GetInstance.reqGetPlayerComments(this.targetUserID, this.getNeedInstIdList(this.heroInfo.user_speak_num, this.reqMultiple));
             this.reqMultiple++;
