@@ -567,7 +567,12 @@ public class PlayerDetailsView : MonoBehaviour
     #region 消息回调处理函数
     private void receiveCmdRspHeroInfo(TEvent e)
     {
-        data = e.data as data.CmdRspHeroInfo;
+        var info = e.data as data.CmdRspHeroInfo;
+        if (info != null && info.user != userID)
+        {
+            return;
+        }
+        data = info;
         // When initView was given a base K, the rank request is sent here without waiting for
         // simple info; it is sent again once usInfo.server is known.
         if (serverK >0)
@@ -663,7 +668,7 @@ public class PlayerDetailsView : MonoBehaviour
 	/// </summary>
 	public void inputFieldEditEnd()
 	{
-		if (inputfield.text != LoginService.Instance.loginInfo.home_user_data.base_info.notice)
+		if (!string.IsNullOrEmpty(inputfield.text) && inputfield.text != LoginService.Instance.loginInfo.home_user_data.base_info.notice)
         {
             inputfield.interactable = false;
             HeroService.GetInstance.reqChangePlayerNotice(inputfield.text);
