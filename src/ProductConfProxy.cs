@@ -52,7 +52,7 @@ public class ProductConfProxy : TInstanceWithEventDispatcher<ProductConfProxy>
 	/// </summary>
 	public void RetrieveProductList()
 	{
-		if(TimeUtil.GetTimeStamp( ) - m_uLastRetrieveTime < (5 * 60 * 1000) && m_pDictionary.Count > 0)
+		if(TimeUtil.GetTimeStamp( ) - m_uLastRetrieveTime < (5 * 60 * 1000) && m_pProductDictionary != null && m_pProductDictionary.Count > 0)
 		{
 			DispatchEvent(ON_COMPLETE);
 			return;
@@ -106,6 +106,7 @@ public class ProductConfProxy : TInstanceWithEventDispatcher<ProductConfProxy>
     		return;
     	}
     	
+    	m_bLoading = false;
     	RetrieveProductList();
     }
 	
@@ -180,7 +181,7 @@ public class ProductConfProxy : TInstanceWithEventDispatcher<ProductConfProxy>
 				RetrieveProductList();
 			}
 			
-			if(m_pDictionary == null)
+			if(m_pProductDictionary == null)
 			{
 				m_pProductDictionary = new Dictionary<int ,ProductVO>();				
 			}
@@ -199,7 +200,7 @@ public class ProductConfProxy : TInstanceWithEventDispatcher<ProductConfProxy>
 			RetrieveProductList();
 		}
 		
-		if(m_pProductDictionary.ContainsKey(nID))
+		if(m_pProductDictionary != null && m_pProductDictionary.ContainsKey(nID))
 		{
 			return m_pProductDictionary[nID];
 		}
@@ -219,6 +220,11 @@ public class ProductConfProxy : TInstanceWithEventDispatcher<ProductConfProxy>
 		}
 		
 		List<ProductVO> pProductVOList = new List<ProductVO>();
+		
+		if(m_pProductDictionary == null)
+		{
+			return pProductVOList;
+		}
 		
 		new List<ProductVO>(m_pProductDictionary.Values).ForEach(delegate(ProductVO pProductVO)
 		{
