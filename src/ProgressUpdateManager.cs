@@ -9,10 +9,9 @@ using data;
 public class ProgressUpdateManager : MonoBehaviour {
 	
 	/// <summary>
-	/// This field is per instance, so it is always null in Start; the check does not stop a second
-	/// copy.
+	/// This field is shared by all copies, so the check in Start stops a second copy.
 	/// </summary>
-	ProgressUpdateManager _instance;
+	static ProgressUpdateManager _instance;
 
 	void Start ()
 	{
