@@ -61,17 +61,17 @@ public class QuestService : TEventDispatcher
         // Daily, alliance and VIP lists are searched in that order, so if the same instance ID
         // appears in more than one list, the daily quest wins. Each call builds a new QuestVO, so
         // callers must not expect the same object back twice.
-        mission = questData.single_mission.union_mission_list.Find(p => p.inst_id == id);
+        mission = getQuestsByKind(MissionKind.DAY_MISSION).Find(p => p.inst_id == id);
         if (mission != null)
         {
             return new QuestVO(mission, MissionKind.DAY_MISSION);
         }
-        mission = questData.union_mission.union_mission_list.Find(p => p.inst_id == id);
+        mission = getQuestsByKind(MissionKind.UNION_MISSION).Find(p => p.inst_id == id);
         if (mission != null)
         {
             return new QuestVO(mission, MissionKind.UNION_MISSION);
         }
-        mission = questData.vip_mission.union_mission_list.Find(p => p.inst_id == id);
+        mission = getQuestsByKind(MissionKind.VIP_MISSION).Find(p => p.inst_id == id);
         if (mission != null)
         {
             return new QuestVO(mission, MissionKind.VIP_MISSION);
