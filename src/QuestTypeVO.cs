@@ -101,15 +101,19 @@ public class QuestTypeVO {
                     return q.hasFinished;
                 }).Count;
             } else if (questKind == MissionKind.UNION_MISSION) {
-                return questData.union_mission.union_mission_list.FindAll((p) => {
-                    QuestVO q = new QuestVO(p, MissionKind.UNION_MISSION);
-                    return q.hasFinished;
-                }).Count;
+                if (questData.union_mission != null) {
+                    return questData.union_mission.union_mission_list.FindAll((p) => {
+                        QuestVO q = new QuestVO(p, MissionKind.UNION_MISSION);
+                        return q.hasFinished;
+                    }).Count;
+                }
             } else if (questKind == MissionKind.VIP_MISSION) {
-                return questData.vip_mission.union_mission_list.FindAll((p) => {
-                    QuestVO q = new QuestVO(p, MissionKind.VIP_MISSION);
-                    return q.hasFinished;
-                }).Count;
+                if (questData.vip_mission != null) {
+                    return questData.vip_mission.union_mission_list.FindAll((p) => {
+                        QuestVO q = new QuestVO(p, MissionKind.VIP_MISSION);
+                        return q.hasFinished;
+                    }).Count;
+                }
             } else if (questKind == MissionKind.BASE_MISSION) {
                 return questData.base_complete_mission.Count;
             }
