@@ -45,7 +45,7 @@ public class QuestView : MonoBehaviour {
     }
 
     /// <summary>
-    /// Coroutine enumerators are made once so refreshView can stop and restart the same instances.
+    /// Coroutine enumerators are made here so refreshView can stop and restart them.
     /// </summary>
     void Start() {
         _updateProgress = updateProgress();
@@ -133,6 +133,7 @@ public class QuestView : MonoBehaviour {
         // Stopped before restarting, so the same enumerator never runs twice at once.
         StopCoroutine(_updateProgress);
         if (data.progressInfo != null) {
+            _updateProgress = updateProgress();
             StartCoroutine(_updateProgress);
         }
         if (data.questKind == MissionKind.VIP_MISSION) {
