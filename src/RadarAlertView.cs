@@ -128,6 +128,11 @@ public class RadarAlertView : MonoBehaviour
             // The fade starts from fully clear so the glow rises to full over one second.
             m_pToChangeColor.a = 0;
             m_pImage.color = m_pToChangeColor;
+            if (m_pTweener != null && m_pTweener.IsActive())
+            {
+                m_pTweener.Kill();
+            }
+            m_pTweener = null;
             StartTween();
         }
     }

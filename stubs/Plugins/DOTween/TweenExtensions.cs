@@ -9,6 +9,10 @@ namespace DG.Tweening {
 			t.active = false;
 		}
 
+		public static bool IsActive(this Tweener t) {
+			return t.active;
+		}
+
 		public static bool IsPlaying(this Tweener t) {
 			return t.active && t.playing;
 		}
