@@ -50,10 +50,11 @@ public class RankInfoPanel : MonoBehaviour
         //更新排名对应的奖励
         if(pRankSectionList.Count == pAwardList.Count)
         {
+            m_pRankSectionAndAwardDictionary = new Dictionary<RankSection, int>();
             for(int i = 0; i < pRankSectionList.Count; i++)
             {
-                // Add throws on a repeated section, and the dictionary is never cleared, so a
-                // second call with the same sections throws.
+                // Add throws on a repeated section within one list; the dictionary is rebuilt on
+                // each call.
                 m_pRankSectionAndAwardDictionary.Add(pRankSectionList[i], pAwardList[i]);
             }
             //初始化奖励列表
