@@ -94,8 +94,8 @@ public class RefreshISOObjectManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlike the bg manager, _visibleTileList is kept, so after a kingdom switch tiles still in
-    /// view are not rebuilt until they leave or change.
+    /// _visibleTileList is cleared as well, so after a kingdom switch tiles still in view are
+    /// rebuilt.
     /// </summary>
     void reset()
     {
@@ -107,6 +107,7 @@ public class RefreshISOObjectManager : MonoBehaviour
 
 
         _dic = new Dictionary<int, GameObject>();
+        _visibleTileList.Clear();
     }
 
     /// <summary>
