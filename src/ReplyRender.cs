@@ -25,14 +25,16 @@ public class ReplyRender : ARender
 			GetTUI<Image>("otherImgPanel/Image").sprite = TResources.loadSprite("icon/head/"+info.user_pic,"png");
 		}
 
-		// Badge objects are hidden when the level is zero or less but are never re-shown here, so
-		// a reused row keeps them hidden.
+		// Badge objects are hidden when the level is zero or less and shown again otherwise, so
+		// a reused row reflects the current speaker.
 		if (info.union_level > 0) {
+			transform.Find("TxtPanel/Panel_1/unionLvImg").gameObject.SetActive(true);
 			GetTUI<Image>("TxtPanel/Panel_1/unionLvImg").sprite = TResources.loadSprite("icon/alliance/allianceLevel/" + info.union_level, "png");
 		} else {
 			transform.Find("TxtPanel/Panel_1/unionLvImg").gameObject.SetActive(false);
 		}
 		if (info.vip_level > 0) {
+			transform.Find("TxtPanel/Panel_1/VIPImg").gameObject.SetActive(true);
 			GetTUI<Image>("TxtPanel/Panel_1/VIPImg").sprite = TResources.loadSprite("icon/vip/" + info.vip_level , "png");
 		} else {
 			transform.Find("TxtPanel/Panel_1/VIPImg").gameObject.SetActive(false);
