@@ -32,14 +32,14 @@ public class RestrainBoundartForWorld : RestrainBoundary
             camPos.y = mapH * 3 / 4f - height / 2 + BOUNDARY_DUSHBAG_OFFSET_Y;
         }
 
-        // These run after the clamps and override them: a view as large as the map is centred on
-        // that axis.
-        if (height >= mapH)
+        // These run after the clamps and override them: a view as large as the allowed band is
+        // centred on that axis.
+        if (height >= mapH / 2f)
         {
             camPos.y = mapH / 2f;
         }
 
-        if (width >= mapW)
+        if (width >= mapW / 2f)
         {
             camPos.x = 0f;
         }
