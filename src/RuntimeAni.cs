@@ -110,7 +110,6 @@ public class RuntimeAni : MonoBehaviour
     /// </summary>
     void load()
     {
-        _spriteList.Clear();
         _tex = RuntimeAni.getTexByPath(path);
         // Frames are requested one step at a time from 0, so each new sprite is appended at index
         // dex of the shared list.
