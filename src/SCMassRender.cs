@@ -57,9 +57,6 @@ public class SCMassRender : ARender
 			transform.Find("btns/cancelBtn/Text").GetComponent<Text>().text = LM.getText("com@callBack");
 			transform.Find("btns/atkBtn/Text").GetComponent<Text>().text = LM.getText("com@acc");
 		}
-		// Runs after the visibility rule above, so the attack button always ends up hidden here
-		// whatever that rule decided.
-		transform.Find("btns/atkBtn").gameObject.SetActive(false);
 		transform.Find("info/heroIcon").gameObject.SetActive(massData.hero_id != 0);
 		if (massData.hero_id != 0)
 		{
