@@ -176,8 +176,7 @@ public class SCProgressView : MonoBehaviour
 
     /// <summary>
     /// Priority by weight: free to finish 1000, can ask for help 100, less time left 10. Example: a
-    /// free timer (1000) beats a helpable timer ending sooner (110). Equal weights return 1 rather
-    /// than 0.
+    /// free timer (1000) beats a helpable timer ending sooner (110). Equal weights return 0.
     /// </summary>
     int sortFuc(ProgressInfo p1, ProgressInfo p2)
     {
@@ -194,7 +193,8 @@ public class SCProgressView : MonoBehaviour
         if (isFree(p2)) weight2 += 1000;
 
         if (weight1 > weight2) return -1;
-        else return 1;
+        else if (weight1 < weight2) return 1;
+        else return 0;
     }
 
     /// <summary>
