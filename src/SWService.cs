@@ -290,6 +290,11 @@ internal class SWService : TEventDispatcher
 		if (info == null)
 			return;
 
+		if (LoginService.hasInstance && LoginService.Instance.loginInfo != null && LoginService.Instance.loginInfo.home_user_data.super_weapon_info == null)
+		{
+			LoginService.Instance.loginInfo.home_user_data.super_weapon_info = new data.DBSuperWeaponInfo();
+		}
+
 		List<data.SuperWeaponInfo> sl = superWeaponInfoList;
 		int index = sl.FindIndex(p => p.inst_id == info.inst_id);
 		if (index >= 0) 
