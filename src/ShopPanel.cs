@@ -53,6 +53,11 @@ public class ShopPanel : MonoBehaviour
             {
                 // nAnimatorID starts at 1; 1 selects pIcon[0]. A value out of range is caught and
                 // removes the panel.
+                if (this.m_pImage != null)
+                {
+                    this.m_pImage.gameObject.SetActive(false);
+                }
+
                 this.m_pImage = this.pIcon[pProductVO.nAnimatorID -1];
 
                 this.m_pImage.gameObject.SetActive(true);
