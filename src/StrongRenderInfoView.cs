@@ -140,6 +140,11 @@ public class StrongRenderInfoView : MonoBehaviour
 				//军队状态
 				//troop_num
 				transform.FindChild ("MoreInformation/mask/totalList/list2").gameObject.SetActive (false);
+				transform.FindChild ("MoreInformation/mask/totalList/list3").gameObject.SetActive (true);
+				transform.FindChild ("MoreInformation/mask/totalList/list4").gameObject.SetActive (true);
+				transform.FindChild ("MoreInformation/mask/totalList/list1/render_4").gameObject.SetActive (true);
+				transform.FindChild ("MoreInformation/mask/totalList/list1/render_11").gameObject.SetActive (true);
+				transform.FindChild ("MoreInformation/mask/totalList/list1/render_12").gameObject.SetActive (true);
 				
 				LM.setText (transform.Find ("ViewTopUI/nameTxt").GetComponent<Text> (), "com@battleTxt");
 				
@@ -216,15 +221,16 @@ public class StrongRenderInfoView : MonoBehaviour
 		}
 		
 		/// <summary>
-		/// The one-second stock updater starts only once per panel, so it keeps the resource type
-		/// it started with.
+		/// The one-second stock updater is restarted on each refresh, so it follows the resource
+		/// type shown.
 		/// </summary>
 		public void refreshResFactoryInfoView (int type)
 		{
 				
-				if (null == coroutine) {
-						coroutine = StartCoroutine (updateProgress (type));
+				if (null != coroutine) {
+						StopCoroutine (coroutine);
 				}
+				coroutine = StartCoroutine (updateProgress (type));
 				
 				LoginService ls = LoginService.Instance;
 				CityCount cityCount = LoginService.Instance.loginInfo.home_user_data.city_count;
@@ -242,6 +248,7 @@ public class StrongRenderInfoView : MonoBehaviour
 				sourceVList.dataProvider = DataProviderUtil.getDataProvier (allBuildings);
 				
 				
+				transform.FindChild ("MoreInformation/mask/totalList/list2").gameObject.SetActive (true);
 				transform.FindChild ("MoreInformation/mask/totalList/list3").gameObject.SetActive (false);
 				transform.FindChild ("MoreInformation/mask/totalList/list4").gameObject.SetActive (false);
 				
@@ -262,6 +269,7 @@ public class StrongRenderInfoView : MonoBehaviour
 				
 				// Only resource 4 shows an upkeep row; every other resource hides row 4.
 				if (type == 4) {
+						transform.FindChild ("MoreInformation/mask/totalList/list1/render_4").gameObject.SetActive (true);
 						
 						LM.setText (transform.FindChild ("MoreInformation/mask/totalList/list1/render_4/buNameTxt").GetComponent<Text> (), "com@upKeepTxt");
 						transform.FindChild ("MoreInformation/mask/totalList/list1/render_4/levelTxt").GetComponent<Text> ().text = cityCount.upkeep.ToString ("N0"); 
@@ -297,6 +305,7 @@ public class StrongRenderInfoView : MonoBehaviour
 				
 				
 				
+				transform.FindChild ("MoreInformation/mask/totalList/list1/render_10").gameObject.SetActive (true);
 				LM.setText (transform.FindChild ("MoreInformation/mask/totalList/list1/render_10/buNameTxt").GetComponent<Text> (), "com@totalBuff", string.Empty);
 				// Total bonus is the sum of the four bonus rows, each looked up again.
 				transform.FindChild ("MoreInformation/mask/totalList/list1/render_10/levelTxt").GetComponent<Text> ().text = (getRecoverAddition(1) + getRecoverAddition(2) + getRecoverAddition(3) + getRecoverAddition(4)).ToString("N0");
