@@ -93,6 +93,7 @@ public class TecRewardDescConfProxy
 		// Power and experience lines come from TecConfProxy and are appended after the XML
 		// entries; an unknown id gives a null advanceVO here.
 		TecAdvancedVO advanceVO = TecConfProxy.instance.getTecAdvancedVOByID(id);
+		if(advanceVO == null) return res;
 		if(advanceVO.addPower>0)
 		{
 			BuildRewardDescVO vo = new BuildRewardDescVO();
