@@ -33,13 +33,13 @@ public class TimeUtil {
         return Convert.ToUInt32((DateTime.UtcNow-new DateTime(1970,1,1,0,0,0,0)).TotalSeconds);
     }
     static public string GetTimeFromStamp(uint uDate,string strFormat="yyy/MM/dd HH:mm") {
-        // Starts from 1970 moved into local time, so the result is local time.
-        DateTime dt=TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970,1,1));
+        // Starts from 1970 in UTC and is moved into local time at the target date, so the result is local time.
+        DateTime dt=new DateTime(1970,1,1,0,0,0,DateTimeKind.Utc);
         // Appending seven zeros multiplies seconds by ten million, giving ticks; 5 seconds gives
         // 50000000 ticks.
         long lTick=long.Parse(uDate.ToString()+"0000000");
         TimeSpan ts=new TimeSpan(lTick);
-        dt=dt.Add(ts);
+        dt=dt.Add(ts).ToLocalTime();
         return dt.ToString(strFormat);
     }
 }
