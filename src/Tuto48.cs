@@ -14,6 +14,7 @@ public class Tuto48:ATuto
     /// </summary>
     public override bool isComplete()
     {
-        return GameObject.Find("RepairCenterView(Clone)/LayOut/OperationalPanel/Button_Repair").transform.GetComponent<Button>().interactable;
+        GameObject repairButton = GameObject.Find("RepairCenterView(Clone)/LayOut/OperationalPanel/Button_Repair");
+        return repairButton != null && repairButton.GetComponent<Button>().interactable;
     }
 }
