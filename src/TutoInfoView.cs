@@ -96,8 +96,8 @@ public class TutoInfoView : MonoBehaviour
         // not ready yet.
         if (height <= 50 || screenHeight <= 100)
         {
-            CancelInvoke("show");
-            Invoke("show", 0.03f);
+            CancelInvoke("startShow");
+            Invoke("startShow", 0.03f);
             return;
         }
 
@@ -191,7 +191,7 @@ public class TutoInfoView : MonoBehaviour
     private void OnDestroy()
     {
         onClickAct = null;
-        CancelInvoke("show");
+        CancelInvoke("startShow");
     }
 
     /// <summary>
