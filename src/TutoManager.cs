@@ -163,6 +163,9 @@ public class TutoManager:MonoBehaviour
 		// Resolves the class by name, so numbering gaps end the chain; e.g. after Tuto25 no Tuto26
 		// is shown, so it stops there.
 		Type t=Type.GetType("Tuto"+dex);
+		if(t==null){
+			return null;
+		}
 		return gameObject.AddComponent(t) as ATuto;
 	}
 
