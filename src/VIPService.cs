@@ -86,7 +86,8 @@ public class VIPService : TInstanceWithEventDispatcher<VIPService>
     /// </summary>
     public void updateVIPInfo(DBVipInfo info)
     {
-        if (info.vip_level > LoginService.Instance.loginInfo.home_user_data.vip_info.vip_level)
+        DBVipInfo oldInfo = LoginService.Instance.loginInfo.home_user_data.vip_info;
+        if (info.vip_level > (oldInfo == null ? 0 : oldInfo.vip_level))
         {
             QuestService.instance.reqQuest(MissionKind.VIP_MISSION, 0);
         }
@@ -158,7 +159,8 @@ public class VIPService : TInstanceWithEventDispatcher<VIPService>
                 {
                     // Level comparison must happen before updateVIPInfo replaces the stored info,
                     // or the level-up alert would never show.
-                    if (info.ext_info1.rsp_add_vip_points.vip_info.vip_level > LoginService.Instance.loginInfo.home_user_data.vip_info.vip_level)
+                    DBVipInfo oldInfo = LoginService.Instance.loginInfo.home_user_data.vip_info;
+                    if (info.ext_info1.rsp_add_vip_points.vip_info.vip_level > (oldInfo == null ? 0 : oldInfo.vip_level))
                     {
                         VIPVO vo = VIPProxy.instance.getVIPVOByLevel(info.ext_info1.rsp_add_vip_points.vip_info.vip_level);
                         StrongHoldAlertView.create().initView(vo);
