@@ -61,6 +61,7 @@ public class ViewTopView : MonoBehaviour {
     /// separators.
     /// </summary>
     private void onCashChange(TEvent e) {
+        if (_changeBtn == null) return;
         _changeBtn.transform.Find("Text").GetComponent<Text>().text = string.Format("{0:N0}", LoginService.Instance.loginInfo.home_user_data.base_info.cash);
     }
 
