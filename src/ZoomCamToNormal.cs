@@ -12,8 +12,8 @@ public class ZoomCamToNormal : MonoBehaviour {
 			Destroy(gameObject);
 			return;
 		}
-		// Stops at 6.39, because easing by Lerp reaches 6.4 only slowly at the end.
-		if(cam.orthographicSize<6.39f) {
+		// Stops within 0.01 of 6.4, because easing by Lerp reaches 6.4 only slowly at the end.
+		if(Mathf.Abs(cam.orthographicSize-6.4f)>0.01f) {
 			cam.orthographicSize=Mathf.Lerp(cam.orthographicSize,6.4f,Time.deltaTime*5f);
 		}
 		else {
