@@ -50,9 +50,9 @@ public class HackBaseService : TInstanceWithEventDispatcher<HackBaseService>
     }
 
     /// <summary>
-    /// Replaces entries matched by user and hero_id and appends new ones. Returns right after the
-    /// first replacement, so later items in the batch are skipped; that return also keeps the
-    /// foreach from continuing over the list it just modified.
+    /// Replaces entries matched by user and hero_id and appends new ones. Stops scanning the local
+    /// list right after a replacement, which keeps the foreach from continuing over the list it
+    /// just modified.
     /// </summary>
     public void updatePrisonInfo(List<DBPrisonInfo> info)
     {
@@ -60,17 +60,19 @@ public class HackBaseService : TInstanceWithEventDispatcher<HackBaseService>
         {
             foreach (DBPrisonInfo dbpInfo in info)
             {
+                bool replaced = false;
                 foreach (DBPrisonInfo ownPInfo in LoginService.Instance.loginInfo.home_user_data.prision.hero_list_)
                 {
                     if (ownPInfo.user == dbpInfo.user && ownPInfo.hero_id == dbpInfo.hero_id)
                     {
                         LoginService.Instance.loginInfo.home_user_data.prision.hero_list_.Remove(ownPInfo);
                         LoginService.Instance.loginInfo.home_user_data.prision.hero_list_.Add(dbpInfo);
-                        DispatchEvent(PRISON_CHANGE);
-                        return;
+                        replaced = true;
+                        break;
                     }
                 }
-                LoginService.Instance.loginInfo.home_user_data.prision.hero_list_.Add(dbpInfo);
+                if (!replaced)
+                    LoginService.Instance.loginInfo.home_user_data.prision.hero_list_.Add(dbpInfo);
             }
         }
         // Also fires when info is null, so listeners refresh either way.
@@ -144,6 +146,7 @@ public class HackBaseService : TInstanceWithEventDispatcher<HackBaseService>
                         heroInfo.prision_pos = null;
                         heroInfo.status_last_time = 0;
                         heroInfo.prison_user = 0;
+                        heroInfo.energy = TInstanceWithEventDispatcher<HeroService>.GetInstance.eng;
                         TInstanceWithEventDispatcher<HeroService>.GetInstance.updateHeroInfo(heroInfo);                       
                     }
 					updatePrisonListByRealeaseOrKill(heroR);
@@ -166,6 +169,7 @@ public class HackBaseService : TInstanceWithEventDispatcher<HackBaseService>
                         heroInfo.prision_pos = null;
                         heroInfo.status_last_time = 0;
                         heroInfo.prison_user = 0;
+                        heroInfo.energy = TInstanceWithEventDispatcher<HeroService>.GetInstance.eng;
                         TInstanceWithEventDispatcher<HeroService>.GetInstance.updateHeroInfo(heroInfo);                        
                     }
 					// The list update runs before the event so listeners see the prison list
