@@ -121,9 +121,9 @@ public class AllianceNoBanView : MonoBehaviour {
 	void onGetAllianceInfo (TEvent e) {
 		List<data.UnionSimpleInfo> list = e.data as List<data.UnionSimpleInfo>;
 
-		// Compares against the first requested id. This assumes the reply keeps the request order
-		// and has at least one entry.
-		if(_firstAllianceID != list[0].union_id){
+		// Compares against the first requested id. This assumes the reply keeps the request order;
+		// an empty reply is taken as is.
+		if(list.Count > 0 && _firstAllianceID != list[0].union_id){
 			return;
 		}
 		_allianceArr = list;
