@@ -268,6 +268,7 @@ public class ChooseEquipmentView : MonoBehaviour {
         // The next screen depends on refreshHeroPropertyViewUserID being set first.
         HeroService.GetInstance.updateEquipmentOnBody(data, rsp, equipPos);
         GemEquipmentSession.instance.refreshHeroPropertyViewUserID = LoginService.Instance.userID;
+        LoginService.Instance.loginInfo.home_user_data.hero_info.energy = HeroService.GetInstance.eng;
         HeroService.GetInstance.updateHeroInfo(LoginService.Instance.loginInfo.home_user_data.hero_info);
         Destroy(this.gameObject);
     }
