@@ -279,6 +279,7 @@ public class HeroSkillTreeService : TEventDispatcher
 		
 		dispatchEvent (ON_HERO_TEC_CHANGE, id);
 		
+		LoginService.Instance.loginInfo.home_user_data.hero_info.energy = TInstanceWithEventDispatcher<HeroService>.GetInstance.eng;
 		TInstanceWithEventDispatcher<HeroService>.GetInstance.updateHeroInfo (LoginService.Instance.loginInfo.home_user_data.hero_info);
 		
 		
