@@ -318,6 +318,10 @@ public class AllianceTests : System.IDisposable
 		Assert.Equal("Gather at dawn", LoginService.Instance.loginInfo.union_data.notice);
 		Assert.Equal(string.Empty, notice.text);
 		Assert.True(notice.interactable);
+		main.inputFieldEditEnd();
+		Game.Frames(0.5);
+		Assert.Equal("Gather at dawn", mine.notice);
+		Assert.Equal("Gather at dawn", LoginService.Instance.loginInfo.union_data.notice);
 		Assert.Empty(Game.Exceptions);
 	}
 

@@ -25,7 +25,8 @@ public class ForgeTests
 	const int CORE2 = 3021;
 	// A part that goes with CORE (equippart_c).
 	const int PART = 4111;
-	// Materials of the two kinds the first blueprints take (equipmaterial_c).
+	// Materials of the two kinds the first blueprints take (equipmaterial_c); MATERIAL's next grade
+	// is MATERIAL + 1.
 	const int MATERIAL = 1011;
 	const int MATERIAL2 = 1021;
 	// The chest of cores and parts (items_c, func equip_coreandpart_chest_func) and its price.
@@ -82,6 +83,32 @@ public class ForgeTests
 		Assert.Equal(0, Game.Me.ForgeCount(4, MATERIAL));
 		Assert.Equal(0, Game.Me.BaseInfo.cash);
 		Game.Until(() => EquipmentProxy.GetInstance.getOwnEquipmentAdvancedVOList().Count == 1);
+		Close(view.gameObject, blueprints.gameObject, forge.gameObject);
+	}
+
+	// With one of each grade of the kind the blueprint takes twice, it takes the higher grade, then
+	// the lower.
+	[Fact]
+	public void Job46_BlueprintTakesTwoGradesOfAKind()
+	{
+		ForgeMainView forge = OpenForge(p =>
+		{
+			p.AddForgeItem(4, MATERIAL, 1);
+			p.AddForgeItem(4, MATERIAL + 1, 1);
+			p.AddForgeItem(4, MATERIAL2, 1);
+		});
+		forge.OnForgeEquipBtnClick();
+		Game.View<ForgeEquipTypeView>("ForgeEquipTypeView(Clone)").OnEquipBtnClick();
+		Game.View<ForgeEquipSelectEquipView>("ForgeEquipSelectEquipView(Clone)").OnCoreModuleClick();
+		BluePrintSelectView blueprints = Game.View<BluePrintSelectView>("BluePrintSelectView(Clone)");
+		SimpleVList list = blueprints.transform.Find("Panel/Mask/List").GetComponent<SimpleVList>();
+		Game.Until(() => list.getRenderNum() > 0);
+		Game.Frames(0.1);
+		list.getRender(0).GetComponent<BluePrintSelectRender>().OnSelectBtnClick();
+		ForgeEquipView view = Game.View<ForgeEquipView>("ForgeEquipView(Clone)");
+		Game.Frames(0.1);
+		Assert.Equal(new[] { MATERIAL + 1, MATERIAL, MATERIAL2 }, ForgeEquipSession.GetInstance.pForgeMaterialVOList.ConvertAll(m => m.nID));
+		Assert.True(ForgeEquipSession.GetInstance.bCanForge);
 		Close(view.gameObject, blueprints.gameObject, forge.gameObject);
 	}
 

@@ -210,6 +210,30 @@ public class MailTests
 		Close(view);
 	}
 
+	// All the mails of the inbox, chosen with the choose-all toggle, are marked read.
+	[Fact]
+	public void Job111_MarkAllRead()
+	{
+		Game.Boot();
+		Player friend = Friend("mailfriend111");
+		Clear();
+		for (int i = 1; i <= 3; i++)
+		{
+			Game.Server.World.SendMail(friend.Uin, Game.Me.Uin, "news " + i, "words " + i);
+		}
+		MailView view = OpenMail();
+		Row(view, 0).OnToggleChanged();
+		Game.Frames(0.1);
+		view.OnToggleChange();
+		Game.Frames(0.1);
+		Assert.Equal("(3)", view.GetTText("Panel/Panel_Read/Panel/Panel_Bottom/Button_Read/Text").text);
+		Button read = view.GetTButton("Panel/Panel_Read/Panel/Panel_Bottom/Button_Read");
+		view.OnReadBtnClick();
+		Game.Until(() => read.interactable);
+		Assert.Equal(new[] { 1, 1, 1 }, Game.Me.Mails.ConvertAll(m => m.Info.read_flag));
+		Close(view);
+	}
+
 	// A player of the world other than the one logged in, made by the world.
 	internal static Player Friend(string name)
 	{

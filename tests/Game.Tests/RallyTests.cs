@@ -228,8 +228,8 @@ public class RallyTests
 	}
 
 	// On the world map, the creator's march list shows the gathering rally: cancelled (after a
-	// confirm) it disbands and the troops are home; started again and launched early, it marches and
-	// comes home.
+	// confirm) it disbands and the troops are home; started again and launched early with its attack
+	// button, it marches and comes home.
 	[Fact]
 	public void Job89_CancelOrLaunchARally()
 	{
@@ -250,7 +250,9 @@ public class RallyTests
 		Assert.Equal(200, me.UserData.army_info.army[0].soldier_num);
 
 		UnionAttack rally = StartRally(me, enemy);
-		RallyCell().attack();
+		cell = RallyCell();
+		Assert.True(cell.transform.Find("btns/atkBtn").gameObject.activeSelf);
+		cell.attack();
 		Game.Until(() => rally.main_army.progress_info.begin != 0);
 		Game.Until(() => LoginService.Instance.loginInfo.union_data.union_attack_list[0].main_army.progress_info.begin != 0);
 		Assert.Equal(200, rally.main_army.army_list[0].soldier_num + me.UserData.army_info.army[0].soldier_num);

@@ -65,7 +65,8 @@ public class ResearchTests
 		Assert.Empty(Game.Exceptions);
 	}
 
-	// Unit 2 waits for research 2010 (the second branch); unit 1 needs none.
+	// Unit 2 waits for research 2010 (the second branch); unit 1 needs none. The count chosen is
+	// the one trained, though the resources change while the count is chosen.
 	[Fact]
 	public void Job25_TrainTroops()
 	{
@@ -83,10 +84,11 @@ public class ResearchTests
 		Game.Until(() => factory == null && lockView == null);
 		UnityEngine.Object.Destroy(Made<TecTreeView>("TecTreeView2(Clone)").gameObject);
 
-		ulong food = me.BaseInfo.source1;
 		int before = count(me.UserData.army_info.army, 1);
 		factory = Open<MilitaryFactoriesView>(barracks);
 		BattleUnitSelectView select = Select(factory, 1, 3);
+		Funds();
+		ulong food = me.BaseInfo.source1;
 		select.OnTrainingBtnClick();
 		Game.Until(() => select == null);
 		Assert.Equal(3, me.UserData.army_info.training_info.army_desc.soldier_num);
