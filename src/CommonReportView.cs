@@ -184,6 +184,12 @@ public class CommonReportView : MonoBehaviour
         int indexOfHash = strTitle.IndexOf('#');
         while (indexOfHash != -1)
         {
+            // A '#' that does not start a complete placeholder is skipped.
+            if (indexOfHash + 2 >= strTitle.Length || strTitle[indexOfHash + 1] < '0' || strTitle[indexOfHash + 1] > '9' || strTitle[indexOfHash + 2] != '#')
+            {
+                indexOfHash = strTitle.IndexOf('#', indexOfHash + 1);
+                continue;
+            }
             int paramInd = int.Parse(System.Text.Encoding.ASCII.GetString(new byte[] { (byte)strTitle[indexOfHash + 1] }));
             // If the index has no matching parameter, the loop stops and leaves the rest of the
             // text untouched. Without this check it would never end, because the '#' would stay in
@@ -278,6 +284,12 @@ public class CommonReportView : MonoBehaviour
         int indexOfHash = strTitle.IndexOf('#');
         while (indexOfHash != -1)
         {
+            // A '#' that does not start a complete placeholder is skipped.
+            if (indexOfHash + 2 >= strTitle.Length || strTitle[indexOfHash + 1] < '0' || strTitle[indexOfHash + 1] > '9' || strTitle[indexOfHash + 2] != '#')
+            {
+                indexOfHash = strTitle.IndexOf('#', indexOfHash + 1);
+                continue;
+            }
             int paramInd = int.Parse(System.Text.Encoding.ASCII.GetString(new byte[] { (byte)strTitle[indexOfHash + 1] }));
             if (mailVO.pParamList.Count - 1 < paramInd)
             {
@@ -297,6 +309,12 @@ public class CommonReportView : MonoBehaviour
         int indexOfHashDesc = strDesc.IndexOf('#');
         while (indexOfHashDesc != -1)
         {
+            // A '#' that does not start a complete placeholder is skipped.
+            if (indexOfHashDesc + 2 >= strDesc.Length || strDesc[indexOfHashDesc + 1] < '0' || strDesc[indexOfHashDesc + 1] > '9' || strDesc[indexOfHashDesc + 2] != '#')
+            {
+                indexOfHashDesc = strDesc.IndexOf('#', indexOfHashDesc + 1);
+                continue;
+            }
             int paramInd = int.Parse(System.Text.Encoding.ASCII.GetString(new byte[] { (byte)strDesc[indexOfHashDesc + 1] }));
             if (mailVO.pParamList.Count - 1 < paramInd)
             {
@@ -316,6 +334,12 @@ public class CommonReportView : MonoBehaviour
         int indexOfHashInfo = strInfo.IndexOf('#');
         while (indexOfHashInfo != -1)
         {
+            // A '#' that does not start a complete placeholder is skipped.
+            if (indexOfHashInfo + 2 >= strInfo.Length || strInfo[indexOfHashInfo + 1] < '0' || strInfo[indexOfHashInfo + 1] > '9' || strInfo[indexOfHashInfo + 2] != '#')
+            {
+                indexOfHashInfo = strInfo.IndexOf('#', indexOfHashInfo + 1);
+                continue;
+            }
             int paramInd = int.Parse(System.Text.Encoding.ASCII.GetString(new byte[] { (byte)strInfo[indexOfHashInfo + 1] }));
             if (mailVO.pParamList.Count - 1 < paramInd)
             {
@@ -688,6 +712,12 @@ public class CommonReportView : MonoBehaviour
         int indexOfHash = strInfo.IndexOf('#');
         while (indexOfHash != -1)
         {
+            // A '#' that does not start a complete placeholder is skipped.
+            if (indexOfHash + 2 >= strInfo.Length || strInfo[indexOfHash + 1] < '0' || strInfo[indexOfHash + 1] > '9' || strInfo[indexOfHash + 2] != '#')
+            {
+                indexOfHash = strInfo.IndexOf('#', indexOfHash + 1);
+                continue;
+            }
             int paramInd = int.Parse(System.Text.Encoding.ASCII.GetString(new byte[] { (byte)strInfo[indexOfHash + 1] }));
             if (mailVO.pParamList.Count - 1 < paramInd)
             {
