@@ -90,12 +90,16 @@ public class HackBaseRender : ARender
     }
 
     /// <summary>
-    /// Stores the reply for onClickRender; the reply is not checked against this row's user, so any
-    /// hero-info reply lands here.
+    /// Stores the reply for onClickRender; replies for other users are ignored.
     /// </summary>
     void receiveRSPHeroInfo(TEvent e)
     {
-        heroInfo = e.data as CmdRspHeroInfo;
+        CmdRspHeroInfo info = e.data as CmdRspHeroInfo;
+        if (info != null && info.user != prisoninfo.user)
+        {
+            return;
+        }
+        heroInfo = info;
         refreshView();
     }
 
