@@ -598,6 +598,10 @@ public class HeroPropertyView : MonoBehaviour
     private void receiveCmdRspHeroInfo(TEvent e)
     {
         CmdRspHeroInfo res = e.data as CmdRspHeroInfo;
+        if (res.user != this.userID)
+        {
+            return;
+        }
         this.heroInfo = res.hero_info;
     }
 
