@@ -37,10 +37,10 @@ public class AccountTests
 		Assert.Equal(1, Game.User.autoLogin);
 	}
 
-	// Issue 5: a login request framed by the game's own JFSocket<CsInfo> reaches the server and its
+	// A login request framed by the game's own JFSocket<CsInfo> reaches the server and its
 	// reply, with the request's transaction id, comes back through the same framing.
 	[Fact]
-	public void B_Issue5_LoginFramesThroughJFSocket()
+	public void B_LoginFramesThroughJFSocket()
 	{
 		Game.Boot();
 		JFSocket<CsInfo> socket = new JFSocket<CsInfo>();
@@ -62,7 +62,7 @@ public class AccountTests
 		Assert.Equal(Game.Server.World.FindPlayer("framing").Uin, reply.rsp_login.home_user_data.base_info.uin);
 	}
 
-	// Issue 3 too: the account window made by its own create() has run Awake and Start with its parts found.
+	// The account window made by its own create() has run Awake and Start with its parts found.
 	[Fact]
 	public void C_Job3_Register()
 	{

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The city jobs of issue 13 (#18-#23 of notes/JOBS.md): renames, a city monster, the fund, super
+/// The city jobs (#18-#23 of notes/JOBS.md): renames, a city monster, the fund, super
 /// weapons and alliance reinforcements, each from the building or item the player taps.
 /// </summary>
 public class CityTests

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The quest jobs of issue 18 (#58-#62 of notes/JOBS.md), from the quest button of the bottom menu
+/// The quest jobs (#58-#62 of notes/JOBS.md), from the quest button of the bottom menu
 /// and the suggested quest over the city.
 /// </summary>
 public class QuestTests
