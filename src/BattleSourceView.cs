@@ -1,354 +1,386 @@
-using DG.Tweening;
 using UnityEngine;
+using System.Collections;
 using UnityEngine.UI;
+using data;
+using System.Collections.Generic;
 
 /// <summary>
-/// Map resource point: shows the resource sprite, an owner marker and a level label, and hides
-/// itself while a fresh monster spawns or an attack starts from its tile.
+/// Panel for one resource site on the battle map; data must be set before Start, and the tick then
+/// keeps the remaining amount and progress current every second.
 /// </summary>
-public class BattleObjectSource : ISOObject
+public class BattleSourceView : MonoBehaviour
 {
-    private SpriteRenderer _sprite;
-    private SpriteRenderer _statusSprite;
-    public Sprite enemeyOccupySprite;
-    public Sprite allianecOccupySprite;
-    public Sprite selfOccupySprite;
-    public System.Collections.Generic.List<Sprite> sprites = new System.Collections.Generic.List<Sprite>();
-    private BuildingLV _lvTxt;
-    private data.MapSouceNode _data;
-    /// <summary>
-    /// Set when data changes or on enable; Update redraws once and clears it, so several data
-    /// changes in one frame cost one refresh.
-    /// </summary>
-    private bool _invalidate;
-
-    void Awake()
-    {
-        _sprite = this.transform.Find("sprite").GetComponent<SpriteRenderer>();
-        _statusSprite = this.transform.Find("status").GetComponent<SpriteRenderer>();
-        var temCanvas =  this.transform.Find("Canvas").GetComponent<GlobalCanvasDelegate>().view;
-        _lvTxt = this.transform.Find("BuildingLV").GetComponent<BuildingLV>();
-    }
-
-    // Use this for initialization
-    void Start()
-    {
-        refreshView();
-    }
-
-    private bool _visible = true;
-    /// <summary>
-    /// Write-only; _visible keeps the last value so checkForAtkAni only toggles on a real change
-    /// instead of every frame.
-    /// </summary>
-    private bool visible
-    {
-        set
-        {
-            _visible = value;
-            _lvTxt.gameObject.SetActive(value);
-            _sprite.enabled = value;
-            _statusSprite.enabled = value;
-        }
-    }
-
-    public data.MapSouceNode data
-    {
-        get
-        {
-            return _data;
-        }
-        set
-        {
-            // Reference comparison: assigning the same node object again does not trigger a
-            // redraw, even if its fields changed.
-            if (value != _data)
-            {
-                _data = value;
-                _invalidate = true;
-            }
-        }
-    }
-
-    // Update is called once per frame
-    void Update()
-    {
-        if (_invalidate)
-        {
-            refreshView();
-        }
-        checkForAtkAni();
-    }
-
-    /// <summary>
-    /// Starts hidden so a pooled object never flashes stale content; the next Update redraws and
-    /// checkForAtkAni decides visibility.
-    /// </summary>
-    void OnEnable()
-    {
-        _invalidate = true;
-        visible = false;
-    }
-
-    void OnDisable()
-    {
-        CancelInvoke("showAfterMonsterAni");
-        _invalidate = false;
-    }
-
-    private void refreshView()
-    {
-        // Cleared before the null check so a null data does not retry every frame.
-        _invalidate = false;
-        if (this.data == null)
-        {
-            return;
-        }
-        int resType = this.data.type;
-        // An unknown type still yields a fallback VO from the proxy, so resVO is never null here.
-        var resVO = BattleSourceConfProxy.instance.getBattleSourceVOByID(resType);
-        var sp = getSpriteByResID(resVO.resID);
-        if (sp != null)
-        {
-            _sprite.sprite = sp;
-        }
-
-        // Status 1 means occupied; the owner id is compared with the player first, then with
-        // alliance membership, and anyone else counts as enemy.
-        if (this.data.status == 1)
-        {
-            if (this.data.id == LoginService.Instance.userID)
-            {
-                _statusSprite.sprite = selfOccupySprite;
-            }
-            else if (AllianceCreateAndJoinService.instance.getIsAllianceMember(data.id))
-            {
-                _statusSprite.sprite = allianecOccupySprite;
-            }
-            else
-            {
-                _statusSprite.sprite = enemeyOccupySprite;
-            }
-        }
-        else
-        {
-            _statusSprite.sprite = null;
-        }
-
-        _lvTxt.setLevel(this.data.level);
-        refreshIsSelfKingdom();
-        checkForAtkAni();
-    }
-
-    public void refreshIsSelfKingdom()
-    {
-        if (this.data == null)
-        {
-            return;
-        }
-        // Points outside the player's own kingdom are drawn gray.
-        var isSelfKingdom = LoginService.Instance.userPosition.k == this.data.position.k;
-        if (isSelfKingdom)
-        {
-            _sprite.color = Color.white;
-        }
-        else
-        {
-            _sprite.color = Color.gray;
-        }
-    }
-
-    /// <summary>
-    /// Matches a sprite whose asset name is the resID in decimal; with no match it returns the
-    /// first sprite, so the list must not be empty or this throws.
-    /// </summary>
-    private Sprite getSpriteByResID(int id)
-    {
-        int len = sprites.Count;
-        for (int i = 0; i < len; i++)
-        {
-            if (sprites[i].name == id.ToString())
-            {
-                return sprites[i];
-            }
-        }
-        return sprites[0];
-    }
+	public MapSouceNode data;
+	private Text _numTxt;
+	private Slider _bar;
+	private Text _proTxt;
+	private Image _sourceIcon;
+	public BattleSourceVO sourceVO;
+	private Coroutine _cor;
+	private UserSimpleInfo _userInfo;
 
 
-    /// <summary>
-    /// Can run before Awake, so the renderers are looked up on demand.
-    /// </summary>
-    public override void setDepth(int depth)
-    {
-        if (_sprite == null)
-        {
-            _sprite = this.transform.Find("sprite").GetComponent<SpriteRenderer>();
-            _statusSprite = this.transform.Find("status").GetComponent<SpriteRenderer>();
-        }
-        _statusSprite.sortingOrder = _sprite.sortingOrder = depth;
-    }
-
-    public override void onTouchClick(TileVOWithK vo)
-    {
-        if (this.data == null)
-        {
-            return;
-        }
-        GameObject prefab = Resources.Load<GameObject>("ui/battle/BattleSourceView");
-        GameObject go = GameObject.Instantiate(prefab) as GameObject;
-        go.GetComponent<BattleSourceView>().data = this.data;
-    }
-
-    private void checkForAtkAni()
-    {
-        if (this.data == null)
-        {
-            return;
-        }
-        var isMonster = this.data.from_monster_id != 0;
-        // A monster born within the last 5 server-time units stays hidden and skips the attack
-        // check.
-        if (isMonster && this.data.born_time >= LoginService.Instance.serverTime - 5)
-        {
-            //刚刚刷新的怪物要隐藏元素动画
-            visible = false;
-            return;
-        }
-        // Hidden while any attack starts at this point's position; shown again once none does.
-        var atkArr = BattleService.Instance.atkList;
-        int leng = atkArr.Count;
-        bool isShouldHide = false;
-        for(int i=0; i<leng;i++)
-        {
-            var vo = atkArr[i];
-            if(PositionUtil.isPositionTheSame(vo.startPos,data.position))
-            {
-                isShouldHide = true;
-                break;
-            }
-        }
-        if(isShouldHide)
-        {//可能添加
-            if(_visible)
-            {
-                visible = false;
-            }
-        }
-        else
-        {//可能移除
-            if(!_visible)
-            {
-                visible = true;
-            }
-        }
-    }
-
-}
-
-/// <summary>
-/// Same visuals as BattleObjectSource but with no owner marker, a fully transparent sprite, no
-/// attack hiding and no click action.
-/// </summary>
-public class BattleObjectSourceFake : ISOObject
-{
-    private SpriteRenderer _sprite;
-    private SpriteRenderer _statusSprite;
-    public Sprite enemeyOccupySprite;
-    public Sprite allianecOccupySprite;
-    public Sprite selfOccupySprite;
-    public System.Collections.Generic.List<Sprite> sprites = new System.Collections.Generic.List<Sprite>();
-    private BuildingLV _lvTxt;
-    private data.MapSouceNode _data;
-    private bool _invalidate;
-
-    void Awake()
-    {
-        _sprite = this.transform.Find("sprite").GetComponent<SpriteRenderer>();
-        _statusSprite = this.transform.Find("status").GetComponent<SpriteRenderer>();
-        var temCanvas = this.transform.Find("Canvas").GetComponent<GlobalCanvasDelegate>().view;
-        _lvTxt = this.transform.Find("BuildingLV").GetComponent<BuildingLV>();
-    }
-
-    // Use this for initialization
-    void Start()
-    {
-        refreshView();
-    }
-
-    public data.MapSouceNode data
-    {
-        get
-        {
-            return _data;
-        }
-        set
-        {
-            if (value != _data)
-            {
-                _data = value;
-                _invalidate = true;
-            }
-        }
-    }
-
-    // Update is called once per frame
-    void Update()
-    {
-        if (_invalidate)
-        {
-            refreshView();
-        }
-    }
-
-    private void refreshView()
-    {
-        _invalidate = false;
-        if (this.data == null)
-        {
-            return;
-        }
-        int resType = this.data.type;
-        var resVO = BattleSourceConfProxy.instance.getBattleSourceVOByID(resType);
-        var sp = getSpriteByResID(resVO.resID);
-        if (sp != null)
-        {
-            _sprite.sprite = sp;
-        }
-
-        _statusSprite.sprite = null;
-
-        _lvTxt.setLevel(this.data.level);
-
-        // Alpha 0 leaves the sprite invisible while the level label still shows.
-        _sprite.color = new Color(0,0,0,0);
-    }
-
-    private Sprite getSpriteByResID(int id)
-    {
-        int len = sprites.Count;
-        for (int i = 0; i < len; i++)
-        {
-            if (sprites[i].name == id.ToString())
-            {
-                return sprites[i];
-            }
-        }
-        return sprites[0];
-    }
+	private bool isCashSource {
+		get{ return sourceVO.type == 6;}
+	}
 
 
-    public override void setDepth(int depth)
-    {
-        if (_sprite == null)
-        {
-            _sprite = this.transform.Find("sprite").GetComponent<SpriteRenderer>();
-            _statusSprite = this.transform.Find("status").GetComponent<SpriteRenderer>();
-        }
-        _statusSprite.sortingOrder = _sprite.sortingOrder = depth;
-    }
+	private void Start ()
+	{
+		_bar = transform.Find ("Panel/pro/TProgressBar").GetComponent<Slider> ();
+		_proTxt = this.GetTText ("Panel/pro/Text");
+		_sourceIcon = this.GetTImage ("Panel/pro/icon");
+		_numTxt = transform.Find ("Panel/info/numInfo/numTxt").GetComponent<Text> ();
+		
+		// Without data only the child references are cached: no labels, buttons or tick.
+		if (data == null) {
+			return;
+		}
+		int type = data.type;
+		
+		BattleSourceVO vo = BattleSourceConfProxy.instance.getBattleSourceVOByID (type);
+		
+		sourceVO = vo;
+		
+		
+		this.GetTText ("Panel/nameTxt").text = vo.name;
+		
+		_numTxt.GetComponent<Text> ().text = string.Format ("{0:N0}", data.leftnum);
+		transform.Find ("Panel/info/numInfo/nameTxt").GetComponent<Text> ().text = LM.getText ("com@ResourceNum" + vo.type);
+		transform.Find ("Panel/info/numInfo/Image").GetComponent<Image> ().sprite = TResources.loadSprite (vo.icon, "png");
+		_sourceIcon.sprite = TResources.loadSprite (vo.icon, "png");
+		
+		
+		// A nonzero id means a player holds the site, so their info is requested and filled in by
+		// onGetUserInfo; zero shows a "none" owner.
+		if (data.id != 0) {
+			transform.Find ("Panel/info/userInfo").GetComponent<UserInfoWithVIPAndRank> ().data = null;
+			AllianceCreateAndJoinService.instance.addEventListener ("ON_GET_USER_SIMPLE_INFO", onGetUserInfo);
+			AllianceCreateAndJoinService.instance.reqUserSimpleInfo (new List<int> (){data.id});
+		} else {
+			UserSimpleInfo info = new UserSimpleInfo ();
+			info.name = LM.getText ("com@none");
+			transform.Find ("Panel/info/userInfo").GetComponent<UserInfoWithVIPAndRank> ().data = info;
+		}
+		
+		
+		// The id check keeps an unoccupied site (id 0) from counting as the player's own.
+		bool isMyResource = LoginService.Instance.userID == data.id && data.id != 0;
+		
+		// Button groups: infoAndOccupy for a free site, fileAndInfo for one held by someone else,
+		// spyAndAttack also only when the holder is not an alliance member, spyAndCallback for the
+		// player's own site.
+		transform.Find ("Panel/btns/infoAndOccupy").gameObject.SetActive (data.id == 0 && !(isMyResource));
+		transform.Find ("Panel/btns/fileAndInfo").gameObject.SetActive (data.id != 0 && !(isMyResource));
+		transform.Find ("Panel/btns/spyAndAttack").gameObject.SetActive (data.id != 0 && !AllianceCreateAndJoinService.instance.getIsAllianceMember (data.id) && !(isMyResource));
+		
+		transform.Find ("Panel/btns/spyAndCallback").gameObject.SetActive (isMyResource);
+		transform.Find ("Panel/hintTxt").gameObject.SetActive (vo.type == 6);
+		
+		transform.Find ("Panel/pro").gameObject.SetActive (isMyResource);
+		
+		transform.Find ("Panel/cashPro").gameObject.SetActive (isCashSource && isMyResource);
+		
+		
+		
+		// Occupy, spy and attack are only enabled when the site's k matches the player's own
+		// position's k.
+		bool canOccupy = LoginService.Instance.userPosition.k == data.position.k;
+		this.GetTButton ("Panel/btns/infoAndOccupy/occupyBtn").interactable = canOccupy;
+		this.GetTButton ("Panel/btns/spyAndAttack/spyBtn").interactable = canOccupy;
+		this.GetTButton ("Panel/btns/spyAndAttack/atkBtn").interactable = canOccupy;
+		
+		
+		
+		
+		
+		this.GetTUI<PosBtn> ("Panel/PosBtn").pos = data.position;
+		
+		
+		refreshDrops (vo);
+		
+		
+		_cor = StartCoroutine (tick ());
+	}
+	
+	
+	
+	
+	private void refreshDrops (BattleSourceVO vo)
+	{
+		List<DropItemVO> list = vo.dropItems;
+		
+		transform.Find ("Panel/drops").gameObject.SetActive (list.Count > 0);
+		
+		
+		// There are four drop slots; drops past the fourth are not shown.
+		for (int i = 0; i < 4; i++) {
+			
+			Transform ren = transform.Find ("Panel/drops/render" + i);
+			
+			if (i < list.Count) {
+				
+				ren.gameObject.SetActive (true);
+				ren.Find ("icon").GetComponent<Image> ().sprite = TResources.loadSprite (list [i].icon, "png");
+				ren.Find ("Text").GetComponent<Text> ().text = list [i].name;
+				
+			} else {
+				ren.gameObject.SetActive (false);
+			}
+		}
+		
+		
+		if (list.Count > 0) {
+			
+			
+			
+			
+			this.GetTText ("Panel/descTxt").text = LM.getText ("com@fromMat:", vo.name);
+			
+			this.GetTText ("Panel/hintTxt").text = LM.getText ("com@sourceDropDesc:", vo.name, vo.name);
+			
+			
+			
+			
+			
+			transform.Find ("Panel/oTxt").gameObject.SetActive (false);
+			
+		} else {
+			
+			transform.Find ("Panel/oTxt").gameObject.SetActive (true);
+		}
+		
+		
+	}
+	
+	
+	private void OnDestroy ()
+	{
+		AllianceCreateAndJoinService.instance.removeEventListener ("ON_GET_USER_SIMPLE_INFO", onGetUserInfo);
+		
+		if (_cor != null) {
+			StopCoroutine (_cor);
+		}
+	}
+	
+	
+	private void onGetUserInfo (TEvent e)
+	{
+		List<UserSimpleInfo> list = e.data as List<UserSimpleInfo>;
+		
+		// The listener is shared, so a reply is used only when its first entry is this site's
+		// holder.
+		if (data.id == list [0].uin) {
+			
+			_userInfo = list [0];
+			
+			transform.Find ("Panel/info/userInfo").GetComponent<UserInfoWithVIPAndRank> ().data = list [0];
+		}
+	}
+	
+	
+	private IEnumerator tick ()
+	{
+		
+		yield return null;
+		
+		
+		while (true) {
+			
+			
+			if (data == null) {
+				
+				yield return new WaitForSeconds (1);
+				
+			} else if (LoginService.Instance.loginInfo == null) {
+				
+				yield return new WaitForSeconds (1);
+				
+			} else {
+				
+				Position pos = data.position;
+				
+				BattleMapInfoVO vo = BattleService.Instance.getBattleMapInfo (pos.k, pos.x, pos.y);
+				
+				// Closes once the tile no longer has this source or its holder id changed.
+				if (vo == null || vo.sourceInfo == null || vo.sourceInfo.id != data.id) {
+					onClose ();
+					yield break;
+				}
+				
+				
+				if (data.id == 0) {
+					
+					yield return new WaitForSeconds (1);
+					
+				} else {
+					
+					
+					// getspeed is units per hour: 1800 s passed at 120/h gives 60 gathered; a
+					// begintime after server time clamps to 0.
+					int passedTime = LoginService.Instance.serverTime - data.begintime;
+					int gotNum = (int)(passedTime * (data.getspeed * (1.0f) / 3600.0f));
+					
+					if (gotNum < 0) {
+						gotNum = 0;
+					}
+					
+					
+					int leftNum = Mathf.Max (0, data.leftnum - gotNum);
+					
+					
+					
+					_numTxt.text = string.Format ("{0:N0}", leftNum);
+					
+					
+					
+					if (LoginService.Instance.userID == data.id) {
+						
+						_bar.value = gotNum * 1.0f / data.getnum;
+						
+						_proTxt.text = LM.getText ("BattleUnitAttributeView@Text_TransportCapacity", string.Format ("{0:N0}", gotNum) + "/" + string.Format ("{0:N0}", data.getnum));
+						
+					}
+					
+					
+					
+					if (isCashSource) {
+						
+						// Seconds per unit; at 120/h that is 30 s, so 75 s elapsed gives round 2,
+						// 15 s into the next, and the bar shows 0.5.
+						float time = 3600.0f / data.getspeed;
+						
+						int round = (int)((LoginService.Instance.serverTime - data.begintime) * 1.0f / time);
+						
+						float passedTime2 = (LoginService.Instance.serverTime - data.begintime) * 1.0f - round * time;
+						
+						
+						transform.Find ("Panel/cashPro/TProgressBar").GetComponent<Slider> ().value = passedTime2 / time;
+					}
+					
+					
+					
+					
+					
+					// Gathering is finished once the earlier total plus this run reaches getnum,
+					// so the panel closes.
+					if (data.got + gotNum >= data.getnum) {
+						onClose ();
+						yield break;
+					}
+					
+					
+					
+					yield return new WaitForSeconds (1);
+				}
+			}
+		}
+	}
+	
+	public void onOccupy ()
+	{
+		
+		// Taking a held site while buff 1 is active first shows an alert, and confirmOccupy then
+		// runs from its callback.
+		if (data.id != 0 && TInstanceWithEventDispatcher<BuffService>.GetInstance.GetBuffAdvancedVOByID (1).bIsActive) {
+			Alert.Show (LM.getText ("com@atkEndPeachBuff"), confirmOccupy);
+		} else {
+			confirmOccupy ();
+		}
+	}
 
-    public override void onTouchClick(TileVOWithK vo)
-    {
-    }
+	/// <summary>
+	/// param is unused; it lets this method serve as the alert callback.
+	/// </summary>
+	private void confirmOccupy (object param = null)
+	{
+
+		BattleTroopView view = BattleTroopView.create ();
+
+		BattleTroopSession.instance.reason = SendTroopReasoinEnum.ARMY_ACTION;
+
+		view.targetPos = data.position;
+
+		BattleTroopSession.instance.armyActionType = 3;
+
+		BattleTroopSession.instance.sourceType = sourceVO.type;
+
+		onClose ();
+	}
+	
+	
+	public void onBack ()
+	{
+		
+		BattleService.Instance.reqCallBack (data.armyinst);
+		
+		onClose ();
+	}
+	
+	
+	public void onUserInfo ()
+	{
+		
+		
+		// Before the owner info has arrived, -1 lets the details view look the server up itself.
+		PlayerDetailsView.create ().initView (data.id, _userInfo != null ? _userInfo.server : -1, null);
+		
+		
+		onClose ();
+	}
+	
+	
+	
+	public void onSpy ()
+	{
+		BattleSpyView view = BattleSpyView.create ();
+		
+		// The name may not have arrived yet; an empty name makes the spy view look it up itself.
+		if (_userInfo != null) {
+			view.strName = _userInfo.name;
+		} else {
+			view.strName = string.Empty;
+		}
+		
+		
+		view.pos = data.position;
+		
+		view.uid = data.id;
+		
+		onClose ();
+	}
+	
+	
+	public void onInfo ()
+	{
+		int type = data.type;
+		
+		BattleSourceVO vo = BattleSourceConfProxy.instance.getBattleSourceVOByID (type);
+		
+		
+		if (vo.dropItems.Count > 0) {
+			MonsterDropDetailView.create ().data = vo;
+			onClose ();
+		} else {
+			Alert.Show (null, LM.getText ("com@occupySourceGridInfoDetail"));
+			onClose ();
+		}
+	}
+	
+	
+	
+	/// <summary>
+	/// Destroy takes effect at the end of the frame, so stopping the coroutine afterwards still
+	/// runs; tick calls this and then breaks out.
+	/// </summary>
+	public void onClose ()
+	{
+		Destroy (gameObject);
+		if (_cor != null) {
+			StopCoroutine (_cor);
+		}
+		_cor = null;
+	}
+	
+	
 }
