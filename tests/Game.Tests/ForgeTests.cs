@@ -446,6 +446,7 @@ public class ForgeTests
 			}
 		}
 		Application.LoadLevel("InitScene");
+		Game.Until(() => Application.loadedLevelName != "BuildingScene");
 		Game.Until(() => Application.loadedLevelName == "BuildingScene" && Game.CityBuilt() && Game.Plot(WORKSHOP_PLOT).building != null, 30);
 		Game.Frames(0.3);
 	}
