@@ -59,15 +59,15 @@ public class ALChangeNameView : MonoBehaviour
 
     private void refreshView()
     {
-        data.DBUnionData tempData = LoginService.Instance.loginInfo.union_data;
+        data.DBUnionData unionData = LoginService.Instance.loginInfo.union_data;
         Image icon = transform.Find("mask/totalList/panel_1/content_1/Panel_1/Image").GetComponent<Image>();
-        icon.sprite = TResources.loadSprite("icon/alliance/slogan/"+tempData.union_pic,"png");
+        icon.sprite = TResources.loadSprite("icon/alliance/slogan/"+unionData.union_pic,"png");
 
         Text text = transform.Find("mask/totalList/panel_1/content_1/Panel_1/Text").GetComponent<Text>();
-        text.text = "(" + tempData.union_nick + ")" + tempData.union_name;
+        text.text = "(" + unionData.union_nick + ")" + unionData.union_name;
 
-        inputField_2.text = tempData.union_name;
-        inputField_3.text = tempData.union_nick;
+        inputField_2.text = unionData.union_name;
+        inputField_3.text = unionData.union_nick;
 
         // Disabled until an edit ends with a valid, changed value.
         okButton.interactable = false;
@@ -100,7 +100,7 @@ public class ALChangeNameView : MonoBehaviour
 
     public void panel2InputValueEnd()
     {
-        data.DBUnionData tempData = LoginService.Instance.loginInfo.union_data;
+        data.DBUnionData unionData = LoginService.Instance.loginInfo.union_data;
 
         // Names shorter than 4 characters or failing CheckNameValidUtil are rejected before any
         // server check.
@@ -113,7 +113,7 @@ public class ALChangeNameView : MonoBehaviour
         }
         else
         {
-            if (inputField_2.text != tempData.union_name)
+            if (inputField_2.text != unionData.union_name)
             {
                 // Type 1 checks the name; the tick or cross is set later by nameEnable.
                 AllianceCreateAndJoinService.instance.reqCheckWordEnable(inputField_2.text,1);
@@ -136,7 +136,7 @@ public class ALChangeNameView : MonoBehaviour
 
     public void panel3InputValueEnd()
     {
-        data.DBUnionData tempData = LoginService.Instance.loginInfo.union_data;
+        data.DBUnionData unionData = LoginService.Instance.loginInfo.union_data;
 
         // The tag must be exactly 3 characters.
         if (inputField_3.text.Length != 3 || !CheckNameValidUtil.isValid(inputField_3.text))
@@ -148,7 +148,7 @@ public class ALChangeNameView : MonoBehaviour
         }
         else
         {
-            if (inputField_3.text != tempData.union_nick)
+            if (inputField_3.text != unionData.union_nick)
             {
                 // Type 2 checks the tag; the result arrives through nickEnable.
                 AllianceCreateAndJoinService.instance.reqCheckWordEnable(inputField_3.text,2);
@@ -217,12 +217,12 @@ public class ALChangeNameView : MonoBehaviour
         {
             nick = inputField_3.text;
         }
-        string[] strs = new string[2];
-        strs[0] = name;
-        strs[1] = nick;
+        string[] nameAndNick = new string[2];
+        nameAndNick[0] = name;
+        nameAndNick[1] = nick;
         // Added per confirm, so repeated confirms add the handler more than once.
         LoginService.Instance.addEventListener("ON_ALLIANCE_UNION_NAME_CHAGNE", changeSuccessALMangeService);
-        ALManageService.instance.reqChangeUnionName(strs);
+        ALManageService.instance.reqChangeUnionName(nameAndNick);
     }
 
     
