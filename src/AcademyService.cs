@@ -35,8 +35,7 @@ class AcademyService: TEventDispatcher
 	/// Linear search over the flattened id list, which is rebuilt lazily after a reset.
 	/// </summary>
 	public bool getTecFinished(int id) {
-		List<int> list = allFinishedTecs;
-		if(list.IndexOf(id) != -1) {
+		if(allFinishedTecs.IndexOf(id) != -1) {
 			return true;
 		}
 		return false;
@@ -107,9 +106,8 @@ class AcademyService: TEventDispatcher
 
 	public List<TecAdvancedVO> allFinishedTecVOS {
 		get {
-			List<int> list = allFinishedTecs;
 			List<TecAdvancedVO> res = new List<TecAdvancedVO>();
-			list.ForEach(p => {
+			allFinishedTecs.ForEach(p => {
 				res.Add(TecConfProxy.instance.getTecAdvancedVOByID(p)); });
 			return res;
 		}
@@ -123,11 +121,11 @@ class AcademyService: TEventDispatcher
 		if(vo == null) {
 			return;
 		}
-		for(int i = vo.preTech.Count, iLen = 0; iLen < i; iLen++) {
-			if(_allFinishedTecs.IndexOf(vo.preTech[iLen]) == -1) {
-				_allFinishedTecs.Add(vo.preTech[iLen]);
+		for(int iLen = vo.preTech.Count, i = 0; i < iLen; i++) {
+			if(_allFinishedTecs.IndexOf(vo.preTech[i]) == -1) {
+				_allFinishedTecs.Add(vo.preTech[i]);
 			}
-			getPreTecs(TecConfProxy.instance.getTecAdvancedVOByID(vo.preTech[iLen]));
+			getPreTecs(TecConfProxy.instance.getTecAdvancedVOByID(vo.preTech[i]));
 		}
 	}
 
