@@ -33,11 +33,11 @@ public class AdjustPerferredSize : MonoBehaviour
 		// adjusts once after 0.15 s. Target must be set here.
 		if(RunOnce)
 		{
-			AdjustPerferredSize iScripts = Target.GetComponent<AdjustPerferredSize>();
-			if(iScripts != null)
+			AdjustPerferredSize iTargetSizer = Target.GetComponent<AdjustPerferredSize>();
+			if(iTargetSizer != null)
 			{
-				iScripts.OnSizeChangeEvent += OnTargetSizeChangeEvent;
-				m_pSizeSource = iScripts;
+				iTargetSizer.OnSizeChangeEvent += OnTargetSizeChangeEvent;
+				m_pSizeSource = iTargetSizer;
 			}else
 			{
 				DelayCall.call((object pParam)=>{
@@ -109,8 +109,7 @@ public class AdjustPerferredSize : MonoBehaviour
 		}else
 		{
 			RectTransform iTargetRectTransform = Target.GetComponent<RectTransform>();
-			Rect iRect = iTargetRectTransform.rect;
-			fPreferrHeight = iRect.height;
+			fPreferrHeight = iTargetRectTransform.rect.height;
 			fPreferrWidth = iTargetRectTransform.rect.width;
 		}
 
