@@ -98,21 +98,21 @@ public class AllianceBanView : MonoBehaviour {
             _invalidate = true;
             return;
         }
-		List<int> arr = new List<int>();
+		List<int> pageIDArr = new List<int>();
 		for(int i = pageDex * numPerPage; i < pageDex * numPerPage + numPerPage; ++i)
 		{
 			if(i < _idArr.Count)
 			{
-				arr.Add(_idArr[i]);
+				pageIDArr.Add(_idArr[i]);
 			}
 		}
 		if(_tab.selectedIndex == 0)
 		{
-			getUserInfo(arr);
+			getUserInfo(pageIDArr);
 		}
 		else
 		{
-			getAllianceInfo(arr);
+			getAllianceInfo(pageIDArr);
 		}
 	}
 
@@ -136,16 +136,16 @@ public class AllianceBanView : MonoBehaviour {
 
 	public void  search()
 	{
-		string str = transform.Find("search/InputField").GetComponent<InputField>().text;
+		string keyword = transform.Find("search/InputField").GetComponent<InputField>().text;
 		if(_tab.selectedIndex == 0)
 		{
 			AllianceCreateAndJoinService.instance.addEventListener(AllianceCreateAndJoinService.ON_SEARCH_USER_IDS, onGetUserIDs);
-			AllianceCreateAndJoinService.instance.reqSearchUser(str);	
+			AllianceCreateAndJoinService.instance.reqSearchUser(keyword);	
 		}
 		else
 		{
 			AllianceCreateAndJoinService.instance.addEventListener(AllianceCreateAndJoinService.ON_SEARCH_ALLIANCE_IDS, onGetAllianceIDs);
-			AllianceCreateAndJoinService.instance.reqSearchAlliance(str);	
+			AllianceCreateAndJoinService.instance.reqSearchAlliance(keyword);	
 		}
 	}
 
@@ -155,8 +155,8 @@ public class AllianceBanView : MonoBehaviour {
 	/// </summary>
 	void onGetUserIDs(TEvent e)
 	{
-		List<int> arr = e.data as List<int>;
-		_idArr = arr.FindAll(delegate(int p) {
+		List<int> idArr = e.data as List<int>;
+		_idArr = idArr.FindAll(delegate(int p) {
 			return LoginService.Instance.loginInfo.union_data.refuse_member.IndexOf(p) == -1;
 		});
 		onPageChange(0);
@@ -180,12 +180,12 @@ public class AllianceBanView : MonoBehaviour {
 
 	void onGetUserInfo(TEvent e)
 	{
-		List<UserSimpleInfo> arr = e.data as List<UserSimpleInfo>;
+		List<UserSimpleInfo> userArr = e.data as List<UserSimpleInfo>;
 		if(e.transDex != _transDex)
 		{
 			return;
 		}
-		_userArr = arr;
+		_userArr = userArr;
 		_invalidate = true;
 	}
 
@@ -195,8 +195,8 @@ public class AllianceBanView : MonoBehaviour {
 	List<UnionSimpleInfo> _allianceArr = new List<UnionSimpleInfo>();		
 	void  onGetAllianceIDs(TEvent e)
 	{
-		List<int> arr = e.data as List<int>;
-		_idArr = arr.FindAll(delegate(int p) {
+		List<int> idArr = e.data as List<int>;
+		_idArr = idArr.FindAll(delegate(int p) {
 			return LoginService.Instance.loginInfo.union_data.refuse_union.IndexOf(p) == -1;
 		});
 		onPageChange(0);
@@ -220,21 +220,21 @@ public class AllianceBanView : MonoBehaviour {
 	
 	void onGetAllianceInfo(TEvent e)
 	{
-		List<UnionSimpleInfo> arr = e.data as List<UnionSimpleInfo>;
-		if(arr.Count > 0 && _firstAllianceID != arr[0].union_id)
+		List<UnionSimpleInfo> allianceArr = e.data as List<UnionSimpleInfo>;
+		if(allianceArr.Count > 0 && _firstAllianceID != allianceArr[0].union_id)
 		{
 			return;
 		}
-		List<UnionSimpleInfo> arr2 = new List<UnionSimpleInfo>();
-		for(int i = 0; i < arr.Count; ++i)
+		List<UnionSimpleInfo> sameServerArr = new List<UnionSimpleInfo>();
+		for(int i = 0; i < allianceArr.Count; ++i)
 		{
 			// Only alliances whose union_server equals the user's base_k are kept.
-			if(arr[i].union_server == LoginService.Instance.loginInfo.home_user_data.base_info.base_k)
+			if(allianceArr[i].union_server == LoginService.Instance.loginInfo.home_user_data.base_info.base_k)
 			{
-				arr2.Add(arr[i]);
+				sameServerArr.Add(allianceArr[i]);
 			}
 		}
-		_allianceArr = arr2;
+		_allianceArr = sameServerArr;
 		_invalidate = true;
 	}
 
