@@ -390,7 +390,7 @@ public class AllianceGiftService : TInstanceWithEventDispatcher<AllianceGiftServ
     /// <returns></returns>
     public uint CleanGift()
     {
-        List<int> pList = new List<int>();
+        List<int> pInstIDList = new List<int>();
 
         foreach (var pValue in m_pGiftDictionary)
         {
@@ -399,7 +399,7 @@ public class AllianceGiftService : TInstanceWithEventDispatcher<AllianceGiftServ
                 DBUnionGift pDBUnionGift = pValue.Value as DBUnionGift;
                 if (IsGiftInvalidate(pDBUnionGift))
                 {
-                    pList.Add(pDBUnionGift.inst_id);
+                    pInstIDList.Add(pDBUnionGift.inst_id);
                 }
             }
             else if (pValue.Value is DBUnionUserGift)
@@ -407,19 +407,19 @@ public class AllianceGiftService : TInstanceWithEventDispatcher<AllianceGiftServ
                 DBUnionUserGift pDBUnionUserGift = pValue.Value as DBUnionUserGift;
                 if (pDBUnionUserGift.clear_flag != 1)
                 {
-                    pList.Add(pDBUnionUserGift.inst);
+                    pInstIDList.Add(pDBUnionUserGift.inst);
                 }
             }
         }
 
-        if (pList.Count > 0)
+        if (pInstIDList.Count > 0)
         {
             CsInfo pCsInfo = new CsInfo();
             pCsInfo.ext_info = new CsExtInfo();
             pCsInfo.cmd = CmdID.ReqClearUnionGiftHistory;
 
             CmdReqClearUnionGiftHistory pCmdReqClearUnionGiftHistory = new CmdReqClearUnionGiftHistory();
-            pCmdReqClearUnionGiftHistory.inst_id_list.AddRange(pList);
+            pCmdReqClearUnionGiftHistory.inst_id_list.AddRange(pInstIDList);
             pCsInfo.ext_info.req_clear_union_gift_history = pCmdReqClearUnionGiftHistory;
 
             return SocketWrapper.Instance.SendData(pCsInfo);
