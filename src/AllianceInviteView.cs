@@ -87,10 +87,10 @@ public class AllianceInviteView : MonoBehaviour {
         }
         // Added again on every fetch; OnDestroy removes it.
         AllianceCreateAndJoinService.instance.addEventListener("ON_GET_ALLIANCE_SIMPLE_INFO", onGetAllianceInfo);
-        var dex = AllianceCreateAndJoinService.instance.reqAllianceSimpleInfo(idArr);
+        var transDex = AllianceCreateAndJoinService.instance.reqAllianceSimpleInfo(idArr);
         // Recorded so a reply for an earlier tab, whose first id differs, can be dropped.
         _firstID = idArr[0];
-        ButtonLoading.show(dex, transform);
+        ButtonLoading.show(transDex, transform);
     }
 
     void onGetAllianceInfo(TEvent e)
