@@ -33,8 +33,7 @@ public class AllianceMainView : MonoBehaviour {
 	{
 		GameObject pfb = Resources.Load<GameObject> ("ui/alliance/AllianceMainView");
 		GameObject go = Instantiate (pfb) as GameObject;
-		AllianceMainView s = go.GetComponent<AllianceMainView> ();
-		return s;
+		return go.GetComponent<AllianceMainView> ();
 	}
 
 	/// <summary>
@@ -69,15 +68,15 @@ public class AllianceMainView : MonoBehaviour {
         AllianceCreateAndJoinService.instance.addEventListener("ALLIANCE_NOTICE_CHANGE", changeNotice);
         // Finds the current user's level in the member list. If the user is not listed, it stays 0
         // and the notice stays read-only.
-        var quanxian = 0;
+        var nUserLevel = 0;
         foreach (var item in LoginService.Instance.loginInfo.union_data.user_list)
         {
             if (item.user_id == LoginService.Instance.userID) {
-                quanxian = item.user_level;
+                nUserLevel = item.user_level;
             }
         }
         // Only members at level 4 or above may edit the notice.
-        if (quanxian >= 4)
+        if (nUserLevel >= 4)
         {
             inputField.interactable = true;
         }
@@ -139,18 +138,18 @@ public class AllianceMainView : MonoBehaviour {
 			m_uTransDex = AllianceCreateAndJoinService.instance.reqUserSimpleInfo(new List<int>{LoginService.Instance.loginInfo.union_data.union_boss});
 		}
 		
-		List<data.DBUnionUser> pList = LoginService.Instance.loginInfo.union_data.user_list;
+		List<data.DBUnionUser> pUserList = LoginService.Instance.loginInfo.union_data.user_list;
 		// Power is the sum of member scores in an int. For example, scores 1200 and 3400 show as
 		// "4,600" with the N0 format.
 		int nPower = 0;
-		foreach(data.DBUnionUser pDBUnionUser in pList) {
+		foreach(data.DBUnionUser pDBUnionUser in pUserList) {
 			nPower += pDBUnionUser.score;
 		}
 		
 		
 		m_pPowerText.text = nPower.ToString("N0");
 		
-		m_pMemberNumText.text = pList.Count.ToString();
+		m_pMemberNumText.text = pUserList.Count.ToString();
 		m_pAllianceFlag.sprite = TResources.loadSprite("icon/alliance/slogan/" + LoginService.Instance.loginInfo.union_data.union_pic);
 		m_pAllianceNameText.text = "(" + LoginService.Instance.loginInfo.union_data.union_nick + ")" + LoginService.Instance.loginInfo.union_data.union_name;
 		// AddMessage is called on every refresh without a Clear here. changeNotice clears the bar
@@ -193,8 +192,8 @@ public class AllianceMainView : MonoBehaviour {
 		
 		AllianceCreateAndJoinService.instance.removeEventListener("ON_GET_USER_SIMPLE_INFO",this.OnGetUserSimpleInfoSuccess);
 		AllianceCreateAndJoinService.instance.removeEventListener("ON_GET_USER_SIMPLE_INFO_FAIL",this.OnGetUserSimpleInfoFail);
-		List<data.UserSimpleInfo> arr = pTEvent.data as List<data.UserSimpleInfo>;
-		data.UserSimpleInfo leader = arr.Find((data.UserSimpleInfo pInfo)=>{
+		List<data.UserSimpleInfo> pInfoList = pTEvent.data as List<data.UserSimpleInfo>;
+		data.UserSimpleInfo leader = pInfoList.Find((data.UserSimpleInfo pInfo)=>{
 			return pInfo.uin == LoginService.Instance.loginInfo.union_data.union_boss;
 		});
 		if(leader != null) {
