@@ -75,22 +75,22 @@ public class AllianceNoBanView : MonoBehaviour {
 	}
 
 	void getUserInfo () {
-		List<int> list = LoginService.Instance.loginInfo.union_data.refuse_member;
+		List<int> idArr = LoginService.Instance.loginInfo.union_data.refuse_member;
 		// With no entries, the view shows an empty list and sends no request.
-		if(list.Count == 0){
+		if(idArr.Count == 0){
 			_invalidate = true;
 			_userArr = new List<data.UserSimpleInfo>();
 			return;
 		}
 		AllianceCreateAndJoinService.instance.addEventListener("ON_GET_USER_SIMPLE_INFO",onGetUserInfo);
-		_transDex = AllianceCreateAndJoinService.instance.reqUserSimpleInfo(list);
+		_transDex = AllianceCreateAndJoinService.instance.reqUserSimpleInfo(idArr);
 	}
 
 	void onGetUserInfo (TEvent e) {
-		List<data.UserSimpleInfo> list = e.data as List<data.UserSimpleInfo>;
+		List<data.UserSimpleInfo> userArr = e.data as List<data.UserSimpleInfo>;
 
 		// An empty reply is dropped, so the previous _userArr remains.
-		if(list.Count == 0){
+		if(userArr.Count == 0){
 			return;
 		}
 		// Replies from other requests share the event, so only the matching transaction index is
@@ -98,35 +98,35 @@ public class AllianceNoBanView : MonoBehaviour {
 		if(_transDex != e.transDex){
 			return;
 		}
-		_userArr = list;
+		_userArr = userArr;
 		_invalidate = true;
 	}
 
 	private uint _transDex;
 	void getAllianceInfo () {
-		List<int> list = LoginService.Instance.loginInfo.union_data.refuse_union;
-		if(list.Count == 0){
+		List<int> idArr = LoginService.Instance.loginInfo.union_data.refuse_union;
+		if(idArr.Count == 0){
 			_invalidate = true;
 			_allianceArr = new List<data.UnionSimpleInfo>();
 			return;
 		}
 		AllianceCreateAndJoinService.instance.addEventListener("ON_GET_ALLIANCE_SIMPLE_INFO",onGetAllianceInfo);
-		AllianceCreateAndJoinService.instance.reqAllianceSimpleInfo(list);
+		AllianceCreateAndJoinService.instance.reqAllianceSimpleInfo(idArr);
 		// Alliance replies carry no transaction index here. The first requested id is used to
 		// recognise our reply.
-		_firstAllianceID = list[0];
+		_firstAllianceID = idArr[0];
 	}
 	private int _firstAllianceID;
 
 	void onGetAllianceInfo (TEvent e) {
-		List<data.UnionSimpleInfo> list = e.data as List<data.UnionSimpleInfo>;
+		List<data.UnionSimpleInfo> allianceArr = e.data as List<data.UnionSimpleInfo>;
 
 		// Compares against the first requested id. This assumes the reply keeps the request order;
 		// an empty reply is taken as is.
-		if(list.Count > 0 && _firstAllianceID != list[0].union_id){
+		if(allianceArr.Count > 0 && _firstAllianceID != allianceArr[0].union_id){
 			return;
 		}
-		_allianceArr = list;
+		_allianceArr = allianceArr;
 		_invalidate = true;
 	}
 
