@@ -69,9 +69,7 @@ public class AllianceResourceHelpSelectView : MonoBehaviour
 
         GameObject pGameObject = Instantiate(pPrefab) as GameObject;
 
-        AllianceResourceHelpSelectView pView = pGameObject.GetComponent<AllianceResourceHelpSelectView>();
-
-        return pView;
+        return pGameObject.GetComponent<AllianceResourceHelpSelectView>();
     }
 
     /// <summary>
@@ -319,10 +317,10 @@ public class AllianceResourceHelpSelectView : MonoBehaviour
             return;
         }
 
-        uint nCount = AllianceMemberService.GetInstance.ResourceHelp(m_pDBUnionUser, m_arrSelectValue);
+        uint nTransDex = AllianceMemberService.GetInstance.ResourceHelp(m_pDBUnionUser, m_arrSelectValue);
 
-        // The returned request count is handed to the loading state of the help button.
-        ButtonLoading.show(nCount, transform.Find("Panel/Panel/Button").GetComponent<Button>());
+        // The returned transaction index is handed to the loading state of the help button.
+        ButtonLoading.show(nTransDex, transform.Find("Panel/Panel/Button").GetComponent<Button>());
     }
 
     /// <summary>
