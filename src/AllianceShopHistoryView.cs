@@ -26,9 +26,7 @@ public class AllianceShopHistoryView : MonoBehaviour
 
         GameObject tGameObject = GameObject.Instantiate(tPrefab) as GameObject;
 
-        AllianceShopHistoryView tAllianceShopHistoryView = tGameObject.GetComponent<AllianceShopHistoryView>();
-
-        return tAllianceShopHistoryView;
+        return tGameObject.GetComponent<AllianceShopHistoryView>();
     }
 
     public void InitView(GameObject pPreView = null)
@@ -92,8 +90,8 @@ public class AllianceShopHistoryView : MonoBehaviour
         AllianceShopService.GetInstance.RemoveEventListener("ON_GET_SHOP_HISTORY_SUCCESS", this.OnGetShopHistorySuccess);
         AllianceShopService.GetInstance.RemoveEventListener("ON_GET_SHOP_HISTORY_FAIL", this.OnGetShopHistoryFail);
 
-        List<UnionStoreHistory> tList = pEvent.data as List<UnionStoreHistory>;
-        if (tList == null || tList.Count <= 0)
+        List<UnionStoreHistory> tHistoryList = pEvent.data as List<UnionStoreHistory>;
+        if (tHistoryList == null || tHistoryList.Count <= 0)
         {
             m_pHistoryText.gameObject.SetActive(true);
             LM.setText(m_pHistoryText, "AllianceShopHistoryView@NoHistory");
@@ -102,8 +100,8 @@ public class AllianceShopHistoryView : MonoBehaviour
         {
             m_pHistoryText.gameObject.SetActive(false);
             // Newest purchases first.
-            tList.Sort(delegate (UnionStoreHistory UnionStoreHistory1, UnionStoreHistory UnionStoreHistory2) { return -UnionStoreHistory1.buy_time.CompareTo(UnionStoreHistory2.buy_time); });
-            m_pHistoryVList.dataProvider = DataProviderUtil.getDataProvier(tList);
+            tHistoryList.Sort(delegate (UnionStoreHistory UnionStoreHistory1, UnionStoreHistory UnionStoreHistory2) { return -UnionStoreHistory1.buy_time.CompareTo(UnionStoreHistory2.buy_time); });
+            m_pHistoryVList.dataProvider = DataProviderUtil.getDataProvier(tHistoryList);
         }
     }
 
