@@ -86,9 +86,7 @@ public class ApplePushNotificationManager : APushNotificationManager
 
     public override int SetLocalNotification(string strTitle, string strMessage, int nSeconds, bool bSoundEnable = true)
     {
-        int nNotificationID = 0;
-        nNotificationID = ISN_Singleton<IOSNotificationController>.instance.ScheduleNotification(nSeconds, strMessage, bSoundEnable);
-        return nNotificationID;
+        return ISN_Singleton<IOSNotificationController>.instance.ScheduleNotification(nSeconds, strMessage, bSoundEnable);
     }
 
     public override int SetLocalNotification(NotificationBuilder pNotificationBuilder)
