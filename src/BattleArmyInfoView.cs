@@ -46,16 +46,16 @@ public class BattleArmyInfoView : MonoBehaviour
 		if (armyData == null) {
 			return;
 		}
-		QuickBuyData data = new QuickBuyData();
+		QuickBuyData quickBuyData = new QuickBuyData();
 		//如果是集结，则pProgressInfo的获取方法为MassService.instance.getMassMarchProgresses(false, false).Find(p=>p.param==armyData.index)
 		if(armyData.type==6){
-			data.pProgressInfo  = MassService.instance.getMassMarchProgresses(false, false).Find(p=>p.param==armyData.index); 
+			quickBuyData.pProgressInfo  = MassService.instance.getMassMarchProgresses(false, false).Find(p=>p.param==armyData.index); 
 		}else{
-			data.pProgressInfo = ProgressService.instance.getProgressInfoByArmyIndex(armyData.index);
+			quickBuyData.pProgressInfo = ProgressService.instance.getProgressInfoByArmyIndex(armyData.index);
 		}
 		// The panel closes right after the quick-buy command is issued, whichever progress lookup
 		// was used.
-		new QuickBuyCommand().excute(data);
+		new QuickBuyCommand().excute(quickBuyData);
 		close();
 	}
 	
@@ -71,19 +71,18 @@ public class BattleArmyInfoView : MonoBehaviour
 		if (armyData == null) {
 			return;
 		}
-		ArmyShowInfo vo = armyData;
 		//判断是否是集结
-		if(vo.type==7){
+		if(armyData.type==7){
 			//从RefreshArmyObjectManager中获取对象，这样可以得到对应的坐标，然后使用这群的代码发送撤退信息，如同cancelMassBtn的点击
-			var obj = GameObject.FindGameObjectWithTag("GlobalWorld").GetComponent<RefreshArmyObjectManager>().getArmyObjectByDex(vo.index);
+			var armyObject = GameObject.FindGameObjectWithTag("GlobalWorld").GetComponent<RefreshArmyObjectManager>().getArmyObjectByDex(armyData.index);
 			// No cancel request is sent if the army has no object on the map, because its tile
 			// position can't be worked out.
-			if(obj != null) {
-			    var pos = GameObject.FindGameObjectWithTag("GlobalWorld").GetComponent<MouseListener>().getPositionByWorldPos(obj.transform.position);
+			if(armyObject != null) {
+			    var pos = GameObject.FindGameObjectWithTag("GlobalWorld").GetComponent<MouseListener>().getPositionByWorldPos(armyObject.transform.position);
 				MassService.instance.reqCancelMass(pos);
 			}
 		}else{
-			BattleService.Instance.reqCallBack(vo.inst_id);
+			BattleService.Instance.reqCallBack(armyData.inst_id);
 		}
 
 
@@ -161,9 +160,7 @@ public class BattleArmyInfoView : MonoBehaviour
 			transform.Find("Panel/info/toTxt").GetComponent<Text>().text = LM.getText("com@isBacking");
 		}
 
-	    string str = MartchNameUtil.getName(armyData);
-
-		this.GetTText("Panel/info/toLabel").text = str;
+		this.GetTText("Panel/info/toLabel").text = MartchNameUtil.getName(armyData);
 		
 		// Speed-up is offered for every type except 7; type 7 gets it only while returning.
 		transform.Find("Panel/btns/accBtn").gameObject.SetActive(armyData.type!=7||isBackRun);
