@@ -46,8 +46,8 @@ public class BattleCampView : MonoBehaviour
 	/// </summary>
 	private void onMapInfoChange(TEvent e){
 		List<string> keys = e.data as List<string>;
-		string dex = PositionUtil.positionToKey(data.position);
-		if (keys.IndexOf(dex) != -1) {
+		string posKey = PositionUtil.positionToKey(data.position);
+		if (keys.IndexOf(posKey) != -1) {
 			data = BattleService.Instance.getBattleMapInfo(data.position.k, data.position.x, data.position.y).campInfo;
 		}
 	}
@@ -168,11 +168,11 @@ public class BattleCampView : MonoBehaviour
 	}
 	
 	private void onGetUserSimpleInfo(TEvent e){
-		List<UserSimpleInfo> arr = e.data as List<UserSimpleInfo>;
+		List<UserSimpleInfo> userArr = e.data as List<UserSimpleInfo>;
 		// Only the first entry is checked. Replies about other users leave the spinner and the
 		// cached info alone.
-		if (arr.Count > 0 && arr[0].uin == data.id) {
-			_userInfo = arr[0];
+		if (userArr.Count > 0 && userArr[0].uin == data.id) {
+			_userInfo = userArr[0];
 			_invalidate = true;
 			if (_loading != null) {
 				Destroy(_loading);
