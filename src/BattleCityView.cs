@@ -51,12 +51,12 @@ public class BattleCityView : MonoBehaviour
 	
 	private void onMapInfoChange (TEvent e)
 	{
-		List<string> _list = e.data as List<string>;
+		List<string> _keyList = e.data as List<string>;
 		string _key = PositionUtil.positionToKey (this.data.position);
 
 		// Reloads the city only when its own position key is in the changed list. Other map
 		// updates are ignored.
-		if (_list.IndexOf (_key) != -1) {
+		if (_keyList.IndexOf (_key) != -1) {
 			this.data = BattleService.Instance.getBattleMapInfo (this.data.position.k, this.data.position.x, this.data.position.y).cityInfo;
 		}
 	}
@@ -109,12 +109,12 @@ public class BattleCityView : MonoBehaviour
 	
 	private void onGetUserSimpleInfo (TEvent e)
 	{
-		List<UserSimpleInfo> _list = e.data as List<UserSimpleInfo>;
+		List<UserSimpleInfo> _userList = e.data as List<UserSimpleInfo>;
 		
 		// Only the first entry is checked, and only if its uin matches this city's id. A reply for
 		// another user leaves _userInfo and the spinner unchanged.
-		if (_list.Count > 0 && _list [0].uin == data.id) {
-			_userInfo = _list [0];
+		if (_userList.Count > 0 && _userList [0].uin == data.id) {
+			_userInfo = _userList [0];
 			_invalidate = true;
 			
 			if(_loading != null){
@@ -159,8 +159,8 @@ public class BattleCityView : MonoBehaviour
 		}
 			
 		// The captured-hero row shows only when this city holds at least one prison hero.
-		bool _bool = data.prison_hero.Count > 0;
-		transform.Find ("Panel/btnsPanel/list/slaveHero").GetComponent<SwitchVisible> ().setVisible (_bool);
+		bool _hasPrisonHero = data.prison_hero.Count > 0;
+		transform.Find ("Panel/btnsPanel/list/slaveHero").GetComponent<SwitchVisible> ().setVisible (_hasPrisonHero);
 			
 		if (_userInfo != null) {
 			// Allies get text inviting them to view the captured heroes. Everyone else is told to
@@ -174,47 +174,47 @@ public class BattleCityView : MonoBehaviour
 	
 	protected virtual void refreshBtns ()
 	{
-		bool _bool = this.data.union_id != 0;
+		bool _isTargetInAlliance = this.data.union_id != 0;
 		
-		bool _bool1 = LoginService.Instance.userID == this.data.id;
+		bool _isSelf = LoginService.Instance.userID == this.data.id;
 		DBUnionData _unionData = LoginService.Instance.loginInfo.union_data;
 		// The player counts as in an alliance only when union_data exists and its union_id is not
 		// 0.
-		bool _bool2 = _unionData == null ? false : _unionData.union_id != 0;
+		bool _isSelfInAlliance = _unionData == null ? false : _unionData.union_id != 0;
 		
 		int _rank = 0;
 		
 		// The rank stays 0 when the player has no union data or no cached info, which hides the
 		// invite button.
 		if(_unionData != null){
-			UserSimpleInfo _info = AllianceCreateAndJoinService.instance.getUserSimpleInfoByID(LoginService.Instance.userID, true);
+			UserSimpleInfo _selfInfo = AllianceCreateAndJoinService.instance.getUserSimpleInfoByID(LoginService.Instance.userID, true);
 			
-			if(_info != null){			
-				_rank = _info.rank;
+			if(_selfInfo != null){			
+				_rank = _selfInfo.rank;
 			}
 		}
 		
 		Position _currKingdomPos = LoginService.Instance.userPosition;
 		bool _isTheSameKingdom = _currKingdomPos.k == this.data.position.k;
 		
-		transform.Find ("Panel/btnsPanel/list/assignBtn1").GetComponent<SwitchVisible> ().setVisible (LoginService.Instance.canAssignTitleForUser && this.data.position.k == LoginService.Instance.userPosition.k && !_bool1 && _isTheSameKingdom);
-		transform.Find ("Panel/btnsPanel/list/assignBtn2").GetComponent<SwitchVisible> ().setVisible (LoginService.Instance.canAssignTitleForKingdom && !_bool1);
+		transform.Find ("Panel/btnsPanel/list/assignBtn1").GetComponent<SwitchVisible> ().setVisible (LoginService.Instance.canAssignTitleForUser && this.data.position.k == LoginService.Instance.userPosition.k && !_isSelf && _isTheSameKingdom);
+		transform.Find ("Panel/btnsPanel/list/assignBtn2").GetComponent<SwitchVisible> ().setVisible (LoginService.Instance.canAssignTitleForKingdom && !_isSelf);
 		
-		transform.Find ("Panel/btnsPanel/list/enterCityBtn").GetComponent<SwitchVisible> ().setVisible (_bool1);
+		transform.Find ("Panel/btnsPanel/list/enterCityBtn").GetComponent<SwitchVisible> ().setVisible (_isSelf);
 		
 		transform.Find ("Panel/btnsPanel/list/helpSourceBtn").GetComponent<SwitchVisible> ().setVisible (isAlliance);
 		transform.Find ("Panel/btnsPanel/list/unionBtns").GetComponent<SwitchVisible> ().setVisible (isAlliance);
-		transform.Find ("Panel/btnsPanel/list/comBtns").GetComponent<SwitchVisible> ().setVisible (!_bool1 && !isAlliance);
+		transform.Find ("Panel/btnsPanel/list/comBtns").GetComponent<SwitchVisible> ().setVisible (!_isSelf && !isAlliance);
 		
 		
 		// Inviting needs an unallied target that is not the player, an allied player, and rank 4
 		// or higher.
-		transform.Find ("Panel/btnsPanel/list/inviteBtn").GetComponent<SwitchVisible> ().setVisible (!_bool && !_bool1 && _bool2 && _rank >= 4);
-		transform.Find ("Panel/btnsPanel/list/applicantBtn").GetComponent<SwitchVisible> ().setVisible (!_bool1 && !isAlliance && _bool && !_bool2);
+		transform.Find ("Panel/btnsPanel/list/inviteBtn").GetComponent<SwitchVisible> ().setVisible (!_isTargetInAlliance && !_isSelf && _isSelfInAlliance && _rank >= 4);
+		transform.Find ("Panel/btnsPanel/list/applicantBtn").GetComponent<SwitchVisible> ().setVisible (!_isSelf && !isAlliance && _isTargetInAlliance && !_isSelfInAlliance);
 			
-		transform.Find ("Panel/btnsPanel/list/nukeBtn").GetComponent<SwitchVisible> ().setVisible (!_bool1 && !isAlliance && SWService.instance.haveNuke);
+		transform.Find ("Panel/btnsPanel/list/nukeBtn").GetComponent<SwitchVisible> ().setVisible (!_isSelf && !isAlliance && SWService.instance.haveNuke);
 			
-		transform.Find ("Panel/btnsPanel/list/atkBtn").GetComponent<SwitchVisible> ().setVisible (!_bool1 && !isAlliance);
+		transform.Find ("Panel/btnsPanel/list/atkBtn").GetComponent<SwitchVisible> ().setVisible (!_isSelf && !isAlliance);
 			
 		// If invite_id_list already has this user, the invite button is disabled and shows the
 		// sent text.
@@ -496,10 +496,10 @@ public class BattleCityView : MonoBehaviour
 	
 	private void onAppChange (TEvent e)
 	{
-		int _uid = (int) e.data;
+		int _unionID = (int) e.data;
 		
 		// Compared with union_id, because this event carries the alliance id that was applied to.
-		if (_uid == this.data.union_id) {
+		if (_unionID == this.data.union_id) {
 			_invalidate = true;
 		}
 	}
