@@ -29,9 +29,9 @@ public class BattleMiracleView : MonoBehaviour {
     /// Loads the prefab from Resources each call, so every call creates a separate panel instance.
     /// </summary>
     public static BattleMiracleView create() {
-        GameObject obj = Resources.Load("ui/battle/BattleMiracleView") as GameObject;
-        GameObject o = Instantiate(obj) as GameObject;
-        return o.GetComponent<BattleMiracleView>();
+        GameObject prefab = Resources.Load("ui/battle/BattleMiracleView") as GameObject;
+        GameObject instance = Instantiate(prefab) as GameObject;
+        return instance.GetComponent<BattleMiracleView>();
     }
     void Start() {
         GetTImage("Panel/info/icon").sprite = TResources.loadSprite("icon/miracle/" + data.position.k, "png");
@@ -70,13 +70,13 @@ public class BattleMiracleView : MonoBehaviour {
         }
     }
     void onGetUnionData(TEvent e) {
-        List<UnionSimpleInfo> list = e.data as List<UnionSimpleInfo>;
+        List<UnionSimpleInfo> unionList = e.data as List<UnionSimpleInfo>;
 
         // The alliance reply is a shared event; only the entry matching this wonder's union_id is
         // accepted, and an empty list is ignored.
-        if(list.Count > 0) {
-            if(list[0].union_id == this.data.union_id) {
-                _unionData = list[0];
+        if(unionList.Count > 0) {
+            if(unionList[0].union_id == this.data.union_id) {
+                _unionData = unionList[0];
                 _invalidate = true;
                 // A newer alliance reply replaces the pending owner request, so only one kit is
                 // alive at a time.
@@ -105,9 +105,9 @@ public class BattleMiracleView : MonoBehaviour {
     }
     void refreshView() {
         _invalidate = false;
-        KingdomVO kin = KingdomProxy.instance.getKingdomVOByID(data.position.k);
-        if(kin!=null)
-            GetTText("Panel/info/nameTxt").text = kin.miracleName;
+        KingdomVO kingdomVO = KingdomProxy.instance.getKingdomVOByID(data.position.k);
+        if(kingdomVO!=null)
+            GetTText("Panel/info/nameTxt").text = kingdomVO.miracleName;
         // With no owner loaded a placeholder with the "none" name is shown, so the owner widget
         // always has data.
         if(_userInfo == null) {
@@ -128,32 +128,32 @@ public class BattleMiracleView : MonoBehaviour {
 
         // Own-alliance check needs a nonzero union_id; otherwise two alliance-less states would
         // both read as 0 and match.
-        bool isSelfKingdom = LoginService.Instance.loginInfo.union_data != null && data.union_id != 0 && data.union_id == LoginService.Instance.loginInfo.union_data.union_id;
+        bool isSelfAlliance = LoginService.Instance.loginInfo.union_data != null && data.union_id != 0 && data.union_id == LoginService.Instance.loginInfo.union_data.union_id;
         // Status 1 is the contested phase; the action buttons below are enabled only in that
         // phase.
-        bool onProtect = data.status == 1;
+        bool isContested = data.status == 1;
         bool hasSlaveHero = data.prison_hero.Count > 0;
-        transform.Find("Panel/btnsPanel/list/selfBtn").GetComponent<SwitchVisible>().setVisible(isSelfKingdom);
-        transform.Find("Panel/btnsPanel/list/comBtns").GetComponent<SwitchVisible>().setVisible(!isSelfKingdom);
-        transform.Find("Panel/btnsPanel/list/troopBtn").GetComponent<SwitchVisible>().setVisible(isSelfKingdom);
+        transform.Find("Panel/btnsPanel/list/selfBtn").GetComponent<SwitchVisible>().setVisible(isSelfAlliance);
+        transform.Find("Panel/btnsPanel/list/comBtns").GetComponent<SwitchVisible>().setVisible(!isSelfAlliance);
+        transform.Find("Panel/btnsPanel/list/troopBtn").GetComponent<SwitchVisible>().setVisible(isSelfAlliance);
         transform.Find("Panel/btnsPanel/list/slaveHero").GetComponent<SwitchVisible>().setVisible(hasSlaveHero);
 
         //action logic
 
         bool isInSameKingdom = LoginService.Instance.userPosition.k == data.position.k;
 
-        GetTButton("Panel/btnsPanel/list/selfBtn/supportBtn").interactable = isSelfKingdom ? isInSameKingdom : false; //support miracle
-        GetTButton("Panel/btnsPanel/list/troopBtn").interactable = isSelfKingdom; //miracle troop
+        GetTButton("Panel/btnsPanel/list/selfBtn/supportBtn").interactable = isSelfAlliance ? isInSameKingdom : false; //support miracle
+        GetTButton("Panel/btnsPanel/list/troopBtn").interactable = isSelfAlliance; //miracle troop
 
         // Scout needs an owner (user_id nonzero), rally needs an owning alliance; both also need
         // the player in the same kingdom.
-        GetTButton("Panel/btnsPanel/list/comBtns/spyBtn").interactable = !onProtect || data.user_id == 0 ? false : isInSameKingdom; //spy
-        GetTButton("Panel/btnsPanel/list/comBtns/massBtn").interactable = !onProtect || data.union_id == 0 ? false : isInSameKingdom; //mass
-        GetTButton("Panel/btnsPanel/list/comBtns/atkBtn").interactable = !onProtect ? false : isInSameKingdom; //attack
+        GetTButton("Panel/btnsPanel/list/comBtns/spyBtn").interactable = !isContested || data.user_id == 0 ? false : isInSameKingdom; //spy
+        GetTButton("Panel/btnsPanel/list/comBtns/massBtn").interactable = !isContested || data.union_id == 0 ? false : isInSameKingdom; //mass
+        GetTButton("Panel/btnsPanel/list/comBtns/atkBtn").interactable = !isContested ? false : isInSameKingdom; //attack
 
         // 俘虏内容
         if(_userInfo!=null)
-            transform.Find("Panel/btnsPanel/list/slaveHero/Text").GetComponent<Text>().text = isSelfKingdom ? LM.getText("com@clickToCheckSlavedHero", _userInfo.name) : LM.getText("com@defeatToSaveHero", _userInfo.name);
+            transform.Find("Panel/btnsPanel/list/slaveHero/Text").GetComponent<Text>().text = isSelfAlliance ? LM.getText("com@clickToCheckSlavedHero", _userInfo.name) : LM.getText("com@defeatToSaveHero", _userInfo.name);
         else
             transform.Find("Panel/btnsPanel/list/slaveHero/Text").GetComponent<Text>().text = "";
     }
@@ -241,10 +241,10 @@ public class BattleMiracleView : MonoBehaviour {
 
     void confirmAtk(object ob)
     {
-        BattleTroopView bt = BattleTroopView.create();
+        BattleTroopView troopView = BattleTroopView.create();
         BattleTroopSession.instance.reason = SendTroopReasoinEnum.ARMY_ACTION;
         BattleTroopSession.instance.armyActionType = 2; // 2 攻击
-        bt.targetPos = data.position;
+        troopView.targetPos = data.position;
         onClose();
     }
 
