@@ -161,11 +161,11 @@ public class BattleObjectCity : ISOObject
 			// Levels below 10 map to 0, 10 to 14 map to 1, 15 and above map to 2; the clamp keeps
 			// the index valid when fewer sprites are set, e.g. level 20 with 2 sprites gives index
 			// 1.
-			int id = Mathf.Clamp (getSpriteByLevel (data.level), 0, sprites.Count - 1);
+			int spriteIndex = Mathf.Clamp (getSpriteByLevel (data.level), 0, sprites.Count - 1);
 			if (BattleService.Instance.fightingK == data.base_k && this.data.base_k != LoginService.Instance.userPosition.k) {
-				sprite.sprite = sprites [id];
+				sprite.sprite = sprites [spriteIndex];
 			} else {
-				sprite.sprite = sprites [id];
+				sprite.sprite = sprites [spriteIndex];
 			}
 			refreshIsSelfKingdom ();
 			// Any running status loop is replaced so only one coroutine updates the badges.
@@ -205,10 +205,10 @@ public class BattleObjectCity : ISOObject
 		if (this.data == null) {
 			return;
 		}
-		bool isSelf = LoginService.Instance.userPosition.k == this.data.position.k;
+		bool isSelfKingdom = LoginService.Instance.userPosition.k == this.data.position.k;
 		// A city owned by the current user stays white even when its kingdom differs.
-		bool isSelfForce = LoginService.Instance.userID == this.data.id;
-		sprite.color = (isSelf || isSelfForce) ? Color.white : Color.gray;
+		bool isSelfCity = LoginService.Instance.userID == this.data.id;
+		sprite.color = (isSelfKingdom || isSelfCity) ? Color.white : Color.gray;
 	}
 
 	private IEnumerator refreshStatus ()
@@ -248,26 +248,26 @@ public class BattleObjectCity : ISOObject
 			int len = data.status.Count;
 			bool hasPeace = false;
 			bool hasAntiSpy = false;
-			bool hasShiel = false;
+			bool hasShield = false;
 			bool hasIron = false;
 			
 			for (int i = 0; i < len; ++i) {
-				data.MapCityStatus s = data.status [i];
+				data.MapCityStatus cityStatus = data.status [i];
 				// A status counts only while its end_time is still ahead of server time.
-				int leftTime = (int)s.end_time - nowTime;
+				int leftTime = (int)cityStatus.end_time - nowTime;
 				
 				
 				if (leftTime > 0) {
-					if (s.type == 5) {
+					if (cityStatus.type == 5) {
 						hasPeace = true;
 					}
-					if (s.type == 6) {
+					if (cityStatus.type == 6) {
 						hasAntiSpy = true;
 					}
-					if (s.type == 7) {
-						hasShiel = true;
+					if (cityStatus.type == 7) {
+						hasShield = true;
 					}
-					if (s.type == 8) {
+					if (cityStatus.type == 8) {
 						hasIron = true;
 					}
 				}
@@ -276,16 +276,16 @@ public class BattleObjectCity : ISOObject
 			// A badge is only refreshed if a status of that type is in the list at all, so a type
 			// that vanished from the list keeps its last badge state.
 			for (int i = 0; i < len; ++i) {
-				data.MapCityStatus s = data.status [i];
+				data.MapCityStatus cityStatus = data.status [i];
 				
-				if (s.type == 5) {
+				if (cityStatus.type == 5) {
 					refreshPeaceStatus (hasPeace);
-				} else if (s.type == 6) {
+				} else if (cityStatus.type == 6) {
 					// Peace hides every other protection badge; iron also hides anti-spy.
 					refreshAntiSpyStatus (hasAntiSpy && !hasPeace && !hasIron);
-				} else if (s.type == 7) {
-					refreshShieldStatus (hasShiel & !hasPeace);
-				} else if (s.type == 8) {
+				} else if (cityStatus.type == 7) {
+					refreshShieldStatus (hasShield & !hasPeace);
+				} else if (cityStatus.type == 8) {
 					refreshIronStatus (hasIron && !hasPeace);
 				}
 			}
@@ -378,8 +378,7 @@ public class BattleObjectCity : ISOObject
 
 	public override void onTouchClick (TileVOWithK vo)
 	{
-		data.MapCityNode c = this.data;
-		BattleCityView.create().data = c;
+		BattleCityView.create().data = this.data;
 	}
 	
 	public bool visible {
