@@ -82,9 +82,9 @@ public class BattleObjectMiracle : ISOObject
 		}
 		// The sprite is reloaded only when the kingdom changes or no sprite is loaded yet.
 		if (_lastK != _data.position.k || sprite.sprite == null) {
-			Sprite ss = TResources.loadSprite ("battle/miracle/" + _data.position.k, "png");
-			if (ss != null) {
-				sprite.sprite = ss;				
+			Sprite miracleSprite = TResources.loadSprite ("battle/miracle/" + _data.position.k, "png");
+			if (miracleSprite != null) {
+				sprite.sprite = miracleSprite;				
 			} else {
 				sprite.sprite = null;
 			}
@@ -122,16 +122,16 @@ public class BattleObjectMiracle : ISOObject
 
 	void onGetUnionInfo (TEvent e)
 	{
-		System.Collections.Generic.List<data.UnionSimpleInfo> list = e.data as System.Collections.Generic.List<data.UnionSimpleInfo>;
+		System.Collections.Generic.List<data.UnionSimpleInfo> unionList = e.data as System.Collections.Generic.List<data.UnionSimpleInfo>;
 		// Replies for other unions are ignored and the listener stays subscribed.
-		if (list.Count > 0 && this.data != null && list [0].union_id == this.data.union_id && this.data.union_id != 0) {
+		if (unionList.Count > 0 && this.data != null && unionList [0].union_id == this.data.union_id && this.data.union_id != 0) {
 			AllianceCreateAndJoinService.instance.removeEventListener("ON_GET_ALLIANCE_SIMPLE_INFO", onGetUnionInfo);
 			Text kingTxt = view.transform.Find ("nameTxt").GetComponent<Text> ();
 			Image icon = view.transform.Find ("icon").GetComponent<Image> ();
 			Image bg = view.transform.Find ("BG").GetComponent<Image> ();
-			kingTxt.text = list [0].union_nick;
+			kingTxt.text = unionList [0].union_nick;
 			kingTxt.color = getColor ();
-			icon.sprite = TResources.loadSprite ("icon/alliance/slogan/" + list [0].union_pic, "png");
+			icon.sprite = TResources.loadSprite ("icon/alliance/slogan/" + unionList [0].union_pic, "png");
 			kingTxt.enabled = true;
 			icon.enabled = true;
 			bg.enabled = true;
@@ -143,8 +143,8 @@ public class BattleObjectMiracle : ISOObject
 		if (this.data == null) {
 			return;
 		}
-		bool isSelf = LoginService.Instance.userPosition.k == this.data.position.k;
-		sprite.color = isSelf ? Color.white : Color.gray;
+		bool isSelfKingdom = LoginService.Instance.userPosition.k == this.data.position.k;
+		sprite.color = isSelfKingdom ? Color.white : Color.gray;
 	}
 	
 	public override void setDepth (int depth)
