@@ -18,7 +18,7 @@ public class BattleResultDetailReportView : MonoBehaviour {
     /// </summary>
     public static BattleResultDetailReportView create() {
 
-        GameObject prefab = (GameObject)Resources.Load<GameObject>("ui/battle/BattleResultDetailReportView");
+        GameObject prefab = Resources.Load<GameObject>("ui/battle/BattleResultDetailReportView");
         GameObject go = Instantiate(prefab) as GameObject;
         return go.GetComponent<BattleResultDetailReportView>();
 
