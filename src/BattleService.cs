@@ -330,11 +330,11 @@ public class BattleService:TEventDispatcher
 				{
 					for (int i = 0; i < info.rsp_union_help_army_change.army_list.Count; i++)
 					{
-						var temp = info.rsp_union_help_army_change.army_list[i];
-						int existIndex = LoginService.Instance.loginInfo.home_user_data.friend_army.friend_army.FindIndex(p => p.uin == temp.uin);
+						var friendArmy = info.rsp_union_help_army_change.army_list[i];
+						int existIndex = LoginService.Instance.loginInfo.home_user_data.friend_army.friend_army.FindIndex(p => p.uin == friendArmy.uin);
 						// A helper whose army list is null or empty has withdrawn and is removed
 						// by uin.
-						if (null == temp.army_list || 0 == temp.army_list.Count)
+						if (null == friendArmy.army_list || 0 == friendArmy.army_list.Count)
 						{
 							if (existIndex >= 0)
 							{
@@ -345,14 +345,14 @@ public class BattleService:TEventDispatcher
 						{
 							if (existIndex >= 0)
 							{
-								LoginService.Instance.loginInfo.home_user_data.friend_army.friend_army[existIndex] = temp;
+								LoginService.Instance.loginInfo.home_user_data.friend_army.friend_army[existIndex] = friendArmy;
 							}
 							else
 							{
-								LoginService.Instance.loginInfo.home_user_data.friend_army.friend_army.Add(temp);
+								LoginService.Instance.loginInfo.home_user_data.friend_army.friend_army.Add(friendArmy);
 								// Fires only for a helper not seen before. An update to an
 								// existing helper does not fire it.
-								dispatchEvent(ON_REINFORCE_ARRIVE,temp);
+								dispatchEvent(ON_REINFORCE_ARRIVE,friendArmy);
 							}
 						}
 					}
@@ -387,8 +387,8 @@ public class BattleService:TEventDispatcher
 			case CmdID.RspGetUnionNick:
 				if (info.result == 0)
 				{
-					List<UnionNickInfo> arr = info.ext_info1.rsp_get_union_nick.union_info;
-					arr.ForEach(p =>
+					List<UnionNickInfo> nickInfoList = info.ext_info1.rsp_get_union_nick.union_info;
+					nickInfoList.ForEach(p =>
 					{
 						// Union id 0 is skipped. The event fires only if the response listed at
 						// least one union.
@@ -397,7 +397,7 @@ public class BattleService:TEventDispatcher
 							unionNickDic[p.union_id] = p.union_nick;
 						}
 					});
-					if (arr.Count > 0)
+					if (nickInfoList.Count > 0)
 					{
 						dispatchEvent(ON_GET_UNION_NICK);
 					}
@@ -492,10 +492,10 @@ public class BattleService:TEventDispatcher
 	{
 		// The config value is "x|y", for example "600|600" giving x=600 and y=600. Fewer than two
 		// numbers throws, and k is left unset.
-		List<int> arr = SplitToIntList.split(ParamConfProxy.instance.getParam("core_area_pos"),'|');
+		List<int> coordList = SplitToIntList.split(ParamConfProxy.instance.getParam("core_area_pos"),'|');
 		Position p = new Position();
-		p.x = arr[0];
-		p.y = arr[1];
+		p.x = coordList[0];
+		p.y = coordList[1];
 		return p;
 	}
 
@@ -549,9 +549,9 @@ public class BattleService:TEventDispatcher
 			}
 			else
 			{
-				ArmyShowInfo temp = getArmyInfoByIndex(info.armyinfo_list[i].index);
+				ArmyShowInfo storedInfo = getArmyInfoByIndex(info.armyinfo_list[i].index);
 				//已经加入的军队，执行更新
-				if (temp==null){
+				if (storedInfo==null){
 					_armyInfoList.Add(info.armyinfo_list[i]);
 					dispatchEvent(ON_ADD_ARMY_IN_BATTLEFILED,info.armyinfo_list[i]);
 
@@ -575,16 +575,16 @@ public class BattleService:TEventDispatcher
 
 		for (int i=0;i<atkAniArr.Count;i++)
 		{
-			AtkAniData data = new AtkAniData();
-			ArmyShowInfo temp = atkAniArr[i];
-			data.aniParam = temp.ani_param;
-			data.armyIndex = temp.index;
-			data.startPos = temp.from;
-			data.endPos = temp.target;
-			data.uin = temp.id;
-			data.beginTime = temp.begin_time;
-			data.name = temp.name;
-			addAtkData(data);
+			AtkAniData aniData = new AtkAniData();
+			ArmyShowInfo armyInfo = atkAniArr[i];
+			aniData.aniParam = armyInfo.ani_param;
+			aniData.armyIndex = armyInfo.index;
+			aniData.startPos = armyInfo.from;
+			aniData.endPos = armyInfo.target;
+			aniData.uin = armyInfo.id;
+			aniData.beginTime = armyInfo.begin_time;
+			aniData.name = armyInfo.name;
+			addAtkData(aniData);
 		}
 	}
 
@@ -711,7 +711,6 @@ public class BattleService:TEventDispatcher
 	/// </summary>
 	private void checkisTeloprt(CmdRspMapInfo info)
 	{
-		TelportData telportdata = telportData;
 		int len = info.mapcitynode_list.Count;
 		for (int i=0;i<len;i++)
 		{
@@ -721,18 +720,18 @@ public class BattleService:TEventDispatcher
 			{
 				// A city node on a tile with no stored city counts as an appearance, even when its
 				// id is 0.
-				telportdata.appear.Add(node);
+				telportData.appear.Add(node);
 			}
 			else if(_mapInfoDic.ContainsKey(key) && _mapInfoDic[key].cityInfo != null)
 			{
 				// An id of 0 on a tile that still holds a city means that city has left the tile.
 				if(node.id == 0)
 				{
-					telportdata.disappear.Add(node);
+					telportData.disappear.Add(node);
 				}
 				else if(!PositionUtil.isPositionTheSame(_mapInfoDic[key].cityInfo.position,node.position))
 				{
-					telportdata.appear.Add(node);
+					telportData.appear.Add(node);
 				}
 			}
 		}
@@ -885,10 +884,10 @@ public class BattleService:TEventDispatcher
 		CmdReqMapInfo req = new CmdReqMapInfo();
 		int len = list.Count;
 		for (int i=0;i<len;i++){
-			AreaPosition temp = new AreaPosition();
-			temp.areaid = list[i].zoneID;
-			temp.k = list[i].k;
-			req.begin.Add(temp);
+			AreaPosition areaPos = new AreaPosition();
+			areaPos.areaid = list[i].zoneID;
+			areaPos.k = list[i].k;
+			req.begin.Add(areaPos);
 		}
 
 
@@ -902,20 +901,20 @@ public class BattleService:TEventDispatcher
 	public BattleMapInfoVO getBattleMapInfo(Int32 k , Int32 x, Int32 y)
 	{
 		// Returns null when nothing is known about that tile yet, the same as the other overloads.
-		string str = PositionUtil.positionToKey(k,x,y);
-		if (_mapInfoDic.ContainsKey(str))
+		string key = PositionUtil.positionToKey(k,x,y);
+		if (_mapInfoDic.ContainsKey(key))
 		{
-			return _mapInfoDic[str];
+			return _mapInfoDic[key];
 		}
 		return null;
 	}
 	
 	public BattleMapInfoVO getBattleMapInfo(Position p)
 	{
-		string str = PositionUtil.positionToKey(p.k,p.x,p.y);
-		if (_mapInfoDic.ContainsKey(str))
+		string key = PositionUtil.positionToKey(p.k,p.x,p.y);
+		if (_mapInfoDic.ContainsKey(key))
 		{
-			return _mapInfoDic[str];
+			return _mapInfoDic[key];
 		}
 		return null;
 	}
@@ -1017,7 +1016,6 @@ public class BattleService:TEventDispatcher
 	////////////////////////////////////////////////////////////////////////////////////////请求航母信息
 	public System.UInt32 reqKings()
 	{
-		CmdReqKing ex = new CmdReqKing();
 		CsInfo cs = new CsInfo();
 		cs.cmd = CmdID.ReqKing;
 		cs.ext_info1 = new CsExtInfo1();
@@ -1040,16 +1038,16 @@ public class BattleService:TEventDispatcher
 	////////////////////////////////////////////////////////////////////////////////////////请求国家简称
 	public System.UInt32 reqUnionNick(List<int> arr)
 	{
-		CmdReqGetUnionNick ex = new CmdReqGetUnionNick();
+		CmdReqGetUnionNick req = new CmdReqGetUnionNick();
 		
 		arr.ForEach(p =>
 		{
-			ex.union_id.Add(p);
+			req.union_id.Add(p);
 		});
 		
 		CsInfo cs = new CsInfo();
 		cs.ext_info1 = new CsExtInfo1();
-		cs.ext_info1.req_get_union_nick = ex;
+		cs.ext_info1.req_get_union_nick = req;
 		cs.cmd = CmdID.ReqGetUnionNick;
 		return SocketWrapper.Instance.SendData(cs);
 	}
