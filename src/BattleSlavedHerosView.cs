@@ -9,7 +9,7 @@ public class BattleSlavedHerosView : MonoBehaviour {
     public List<int> heroList;
 
     public static BattleSlavedHerosView create() {
-        GameObject prefab = (GameObject)Resources.Load<GameObject>("ui/battle/BattleSlavedHerosView");
+        GameObject prefab = Resources.Load<GameObject>("ui/battle/BattleSlavedHerosView");
         GameObject go = Instantiate(prefab) as GameObject;
         return go.GetComponent<BattleSlavedHerosView>();
     }
@@ -38,13 +38,13 @@ public class BattleSlavedHerosView : MonoBehaviour {
     void onGetSlavedHeroInfo(TEvent e) {
         if (e.transDex != _transDex) return;
 
-        List<UserSimpleInfo> rachList = e.data as List<UserSimpleInfo>;
+        List<UserSimpleInfo> heroInfoList = e.data as List<UserSimpleInfo>;
 
         // The reply is used only when it has as many entries as heroList and its first uin matches
         // the first hero id, so an empty reply or an empty heroList changes nothing.
-        if (rachList.Count > 0 && heroList.Count == rachList.Count && rachList[0].uin == heroList[0]) {
+        if (heroInfoList.Count > 0 && heroList.Count == heroInfoList.Count && heroInfoList[0].uin == heroList[0]) {
 
-            transform.Find("Panel/mask/list").GetComponent<SimpleVList>().dataProvider = DataProviderUtil.getDataProvier(rachList);
+            transform.Find("Panel/mask/list").GetComponent<SimpleVList>().dataProvider = DataProviderUtil.getDataProvier(heroInfoList);
 
         }
     }
@@ -55,10 +55,10 @@ public class BattleSlavedHerosView : MonoBehaviour {
     }
 
     void onGetUserSimpleInfo(TEvent e) {
-        List<UserSimpleInfo> rachList = e.data as List<UserSimpleInfo>;
+        List<UserSimpleInfo> userList = e.data as List<UserSimpleInfo>;
 
-        if (rachList.Count > 0 && rachList[0].uin == uid) {
-            userInfo = rachList[0];
+        if (userList.Count > 0 && userList[0].uin == uid) {
+            userInfo = userList[0];
             refreshView();
         }
     }
