@@ -36,9 +36,7 @@ public class BattleSourceView : MonoBehaviour
 		if (data == null) {
 			return;
 		}
-		int type = data.type;
-		
-		BattleSourceVO vo = BattleSourceConfProxy.instance.getBattleSourceVOByID (type);
+		BattleSourceVO vo = BattleSourceConfProxy.instance.getBattleSourceVOByID (data.type);
 		
 		sourceVO = vo;
 		
@@ -108,29 +106,29 @@ public class BattleSourceView : MonoBehaviour
 	
 	private void refreshDrops (BattleSourceVO vo)
 	{
-		List<DropItemVO> list = vo.dropItems;
+		List<DropItemVO> dropList = vo.dropItems;
 		
-		transform.Find ("Panel/drops").gameObject.SetActive (list.Count > 0);
+		transform.Find ("Panel/drops").gameObject.SetActive (dropList.Count > 0);
 		
 		
 		// There are four drop slots; drops past the fourth are not shown.
 		for (int i = 0; i < 4; i++) {
 			
-			Transform ren = transform.Find ("Panel/drops/render" + i);
+			Transform dropRender = transform.Find ("Panel/drops/render" + i);
 			
-			if (i < list.Count) {
+			if (i < dropList.Count) {
 				
-				ren.gameObject.SetActive (true);
-				ren.Find ("icon").GetComponent<Image> ().sprite = TResources.loadSprite (list [i].icon, "png");
-				ren.Find ("Text").GetComponent<Text> ().text = list [i].name;
+				dropRender.gameObject.SetActive (true);
+				dropRender.Find ("icon").GetComponent<Image> ().sprite = TResources.loadSprite (dropList [i].icon, "png");
+				dropRender.Find ("Text").GetComponent<Text> ().text = dropList [i].name;
 				
 			} else {
-				ren.gameObject.SetActive (false);
+				dropRender.gameObject.SetActive (false);
 			}
 		}
 		
 		
-		if (list.Count > 0) {
+		if (dropList.Count > 0) {
 			
 			
 			
@@ -166,15 +164,15 @@ public class BattleSourceView : MonoBehaviour
 	
 	private void onGetUserInfo (TEvent e)
 	{
-		List<UserSimpleInfo> list = e.data as List<UserSimpleInfo>;
+		List<UserSimpleInfo> userList = e.data as List<UserSimpleInfo>;
 		
 		// The listener is shared, so a reply is used only when its first entry is this site's
 		// holder.
-		if (data.id == list [0].uin) {
+		if (data.id == userList [0].uin) {
 			
-			_userInfo = list [0];
+			_userInfo = userList [0];
 			
-			transform.Find ("Panel/info/userInfo").GetComponent<UserInfoWithVIPAndRank> ().data = list [0];
+			transform.Find ("Panel/info/userInfo").GetComponent<UserInfoWithVIPAndRank> ().data = userList [0];
 		}
 	}
 	
@@ -200,10 +198,10 @@ public class BattleSourceView : MonoBehaviour
 				
 				Position pos = data.position;
 				
-				BattleMapInfoVO vo = BattleService.Instance.getBattleMapInfo (pos.k, pos.x, pos.y);
+				BattleMapInfoVO mapInfo = BattleService.Instance.getBattleMapInfo (pos.k, pos.x, pos.y);
 				
 				// Closes once the tile no longer has this source or its holder id changed.
-				if (vo == null || vo.sourceInfo == null || vo.sourceInfo.id != data.id) {
+				if (mapInfo == null || mapInfo.sourceInfo == null || mapInfo.sourceInfo.id != data.id) {
 					onClose ();
 					yield break;
 				}
@@ -248,14 +246,14 @@ public class BattleSourceView : MonoBehaviour
 						
 						// Seconds per unit; at 120/h that is 30 s, so 75 s elapsed gives round 2,
 						// 15 s into the next, and the bar shows 0.5.
-						float time = 3600.0f / data.getspeed;
+						float secondsPerUnit = 3600.0f / data.getspeed;
 						
-						int round = (int)((LoginService.Instance.serverTime - data.begintime) * 1.0f / time);
+						int round = (int)((LoginService.Instance.serverTime - data.begintime) * 1.0f / secondsPerUnit);
 						
-						float passedTime2 = (LoginService.Instance.serverTime - data.begintime) * 1.0f - round * time;
+						float roundPassedTime = (LoginService.Instance.serverTime - data.begintime) * 1.0f - round * secondsPerUnit;
 						
 						
-						transform.Find ("Panel/cashPro/TProgressBar").GetComponent<Slider> ().value = passedTime2 / time;
+						transform.Find ("Panel/cashPro/TProgressBar").GetComponent<Slider> ().value = roundPassedTime / secondsPerUnit;
 					}
 					
 					
@@ -353,9 +351,7 @@ public class BattleSourceView : MonoBehaviour
 	
 	public void onInfo ()
 	{
-		int type = data.type;
-		
-		BattleSourceVO vo = BattleSourceConfProxy.instance.getBattleSourceVOByID (type);
+		BattleSourceVO vo = BattleSourceConfProxy.instance.getBattleSourceVOByID (data.type);
 		
 		
 		if (vo.dropItems.Count > 0) {
