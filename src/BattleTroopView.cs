@@ -107,8 +107,7 @@ public class BattleTroopView : MonoBehaviour
             // With no target there is nothing to measure, so the time is 0.
             if (targetPos == null) return 0;
             var buff = CalBuffUtil.getMartchSpeedTotalBuff(BattleTroopSession.instance.hasHero) / 10000f;
-            float realTime = WorldDistance.getRealMarchTime(LoginService.Instance.userPosition, targetPos, buff, true, BattleTroopSession.instance.slowestUnitMoveSpeed);
-            return realTime;
+            return WorldDistance.getRealMarchTime(LoginService.Instance.userPosition, targetPos, buff, true, BattleTroopSession.instance.slowestUnitMoveSpeed);
         }
     }
 
@@ -325,9 +324,8 @@ public class BattleTroopView : MonoBehaviour
     private List<ArmyDesc> getTroops()
     {
         List<ArmyDesc> res = new List<ArmyDesc>();
-        BattleTroopSession.instance.list.ForEach(p =>
+        BattleTroopSession.instance.list.ForEach(armyVO =>
         {
-            TroopVO armyVO = p;
             ArmyDesc desc = new ArmyDesc();
             desc.soldier_type = armyVO.type;
             desc.soldier_num = armyVO.num;
@@ -436,11 +434,11 @@ public class BattleTroopView : MonoBehaviour
             }
             // Power counts only soldiers that fit in one troop; 500 soldiers with a cap of 300 and
             // power 4 score 1200.
-            int num1 = Mathf.Min(p1.num, p1Cap);
-            int power1 = num1 * p1.power;
+            int p1Num = Mathf.Min(p1.num, p1Cap);
+            int power1 = p1Num * p1.power;
 
-            int num2 = Mathf.Min(p2.num, p2Cap);
-            int power2 = num2 * p2.power;
+            int p2Num = Mathf.Min(p2.num, p2Cap);
+            int power2 = p2Num * p2.power;
 
             if (power1 > power2)
             {
@@ -456,28 +454,28 @@ public class BattleTroopView : MonoBehaviour
         });
 
         // The fill is capped at one troop per call; the recursion supplies the rest.
-        int re = Mathf.Min(list.Count, BattleTroopSession.instance.troopNum - BattleTroopSession.instance.list.Count);
-        if (re > 1)
+        int addCount = Mathf.Min(list.Count, BattleTroopSession.instance.troopNum - BattleTroopSession.instance.list.Count);
+        if (addCount > 1)
         {
-            re = 1;
+            addCount = 1;
         }
-        for (int i = 0; i < re; i++)
+        for (int i = 0; i < addCount; i++)
         {
             TroopOrderVO vo = list[i];
-            TroopVO a = new TroopVO();
-            a.id = BattleTroopSession.instance.list.Count;
-            int tempNum = CalBuffUtil.getArmyNumPerTroopByTecAndStrongHoldAndVIPAndDataCenter(vo.type);
+            TroopVO troopVO = new TroopVO();
+            troopVO.id = BattleTroopSession.instance.list.Count;
+            int troopCap = CalBuffUtil.getArmyNumPerTroopByTecAndStrongHoldAndVIPAndDataCenter(vo.type);
 
-            a.num = Mathf.Min(vo.num, tempNum);
-            a.type = vo.id;
+            troopVO.num = Mathf.Min(vo.num, troopCap);
+            troopVO.type = vo.id;
             // Lowering the remaining count lets the same type be chosen again for the next troop
             // if soldiers are left.
-            vo.num -= a.num;
-            BattleTroopSession.instance.list.Add(a);
+            vo.num -= troopVO.num;
+            BattleTroopSession.instance.list.Add(troopVO);
         }
 
-        re = Mathf.Min(list.Count, BattleTroopSession.instance.troopNum - BattleTroopSession.instance.list.Count);
-        if (re > 0)
+        addCount = Mathf.Min(list.Count, BattleTroopSession.instance.troopNum - BattleTroopSession.instance.list.Count);
+        if (addCount > 0)
         {
             sortTroop(list);
         }
@@ -495,14 +493,14 @@ public class BattleTroopView : MonoBehaviour
             int value2 = 0;
 
             //部队的多少
-            int p1Cap = p1.num;
-            int p2Cap = p2.num;
+            int p1Num = p1.num;
+            int p2Num = p2.num;
 
-            if (p1Cap > p2Cap)
+            if (p1Num > p2Num)
             {
                 value1 += 10000;
             }
-            else if (p1Cap < p2Cap)
+            else if (p1Num < p2Num)
             {
                 value2 += 10000;
             }
@@ -513,8 +511,8 @@ public class BattleTroopView : MonoBehaviour
             }
 
             //部队的级别
-            int p1Power = p1Cap * p1.level;
-            int p2Power = p2Cap * p2.level;
+            int p1Power = p1Num * p1.level;
+            int p2Power = p2Num * p2.level;
 
             if (p1Power > p2Power)
             {
@@ -552,8 +550,8 @@ public class BattleTroopView : MonoBehaviour
             }
 
             //战力
-            p1Power = p1Cap * p1.power;
-            p2Power = p2Cap * p2.power;
+            p1Power = p1Num * p1.power;
+            p2Power = p2Num * p2.power;
             if (p1Power > p2Power)
             {
                 value1 += 10;
@@ -578,11 +576,11 @@ public class BattleTroopView : MonoBehaviour
 
         TroopVO hasHeroTroopVO = null;
         // Assumes the list is not empty; the troop ranked first receives the hero.
-        int dex = list[0].index;
+        int heroTroopID = list[0].index;
 
         BattleTroopSession.instance.list.ForEach(p =>
         {
-            if (p.id == dex)
+            if (p.id == heroTroopID)
             {
                 // The hero adds its own capacity to the troop's soldier count, limited to the
                 // soldiers of that type not already placed in a troop.
@@ -599,35 +597,35 @@ public class BattleTroopView : MonoBehaviour
         // after this so heroTroopDex style indexes stay contiguous.
         BattleTroopSession.instance.list.Sort((p1, p2) =>
         {
-            int i = 0;
-            int j = 0;
+            int p1Score = 0;
+            int p2Score = 0;
 
             if (p1.hasHero)
             {
-                i += 10;
+                p1Score += 10;
             }
 
             if (p2.hasHero)
             {
-                j += 10;
+                p2Score += 10;
             }
 
             if (p1.id < p2.id)
             {
-                i += 1;
+                p1Score += 1;
             }
 
             if (p1.id > p2.id)
             {
-                j += 1;
+                p2Score += 1;
             }
 
-            if (i > j)
+            if (p1Score > p2Score)
             {
                 return -1;
             }
 
-            if (i < j)
+            if (p1Score < p2Score)
             {
                 return 1;
             }
@@ -635,8 +633,8 @@ public class BattleTroopView : MonoBehaviour
             return 0;
         });
 
-        int tempID = 0;
-        BattleTroopSession.instance.list.ForEach(p => p.id = tempID++);
+        int nextID = 0;
+        BattleTroopSession.instance.list.ForEach(p => p.id = nextID++);
 
 
     }
