@@ -272,9 +272,9 @@ public class BattleUnitAttributeView : MonoBehaviour
 		bool bVisible = false;
 		if (pDataProviderList != null)
 		{
-			foreach (System.Collections.IList pList in pDataProviderList)
+			foreach (System.Collections.IList pGroup in pDataProviderList)
 			{
-				if (pList.Count > 0)
+				if (pGroup.Count > 0)
 				{
 					bVisible = true;
 				}
