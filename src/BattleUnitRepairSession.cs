@@ -270,7 +270,7 @@ public class BattleUnitRepairSession : TInstanceWithEventDispatcher <BattleUnitR
             System.Array.Sort(nAbleRepairCountByResource);
             // Each unit gets as many as can be afforded after the units before it, capped by its
             // repairable count and then by the remaining capacity.
-            nAbleCount = (int)System.Math.Min(nAbleRepairCountByResource[0], pRepairUnitVO.nRepairableCount);
+            nAbleCount = System.Math.Min(nAbleRepairCountByResource[0], pRepairUnitVO.nRepairableCount);
 
             if (nMaxValue - nAbleCount <= 0)
             {
@@ -351,7 +351,7 @@ public class BattleUnitRepairSession : TInstanceWithEventDispatcher <BattleUnitR
                 RepairUnitVO pRepairUnitVO = pItem.Value;
                 ArmyDesc pArmyDesc = new ArmyDesc();
                 pArmyDesc.soldier_type = pRepairUnitVO.id;
-                pArmyDesc.soldier_num = (int)pRepairUnitVO.nSelectRepairCount;
+                pArmyDesc.soldier_num = pRepairUnitVO.nSelectRepairCount;
                 pList.Add(pArmyDesc);
             }
 
