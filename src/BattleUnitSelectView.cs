@@ -159,7 +159,7 @@ public class BattleUnitSelectView : MonoBehaviour, IPointerClickHandler
     /// </summary>
     public void OnTrainingBtnClick()
     {
-        uint nNewProgressId = 0;
+        uint nTransDex = 0;
         if (BattleUnitBuildSession.GetInstance.bIsDefenceSystemSession)
         {
             if (DefenceSystemService.GetInstance.GetProgressInfo() != null)
@@ -180,7 +180,7 @@ public class BattleUnitSelectView : MonoBehaviour, IPointerClickHandler
                 return;
             }
 
-            nNewProgressId = DefenceSystemService.GetInstance.BuildUnit(false);
+            nTransDex = DefenceSystemService.GetInstance.BuildUnit(false);
         }
         else
         {
@@ -200,11 +200,11 @@ public class BattleUnitSelectView : MonoBehaviour, IPointerClickHandler
                 return;
             }
 
-            nNewProgressId = MilitaryTroopService.GetInstance.TrainingUnit(false);
+            nTransDex = MilitaryTroopService.GetInstance.TrainingUnit(false);
         }
 
-        ButtonLoading.show(nNewProgressId, this.m_pTrainingButton, OnTrainResponse);
-        m_bTrainPending = nNewProgressId != 0;
+        ButtonLoading.show(nTransDex, this.m_pTrainingButton, OnTrainResponse);
+        m_bTrainPending = nTransDex != 0;
         // The other button is disabled so normal and instant training cannot both be sent while
         // the request is pending.
         this.m_pInstantButton.interactable = false;
@@ -216,17 +216,17 @@ public class BattleUnitSelectView : MonoBehaviour, IPointerClickHandler
         // sent.
         if (HandleOpenShopCommand.CheckCashAndGoShop(BattleUnitBuildSession.GetInstance.nInstantPrice, this.gameObject) == true)
         {
-            uint nNewProgressId = 0;
+            uint nTransDex = 0;
             if (BattleUnitBuildSession.GetInstance.bIsDefenceSystemSession)
             {
-                nNewProgressId = DefenceSystemService.GetInstance.BuildUnit(true);
+                nTransDex = DefenceSystemService.GetInstance.BuildUnit(true);
             }
             else
             {
-                nNewProgressId = MilitaryTroopService.GetInstance.TrainingUnit(true);
+                nTransDex = MilitaryTroopService.GetInstance.TrainingUnit(true);
             }
-            ButtonLoading.show(nNewProgressId, this.m_pInstantButton, OnTrainResponse);
-            m_bTrainPending = nNewProgressId != 0;
+            ButtonLoading.show(nTransDex, this.m_pInstantButton, OnTrainResponse);
+            m_bTrainPending = nTransDex != 0;
             this.m_pTrainingButton.interactable = false;
         }
     }
