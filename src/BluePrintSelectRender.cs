@@ -104,8 +104,8 @@ public class BluePrintSelectRender : ARender
 
         // strMaterial lists one material type per slot, separated by '|'; each type expands to
         // every material of that type.
-        List<int> kList = SplitToIntList.split(kEquipmentVO.strMaterial, '|');
-        foreach (int nType in kList)
+        List<int> kMaterialTypeIDList = SplitToIntList.split(kEquipmentVO.strMaterial, '|');
+        foreach (int nType in kMaterialTypeIDList)
         {
             m_pMaterialTypeList.Add(ForgeMaterialConfProxy.GetInstance.GetForgeMaterialVOByType(nType));
         }
@@ -117,21 +117,21 @@ public class BluePrintSelectRender : ARender
         // Condition rows are object arrays of sprite, text and a met flag; material rows add a
         // level icon as a fourth entry.
         kConditionVOList.Add(new object[] { HeroLevelSprite, LM.getText("com@Hero_Level", kEquipmentVO.useLevel), nHeroLevel >= kEquipmentVO.useLevel });
-        kConditionVOList.Add(new object[] { TResources.loadSprite("icon/resource/5"), kEquipmentVO.cast.ToString("N0"), (int)UserResourceUtil.GetResourceValue(5) >= kEquipmentVO.cast });
+        kConditionVOList.Add(new object[] { TResources.loadSprite("icon/resource/5"), kEquipmentVO.cast.ToString("N0"), (int)UserResourceUtil.GetResourceValue(ResourceType.SPIRIT) >= kEquipmentVO.cast });
         // Resource 5 is not required here: ForgeEquipView forges instantly for cash without it.
         bCanForge = nHeroLevel >= kEquipmentVO.useLevel;
 
         List<ForgeMaterialVO> kUsedMaterial = new List<ForgeMaterialVO>();
         foreach (List<ForgeMaterialVO> kMaterialList in m_pMaterialTypeList)
         {
-            ForgeMaterialVO kDefult = null;
+            ForgeMaterialVO kLastMaterialVO = null;
             ForgeMaterialVO kMaterialVO = null;
             bool bIsEnough = false;
             // For each slot, picks the highest-level material of that type still in stock after
             // earlier slots have claimed units, so two slots of one type need two owned units.
             foreach (ForgeMaterialVO pForgeMaterialVO in kMaterialList)
             {
-                kDefult = pForgeMaterialVO;
+                kLastMaterialVO = pForgeMaterialVO;
                 int nUsedNum = kUsedMaterial.FindAll(pVO =>
                 {
                     return pVO.nID == pForgeMaterialVO.nID;
@@ -166,7 +166,7 @@ public class BluePrintSelectRender : ARender
 
             // When nothing in stock fits, the last material of the type is shown with a false
             // flag, so the row still has an icon.
-            ForgeMaterialVO kShowVO = kMaterialVO == null ? kDefult : kMaterialVO;
+            ForgeMaterialVO kShowVO = kMaterialVO == null ? kLastMaterialVO : kMaterialVO;
             kConditionVOList.Add(new object[] { TResources.loadSprite(kShowVO.strIcon), kShowVO.strName, bIsEnough, TResources.loadSprite(kShowVO.strLevelIcon) });
         }
 
@@ -194,10 +194,10 @@ public class BluePrintSelectRender : ARender
 
         foreach (object obj in kConditionVOList)
         {
-			GameObject prefab = GameObject.Instantiate(ConditionsRenderPrefab) as GameObject;
+			GameObject pRenderObject = GameObject.Instantiate(ConditionsRenderPrefab) as GameObject;
 		
-			prefab.GetComponent<RectTransform>().SetParent(m_pConditionsPanel.GetComponent<RectTransform>(), false);
-			ARender pRender = prefab.GetComponent<ARender>();
+			pRenderObject.GetComponent<RectTransform>().SetParent(m_pConditionsPanel.GetComponent<RectTransform>(), false);
+			ARender pRender = pRenderObject.GetComponent<ARender>();
 			if(pRender != null) pRender.data = obj;
         }
 
@@ -217,10 +217,10 @@ public class BluePrintSelectRender : ARender
 			
 			foreach (object obj in kConditionVOList)
 			{
-				GameObject prefab = GameObject.Instantiate(FuncRenderPrefab) as GameObject;
+				GameObject pRenderObject = GameObject.Instantiate(FuncRenderPrefab) as GameObject;
 				
-				prefab.GetComponent<RectTransform>().SetParent(m_pFuncPanel.GetComponent<RectTransform>(), false);
-				ARender pRender = prefab.GetComponent<ARender>();
+				pRenderObject.GetComponent<RectTransform>().SetParent(m_pFuncPanel.GetComponent<RectTransform>(), false);
+				ARender pRender = pRenderObject.GetComponent<ARender>();
 				if(pRender != null) pRender.data = obj;
 			}
 		}
