@@ -96,11 +96,11 @@ public class ChatSocketConnector : MonoBehaviour {
             waitToRetry(10f);
         }
     }
-    void waitToRetry(float t)
+    void waitToRetry(float delay)
     {
         // Cancelling first keeps at most one pending retry whatever scheduled it.
         CancelInvoke("tryReconnect");
-        Invoke("tryReconnect", t);
+        Invoke("tryReconnect", delay);
     }
 
     bool needConnect
@@ -125,10 +125,10 @@ public class ChatSocketConnector : MonoBehaviour {
         DebugUtil.Log("!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!SocketWrapperChat connect sucess");
         // World history is always loaded after connecting; alliance history only when the player
         // has alliance data.
-        ChatService.instance.reqChatRecord(1, 0, 0, (int)LoginService.Instance.userPosition.k);
+        ChatService.instance.reqChatRecord(1, 0, 0, LoginService.Instance.userPosition.k);
         if (LoginService.hasInstance && LoginService.Instance.loginInfo!=null && LoginService.Instance.loginInfo.union_data != null)
         {
-            ChatService.instance.reqChatRecord(2, 0, 0, (int)LoginService.Instance.userPosition.k);
+            ChatService.instance.reqChatRecord(2, 0, 0, LoginService.Instance.userPosition.k);
         }
     }
     void OnDestroy()
