@@ -8,14 +8,14 @@ using UnityEngine.UI;
 /// </summary>
 public class ChooseEquipmentView : MonoBehaviour {
 
-    private List<EquipmentAdvancedVO> pList;
+    private List<EquipmentAdvancedVO> pEquipmentList;
     public Color greenC;
     public Color redC;
 
     public static ChooseEquipmentView create() {
-        GameObject obj = Resources.Load<GameObject>("ui/heroAndEquipment/ChooseEquipmentView");
-        GameObject prefab = Instantiate(obj) as GameObject;
-        return prefab.GetComponent<ChooseEquipmentView>();
+        GameObject prefab = Resources.Load<GameObject>("ui/heroAndEquipment/ChooseEquipmentView");
+        GameObject instance = Instantiate(prefab) as GameObject;
+        return instance.GetComponent<ChooseEquipmentView>();
     }
     /// <summary>
     /// The equip button stays disabled until refreshView has checked the level rule, so a click
@@ -102,17 +102,17 @@ public class ChooseEquipmentView : MonoBehaviour {
         }
 
 
-        // The list is rebuilt only while pList is null. Handlers that change ownership or gems
-        // clear pList first so this block runs again.
-        if (equipmentVlist == null || pList == null) {
+        // The list is rebuilt only while pEquipmentList is null. Handlers that change ownership or
+        // gems clear pEquipmentList first so this block runs again.
+        if (equipmentVlist == null || pEquipmentList == null) {
             equipmentVlist = transform.Find("Panel/mask/list").GetComponent<SimpleVList>();
 
             // The list is given an empty provider before the new one, so it is refilled from
             // scratch rather than updated in place.
-            pList = null;
-            equipmentVlist.dataProvider = DataProviderUtil.getDataProvier(pList);
-            pList = getEquipmenVOListByType(data.pEquipmentVO.showType);
-            equipmentVlist.dataProvider = DataProviderUtil.getDataProvier(pList);
+            pEquipmentList = null;
+            equipmentVlist.dataProvider = DataProviderUtil.getDataProvier(pEquipmentList);
+            pEquipmentList = getEquipmenVOListByType(data.pEquipmentVO.showType);
+            equipmentVlist.dataProvider = DataProviderUtil.getDataProvier(pEquipmentList);
         }
 
         // A useLevel of zero or below shows the bare name. Otherwise the level is appended, e.g.
@@ -189,13 +189,12 @@ public class ChooseEquipmentView : MonoBehaviour {
     /// Percent values are stored in hundredths, so 1250 shows as "12.5%". Other values are shown as
     /// the raw integer.
     /// </summary>
-    string getPercentString(int i, bool isPercent) {
+    string getPercentString(int value, bool isPercent) {
         if (isPercent) {
-            float a = (float)i;
-            string s = a / 100 + "%";
-            return s;
+            float floatValue = (float)value;
+            return floatValue / 100 + "%";
         } else {
-            return i.ToString();
+            return value.ToString();
         }
     }
 
@@ -205,24 +204,24 @@ public class ChooseEquipmentView : MonoBehaviour {
     /// item of any type, or on the first item of this type if none is equipped.
     /// </summary>
     List<EquipmentAdvancedVO> getEquipmenVOListByType(int showType) {
-        bool flag = true;//有无选中的装备，默认无
-        List<EquipmentAdvancedVO> s = new List<EquipmentAdvancedVO>();
+        bool noneSelected = true;//有无选中的装备，默认无
+        List<EquipmentAdvancedVO> typeList = new List<EquipmentAdvancedVO>();
         foreach (EquipmentAdvancedVO vo in EquipmentProxy.GetInstance.getOwnEquipmentAdvancedVOList()) {
             if (vo.isEquiped) {
-                if (flag) {
+                if (noneSelected) {
                     vo.isselected = true;
-                    flag = false;
+                    noneSelected = false;
                 }
             }
             if (vo.pEquipmentVO.showType == showType) {
-                s.Add(vo);
+                typeList.Add(vo);
             }
         }
-        if (flag) {//将第一个装备选中
+        if (noneSelected) {//将第一个装备选中
             // Throws if no owned item has this showType, because the list is then empty.
-            s[0].isselected = true;
+            typeList[0].isselected = true;
         }
-        return s;
+        return typeList;
     }
 
     public void infoBtn() {
@@ -275,12 +274,12 @@ public class ChooseEquipmentView : MonoBehaviour {
 
 
     private void inlaySuccess(TEvent e) {
-        pList = null;
+        pEquipmentList = null;
         data = GemEquipmentSession.instance.inlaySuccessNewVO;
     }
 
     private void heroinfochange(TEvent e) {
-        pList = null;
+        pEquipmentList = null;
         refreshView();
     }
 
@@ -288,7 +287,7 @@ public class ChooseEquipmentView : MonoBehaviour {
         refreshView();
     }
     void removeGemSuccess(TEvent e) {
-        pList = null;
+        pEquipmentList = null;
         data = GemEquipmentSession.instance.inlaySuccessNewVO;
     }
 
