@@ -40,8 +40,8 @@ public class ClickMask : MonoBehaviour {
 			}
 			Ray ray = _myCamera.ScreenPointToRay(Input.mousePosition);
 			RaycastHit2D[] allHit = Physics2D.GetRayIntersectionAll(ray);
-			int l = allHit.Length;
-			for(int i=0; i<l; i++){
+			int hitCount = allHit.Length;
+			for(int i=0; i<hitCount; i++){
 				RaycastHit2D hit = allHit[i];
 				if(hit.collider != null){
 					string layName = LayerMask.LayerToName(hit.collider.gameObject.layer);
