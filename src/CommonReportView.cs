@@ -324,10 +324,10 @@ public class CommonReportView : MonoBehaviour
             indexOfHashDesc = strDesc.IndexOf('#');
         }
 
-        string titleTxtDesc = LM.Replace(strDesc);
+        string descTxt = LM.Replace(strDesc);
 
         
-        this.GetTUI<Text>("mask/list/imgContentPanel/titlePanel/Text").text = titleTxtDesc;
+        this.GetTUI<Text>("mask/list/imgContentPanel/titlePanel/Text").text = descTxt;
 
         //info content
         string strInfo = mailVO.pMessageVO.strInfo;
@@ -368,13 +368,13 @@ public class CommonReportView : MonoBehaviour
         battlePanel.SetActive(true);
         PrizeMaterialPanel.SetActive(false);
         transform.Find("mask/list/imgContentPanel/imgPanel/Image").GetComponent<Image>().sprite = spySprite;
-        List<System.Array> rlist = getResourceRenderList();
+        List<System.Array> resourceList = getResourceRenderList();
         // Resource amounts appear only when scout_info.type is 1. Any other type hides the
         // resource panel.
         if (data.scout_info.type == 1)
         {
-            SimpleVList resource = transform.Find("mask/list/resourcePanel").GetComponent<SimpleVList>();
-            resource.dataProvider = DataProviderUtil.getDataProvier(rlist);
+            SimpleVList resourceVlist = transform.Find("mask/list/resourcePanel").GetComponent<SimpleVList>();
+            resourceVlist.dataProvider = DataProviderUtil.getDataProvier(resourceList);
         }
         else
         {
@@ -409,16 +409,16 @@ public class CommonReportView : MonoBehaviour
             this.GetTUI<Text>("mask/list/battlePanel/trapList/title/rightTxt").text = getShowNumber(data.scout_info.defence_info.dis_type, (int)data.scout_info.defence_info.total);
             if (data.scout_info.defence_info.defence_info != null && data.scout_info.defence_info.defence_info.Count > 0)
             {
-                List<System.Array> temDatalist = new List<System.Array>();
+                List<System.Array> rowList = new List<System.Array>();
                 for (int i = 0; i < data.scout_info.defence_info.defence_info.Count; i++)
                 {
                     string strTrapName = BattleUnitProxy.instance.getUnitVOByID(data.scout_info.defence_info.defence_info[i].id).name;
                     string strNum = data.scout_info.defence_info.defence_info[i].num <= 0 ? string.Empty : getShowNumber(data.scout_info.defence_info.dis_type, data.scout_info.defence_info.defence_info[i].num);
 
-                    temDatalist.Add(new string[] { strTrapName, strNum });
+                    rowList.Add(new string[] { strTrapName, strNum });
                 }
                 SimpleVList trapListSvl = transform.Find("mask/list/battlePanel/trapList").GetComponent<SimpleVList>();
-                trapListSvl.dataProvider = DataProviderUtil.getDataProvier(temDatalist);
+                trapListSvl.dataProvider = DataProviderUtil.getDataProvier(rowList);
             }
         }
         else
@@ -431,27 +431,27 @@ public class CommonReportView : MonoBehaviour
             this.GetTUI<Text>("mask/list/battlePanel/defenseTroopList/title/rightTxt").text = getShowNumber(data.scout_info.army_info.dis_type, (int)data.scout_info.army_info.total);
             if (data.scout_info.army_info.army_info != null && data.scout_info.army_info.army_info.Count > 0)
             {
-                List<System.Array> temDatalist = new List<System.Array>();
+                List<System.Array> rowList = new List<System.Array>();
                 for (int i = 0; i < data.scout_info.army_info.army_info.Count; i++)
                 {
-                    string strTrapName = string.Empty;
+                    string strTroopName = string.Empty;
                     // A positive army_type shows the troop category name. Otherwise the exact unit
                     // name comes from the soldier_type lookup.
                     if (data.scout_info.army_info.army_info[i].army_type > 0)
                     {
-                        strTrapName = LM.getText("com@BattleUnitType" + data.scout_info.army_info.army_info[i].army_type);
+                        strTroopName = LM.getText("com@BattleUnitType" + data.scout_info.army_info.army_info[i].army_type);
 
                     }
                     else
                     { 
-                        strTrapName = BattleUnitProxy.instance.getUnitVOByID(data.scout_info.army_info.army_info[i].army_desc.soldier_type).name;
+                        strTroopName = BattleUnitProxy.instance.getUnitVOByID(data.scout_info.army_info.army_info[i].army_desc.soldier_type).name;
                     }
                     string strNum = data.scout_info.army_info.army_info[i].army_desc.soldier_num <= 0 ? string.Empty : getShowNumber(data.scout_info.army_info.dis_type, data.scout_info.army_info.army_info[i].army_desc.soldier_num);
 
-                    temDatalist.Add(new string[] { strTrapName, strNum });
+                    rowList.Add(new string[] { strTroopName, strNum });
                 }
                 SimpleVList defenseTroopListSvl = transform.Find("mask/list/battlePanel/defenseTroopList").GetComponent<SimpleVList>();
-                defenseTroopListSvl.dataProvider = DataProviderUtil.getDataProvier(temDatalist);
+                defenseTroopListSvl.dataProvider = DataProviderUtil.getDataProvier(rowList);
             }
         }
         else
@@ -463,13 +463,13 @@ public class CommonReportView : MonoBehaviour
             transform.Find("mask/list/battlePanel/reinforceTroopList").gameObject.SetActive(true);
             this.GetTUI<Text>("mask/list/battlePanel/reinforceTroopList/title/rightTxt").text = getShowNumber(data.scout_info.user_info.dis_type, (int)data.scout_info.user_info.total);
 
-            List<System.Array> temDatalist = new List<System.Array>();
+            List<System.Array> rowList = new List<System.Array>();
 
             if (data.scout_info.user_info.rein_army_info != null && data.scout_info.user_info.rein_army_info.Count > 0)
             {
                 for (int i = 0; i < data.scout_info.user_info.rein_army_info.Count; i++)
                 {
-                    string strTrapName = string.Empty;
+                    string strTroopName = string.Empty;
                     string strNum = string.Empty;
                     // The first army entry of each reinforcing player decides the naming style for
                     // all of that player's entries, and assumes the list has at least one entry.
@@ -477,26 +477,26 @@ public class CommonReportView : MonoBehaviour
                     {
                         for (int z = 0; z < data.scout_info.user_info.rein_army_info[i].army_info.Count; z++)
                         {
-                            strTrapName = LM.getText("com@BattleUnitType" + data.scout_info.user_info.rein_army_info[i].army_info[z].army_type);
+                            strTroopName = LM.getText("com@BattleUnitType" + data.scout_info.user_info.rein_army_info[i].army_info[z].army_type);
 
                             strNum = data.scout_info.user_info.rein_army_info[i].army_info[z].army_desc.soldier_num <= 0 ? string.Empty : getShowNumber(data.scout_info.user_info.dis_type, data.scout_info.user_info.rein_army_info[i].army_info[z].army_desc.soldier_num);
-                            temDatalist.Add(new string[] { strTrapName, strNum });
+                            rowList.Add(new string[] { strTroopName, strNum });
                         }
                     }
                     else
                     {
                         for (int z = 0; z < data.scout_info.user_info.rein_army_info[i].army_info.Count; z++)
                         {
-                            strTrapName = BattleUnitProxy.instance.getUnitVOByID(data.scout_info.user_info.rein_army_info[i].army_info[z].army_desc.soldier_type).name;
+                            strTroopName = BattleUnitProxy.instance.getUnitVOByID(data.scout_info.user_info.rein_army_info[i].army_info[z].army_desc.soldier_type).name;
                             strNum = data.scout_info.user_info.rein_army_info[i].army_info[z].army_desc.soldier_num <= 0 ? string.Empty : getShowNumber(data.scout_info.user_info.dis_type, data.scout_info.user_info.rein_army_info[i].army_info[z].army_desc.soldier_num);
 
-                            temDatalist.Add(new string[] { strTrapName, strNum });
+                            rowList.Add(new string[] { strTroopName, strNum });
                         }
                     }
                 }
             }
             SimpleVList reinforceTroopListSvl = transform.Find("mask/list/battlePanel/reinforceTroopList").GetComponent<SimpleVList>();
-            reinforceTroopListSvl.dataProvider = DataProviderUtil.getDataProvier(temDatalist);
+            reinforceTroopListSvl.dataProvider = DataProviderUtil.getDataProvier(rowList);
         }
         else
         {
@@ -510,21 +510,21 @@ public class CommonReportView : MonoBehaviour
             this.GetTUI<Text>("mask/list/battlePanel/reinforcePlayerList/title/rightTxt").text = getShowNumber(data.scout_info.user_info.dis_type, (int)data.scout_info.user_info.total);//show total_num
             if (data.scout_info.user_info.rein_army_info != null && data.scout_info.user_info.rein_army_info.Count > 0)
             {
-                List<int> users = new List<int>();
+                List<int> userIDs = new List<int>();
                 for (int i = 0; i < data.scout_info.user_info.rein_army_info.Count; i++)
                 {
-                    users.Add(data.scout_info.user_info.rein_army_info[i].user_id);
+                    userIDs.Add(data.scout_info.user_info.rein_army_info[i].user_id);
                 }
                 for (int i = 0; i < data.scout_info.user_info.rein_army_info.Count; i++)
                 {
-                    string num = string.Empty;
-                    num = data.scout_info.user_info.rein_army_info[i].army_total <= 0 ? string.Empty : getShowNumber(data.scout_info.user_info.dis_type, data.scout_info.user_info.rein_army_info[i].army_total);
-                    reinforcePlayerValueList.Add(num);
+                    string strArmyTotal = string.Empty;
+                    strArmyTotal = data.scout_info.user_info.rein_army_info[i].army_total <= 0 ? string.Empty : getShowNumber(data.scout_info.user_info.dis_type, data.scout_info.user_info.rein_army_info[i].army_total);
+                    reinforcePlayerValueList.Add(strArmyTotal);
                 }
                 AllianceCreateAndJoinService.instance.addEventListener("ON_GET_USER_SIMPLE_INFO", reciveUSIList);
                 // The transaction id is kept so that replies to other requests for user info are
                 // ignored.
-                this._transDex = AllianceCreateAndJoinService.instance.reqUserSimpleInfo(users);
+                this._transDex = AllianceCreateAndJoinService.instance.reqUserSimpleInfo(userIDs);
             }
         }
         else
@@ -537,36 +537,36 @@ public class CommonReportView : MonoBehaviour
             this.GetTUI<Text>("mask/list/battlePanel/rallyList/title/rightTxt").text = getShowNumber(data.scout_info.coll_army_info.dis_type, (int)data.scout_info.coll_army_info.total);
             if (data.scout_info.coll_army_info.rein_army_info != null && data.scout_info.coll_army_info.rein_army_info.Count > 0)
             {
-                List<System.Array> temDatalist = new List<System.Array>();
+                List<System.Array> rowList = new List<System.Array>();
                 for (int i = 0; i < data.scout_info.coll_army_info.rein_army_info.Count; i++)
                 {
-                    string strTrapName = string.Empty;
+                    string strTroopName = string.Empty;
                     string strNum = string.Empty;
 
                     if (data.scout_info.coll_army_info.rein_army_info[i].army_info[0].army_type > 0)
                     {
                         for (int z = 0; z < data.scout_info.coll_army_info.rein_army_info[i].army_info.Count; z++)
                         {
-                            strTrapName = LM.getText("com@BattleUnitType" + data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_type);
+                            strTroopName = LM.getText("com@BattleUnitType" + data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_type);
 
                             // Rally troop counts are formatted with user_info.dis_type and not
                             // with coll_army_info's own type.
                             strNum = data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_desc.soldier_num <= 0 ? string.Empty : getShowNumber(data.scout_info.user_info.dis_type, data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_desc.soldier_num);
-                            temDatalist.Add(new string[] { strTrapName, strNum });
+                            rowList.Add(new string[] { strTroopName, strNum });
                         }
                     }
                     else
                     {
                         for (int z = 0; z < data.scout_info.coll_army_info.rein_army_info[i].army_info.Count; z++)
                         {
-                            strTrapName = BattleUnitProxy.instance.getUnitVOByID(data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_desc.soldier_type).name;
+                            strTroopName = BattleUnitProxy.instance.getUnitVOByID(data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_desc.soldier_type).name;
                             strNum = data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_desc.soldier_num <= 0 ? string.Empty : getShowNumber(data.scout_info.user_info.dis_type, data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_desc.soldier_num);
-                            temDatalist.Add(new string[] { strTrapName, strNum });
+                            rowList.Add(new string[] { strTroopName, strNum });
                         }
                     }
                 }
                 SimpleVList rallyListSvl = transform.Find("mask/list/battlePanel/rallyList").GetComponent<SimpleVList>();
-                rallyListSvl.dataProvider = DataProviderUtil.getDataProvier(temDatalist);
+                rallyListSvl.dataProvider = DataProviderUtil.getDataProvier(rowList);
             }
         }
         else
@@ -579,15 +579,15 @@ public class CommonReportView : MonoBehaviour
             this.GetTUI<Text>("mask/list/battlePanel/buildingList/title/rightTxt").text = string.Empty;
             if (data.scout_info.building_info.build_type != null && data.scout_info.building_info.build_type.Count > 0)
             {
-                List<System.Array> temDatalist = new List<System.Array>();
+                List<System.Array> rowList = new List<System.Array>();
                 for (int i = 0; i < data.scout_info.building_info.build_type.Count; i++)
                 {
                     string buildName = BuildConfProxy.instance.getBuildAdvancedVOByID(data.scout_info.building_info.build_type[i]).name;
                     string desTxt = string.Empty;
-                    temDatalist.Add(new string[] { buildName, desTxt });
+                    rowList.Add(new string[] { buildName, desTxt });
                 }
                 SimpleVList buildingListSvl = transform.Find("mask/list/battlePanel/buildingList").GetComponent<SimpleVList>();
-                buildingListSvl.dataProvider = DataProviderUtil.getDataProvier(temDatalist);
+                buildingListSvl.dataProvider = DataProviderUtil.getDataProvier(rowList);
             }
         }
         else
@@ -602,7 +602,7 @@ public class CommonReportView : MonoBehaviour
             if (data.scout_info.building_info.build_type != null && data.scout_info.building_info.build_type.Count > 0)
             {
 
-                List<System.Array> temDatalist = new List<System.Array>();
+                List<System.Array> rowList = new List<System.Array>();
                 for (int i = 0; i < data.scout_info.func_info.Count; i++)
                 {
                     // Buff entries with func_id 0 or below are skipped, so the list can be shorter
@@ -613,10 +613,10 @@ public class CommonReportView : MonoBehaviour
                     fVO = FucDescConf.instance.getFucDescVOByID(data.scout_info.func_info[i].func_id);
                     string strBuffName = fVO.GetReplaceDesc(0, data.scout_info.func_info[i].param, true);
                     string desTxt = string.Empty;
-                    temDatalist.Add(new string[] { strBuffName, desTxt });
+                    rowList.Add(new string[] { strBuffName, desTxt });
                 }
                 SimpleVList buffListSvl = transform.Find("mask/list/battlePanel/buffList").GetComponent<SimpleVList>();
-                buffListSvl.dataProvider = DataProviderUtil.getDataProvier(temDatalist);
+                buffListSvl.dataProvider = DataProviderUtil.getDataProvier(rowList);
 
             }
         }
@@ -676,17 +676,17 @@ public class CommonReportView : MonoBehaviour
         source_5 = data.source_help_info.source5;
         if ((source_1 + source_2 + source_3 + source_4 + source_5) > 0)
         {
-            List<System.Array> temDatalist = new List<System.Array>();
+            List<System.Array> rowList = new List<System.Array>();
             int[] sources = new int[] { source_1, source_2, source_3, source_4, source_5 };
             for (int i = 0; i < 5; i++)
             {
                 if (sources[i] > 0)
                 {
-                    temDatalist.Add(new string[] { (i + 1).ToString(), sources[i].ToString()});
+                    rowList.Add(new string[] { (i + 1).ToString(), sources[i].ToString()});
                 }
             }
             SimpleVList resourceListSvl = transform.Find("mask/list/resourcePanel").GetComponent<SimpleVList>();
-            resourceListSvl.dataProvider = DataProviderUtil.getDataProvier(temDatalist);
+            resourceListSvl.dataProvider = DataProviderUtil.getDataProvier(rowList);
         }
         else
         {
@@ -708,7 +708,7 @@ public class CommonReportView : MonoBehaviour
         PrizeMaterialPanel.SetActive(true);
         transform.Find("mask/list/PrizeMaterialPanel/NoMaterials").gameObject.SetActive(false);
         string strInfo = mailVO.pMessageVO.strInfo;
-        string am = string.Empty;
+        string rankText = string.Empty;
         int indexOfHash = strInfo.IndexOf('#');
         while (indexOfHash != -1)
         {
@@ -724,58 +724,55 @@ public class CommonReportView : MonoBehaviour
                 break;
             }
             strInfo = strInfo.Replace("#" + paramInd + "#", mailVO.pParamList[paramInd]);
-            // am ends up holding the last parameter substituted. When it is non-empty, the prize
-            // header uses it as the rank text.
-            am = mailVO.pParamList[paramInd];
+            // rankText ends up holding the last parameter substituted. When it is non-empty, the
+            // prize header uses it as the rank text.
+            rankText = mailVO.pParamList[paramInd];
             indexOfHash = strInfo.IndexOf('#');
         }
 
-        string cc = LM.Replace(strInfo);
+        this.GetTUI<Text>("mask/list/imgContentPanel/txtPanel/Text").text = LM.Replace(strInfo);
 
-        this.GetTUI<Text>("mask/list/imgContentPanel/txtPanel/Text").text = cc;
-
-        if (am != string.Empty)
+        if (rankText != string.Empty)
         {
-            LM.setText(transform.Find("mask/list/PrizeMaterialPanel/title/leftTxt").GetComponent<Text>(), "RankAwardRender@Text_Title", am);
+            LM.setText(transform.Find("mask/list/PrizeMaterialPanel/title/leftTxt").GetComponent<Text>(), "RankAwardRender@Text_Title", rankText);
         }
         else
         {
             LM.setText(transform.Find("mask/list/PrizeMaterialPanel/title/leftTxt").GetComponent<Text>(), "com@awards");
         }
 
-        int msgType = mailVO.nMessageID;
         SimpleVList activitySimpleVList = transform.Find("mask/list/PrizeMaterialPanel").GetComponent<SimpleVList>();
-        switch (msgType)
+        switch (mailVO.nMessageID)
         {
             // Alliance gift mails show one row: the gift icon and name with a count of 1.
             case 39:
             case 41:
             case 34:
             case 36:
-                List<System.Array> temDatalist1 = new List<System.Array>();
-                int iiid = int.Parse(mailVO.pParamList[1]);
-                AllianceGiftVO agVO = AllianceGiftConfProxy.GetInstance.GetAllianceGiftVOByID(iiid);
+                List<System.Array> giftDataList = new List<System.Array>();
+                int giftID = int.Parse(mailVO.pParamList[1]);
+                AllianceGiftVO giftVO = AllianceGiftConfProxy.GetInstance.GetAllianceGiftVOByID(giftID);
                 
-                string[] pi = new string[] { agVO.strIcon, agVO.strName, (1).ToString()};
-                temDatalist1.Add(pi);
-                activitySimpleVList.dataProvider = DataProviderUtil.getDataProvier(temDatalist1);
+                string[] giftRow = new string[] { giftVO.strIcon, giftVO.strName, (1).ToString()};
+                giftDataList.Add(giftRow);
+                activitySimpleVList.dataProvider = DataProviderUtil.getDataProvier(giftDataList);
                 break;
             default:
                 // Event gift items are stored as "id_count". For example, "1001_5" becomes item
                 // 1001 with param 5.
-                List<AwardInfo> temDatalist2 = new List<AwardInfo>();
-                foreach (string ss in EventGiftConfProxy.GetInstance.GetEventGiftVOByID(int.Parse(mailVO.pParamList[1])).pItemInfoList)
+                List<AwardInfo> awardList = new List<AwardInfo>();
+                foreach (string strItemInfo in EventGiftConfProxy.GetInstance.GetEventGiftVOByID(int.Parse(mailVO.pParamList[1])).pItemInfoList)
                 {
-                    string[] infoA = new string[2];
-                    infoA = ss.Split('_');
-                    AwardInfo ss1 = new AwardInfo();
-                    ss1.type = global::data.AwardType.AWARD_ITEM;
-                    ss1.id = int.Parse(infoA[0]);
-                    ss1.param = int.Parse(infoA[1]);
+                    string[] itemInfoParts = new string[2];
+                    itemInfoParts = strItemInfo.Split('_');
+                    AwardInfo awardInfo = new AwardInfo();
+                    awardInfo.type = global::data.AwardType.AWARD_ITEM;
+                    awardInfo.id = int.Parse(itemInfoParts[0]);
+                    awardInfo.param = int.Parse(itemInfoParts[1]);
                     
-                    temDatalist2.Add(ss1);
+                    awardList.Add(awardInfo);
                 }
-                activitySimpleVList.dataProvider = DataProviderUtil.getDataProvier(temDatalist2);
+                activitySimpleVList.dataProvider = DataProviderUtil.getDataProvier(awardList);
                 break;
         }
     }
@@ -795,28 +792,28 @@ public class CommonReportView : MonoBehaviour
 
         p1img.sprite = TResources.loadSprite("icon/report/5", "jpg");
                    
-        List<System.Array> temDatalist1 = new List<System.Array>();
-        temDatalist1.Add(new string[] { BattleSourceConfProxy.instance.getBattleSourceVOByID(data.gather_info.param).type.ToString(), data.gather_info.source.ToString() });
-        SimpleVList resource = transform.Find("mask/list/resourcePanel").GetComponent<SimpleVList>();
-        resource.dataProvider = DataProviderUtil.getDataProvier(temDatalist1);
+        List<System.Array> rowList = new List<System.Array>();
+        rowList.Add(new string[] { BattleSourceConfProxy.instance.getBattleSourceVOByID(data.gather_info.param).type.ToString(), data.gather_info.source.ToString() });
+        SimpleVList resourceVlist = transform.Find("mask/list/resourcePanel").GetComponent<SimpleVList>();
+        resourceVlist.dataProvider = DataProviderUtil.getDataProvier(rowList);
 
 
         if (data.gather_info.award_info.Count > 0)
         {
             transform.Find("mask/list/PrizeMaterialPanel/NoMaterials").gameObject.SetActive(false);
-            SimpleVList PrizeMaterial = transform.Find("mask/list/PrizeMaterialPanel").GetComponent<SimpleVList>();
-            PrizeMaterial.dataProvider = DataProviderUtil.getDataProvier(data.gather_info.award_info);
+            SimpleVList prizeMaterialVlist = transform.Find("mask/list/PrizeMaterialPanel").GetComponent<SimpleVList>();
+            prizeMaterialVlist.dataProvider = DataProviderUtil.getDataProvier(data.gather_info.award_info);
         }
         else
         {
             transform.Find("mask/list/PrizeMaterialPanel/NoMaterials").gameObject.SetActive(true);
         }
 
-        BattleSourceVO temBattleSourceVO = BattleSourceConfProxy.instance.getBattleSourceVOByID(data.gather_info.param);
-        transform.Find("titlePanel/Text_2").GetComponent<Text>().text = temBattleSourceVO.name;
+        BattleSourceVO battleSourceVO = BattleSourceConfProxy.instance.getBattleSourceVOByID(data.gather_info.param);
+        transform.Find("titlePanel/Text_2").GetComponent<Text>().text = battleSourceVO.name;
         // The description takes pParamList[1], while the info text takes the tile name.
         p1titleText.text = gatherStrDescStrInfo(mailVO.pMessageVO.strDesc, mailVO.pParamList[1]);//采集结果
-        transform.Find("mask/list/imgContentPanel/txtPanel/Text").GetComponent<Text>().text = gatherStrDescStrInfo(mailVO.pMessageVO.strInfo, temBattleSourceVO.name);
+        transform.Find("mask/list/imgContentPanel/txtPanel/Text").GetComponent<Text>().text = gatherStrDescStrInfo(mailVO.pMessageVO.strInfo, battleSourceVO.name);
     }
 
 
@@ -826,32 +823,32 @@ public class CommonReportView : MonoBehaviour
     /// </summary>
     private string gatherStrDescStrInfo(string s1, string s2)
     {
-        string resultS = string.Empty;
+        string result = string.Empty;
         if (s1.IndexOf("1") > 0)
         {
-            resultS = s1.Replace("#1#", s2);
+            result = s1.Replace("#1#", s2);
         }
         if (s1.IndexOf("0") > 0)
         {
-            resultS = s1.Replace("#0#", s2);
+            result = s1.Replace("#0#", s2);
         }
-        return resultS;
+        return result;
     }
     /// <summary>
     /// Always returns five rows, keyed "1" to "5", including zero amounts.
     /// </summary>
     List<System.Array> getResourceRenderList()
     {
-        List<System.Array> tempDataList = new List<System.Array>();
+        List<System.Array> rowList = new List<System.Array>();
 
         int[] sources = new int[] { data.scout_info.sourceinfo.source1, data.scout_info.sourceinfo.source2
             , data.scout_info.sourceinfo.source3, data.scout_info.sourceinfo.source4, data.scout_info.sourceinfo.source5 };
         for (int i = 1; i <= 5; i++)
         {
-            tempDataList.Add(new string[] { i.ToString(), sources[i - 1].ToString() });
+            rowList.Add(new string[] { i.ToString(), sources[i - 1].ToString() });
         }
 
-        return tempDataList;
+        return rowList;
     }
 
     uint _transDex;
@@ -863,25 +860,25 @@ public class CommonReportView : MonoBehaviour
     {
         if (e.transDex != _transDex)
             return;
-        List<UserSimpleInfo> usInfo = new List<UserSimpleInfo>();
-        usInfo = e.data as List<UserSimpleInfo>;
+        List<UserSimpleInfo> userInfoList = new List<UserSimpleInfo>();
+        userInfoList = e.data as List<UserSimpleInfo>;
         // Only the name list is cleared here. reinforcePlayerValueList keeps what spyReport added.
         userNameList.Clear(); 
 
-        foreach (UserSimpleInfo s in usInfo)
+        foreach (UserSimpleInfo userInfo in userInfoList)
         { 
-            userNameList.Add(s.name);
+            userNameList.Add(userInfo.name);
         }
 
-        List<System.Array> temDatalist = new List<System.Array>();
+        List<System.Array> rowList = new List<System.Array>();
         for (int i = 0; i < userNameList.Count; i++)
         {
-            temDatalist.Add(new string[] { userNameList[i], reinforcePlayerValueList[i] });
+            rowList.Add(new string[] { userNameList[i], reinforcePlayerValueList[i] });
         }
 
         SimpleVList reinforcePlayerListSvl = transform.Find("mask/list/battlePanel/reinforcePlayerList").GetComponent<SimpleVList>();
 
-        reinforcePlayerListSvl.dataProvider = DataProviderUtil.getDataProvier(temDatalist);
+        reinforcePlayerListSvl.dataProvider = DataProviderUtil.getDataProvier(rowList);
     }
 
     /// <summary>
@@ -1001,7 +998,7 @@ public class CommonReportView : MonoBehaviour
     {
         CmdRspDelMail pData = pEvent.data as CmdRspDelMail;
 
-        if (pData.type == (int)mailVO.nType && pData.index.IndexOf(mailVO.nInstID) != -1)
+        if (pData.type == mailVO.nType && pData.index.IndexOf(mailVO.nInstID) != -1)
         {
             Destroy(this.gameObject);
 
