@@ -14,8 +14,7 @@ public class ComposeView : MonoBehaviour
     {
         GameObject prefab = Resources.Load<GameObject>("ui/forge/compose/ComposeView");
         GameObject obj = Instantiate(prefab) as GameObject;
-        ComposeView view = obj.GetComponent<ComposeView>();        
-        return view;
+        return obj.GetComponent<ComposeView>();
     }
 
     public void InitView(GameObject pPreView = null)
@@ -242,8 +241,7 @@ public class ComposeView : MonoBehaviour
 
     public void OnInfoBtnClick()
     {
-        ForgeBaseInfoView forgeBaseInfoView = ForgeBaseInfoView.Create();
-        forgeBaseInfoView.InitView("ForgeMainView@Button_Compose", "ComposeInfoView@Text_Info", false);
+        ForgeBaseInfoView.Create().InitView("ForgeMainView@Button_Compose", "ComposeInfoView@Text_Info", false);
     }
 
     public void OnComposeBtnClick()
