@@ -19,9 +19,9 @@ public class ConfirmDestructView : MonoBehaviour
 
 	public static ConfirmDestructView create ()
 	{
-		var tmp = Resources.Load<GameObject> ("ui/building/ConfirmDestructView"); 
-		var item = Instantiate (tmp) as GameObject;
-		return item.GetComponent<ConfirmDestructView> ();
+		var prefab = Resources.Load<GameObject> ("ui/building/ConfirmDestructView"); 
+		var instance = Instantiate (prefab) as GameObject;
+		return instance.GetComponent<ConfirmDestructView> ();
 	}
 
 	private void refreshView ()
@@ -29,8 +29,8 @@ public class ConfirmDestructView : MonoBehaviour
 		// Owned items whose function code is 111 count as fast-destruct items; their count decides
 		// between "use" and "buy and use".
 		List<PackItemVO> fastBreakItems = TInstanceWithEventDispatcher<PackService>.GetInstance.GetUserPackList ().FindAll (p => p.pItemVO.nItemFunc == 111);
-		int num1 = fastBreakItems.Count;
-		if (num1 == 0) {
+		int fastBreakCount = fastBreakItems.Count;
+		if (fastBreakCount == 0) {
 			// With no item owned, the price is shown in red when resource 6 cannot cover it.
 			if (LoginService.Instance.getSourceNum (6) < (ulong)TInstance<ItemConfProxy>.GetInstance.GetItemVOByID (_fastDestuctItemID).nPrice) {
 				transform.Find ("Panel/btn1/cost/Text").GetComponent<Text> ().color = Color.red;
@@ -43,7 +43,7 @@ public class ConfirmDestructView : MonoBehaviour
 			transform.Find ("Panel/btn1/cost").gameObject.SetActive (false);
 		}
 
-		LM.setText (transform.Find ("Panel/ownTxt").GetComponent<Text> (), "com@ownNumber", num1);
+		LM.setText (transform.Find ("Panel/ownTxt").GetComponent<Text> (), "com@ownNumber", fastBreakCount);
 		LM.setText (transform.Find ("Panel/btn2/Text").GetComponent<Text> (), "com@use");
 		// The normal button shows the building's real destruct time, so data must be set before
 		// Start runs.
@@ -67,10 +67,9 @@ public class ConfirmDestructView : MonoBehaviour
 
 	public void destuct ()
 	{
-		ProgressService progressService = ProgressService.instance;
 		// Only one build progress may run at a time, so a normal destruct is refused while one is
 		// active.
-		if (progressService.getProgressList ().Find (p => p.type == ProgressType.BuildProgress) != null) {
+		if (ProgressService.instance.getProgressList ().Find (p => p.type == ProgressType.BuildProgress) != null) {
 			Alert.Show (null, LM.getText ("com@buildingFull"), null, string.Empty);
 			return;
 		}
