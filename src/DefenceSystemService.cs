@@ -423,13 +423,13 @@ public class DefenceSystemService:TInstanceWithEventDispatcher<DefenceSystemServ
         {
             throw new Exception("维修进度不能取消!");
         }
-        CmdReqProgressStop pCmdReqBatteryProduce = new CmdReqProgressStop();
-        pCmdReqBatteryProduce.progress_inst_id = pProgressInfo.progress_inst;
+        CmdReqProgressStop pCmdReqProgressStop = new CmdReqProgressStop();
+        pCmdReqProgressStop.progress_inst_id = pProgressInfo.progress_inst;
 
         CsInfo pCsInfo = new CsInfo();
         pCsInfo.cmd = CmdID.ReqProgressStop;
         pCsInfo.ext_info1 = new CsExtInfo1();
-        pCsInfo.ext_info1.req_progress_stop = pCmdReqBatteryProduce;
+        pCsInfo.ext_info1.req_progress_stop = pCmdReqProgressStop;
         return SocketWrapper.Instance.SendData(pCsInfo);
     }
 
