@@ -48,7 +48,7 @@ public class BattleArmyInfoView : MonoBehaviour
 		}
 		QuickBuyData quickBuyData = new QuickBuyData();
 		//如果是集结，则pProgressInfo的获取方法为MassService.instance.getMassMarchProgresses(false, false).Find(p=>p.param==armyData.index)
-		if(armyData.type==6){
+		if(armyData.type==ArmyActionType.MASS){
 			quickBuyData.pProgressInfo  = MassService.instance.getMassMarchProgresses(false, false).Find(p=>p.param==armyData.index); 
 		}else{
 			quickBuyData.pProgressInfo = ProgressService.instance.getProgressInfoByArmyIndex(armyData.index);
@@ -72,7 +72,7 @@ public class BattleArmyInfoView : MonoBehaviour
 			return;
 		}
 		//判断是否是集结
-		if(armyData.type==7){
+		if(armyData.type==ArmyActionType.MASS_MARCH){
 			//从RefreshArmyObjectManager中获取对象，这样可以得到对应的坐标，然后使用这群的代码发送撤退信息，如同cancelMassBtn的点击
 			var armyObject = GameObject.FindGameObjectWithTag("GlobalWorld").GetComponent<RefreshArmyObjectManager>().getArmyObjectByDex(armyData.index);
 			// No cancel request is sent if the army has no object on the map, because its tile
@@ -163,7 +163,7 @@ public class BattleArmyInfoView : MonoBehaviour
 		this.GetTText("Panel/info/toLabel").text = MartchNameUtil.getName(armyData);
 		
 		// Speed-up is offered for every type except 7; type 7 gets it only while returning.
-		transform.Find("Panel/btns/accBtn").gameObject.SetActive(armyData.type!=7||isBackRun);
+		transform.Find("Panel/btns/accBtn").gameObject.SetActive(armyData.type!=ArmyActionType.MASS_MARCH||isBackRun);
 	}
 
 	private bool isMissileOrNuke {
@@ -172,7 +172,7 @@ public class BattleArmyInfoView : MonoBehaviour
 			if (armyData == null) {
 				return false;
 			}
-			return armyData.type == 10 || armyData.type==9;
+			return armyData.type == ArmyActionType.NUKE || armyData.type==ArmyActionType.MISSILE;
 		}
 
 		}

@@ -227,7 +227,7 @@ public class BattleCampView : MonoBehaviour
 		// Opens troop selection as army action 2 aimed at the camp.
 		BattleTroopView view = BattleTroopView.create();
 		BattleTroopSession.instance.reason = SendTroopReasoinEnum.ARMY_ACTION;
-		BattleTroopSession.instance.armyActionType = 2;
+		BattleTroopSession.instance.armyActionType = ArmyActionType.ATTACK;
 		view.targetPos = data.position;
 		close();
 	}

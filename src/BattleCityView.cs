@@ -327,7 +327,7 @@ public class BattleCityView : MonoBehaviour
 		BattleTroopView _view = BattleTroopView.create();
 		// Set the troop session's reason and action type before the view reads them.
 		BattleTroopSession.instance.reason = SendTroopReasoinEnum.ARMY_ACTION;
-		BattleTroopSession.instance.armyActionType = 2;
+		BattleTroopSession.instance.armyActionType = ArmyActionType.ATTACK;
 		_view.targetPos = data.position;
 		
 		close();
@@ -508,14 +508,14 @@ public class BattleCityView : MonoBehaviour
 	{
 		// Only one reinforcement (type 4) to this position is allowed. Both marching armies and
 		// source armies are checked.
-		ArmyInfo _war_army_info = LoginService.Instance.loginInfo.home_user_data.army_info.out_army.Find (p => p.show_info.type == 4 && PositionUtil.isPositionTheSame (p.show_info.target, this.data.position) == true);
+		ArmyInfo _war_army_info = LoginService.Instance.loginInfo.home_user_data.army_info.out_army.Find (p => p.show_info.type == ArmyActionType.REINFORCE && PositionUtil.isPositionTheSame (p.show_info.target, this.data.position) == true);
 
 		if (_war_army_info != null) {
 			Alert.Show (null, LM.getText("com@canOnlySendOneReinforce"), null, string.Empty);
 			return;
 		}
 		
-		OutArmySourceInfo _source_army_info = LoginService.Instance.loginInfo.home_user_data.army_info.source_army.Find (p => p.army_info.show_info.type == 4 && PositionUtil.isPositionTheSame (p.army_info.show_info.target, this.data.position) == true);
+		OutArmySourceInfo _source_army_info = LoginService.Instance.loginInfo.home_user_data.army_info.source_army.Find (p => p.army_info.show_info.type == ArmyActionType.REINFORCE && PositionUtil.isPositionTheSame (p.army_info.show_info.target, this.data.position) == true);
 
 		if (_source_army_info != null) {
 			Alert.Show (null, LM.getText("com@canOnlySendOneReinforce"), null, string.Empty);

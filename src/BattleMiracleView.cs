@@ -243,7 +243,7 @@ public class BattleMiracleView : MonoBehaviour {
     {
         BattleTroopView troopView = BattleTroopView.create();
         BattleTroopSession.instance.reason = SendTroopReasoinEnum.ARMY_ACTION;
-        BattleTroopSession.instance.armyActionType = 2; // 2 攻击
+        BattleTroopSession.instance.armyActionType = ArmyActionType.ATTACK; // 2 攻击
         troopView.targetPos = data.position;
         onClose();
     }

@@ -299,7 +299,7 @@ public class BattleSourceView : MonoBehaviour
 
 		view.targetPos = data.position;
 
-		BattleTroopSession.instance.armyActionType = 3;
+		BattleTroopSession.instance.armyActionType = ArmyActionType.COLLECT_RESOURCE;
 
 		BattleTroopSession.instance.sourceType = sourceVO.type;
 

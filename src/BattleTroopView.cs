@@ -271,7 +271,7 @@ public class BattleTroopView : MonoBehaviour
             else
             {
                 // Action type 12 is the monster hunt request; the hero is required in this branch.
-                BattleService.Instance.reqArmyAction(troops, LoginService.Instance.userID, LoginService.Instance.userPosition, targetPos, 12, HeroService.GetInstance.heroInfo.hero_id, 0, BattleTroopSession.instance.monsterNode.res_id);
+                BattleService.Instance.reqArmyAction(troops, LoginService.Instance.userID, LoginService.Instance.userPosition, targetPos, ArmyActionType.NORMAL_MF, HeroService.GetInstance.heroInfo.hero_id, 0, BattleTroopSession.instance.monsterNode.res_id);
                 SoundManager.playSound(SoundManager.instance.heroMarchSound);
                 Destroy(this.gameObject);
             }
@@ -315,7 +315,7 @@ public class BattleTroopView : MonoBehaviour
         Position fromPos = LoginService.Instance.loginInfo.home_user_data.base_info.city_position;
         Position toPos = MassSession.instance.massInfo.move_pos;
         int userID = LoginService.Instance.userID;
-        BattleService.Instance.reqArmyAction(getTroops(), userID, fromPos, toPos, 6, 0, 0);
+        BattleService.Instance.reqArmyAction(getTroops(), userID, fromPos, toPos, ArmyActionType.MASS, 0, 0);
     }
 
     /// <summary>
