@@ -15,9 +15,9 @@ public class EquipmentInlayView : MonoBehaviour {
 	public Color greenC,redC;
 	
 	public static EquipmentInlayView create(){
-		GameObject obj = Resources.Load<GameObject>("ui/heroAndEquipment/EquipmentInlayView");
-		GameObject pview = Instantiate(obj) as GameObject;
-		return pview.GetComponent<EquipmentInlayView>();
+		GameObject prefab = Resources.Load<GameObject>("ui/heroAndEquipment/EquipmentInlayView");
+		GameObject instance = Instantiate(prefab) as GameObject;
+		return instance.GetComponent<EquipmentInlayView>();
 	}
 	
 	List<GameObject> gObjectList = new List<GameObject>();
@@ -112,9 +112,8 @@ public class EquipmentInlayView : MonoBehaviour {
 		LM.setText(this.GetTUI<Text>("Panel/maskPanel/list/buLvRender_1/buNameTxt"), "com@quality");
 		this.GetTUI<Text>("Panel/maskPanel/list/buLvRender_1/levelTxt").text = data.pArticleInfo.art_level + "";
 		
-		SimpleVList list = transform.Find("Panel/maskPanel/list").GetComponent<SimpleVList>();
-		List<System.Array> nArrayList = getArrayList();
-		list.dataProvider = DataProviderUtil.getDataProvier(nArrayList);
+		SimpleVList statVlist = transform.Find("Panel/maskPanel/list").GetComponent<SimpleVList>();
+		statVlist.dataProvider = DataProviderUtil.getDataProvier(getArrayList());
 		
 	}
 
@@ -167,24 +166,24 @@ public class EquipmentInlayView : MonoBehaviour {
 	/// skipped.
 	/// </summary>
 	private List<System.Array> getArrayList(){
-		List<System.Array> arrayList2 = new List<System.Array>();
+		List<System.Array> rowList = new List<System.Array>();
 		foreach(data.BufStatusInfo item in data.pArticleInfo.buf_status_info){
 			if(item.func <= 0){
 				continue;
 			}
 			FucDescVO vo = new FucDescVO();
-			string[] strs = new string[2];
+			string[] row = new string[2];
 			vo = FucDescConf.instance.getFucDescVOByID(item.func);
-			strs[0] = vo.GetReplaceDesc(item.value,item.func_param,true);
+			row[0] = vo.GetReplaceDesc(item.value,item.func_param,true);
 			// Percent stats are stored times 100, so a value of 250 shows as "2.5%".
 			if(vo.isPercent){
-				strs[1] = item.value/100.0f + "%";
+				row[1] = item.value/100.0f + "%";
 			}else{
-				strs[1] = item.value.ToString();
+				row[1] = item.value.ToString();
 			}
-			arrayList2.Add(strs);
+			rowList.Add(row);
 		}
-		return arrayList2;
+		return rowList;
 	}
 
 	public void getGemBtn(){
@@ -209,10 +208,10 @@ public class EquipmentInlayView : MonoBehaviour {
 		ForgeItemInfo itemInfo = cmdRspBreakItemInfo.item_info[0];
 		Sprite incomeSprite = getItemSprite(itemInfo);
 		Sprite incomeBGSprite = getItemSpriteBG(itemInfo);
-		string str = getItemStr(itemInfo);
+		string itemText = getItemStr(itemInfo);
 		// This view joins the list handed to the result alert.
 		gObjectList.Add(gameObject);
-		LeftImg3TxtAlertView.create().initView(LM.getText("com@haveResolved"),LM.getText("com@receiveMaterial"),incomeSprite,incomeBGSprite,str,gameObject,gObjectList);
+		LeftImg3TxtAlertView.create().initView(LM.getText("com@haveResolved"),LM.getText("com@receiveMaterial"),incomeSprite,incomeBGSprite,itemText,gameObject,gObjectList);
 	}
 	
 	private void inlaySuccess(TEvent e){
