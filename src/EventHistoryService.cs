@@ -65,8 +65,8 @@ public class EventHistoryService : TInstanceWithEventDispatcher<EventHistoryServ
         // Converts server time in seconds to local time by appending seven zeros (seconds to
         // 100-ns ticks), e.g. 1 becomes 10000000 ticks.
         System.DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
-        long nOld = long.Parse(LoginService.Instance.serverTime.ToString() + "0000000");
-        TimeSpan toNow = new TimeSpan(nOld);
+        long nServerTicks = long.Parse(LoginService.Instance.serverTime.ToString() + "0000000");
+        TimeSpan toNow = new TimeSpan(nServerTicks);
         startTime = startTime.Add(toNow);
         switch (nType)
         {
@@ -190,12 +190,12 @@ public class EventHistoryService : TInstanceWithEventDispatcher<EventHistoryServ
         XMLNode pNode = pParser.Parse(strXml);
         int i = 0;
 
-        XMLNode pNode2 = pNode.GetNode("EventHistory>0>EventInfo>0"),
-            pNode6;
+        XMLNode pEventInfoNode = pNode.GetNode("EventHistory>0>EventInfo>0"),
+            pEntryNode;
 
-        pEventHistoryVO.nType = int.Parse(pNode2.GetValue("Type>0>_text"));
-        pEventHistoryVO.uBeginTime = uint.Parse(pNode2.GetValue("BeginTime>0>_text"));
-        pEventHistoryVO.uEndTime = uint.Parse(pNode2.GetValue("EndTime>0>_text"));
+        pEventHistoryVO.nType = int.Parse(pEventInfoNode.GetValue("Type>0>_text"));
+        pEventHistoryVO.uBeginTime = uint.Parse(pEventInfoNode.GetValue("BeginTime>0>_text"));
+        pEventHistoryVO.uEndTime = uint.Parse(pEventInfoNode.GetValue("EndTime>0>_text"));
 
         XMLNodeList pNodeList;
         int nCount;
@@ -209,8 +209,8 @@ public class EventHistoryService : TInstanceWithEventDispatcher<EventHistoryServ
                 nCount = pNodeList.Count;
                 for(i = 0; i < nCount; i++)
                 {
-                    pNode6 = pNodeList[i] as XMLNode;
-                    pEventHistoryVO.pKindomRankList.Add(int.Parse(pNode6.GetValue("_text")));
+                    pEntryNode = pNodeList[i] as XMLNode;
+                    pEventHistoryVO.pKindomRankList.Add(int.Parse(pEntryNode.GetValue("_text")));
                 }
             }
         }
@@ -221,21 +221,21 @@ public class EventHistoryService : TInstanceWithEventDispatcher<EventHistoryServ
             for(int j = 0; j < pNodeList.Count; j++)
             {
                 XMLNode pPersonNode = pNodeList[j] as XMLNode;
-                List<int> pList = SplitToList.Split<int>(pPersonNode.GetValue("section>0>_text"), '_');
+                List<int> pSectionRange = SplitToList.Split<int>(pPersonNode.GetValue("section>0>_text"), '_');
                 int nLevel = LoginService.Instance.loginInfo.home_user_data.base_info.level;
                 // Only the person section whose "min_max" range contains the player's level is
                 // kept.
-                if(pList.Count == 2 && pList[0] <= nLevel && pList[1] >= nLevel)
+                if(pSectionRange.Count == 2 && pSectionRange[0] <= nLevel && pSectionRange[1] >= nLevel)
                 {
                     XMLNodeList pTempNodeList = pPersonNode.GetNodeList("Person");
                     for(i = 0; i < pTempNodeList.Count; i++)
                     {
-                        pNode6 = pTempNodeList[i] as XMLNode;
+                        pEntryNode = pTempNodeList[i] as XMLNode;
                         EventHistoryPersonVO pPersonVO = new EventHistoryPersonVO();
-                        pPersonVO.nGiftID = int.Parse(pNode6.GetValue("GiftID>0>_text"));
-                        pPersonVO.nKingdomID = int.Parse(pNode6.GetValue("KingdomID>0>_text"));
-                        pPersonVO.strUnionNick = pNode6.GetValue("UnionNick>0>_text");
-                        pPersonVO.strUserName = pNode6.GetValue("UserName>0>_text");
+                        pPersonVO.nGiftID = int.Parse(pEntryNode.GetValue("GiftID>0>_text"));
+                        pPersonVO.nKingdomID = int.Parse(pEntryNode.GetValue("KingdomID>0>_text"));
+                        pPersonVO.strUnionNick = pEntryNode.GetValue("UnionNick>0>_text");
+                        pPersonVO.strUserName = pEntryNode.GetValue("UserName>0>_text");
                         pEventHistoryVO.pPersonRankList.Add(pPersonVO);
                     }
                 }
@@ -250,19 +250,19 @@ public class EventHistoryService : TInstanceWithEventDispatcher<EventHistoryServ
             for(int j = 0; j < pNodeList.Count; j++)
             {
                 XMLNode pUnionNode = pNodeList[j] as XMLNode;
-                List<int> pList = SplitToList.Split<int>(pUnionNode.GetValue("section>0>_text"), '_');
+                List<int> pSectionRange = SplitToList.Split<int>(pUnionNode.GetValue("section>0>_text"), '_');
                 int nLevel = TInstanceWithEventDispatcher<AllianceGiftService>.GetInstance.GetAllianceGiftLevel();
-                if(pList.Count == 2 && pList[0] <= nLevel && pList[1] >= nLevel)
+                if(pSectionRange.Count == 2 && pSectionRange[0] <= nLevel && pSectionRange[1] >= nLevel)
                 {
                     XMLNodeList pTempNodeList = pUnionNode.GetNodeList("Union");
                     for (i = 0; i < pTempNodeList.Count; i++)
                     {
-                        pNode6 = pTempNodeList[i] as XMLNode;
+                        pEntryNode = pTempNodeList[i] as XMLNode;
                         EventHistoryAllianceVO pAllianceVO = new EventHistoryAllianceVO();
-                        pAllianceVO.nGiftID = int.Parse(pNode6.GetValue("GiftID>0>_text"));
-                        pAllianceVO.nKingdomID = int.Parse(pNode6.GetValue("KingdomID>0>_text"));
-                        pAllianceVO.strUnionName = pNode6.GetValue("UnionName>0>_text");
-                        pAllianceVO.strUnionNick = pNode6.GetValue("UnionNick>0>_text");
+                        pAllianceVO.nGiftID = int.Parse(pEntryNode.GetValue("GiftID>0>_text"));
+                        pAllianceVO.nKingdomID = int.Parse(pEntryNode.GetValue("KingdomID>0>_text"));
+                        pAllianceVO.strUnionName = pEntryNode.GetValue("UnionName>0>_text");
+                        pAllianceVO.strUnionNick = pEntryNode.GetValue("UnionNick>0>_text");
                         pEventHistoryVO.pAllianceRankList.Add(pAllianceVO);
                     }
                 }
