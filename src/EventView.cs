@@ -138,8 +138,8 @@ public class EventView : MonoBehaviour
 
     private void OnEventChange(TEvent pTEvent)
     {
-        List<EventBaseInfo> pList = pTEvent.data as List<EventBaseInfo>;
-        EventBaseInfo pChangedInfo = pList.Find((EventBaseInfo pInfo) =>
+        List<EventBaseInfo> pEventBaseInfoList = pTEvent.data as List<EventBaseInfo>;
+        EventBaseInfo pChangedInfo = pEventBaseInfoList.Find((EventBaseInfo pInfo) =>
         {
             return pInfo.type == m_pEventAdvancedVO.pEventBaseInfo.type;
         });
