@@ -18,8 +18,8 @@ internal class FBAPI : MonoBehaviour
     {
         // Nothing is created while logged out, so instance stays null and onUpdate never fires.
         if (!FB.IsLoggedIn) return;
-        GameObject g = new GameObject("FBAPI");
-        g.AddComponent<FBAPI>();
+        GameObject fbApiObject = new GameObject("FBAPI");
+        fbApiObject.AddComponent<FBAPI>();
     }
 
     void Start()
@@ -52,16 +52,16 @@ internal class FBAPI : MonoBehaviour
         if (userData.loginType != (int)data.LoginType.FB) return;
         string text = result.Text;
         DebugUtil.Log("get FBResult from facebook  " + text);
-        Dictionary<string, object> dic = Json.Deserialize(text) as Dictionary<string, object>;
-        if (dic == null)
+        Dictionary<string, object> responseDic = Json.Deserialize(text) as Dictionary<string, object>;
+        if (responseDic == null)
         {
             retry();
             return;
         }
         Dictionary<string, object> error;
-        if (dic.ContainsKey("error"))
+        if (responseDic.ContainsKey("error"))
         {
-            error = dic["error"] as Dictionary<string, object>;
+            error = responseDic["error"] as Dictionary<string, object>;
             GameHint.show(error["message"] as string);
             retry();
             return;
@@ -69,10 +69,10 @@ internal class FBAPI : MonoBehaviour
 
         object nameobj;
         // A missing key leaves the matching field null instead of throwing.
-        dic.TryGetValue("name", out nameobj);
+        responseDic.TryGetValue("name", out nameobj);
 
         object idobj;
-        dic.TryGetValue("id", out idobj);
+        responseDic.TryGetValue("id", out idobj);
 
         PlatformUserVO vo = new PlatformUserVO();
         vo.name = nameobj as string;
