@@ -73,11 +73,11 @@ public class FakeBuilding : MonoBehaviour
 		}
 		bool unlock = data.fillPreBuild && data.fillPreTec;
 		_unlock.gameObject.SetActive (unlock);
-		List<BuildingBaseInfo> types = BuildingService.instance.getBaseBuildings ();
+		List<BuildingBaseInfo> baseBuildings = BuildingService.instance.getBaseBuildings ();
 		bool isBuilding = false;
-		for (int i = 0, max = types.Count; i < max; i++) {
-			BuildingBaseInfo value = types [i];
-			if (value.pos == this.buildingArea.placeID) {
+		for (int i = 0, max = baseBuildings.Count; i < max; i++) {
+			BuildingBaseInfo baseInfo = baseBuildings [i];
+			if (baseInfo.pos == this.buildingArea.placeID) {
 				isBuilding = true;
 				break;
 			}
@@ -157,10 +157,10 @@ public class FakeBuilding : MonoBehaviour
 		SpriteRenderer[] srArr = transform.Find ("building").GetComponentsInChildren<SpriteRenderer> ();
 		for (int i = 0; i < srArr.Length; i++) {
 			if (srArr [i].GetComponent<TutoIndicator> () == null) {
-				FlashEffect fe = srArr [i].gameObject.AddComponent<FlashEffect> ();
-				fe.spdRatio = 3f;
-				fe.destColor = Color.gray;
-				Destroy (fe, 0.3f);
+				FlashEffect flashEffect = srArr [i].gameObject.AddComponent<FlashEffect> ();
+				flashEffect.spdRatio = 3f;
+				flashEffect.destColor = Color.gray;
+				Destroy (flashEffect, 0.3f);
 				// Scheduled once per flashed sprite, and each run recolours every sprite.
 				Invoke ("resetColor", 0.31f);
 			}
