@@ -39,48 +39,48 @@ public class OnlineNoticeVO
 			var end = strText.IndexOf('}', i);
 			var digit = i + 1;
 			while(digit < end && char.IsLetter(strText[digit])) digit++;
-			int num;
-			if(end == -1 || digit == i + 1 || !int.TryParse(strText.Substring(digit, end - digit), NumberStyles.None, CultureInfo.InvariantCulture, out num)){
+			int paramIndex;
+			if(end == -1 || digit == i + 1 || !int.TryParse(strText.Substring(digit, end - digit), NumberStyles.None, CultureInfo.InvariantCulture, out paramIndex)){
 				i++;
 				continue;
 			}
 			var format = strText.Substring(i + 1, digit - i - 1);
-			var str = string.Empty;
+			var replacement = string.Empty;
 
 			// Stops at the first placeholder whose index exceeds the params, leaving it and later
 			// ones in place.
-			if(pParamList.Count - 1 < num){
+			if(pParamList.Count - 1 < paramIndex){
 				break;	
 			}
 
 			switch(format){
 			case "d":
-				str = int.Parse(pParamList[num]).ToString("N0");
+				replacement = int.Parse(pParamList[paramIndex]).ToString("N0");
 				break;
 			case "s":
-				str = pParamList[num];
+				replacement = pParamList[paramIndex];
 				break;
 			case "t":
-				str = DateUtil.getTimeStr(int.Parse(pParamList[num]));
+				replacement = DateUtil.getTimeStr(int.Parse(pParamList[paramIndex]));
 				break;
 			case "p":
-				str = (float.Parse(pParamList[num])/10000f).ToString("0.00") + "%";
+				replacement = (float.Parse(pParamList[paramIndex])/10000f).ToString("0.00") + "%";
 				break;
 			//区域名字
 			case "K":
-				str = KingdomProxy.instance.getKingdomVOByID(int.Parse(pParamList[num])).name;
+				replacement = KingdomProxy.instance.getKingdomVOByID(int.Parse(pParamList[paramIndex])).name;
 				break;
 			//玩家称号
 			case "N":
-				str = LoginService.Instance.loginInfo.home_user_data.base_info.user_name;
+				replacement = LoginService.Instance.loginInfo.home_user_data.base_info.user_name;
 				break;
 			//联盟名字
 			case "U":
-				str = LoginService.Instance.loginInfo.union_data != null ? LoginService.Instance.loginInfo.union_data.union_name : string.Empty;
+				replacement = LoginService.Instance.loginInfo.union_data != null ? LoginService.Instance.loginInfo.union_data.union_name : string.Empty;
 				break;
 			//联盟简称
 			case "UL":
-				str = LoginService.Instance.loginInfo.union_data != null ? LoginService.Instance.loginInfo.union_data.union_nick : string.Empty;
+				replacement = LoginService.Instance.loginInfo.union_data != null ? LoginService.Instance.loginInfo.union_data.union_nick : string.Empty;
 				break;
 			default:
 				break;
@@ -88,8 +88,8 @@ public class OnlineNoticeVO
 			
 			// Replaces every occurrence of the same token at once, so the loop moves to the next
 			// distinct '{'.
-			strText = strText.Replace(strText.Substring(i, end - i + 1), str);
-			i += (str ?? string.Empty).Length;
+			strText = strText.Replace(strText.Substring(i, end - i + 1), replacement);
+			i += (replacement ?? string.Empty).Length;
 		}
 		return strText;
 	}
