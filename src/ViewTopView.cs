@@ -10,16 +10,16 @@ public class ViewTopView : MonoBehaviour {
 
         // Replaces the "chargeBtn" placeholder with the shared prefab, keeping its parent,
         // position and name.
-        Transform trans = transform.Find("chargeBtn");
-        if (trans != null) {
-            GameObject loading = Resources.Load<GameObject>("ui/ChargeBtn");
-            GameObject obj = GameObject.Instantiate(loading) as GameObject;
+        Transform placeholder = transform.Find("chargeBtn");
+        if (placeholder != null) {
+            GameObject prefab = Resources.Load<GameObject>("ui/ChargeBtn");
+            GameObject chargeBtnObj = GameObject.Instantiate(prefab) as GameObject;
 
-            obj.transform.SetParent(trans.parent, false);
-            obj.transform.localPosition = trans.localPosition;
-            GameObject.Destroy(trans.gameObject);
-            obj.name = "chargeBtn";
-            _changeBtn = obj.GetComponent<ChargeBtn>();
+            chargeBtnObj.transform.SetParent(placeholder.parent, false);
+            chargeBtnObj.transform.localPosition = placeholder.localPosition;
+            GameObject.Destroy(placeholder.gameObject);
+            chargeBtnObj.name = "chargeBtn";
+            _changeBtn = chargeBtnObj.GetComponent<ChargeBtn>();
             _changeBtn.GetComponent<Image>().SetNativeSize();
         }
 
