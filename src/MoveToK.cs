@@ -33,8 +33,8 @@ public class MoveToK : MonoBehaviour
                 yield break;
             }
             GameObject world = GameObject.Find("World").gameObject;
-            GameObject g = world.GetComponent<RefreshKingdomManager>().getISOObjectInTile(k);
-            if (g != null)
+            GameObject tileObj = world.GetComponent<RefreshKingdomManager>().getISOObjectInTile(k);
+            if (tileObj != null)
             {
                 this.moveTo(k, true);
                 yield break;
@@ -62,21 +62,21 @@ public class MoveToK : MonoBehaviour
     public bool moveTo(int k, bool instantGo = false)
     {
         targetK = -1;
-        GameObject g = GameObject.Find("World").GetComponent<RefreshKingdomManager>().getISOObjectInTile(k);
-        if (g != null)
+        GameObject tileObj = GameObject.Find("World").GetComponent<RefreshKingdomManager>().getISOObjectInTile(k);
+        if (tileObj != null)
         {
-            Vector3 v3 = g.transform.position;
-            v3.z = Camera.main.camera.transform.position.z;
-            v3.y += 1f;
-            float dist = Vector3.Distance(Camera.main.transform.position, v3);
-            float time1 = dist / 10;
-            if (time1 >= 2)
+            Vector3 targetPos = tileObj.transform.position;
+            targetPos.z = Camera.main.camera.transform.position.z;
+            targetPos.y += 1f;
+            float dist = Vector3.Distance(Camera.main.transform.position, targetPos);
+            float duration = dist / 10;
+            if (duration >= 2)
             {
-                time1 = 2f;
+                duration = 2f;
             }
-            if (time1 < 1)
+            if (duration < 1)
             {
-                time1 = 1f;
+                duration = 1f;
             }
             if (_tween != null)
             {
@@ -84,10 +84,10 @@ public class MoveToK : MonoBehaviour
             }
             if (instantGo)
             {
-                time1 = 0;    
+                duration = 0;    
             }
             
-            _tween = Camera.main.transform.DOMove(v3, time1);
+            _tween = Camera.main.transform.DOMove(targetPos, duration);
             return true;
         }
         Alert.Show(null, LM.getText("com@inputGoodPos"), null, string.Empty);
