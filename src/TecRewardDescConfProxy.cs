@@ -60,21 +60,21 @@ public class TecRewardDescConfProxy
 		int length=userNodeList.Count;
 		for(int i=0;i<length;i++)
 		{
-			XmlParser.XMLNode data= userNodeList[i] as XmlParser.XMLNode;
-			int buildclassId = int.Parse(data.GetValue("research_classid>0>_text"));
+			XmlParser.XMLNode rowNode= userNodeList[i] as XmlParser.XMLNode;
+			int researchClassId = int.Parse(rowNode.GetValue("research_classid>0>_text"));
 			List<BuildRewardDescVO> list = new List<BuildRewardDescVO>();
 			// Each row has up to five icon/description pairs; a pair with no icon or an empty
 			// description is skipped.
 			for(int j=1; j <= 5; j++)
 			{
 				BuildRewardDescVO vo = new BuildRewardDescVO();
-				vo.rewardPath= 		data.GetValue("research_icon" + j + ">0>_text");
+				vo.rewardPath= 		rowNode.GetValue("research_icon" + j + ">0>_text");
 				
-				vo.rewardDesc = 	LMForConf.combinLang(data.GetValue("research_desc" + j + ">0>_text"), data);
+				vo.rewardDesc = 	LMForConf.combinLang(rowNode.GetValue("research_desc" + j + ">0>_text"), rowNode);
 				if(vo.rewardPath==null || vo.rewardDesc==string.Empty) continue;
 				list.Add(vo);
 			}
-			_dic[buildclassId] = list;
+			_dic[researchClassId] = list;
 		}
 		_isDone = true;
 	}
@@ -120,8 +120,8 @@ public class TecRewardDescConfProxy
 		if(isDone){
 			return;
 		}
-		Thread _thread = new Thread (new ThreadStart (setSource));
-		_thread.IsBackground = true;
-		_thread.Start ();
+		Thread thread = new Thread (new ThreadStart (setSource));
+		thread.IsBackground = true;
+		thread.Start ();
 	}
 }
