@@ -47,12 +47,12 @@ public class MarketView : MonoBehaviour {
 		m_bInvalidate = false;
 
 		List<DBUnionUser> pUnionUserList = new List<DBUnionUser>(LoginService.Instance.loginInfo.union_data.user_list);
-		var item = pUnionUserList.Find(delegate(DBUnionUser pDBUnionUser) {
+		var pSelfUnionUser = pUnionUserList.Find(delegate(DBUnionUser pDBUnionUser) {
 			return pDBUnionUser.user_id == LoginService.Instance.loginInfo.home_user_data.base_info.uin;
 		});
 		// Removes the local player from a copy of the shared login list, so other readers still
 		// see every member; Remove on a missing entry does nothing.
-		pUnionUserList.Remove(item);
+		pUnionUserList.Remove(pSelfUnionUser);
 
 		// Sorts the copy in place; each comparison looks up both names through the service.
 		pUnionUserList.Sort(OnSort);
@@ -66,17 +66,17 @@ public class MarketView : MonoBehaviour {
 	/// </summary>
 	int OnSort(DBUnionUser DBUnionUser1,DBUnionUser DBUnionUser2)
 	{
-		string str1 = AllianceCreateAndJoinService.instance.getUserSimpleInfoByID(DBUnionUser1.user_id, true).name;
-		string str2 = AllianceCreateAndJoinService.instance.getUserSimpleInfoByID(DBUnionUser2.user_id, true).name;
-		int min = Mathf.Min (str1.Length, str2.Length);
+		string name1 = AllianceCreateAndJoinService.instance.getUserSimpleInfoByID(DBUnionUser1.user_id, true).name;
+		string name2 = AllianceCreateAndJoinService.instance.getUserSimpleInfoByID(DBUnionUser2.user_id, true).name;
+		int min = Mathf.Min (name1.Length, name2.Length);
 		for (int i = 0; i < min; i++) {
-			int char1 = GetSpellByOneChar(str1[i]);
-			int char2 = GetSpellByOneChar (str2 [i]);
+			int char1 = GetSpellByOneChar(name1[i]);
+			int char2 = GetSpellByOneChar (name2 [i]);
 			if (char1 != char2) {
 				return char1.CompareTo (char2);
 			}
 		}
-		return str1.Length.CompareTo (str2.Length);
+		return name1.Length.CompareTo (name2.Length);
 	}
 
 	public void OnMoreInfoBtnClick()
