@@ -135,7 +135,7 @@ public class HackBaseRender : ARender
             // A zero status_last_time makes this a float division by zero (infinity or NaN), not
             // an exception.
             float scaling = (float)nowTime / (float)prisoninfo.status_last_time;
-            this.GetTUI<Slider>("rightPanel/Slider").value = (float)scaling;
+            this.GetTUI<Slider>("rightPanel/Slider").value = scaling;
             
             int surplusTime = endTime - LoginService.Instance.serverTime;
             this.GetTUI<Text>("rightPanel/Slider/Text").text = DateUtil.getTimeStr(surplusTime);

@@ -13,7 +13,7 @@ public class HackBaseSecondView : MonoBehaviour
 
     public static HackBaseSecondView create()
     {
-        GameObject prefab = (GameObject)Resources.Load<GameObject>("ui/building/HackBaseSecondView");
+        GameObject prefab = Resources.Load<GameObject>("ui/building/HackBaseSecondView");
         GameObject go = GameObject.Instantiate(prefab) as GameObject;
         return go.GetComponent<HackBaseSecondView>();
     }
@@ -139,7 +139,7 @@ public class HackBaseSecondView : MonoBehaviour
             int nowTime = LoginService.Instance.serverTime - beganTime;
 
             float scaling = (float)nowTime / (float)info.status_last_time;
-            this.GetTUI<Slider>("Panel/Panel_1/Slider").value = (float)scaling;
+            this.GetTUI<Slider>("Panel/Panel_1/Slider").value = scaling;
             
             int surplusTime = endTime - LoginService.Instance.serverTime;
             this.GetTUI<Text>("Panel/Panel_1/Slider/timeTxt").text = DateUtil.getTimeStr(surplusTime);
