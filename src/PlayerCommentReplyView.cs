@@ -23,9 +23,9 @@ public class PlayerCommentReplyView : MonoBehaviour
 
     public static PlayerCommentReplyView create()
     {
-        GameObject item = Resources.Load<GameObject>("ui/heroAndEquipment/PlayerCommentReplyView");
-        GameObject obj2 = UnityEngine.Object.Instantiate(item) as GameObject;
-        return obj2.GetComponent<PlayerCommentReplyView>();
+        GameObject prefab = Resources.Load<GameObject>("ui/heroAndEquipment/PlayerCommentReplyView");
+        GameObject obj = UnityEngine.Object.Instantiate(prefab) as GameObject;
+        return obj.GetComponent<PlayerCommentReplyView>();
     }
 
     public void initView(int toUserID, string tName, GameObject preView = null)
@@ -81,7 +81,7 @@ public class PlayerCommentReplyView : MonoBehaviour
             TExtensionMethods.GetTUI<Button>(this, "Panel/mask/list/addBtnPanel/Button").interactable = false;
         }
         TExtensionMethods.GetTUI<Text>(this, "ViewTopUI/nameTxt").text = this.titleName;
-        SimpleVList component = base.transform.Find("Panel/mask/list").GetComponent<SimpleVList>();
+        SimpleVList simpleVList = base.transform.Find("Panel/mask/list").GetComponent<SimpleVList>();
         List<UserSpeakInfo> list = this.data.user_speak_info;
         // The list is sorted newest first by speak_time. Equal times return 0, so List.Sort, being
         // unstable, may swap their order.
@@ -97,7 +97,7 @@ public class PlayerCommentReplyView : MonoBehaviour
             }
             return 1;
         });
-        component.dataProvider = DataProviderUtil.getDataProvier<UserSpeakInfo>(list);
+        simpleVList.dataProvider = DataProviderUtil.getDataProvier<UserSpeakInfo>(list);
     }
 
     public void sendComment()
@@ -107,8 +107,8 @@ public class PlayerCommentReplyView : MonoBehaviour
         TInstanceWithEventDispatcher<HeroService>.GetInstance.AddEventListener("RSP_SEND_COMMENT_SUCCESS", new Action<TEvent>(this.sendSuccess));
         string text = TExtensionMethods.GetTUI<InputField>(this, "Panel/inputAndSendBtn/InputField").text;
         // Text made only of spaces counts as empty. Tabs and newlines are not stripped.
-        string str2 = text.Replace(" ", string.Empty);
-        if ((text.Length > 0) && (str2.Length > 0))
+        string textWithoutSpaces = text.Replace(" ", string.Empty);
+        if ((text.Length > 0) && (textWithoutSpaces.Length > 0))
         {
             TInstanceWithEventDispatcher<HeroService>.GetInstance.reqSendPlayerComments(this.targetUserID, LoginService.Instance.userID, text);
         }
@@ -168,11 +168,11 @@ public class PlayerCommentReplyView : MonoBehaviour
 
     public void onInputValueChange()
     {
-        InputField component = base.transform.Find("Panel/inputAndSendBtn/InputField").GetComponent<InputField>();
+        InputField inputField = base.transform.Find("Panel/inputAndSendBtn/InputField").GetComponent<InputField>();
         // The counter shows the characters left out of 150. For example, 40 typed characters shows
         // "110/150".
-        int num = 150 - component.text.Length;
-        TExtensionMethods.GetTUI<Text>(this, "Panel/inputAndSendBtn/Text").text = num + "/150";
+        int leftCount = 150 - inputField.text.Length;
+        TExtensionMethods.GetTUI<Text>(this, "Panel/inputAndSendBtn/Text").text = leftCount + "/150";
     }
 
     private void OnDestroy()
