@@ -22,9 +22,9 @@ public class PlayerCommentView : MonoBehaviour
 
     public static PlayerCommentView create()
     {
-        GameObject item = Resources.Load<GameObject>("ui/heroAndEquipment/PlayerCommentView");
-        GameObject obj2 = UnityEngine.Object.Instantiate(item) as GameObject;
-        return obj2.GetComponent<PlayerCommentView>();
+        GameObject prefab = Resources.Load<GameObject>("ui/heroAndEquipment/PlayerCommentView");
+        GameObject obj = UnityEngine.Object.Instantiate(prefab) as GameObject;
+        return obj.GetComponent<PlayerCommentView>();
     }
 
     public void initView(int toUserID, CmdRspHeroInfo hI, GameObject preView = null)
@@ -98,34 +98,33 @@ public class PlayerCommentView : MonoBehaviour
         {
             base.transform.Find("Panel/mask/list/addBtnPanel").gameObject.SetActive(true);
         }
-        SimpleVList component = base.transform.Find("Panel/mask/list").GetComponent<SimpleVList>();
+        SimpleVList simpleVList = base.transform.Find("Panel/mask/list").GetComponent<SimpleVList>();
         // The list is emptied before new data is assigned, so the view rebuilds from scratch.
-        if ((component != null) && ((component.dataProvider != null) && (component.dataProvider.Count > 0)))
+        if ((simpleVList != null) && ((simpleVList.dataProvider != null) && (simpleVList.dataProvider.Count > 0)))
         {
-            component.dataProvider = new List<object>();
+            simpleVList.dataProvider = new List<object>();
         }
-        List<UserSpeakInfo> source = new List<UserSpeakInfo>();
+        List<UserSpeakInfo> speakInfoList = new List<UserSpeakInfo>();
         // Entries are keyed by inst_id so duplicates from overlapping batches collapse to the last
         // one seen.
-        Dictionary<int, UserSpeakInfo> dictionary = new Dictionary<int, UserSpeakInfo>();
+        Dictionary<int, UserSpeakInfo> speakInfoByInstId = new Dictionary<int, UserSpeakInfo>();
         using (IEnumerator<UserSpeakInfo> enumerator = this.data.user_speak_info.GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
                 UserSpeakInfo current = enumerator.Current;
-                dictionary[current.inst_id] = current;
+                speakInfoByInstId[current.inst_id] = current;
             }
         }
-        using (Dictionary<int, UserSpeakInfo>.KeyCollection.Enumerator enumerator2 = dictionary.Keys.GetEnumerator())
+        using (Dictionary<int, UserSpeakInfo>.KeyCollection.Enumerator enumerator2 = speakInfoByInstId.Keys.GetEnumerator())
         {
             while (enumerator2.MoveNext())
             {
                 int key = enumerator2.Current;
-                source.Add(dictionary[key]);
+                speakInfoList.Add(speakInfoByInstId[key]);
             }
         }
-        List<UserSpeakInfo> list = source;
-        list.Sort(delegate (UserSpeakInfo p1, UserSpeakInfo p2)
+        speakInfoList.Sort(delegate (UserSpeakInfo p1, UserSpeakInfo p2)
         {
             if (p1.speak_time > p2.speak_time)
             {
@@ -137,7 +136,7 @@ public class PlayerCommentView : MonoBehaviour
             }
             return 1;
         });
-        component.dataProvider = DataProviderUtil.getDataProvier<UserSpeakInfo>(list);
+        simpleVList.dataProvider = DataProviderUtil.getDataProvier<UserSpeakInfo>(speakInfoList);
     }
 
     public void sendComment()
@@ -149,18 +148,18 @@ public class PlayerCommentView : MonoBehaviour
     {
         // The oldest comment held is found by the smallest inst_id. This throws if the list is
         // empty.
-        int num = this.data.user_speak_info[0].inst_id;
+        int minInstId = this.data.user_speak_info[0].inst_id;
         using (List<UserSpeakInfo>.Enumerator enumerator = this.data.user_speak_info.GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
-                if (enumerator.Current.inst_id < num)
+                if (enumerator.Current.inst_id < minInstId)
                 {
-                    num = enumerator.Current.inst_id;
+                    minInstId = enumerator.Current.inst_id;
                 }
             }
         }
-        TInstanceWithEventDispatcher<HeroService>.GetInstance.reqGetPlayerComments(this.targetUserID, this.getNeedInstIdList(num, this.reqMultiple));
+        TInstanceWithEventDispatcher<HeroService>.GetInstance.reqGetPlayerComments(this.targetUserID, this.getNeedInstIdList(minInstId, this.reqMultiple));
     }
 
     private void reqPlayerComment()
@@ -183,10 +182,10 @@ public class PlayerCommentView : MonoBehaviour
             }
             for (int i = 0; i < (10 * p); i++)
             {
-                int item = beginInstID - i;
-                if (item > 0)
+                int instId = beginInstID - i;
+                if (instId > 0)
                 {
-                    list.Add(item);
+                    list.Add(instId);
                 }
             }
         }
@@ -245,14 +244,13 @@ public class PlayerCommentView : MonoBehaviour
 
     private void deleteSuccess(TEvent e)
     {
-        int num = 0;
-        num = (int)e.data;
+        int deletedInstId = (int)e.data;
         using (List<UserSpeakInfo>.Enumerator enumerator = this.data.user_speak_info.GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
                 UserSpeakInfo current = enumerator.Current;
-                if (current.inst_id == num)
+                if (current.inst_id == deletedInstId)
                 {
                     // The loop breaks right after Remove, so the enumerator is never advanced past
                     // a change to the list.
