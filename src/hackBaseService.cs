@@ -134,10 +134,10 @@ public class HackBaseService : TInstanceWithEventDispatcher<HackBaseService>
             {
                 if (info.result == 0)
                 {                    
-                    CmdRspNoticeHeroRealease heroR = info.ext_info.rsp_notice_hero_realease;
+                    CmdRspNoticeHeroRealease notice = info.ext_info.rsp_notice_hero_realease;
                     // Our own hero was released: status 3 and all prison fields cleared before
                     // HeroService is updated.
-                    if (heroR.user == LoginService.Instance.userID)
+                    if (notice.user == LoginService.Instance.userID)
                     {
                         Alert.Show(null, LM.getText("com@heroBeReleas"));
                         DBHeroInfo heroInfo = LoginService.Instance.loginInfo.home_user_data.hero_info;
@@ -149,7 +149,7 @@ public class HackBaseService : TInstanceWithEventDispatcher<HackBaseService>
                         heroInfo.energy = TInstanceWithEventDispatcher<HeroService>.GetInstance.eng;
                         TInstanceWithEventDispatcher<HeroService>.GetInstance.updateHeroInfo(heroInfo);                       
                     }
-					updatePrisonListByRealeaseOrKill(heroR);
+					updatePrisonListByRealeaseOrKill(notice);
 					DispatchEvent(RELEASE_HERO);
                 }      
             }break;
@@ -157,10 +157,10 @@ public class HackBaseService : TInstanceWithEventDispatcher<HackBaseService>
             {
                 if (info.result == 0)
                 {                    
-                    CmdRspNoticeHeroKill heroR = info.ext_info.rsp_notice_hero_kill;
+                    CmdRspNoticeHeroKill notice = info.ext_info.rsp_notice_hero_kill;
                     // Our own hero was killed: status 2 with the server-supplied status_time,
                     // prison fields cleared.
-                    if (heroR.user == LoginService.Instance.userID)
+                    if (notice.user == LoginService.Instance.userID)
                     {
                         Alert.Show(null, LM.getText("com@heroBeKill"));
                         DBHeroInfo heroInfo = LoginService.Instance.loginInfo.home_user_data.hero_info;
@@ -174,7 +174,7 @@ public class HackBaseService : TInstanceWithEventDispatcher<HackBaseService>
                     }
 					// The list update runs before the event so listeners see the prison list
 					// without the removed hero.
-					updatePrisonListByRealeaseOrKill(heroR);
+					updatePrisonListByRealeaseOrKill(notice);
 					DispatchEvent(KILL_HERO);
                 }
             }break;
