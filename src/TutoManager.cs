@@ -26,8 +26,7 @@ public class TutoVO
 	public int firstStep{
 		get{
 			TutoVO vo=TutoConfigProxy.instance.tutoList.Find((TutoVO p)=>{
-				bool b = true;
-				return p.type==type && p.isFirstStep==b;
+				return p.type==type && p.isFirstStep;
 			});
 			if(vo!=null){
 				return vo.id;
@@ -43,8 +42,7 @@ public class TutoVO
 	public int lastStep{
 		get{
 			TutoVO vo=TutoConfigProxy.instance.tutoList.Find((TutoVO p)=>{
-				bool b = true;
-				return p.type==type && p.isLastStep==b;
+				return p.type==type && p.isLastStep;
 			});
 			if(vo!=null){
 				return vo.id;
@@ -103,8 +101,8 @@ public class TutoManager:MonoBehaviour
 
 		// The mask is looked up by name, so renaming it would create a second mask on every start.
 		if (GameObject.Find ("ClickMask") == null) {
-			GameObject obj=Instantiate(gameObject.GetComponent<ClickMasklPrefab>().prefab) as GameObject;
-			obj.name = "ClickMask";
+			GameObject clickMask=Instantiate(gameObject.GetComponent<ClickMasklPrefab>().prefab) as GameObject;
+			clickMask.name = "ClickMask";
 		}
 
 
@@ -162,11 +160,11 @@ public class TutoManager:MonoBehaviour
 	private ATuto getTutoByIndex(int dex){
 		// Resolves the class by name, so numbering gaps end the chain; e.g. after Tuto25 no Tuto26
 		// is shown, so it stops there.
-		Type t=Type.GetType("Tuto"+dex);
-		if(t==null){
+		Type tutoType=Type.GetType("Tuto"+dex);
+		if(tutoType==null){
 			return null;
 		}
-		return gameObject.AddComponent(t) as ATuto;
+		return gameObject.AddComponent(tutoType) as ATuto;
 	}
 
 	/// <summary>
