@@ -31,9 +31,9 @@ public class KnightedView : MonoBehaviour
     /// </summary>
     static public KnightedView Create()
     {
-        GameObject pPrefabMesageBox = Resources.Load<GameObject>("ui/knighted/KnightedView");
-        GameObject pMessageBoxGO = (UnityEngine.Object.Instantiate(pPrefabMesageBox) as GameObject);
-        return pMessageBoxGO.GetComponent<KnightedView>();
+        GameObject pPrefab = Resources.Load<GameObject>("ui/knighted/KnightedView");
+        GameObject pViewGO = (UnityEngine.Object.Instantiate(pPrefab) as GameObject);
+        return pViewGO.GetComponent<KnightedView>();
     }
     
     /// <summary>
