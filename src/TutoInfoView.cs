@@ -142,8 +142,8 @@ public class TutoInfoView : MonoBehaviour
         // panel jumps to its target.
         for (int i = 1; i <= frames; ++i)
         {
-            float pro = BackEaseOut((i * 1.0f) / frames, 0.0f, 1f, 1f);
-            Vector3 v = oldPos + (pos - oldPos) * pro;
+            float progress = BackEaseOut((i * 1.0f) / frames, 0.0f, 1f, 1f);
+            Vector3 v = oldPos + (pos - oldPos) * progress;
             _panel.GetComponent<RectTransform>().localPosition = v;
             yield return null;
         }
@@ -179,8 +179,8 @@ public class TutoInfoView : MonoBehaviour
         Vector3 oldPos = _panel.GetComponent<RectTransform>().localPosition;
         for (int i = 1; i <= frames; ++i)
         {
-            float pro = BackEaseOut((i * 1.0f) / frames, 0.0f, 1f, 1f);
-            Vector3 v = oldPos + (pos - oldPos) * pro;
+            float progress = BackEaseOut((i * 1.0f) / frames, 0.0f, 1f, 1f);
+            Vector3 v = oldPos + (pos - oldPos) * progress;
             _panel.GetComponent<RectTransform>().localPosition = v;
             yield return null;
         }
