@@ -32,8 +32,8 @@ public class MapMarkAlertView : MonoBehaviour {
 	/// 上层调用 增加。
 	/// </summary>
 	public static MapMarkAlertView create() {
-		GameObject go = Resources.Load<GameObject>("ui/mapmark/MapMarkAlertView");
-		GameObject obj = Instantiate(go) as GameObject;
+		GameObject prefab = Resources.Load<GameObject>("ui/mapmark/MapMarkAlertView");
+		GameObject obj = Instantiate(prefab) as GameObject;
 		return obj.GetComponent<MapMarkAlertView>();
 	}
 	//增加用
@@ -85,8 +85,8 @@ public class MapMarkAlertView : MonoBehaviour {
 		}
 		else {//增加界面
 			LM.setText(titleTxt, "com@MapMarkAlertView_creat");
-			string str = "<K:" + position.k + " X:" + position.x + " Y:" + position.y + ">";
-			LM.setText(posTxt, "com@MapMarkAlertView_position", str);
+			string posStr = "<K:" + position.k + " X:" + position.x + " Y:" + position.y + ">";
+			LM.setText(posTxt, "com@MapMarkAlertView_position", posStr);
 			// Shows used over maximum slots, e.g. 7 bookmarks with a cap of 10 gives "7 / 10".
 			transform.Find("Panel/title/maxTxt").GetComponent<Text>().text = LoginService.Instance.loginInfo.home_user_data.bookmark_info.bookmark_info_list.Count + " / " + LoginService.Instance.loginInfo.home_user_data.bookmark_info.max_num;
 		}
