@@ -146,8 +146,7 @@ public class RuntimeAni : MonoBehaviour
         //反转行，只有这样才符合上面的说法
         //从左下角开始数
         row = rowNum - 1 - row;
-        Rect rect = new Rect(col*frameWidth, row*frameHeight, frameWidth, frameHeight);
-        return rect;
+        return new Rect(col*frameWidth, row*frameHeight, frameWidth, frameHeight);
     }
 
     // Update is called once per frame
