@@ -129,54 +129,54 @@ public class RefreshISOObjectManager : MonoBehaviour
         }
 
 
-        GameObject obj = null;
+        GameObject newObj = null;
         if (vo.cityInfo != null) {
             if (oldObj!=null && oldObj.GetComponent<BattleObjectCity>()!=null){
                 oldObj.GetComponent<BattleObjectCity>().data = vo.cityInfo;
             }else{
                 removeObjInTile(index);
-                obj = ObjectPool.instance.getObject("BattleObjectCity");
-                obj.GetComponent<BattleObjectCity>().data = vo.cityInfo;
+                newObj = ObjectPool.instance.getObject("BattleObjectCity");
+                newObj.GetComponent<BattleObjectCity>().data = vo.cityInfo;
             }
         } else if (vo.sourceInfo != null) {
             if (oldObj!=null && oldObj.GetComponent<BattleObjectSource>()!=null){
                 oldObj.GetComponent<BattleObjectSource>().data = vo.sourceInfo;
             }else{
                 removeObjInTile(index);
-                obj = ObjectPool.instance.getObject("BattleObjectSource");
-                obj.GetComponent<BattleObjectSource>().data = vo.sourceInfo;
+                newObj = ObjectPool.instance.getObject("BattleObjectSource");
+                newObj.GetComponent<BattleObjectSource>().data = vo.sourceInfo;
             }
         } else if (vo.campInfo!=null){
             if (oldObj!=null && oldObj.GetComponent<BattleObjectCamp>()!=null){
                 oldObj.GetComponent<BattleObjectCamp>().data = vo.campInfo;
             }else{
                 removeObjInTile(index);
-                obj = ObjectPool.instance.getObject("BattleObjectCamp");
-                obj.GetComponent<BattleObjectCamp>().data = vo.campInfo;
+                newObj = ObjectPool.instance.getObject("BattleObjectCamp");
+                newObj.GetComponent<BattleObjectCamp>().data = vo.campInfo;
             }
         } else if (vo.monsterNode != null) {
             if (oldObj!=null && oldObj.GetComponent<BattleObjectMonster>()!=null){
                 oldObj.GetComponent<BattleObjectMonster>().data = vo.monsterNode;
             }else{
                 removeObjInTile(index);
-                obj = ObjectPool.instance.getObject("BattleObjectMonster");
-                obj.GetComponent<BattleObjectMonster>().data = vo.monsterNode;
+                newObj = ObjectPool.instance.getObject("BattleObjectMonster");
+                newObj.GetComponent<BattleObjectMonster>().data = vo.monsterNode;
             }
         }else
         {
             if(oldObj!=null)
 				removeObjInTile(index);
         }
-        if (obj != null)
+        if (newObj != null)
         {   
-            obj.SetActive(true);
-            obj.GetComponent<ISOObject>().tileIndex= tile.index;
-            obj.transform.parent = transform;
-            obj.transform.localPosition = tile.wroldPos;
-            _dic[tile.index] = obj;
+            newObj.SetActive(true);
+            newObj.GetComponent<ISOObject>().tileIndex= tile.index;
+            newObj.transform.parent = transform;
+            newObj.transform.localPosition = tile.wroldPos;
+            _dic[tile.index] = newObj;
         }
 
-        return obj;
+        return newObj;
     }
 
     void removeObjInTile(int tileIndex) {
@@ -219,12 +219,12 @@ public class RefreshISOObjectManager : MonoBehaviour
         int count = _visibleTileList.Count;
         for (int i = 0; i < count; i++)
         {
-            TileVO vo = _visibleTileList[i];
-            string key = PositionUtil.positionToKey(k, vo.indexX, vo.indexY);
+            TileVO tile = _visibleTileList[i];
+            string key = PositionUtil.positionToKey(k, tile.indexX, tile.indexY);
 
             if (changes.Contains(key) == true)
             {
-                refreshObjectInTile(vo);
+                refreshObjectInTile(tile);
                 changed = true;
             }
         }
