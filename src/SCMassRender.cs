@@ -37,7 +37,7 @@ public class SCMassRender : ARender
 		Position center = BattleService.Instance.getMapCenterPos();
 		if (massData.attack_pos.x == center.x && massData.attack_pos.y == center.y)
 		{
-			_ownerTxt.GetComponent<Text>().text = LM.getText("com@targetWithParam:", KingdomProxy.instance.getKingdomVOByID((int)massData.attack_pos.k).miracleName);
+			_ownerTxt.GetComponent<Text>().text = LM.getText("com@targetWithParam:", KingdomProxy.instance.getKingdomVOByID(massData.attack_pos.k).miracleName);
 		}
 		else
 		{
@@ -153,8 +153,8 @@ public class SCMassRender : ARender
     {
         get
         {
-			DBUnionUser me = LoginService.Instance.loginInfo.union_data.user_list.Find(p => { return p.user_id == massInfo.create_user; });
-			return me != null;
+			DBUnionUser creatorMember = LoginService.Instance.loginInfo.union_data.user_list.Find(p => { return p.user_id == massInfo.create_user; });
+			return creatorMember != null;
         }
     }
 
@@ -206,11 +206,11 @@ public class SCMassRender : ARender
 	{
 		UnionAttack massData = data as UnionAttack;
 		// Armies on the world map are keyed as creator id plus "_" plus army instance id.
-		GameObject obj = GameObject.FindGameObjectWithTag("GlobalWorld").GetComponent<RefreshArmyObjectManager>().getArmyObjectByDex(massData.create_user + "_" + massData.main_army.army_inst_id);
-		if (obj != null)
+		GameObject armyObj = GameObject.FindGameObjectWithTag("GlobalWorld").GetComponent<RefreshArmyObjectManager>().getArmyObjectByDex(massData.create_user + "_" + massData.main_army.army_inst_id);
+		if (armyObj != null)
 		{
-			Position p = GameObject.FindGameObjectWithTag("GlobalWorld").GetComponent<MouseListener>().getPositionByWorldPos(obj.transform.position);
-			MassService.instance.reqCancelMass(p);
+			Position armyPos = GameObject.FindGameObjectWithTag("GlobalWorld").GetComponent<MouseListener>().getPositionByWorldPos(armyObj.transform.position);
+			MassService.instance.reqCancelMass(armyPos);
 		}
 		else
 		{
@@ -239,20 +239,20 @@ public class SCMassRender : ARender
 		{
 			if (massInfo.main_army.uin == LoginService.Instance.userID)
 			{
-                ArmyShowInfo a = LoginService.Instance.getArmyInfoByIndex(massInfo.main_army.progress_info.param);
-				new MoveToArmyCommand().excute(a);
+                ArmyShowInfo armyInfo = LoginService.Instance.getArmyInfoByIndex(massInfo.main_army.progress_info.param);
+				new MoveToArmyCommand().excute(armyInfo);
 			}
 			else
 			{
 				// Another player's army isn't in the local army list, so its march is rebuilt from
 				// the attack's own progress data.
-				ArmyShowInfo a = new ArmyShowInfo();
-				a.from = massInfo.move_pos;
-				a.target = massInfo.attack_pos;
-				a.begin_time = (int)massInfo.main_army.progress_info.begin;
-				a.total_time = (int)massInfo.main_army.progress_info.totaltime;
-				a.index = massInfo.main_army.progress_info.param;
-				new MoveToArmyCommand().excute(a);
+				ArmyShowInfo armyInfo = new ArmyShowInfo();
+				armyInfo.from = massInfo.move_pos;
+				armyInfo.target = massInfo.attack_pos;
+				armyInfo.begin_time = (int)massInfo.main_army.progress_info.begin;
+				armyInfo.total_time = (int)massInfo.main_army.progress_info.totaltime;
+				armyInfo.index = massInfo.main_army.progress_info.param;
+				new MoveToArmyCommand().excute(armyInfo);
 			}
 		}
 		// Closes the whole window this panel belongs to after jumping.
