@@ -47,7 +47,7 @@ public class ProgressUpdateManager : MonoBehaviour {
 	
 	private void updateProgress()
 	{
-		List<data.ProgressInfo> result = new List<data.ProgressInfo>();
+		List<data.ProgressInfo> finishedList = new List<data.ProgressInfo>();
 		List<data.ProgressInfo> progressList = ProgressService.instance.getProgressList();
 		int count = progressList.Count;
 		//防止服务器数据丢失，重刷进度条
@@ -64,15 +64,15 @@ public class ProgressUpdateManager : MonoBehaviour {
             // total 60 is done from server time 130.
             if ((LoginService.Instance.serverTime - info.begin + info.speedtime) >= info.totaltime)
 			{
-				result.Add(info);
+				finishedList.Add(info);
 			}
         }
-		count = result.Count;
+		count = finishedList.Count;
 		// Finished entries are gathered first and updated afterwards, so updating does not change
 		// the list while it is walked.
 		for(int i=0; i < count; i++)
 		{
-			data.ProgressInfo info = result[i];
+			data.ProgressInfo info = finishedList[i];
 			ProgressService.instance.updateProgressInfo(info, true);
 		}
 
@@ -138,14 +138,14 @@ public class ProgressUpdateManager : MonoBehaviour {
             #region 联盟帮助
             if (LoginService.Instance.loginInfo.union_data != null)
             {
-                List<UnionHelpInfo> list = LoginService.Instance.loginInfo.union_data.help_list;
-                count = list.Count;
+                List<UnionHelpInfo> helpList = LoginService.Instance.loginInfo.union_data.help_list;
+                count = helpList.Count;
 
                 // Expired entries are collected first because removeRecord may change help_list.
                 List<UnionHelpInfo> outofdateList = new List<UnionHelpInfo>();
                 for (int i = 0; i < count; i++)
                 {
-                    UnionHelpInfo help_info = list[i];
+                    UnionHelpInfo help_info = helpList[i];
 
                     if (LoginService.Instance.serverTime >= (int)help_info.end_time)
                     {
