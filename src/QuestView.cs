@@ -273,9 +273,7 @@ public class QuestView : MonoBehaviour {
     }
 
     void confirmRefresh() {
-        var op = QuestService.instance.reqRefreshQuest(data.questKind);
-
-        ButtonLoading.show(op, transform.Find("bottom/refreshBtn").GetComponent<Button>());
+        ButtonLoading.show(QuestService.instance.reqRefreshQuest(data.questKind), transform.Find("bottom/refreshBtn").GetComponent<Button>());
     }
 
 }
