@@ -187,11 +187,11 @@ public class KnightedAlertView  : MonoBehaviour {
     {
         MiracleService.Instance.removeEventListener("ON_GET_MIRACLE_INFO", OnGetMiracleInfoSuccess);
         MiracleService.Instance.removeEventListener("ON_GET_MIRACLE_INFO_FAIL", OnGetMiracleInfoFail);
-        CenterData metioEmpire = pTEvent.data as CenterData;
-        if (metioEmpire.status == 1)
+        CenterData pCenterData = pTEvent.data as CenterData;
+        if (pCenterData.status == 1)
         {
-            m_lLeftTime = metioEmpire.status_end_time - LoginService.Instance.serverTime;
-            m_nServerID = metioEmpire.position.k;
+            m_lLeftTime = pCenterData.status_end_time - LoginService.Instance.serverTime;
+            m_nServerID = pCenterData.position.k;
             OnKingShow();
         }
         else
