@@ -82,33 +82,33 @@ internal class SWService : TEventDispatcher
 	{
 		get
 		{
-			List<object> rs = new List<object>();
+			List<object> usingList = new List<object>();
 
-			data.DBSuperWeaponInfo s = LoginService.Instance.loginInfo.home_user_data.super_weapon_info;
-			if (s == null)
+			data.DBSuperWeaponInfo weaponInfo = LoginService.Instance.loginInfo.home_user_data.super_weapon_info;
+			if (weaponInfo == null)
 				return new List<object>();
 
-			if(s.energy_circle != null)
+			if(weaponInfo.energy_circle != null)
 			{
 				// Shield energy drains at shield_duration_cost per hour since the charge time. A
 				// charge time later than server time counts as no drain.
-				int deltaTime = (LoginService.Instance.serverTime - (int)s.energy_circle.energy_charge_time);
+				int deltaTime = (LoginService.Instance.serverTime - (int)weaponInfo.energy_circle.energy_charge_time);
 				if(deltaTime < 0)
 					deltaTime = 0;
 				float costEnergy = deltaTime * 1.0f * SuperWeaponConfProxy.instance.GetIntParam("shield_duration_cost")*1.0f/ 3600;
-				if(s.energy_circle.energy*1.0f - costEnergy > 0)
-					rs.Add(s.energy_circle);
+				if(weaponInfo.energy_circle.energy*1.0f - costEnergy > 0)
+					usingList.Add(weaponInfo.energy_circle);
 			}
 
-			if(s.protect_circle != null)
+			if(weaponInfo.protect_circle != null)
 			{
 				// The iron protection counts as active while the time elapsed since begin_time is
 				// less than last_time.
-				if(LoginService.Instance.serverTime - s.protect_circle.begin_time < s.protect_circle.last_time)
-					rs.Add(s.protect_circle);
+				if(LoginService.Instance.serverTime - weaponInfo.protect_circle.begin_time < weaponInfo.protect_circle.last_time)
+					usingList.Add(weaponInfo.protect_circle);
 			}
 
-			return rs;
+			return usingList;
 		}
 	}
 
@@ -144,13 +144,13 @@ internal class SWService : TEventDispatcher
 		data.CsInfo info = new data.CsInfo ();
 		info.cmd = data.CmdID.ReqBuildSuperWeapon;
 
-		data.CmdReqBuildSuperWeapon d = new data.CmdReqBuildSuperWeapon ();
-		d.build_type = buildType;
-		d.cash = cash;
-		d.type = SWtype;
+		data.CmdReqBuildSuperWeapon req = new data.CmdReqBuildSuperWeapon ();
+		req.build_type = buildType;
+		req.cash = cash;
+		req.type = SWtype;
 
 		info.ext_info = new data.CsExtInfo ();
-		info.ext_info.req_build_super_weapon = d;
+		info.ext_info.req_build_super_weapon = req;
 
 		return SocketWrapper.Instance.SendData (info);
 	}
@@ -160,11 +160,11 @@ internal class SWService : TEventDispatcher
 		data.CsInfo info = new data.CsInfo ();
 		info.cmd = data.CmdID.ReqGetSuperWeaponInfo;
 
-		data.CmdReqGetSuperWeaponInfo d = new data.CmdReqGetSuperWeaponInfo ();
-		d.inst_id = instID;
+		data.CmdReqGetSuperWeaponInfo req = new data.CmdReqGetSuperWeaponInfo ();
+		req.inst_id = instID;
 
 		info.ext_info = new data.CsExtInfo ();
-		info.ext_info.req_get_super_weapon_info = d;
+		info.ext_info.req_get_super_weapon_info = req;
 		
 		return SocketWrapper.Instance.SendData (info);
 	}
@@ -174,11 +174,11 @@ internal class SWService : TEventDispatcher
 		data.CsInfo info = new data.CsInfo ();
 		info.cmd = data.CmdID.ReqSuperUse;
 
-		data.CmdReqSuperUse d = new data.CmdReqSuperUse ();
-		d.type = 2;
+		data.CmdReqSuperUse req = new data.CmdReqSuperUse ();
+		req.type = 2;
 
 		info.ext_info = new data.CsExtInfo ();
-		info.ext_info.req_super_use = d;
+		info.ext_info.req_super_use = req;
 		
 		return SocketWrapper.Instance.SendData (info);
 	}
@@ -188,25 +188,25 @@ internal class SWService : TEventDispatcher
 		data.CsInfo info = new data.CsInfo ();
 		info.cmd = data.CmdID.ReqSuperUse;
 		
-		data.CmdReqSuperUse d = new data.CmdReqSuperUse ();
-		d.type = 3;
+		data.CmdReqSuperUse req = new data.CmdReqSuperUse ();
+		req.type = 3;
 		
 		info.ext_info = new data.CsExtInfo ();
-		info.ext_info.req_super_use = d;
+		info.ext_info.req_super_use = req;
 		
 		return SocketWrapper.Instance.SendData (info);
 	}
 
 	public uint reqCancelBuild(int progressInst)
 	{
-		data.CmdReqProgressStop d = new data.CmdReqProgressStop ();
-		d.progress_inst_id = progressInst;
+		data.CmdReqProgressStop req = new data.CmdReqProgressStop ();
+		req.progress_inst_id = progressInst;
 
 		data.CsInfo info = new data.CsInfo ();
 		info.cmd = data.CmdID.ReqProgressStop;
 
 		info.ext_info1 = new data.CsExtInfo1 ();
-		info.ext_info1.req_progress_stop = d;
+		info.ext_info1.req_progress_stop = req;
 
 		return SocketWrapper.Instance.SendData (info);
 	}
@@ -295,15 +295,15 @@ internal class SWService : TEventDispatcher
 			LoginService.Instance.loginInfo.home_user_data.super_weapon_info = new data.DBSuperWeaponInfo();
 		}
 
-		List<data.SuperWeaponInfo> sl = superWeaponInfoList;
-		int index = sl.FindIndex(p => p.inst_id == info.inst_id);
+		List<data.SuperWeaponInfo> weaponList = superWeaponInfoList;
+		int index = weaponList.FindIndex(p => p.inst_id == info.inst_id);
 		if (index >= 0) 
 		{
-			sl[index] = info;
+			weaponList[index] = info;
 		} 
 		else
 		{
-			sl.Add(info);
+			weaponList.Add(info);
 		}
 		dispatchEvent(ON_SW_UPDATE);
 	}
