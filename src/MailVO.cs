@@ -181,15 +181,15 @@ public class MailVO : IComparable
 		int index	= pParamList[ 0 ].IndexOf( 'K' );
 		if( index == 1 )
 		{
-			string _coordinate 	= pParamList[ 0 ];
-			_coordinate			= _coordinate.Replace( "(", string.Empty );
-			_coordinate			= _coordinate.Replace( ")", string.Empty );
-			_coordinate			= _coordinate.Replace( "K", string.Empty );
-			_coordinate			= _coordinate.Replace( "X", string.Empty );
-			_coordinate			= _coordinate.Replace( "Y", string.Empty );
-			string[] temp		= _coordinate.Split( char.Parse( ":" ) );
-			int xCoordinate		= int.Parse( temp[2] );
-			int yCoordinate		= int.Parse( temp[3] );
+			string coordinate 	= pParamList[ 0 ];
+			coordinate			= coordinate.Replace( "(", string.Empty );
+			coordinate			= coordinate.Replace( ")", string.Empty );
+			coordinate			= coordinate.Replace( "K", string.Empty );
+			coordinate			= coordinate.Replace( "X", string.Empty );
+			coordinate			= coordinate.Replace( "Y", string.Empty );
+			string[] coordinateParts		= coordinate.Split( char.Parse( ":" ) );
+			int xCoordinate		= int.Parse( coordinateParts[2] );
+			int yCoordinate		= int.Parse( coordinateParts[3] );
 			if( xCoordinate == 255 && yCoordinate == xCoordinate )
 			{
 				return true;
