@@ -16,9 +16,9 @@ public class MissileReportView : MonoBehaviour {
 	
 	public static MissileReportView create()
 	{
-		GameObject pre=Resources.Load<GameObject>("ui/mail/MissileReportView");
-		GameObject ins=(GameObject) GameObject.Instantiate(pre);
-		return ins.GetComponent<MissileReportView>();
+		GameObject prefab=Resources.Load<GameObject>("ui/mail/MissileReportView");
+		GameObject obj=(GameObject) GameObject.Instantiate(prefab);
+		return obj.GetComponent<MissileReportView>();
 	}
 	
 	public void initView(MailVO mVO,data.MailDesc mdVO,GameObject pre=null,GameObject close=null)
