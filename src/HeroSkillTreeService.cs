@@ -220,25 +220,25 @@ public class HeroSkillTreeService : TEventDispatcher
 		case data.CmdID.RspHeroSkillClear:
 			{
 				if (info.result == 0) {
-					var typex = info.ext_info1.rsp_hero_skill_clear.type;
-					var listx = LoginService.Instance.loginInfo.home_user_data.hero_info.id_list;
+					var clearType = info.ext_info1.rsp_hero_skill_clear.type;
+					var learnedList = LoginService.Instance.loginInfo.home_user_data.hero_info.id_list;
 					var needRemoveList = new List<data.ReaeachClassInfo> ();
 					// Matches are gathered first and removed afterwards, because removing from a
 					// list while ForEach walks it throws.
-					listx.ForEach (p => {
-						var voo = HeroSkillTreeConfProxy.instance.getTecAdvancedVOByID (p.id);
+					learnedList.ForEach (p => {
+						var skillVO = HeroSkillTreeConfProxy.instance.getTecAdvancedVOByID (p.id);
 						// The reset type is compared with the skill's kind, not its tree type, so
 						// one reset clears every tree of that kind.
-						if (voo.kind == typex) {
+						if (skillVO.kind == clearType) {
 							needRemoveList.Add (p);
 						}
 					});
 					needRemoveList.ForEach (p => {
-						listx.Remove (p);
+						learnedList.Remove (p);
 					});
 					
 
-					TInstanceWithEventDispatcher<HeroService>.GetInstance.resetSkillPoints (typex);
+					TInstanceWithEventDispatcher<HeroService>.GetInstance.resetSkillPoints (clearType);
 					TInstanceWithEventDispatcher<HeroService>.GetInstance.updateHeroChangeInfo (info.ext_info1.rsp_hero_skill_clear.hero_change_info);
 					TInstanceWithEventDispatcher<PackService>.GetInstance.SetUserItemCount (info.ext_info1.rsp_hero_skill_clear.item_id, info.ext_info1.rsp_hero_skill_clear.item_num);
 					_allFinishedTecs = null;
