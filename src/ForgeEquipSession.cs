@@ -204,17 +204,17 @@ public class ForgeEquipSession : TEventDispatcher
 
 			// Assumes the stock still holds this material. If the entry was removed when its count
 			// reached zero, Find returns null and the count check throws.
-			ForgeMaterialAdvancedVO pTMPVO = m_pForgeMaterialAdvancedVOList.Find(pData => {
+			ForgeMaterialAdvancedVO pStockVO = m_pForgeMaterialAdvancedVOList.Find(pData => {
 				return pData.pForgeMaterialVO.nID == pForgeMaterialAdvancedVO.pForgeMaterialVO.nID;
 			});
 
 			// An entry whose last unit goes into a slot is removed, so the list only shows
 			// materials the player still has. For example, count 1 removes the entry, while count
 			// 3 becomes 2.
-			if (pTMPVO.pGemOrMaterialInfo.gm_num == 1) {
-				m_pForgeMaterialAdvancedVOList.Remove(pTMPVO);
+			if (pStockVO.pGemOrMaterialInfo.gm_num == 1) {
+				m_pForgeMaterialAdvancedVOList.Remove(pStockVO);
 			} else {
-				pTMPVO.pGemOrMaterialInfo.gm_num -= 1;
+				pStockVO.pGemOrMaterialInfo.gm_num -= 1;
 			}
 		} else {
 			// Only stock entries can be added; anything else throws.
@@ -251,11 +251,11 @@ public class ForgeEquipSession : TEventDispatcher
 	/// <param name="pForgeMaterialVO">P forge material V.</param>
 	private void RemoveForgeMaterialVO(ForgeMaterialVO pForgeMaterialVO) {
 		// 获得已选择的材料数据
-		ForgeMaterialVO pTmpForgeMaterialVO = m_pForgeMaterialVOList.Find(pData => {
+		ForgeMaterialVO pSelectedForgeMaterialVO = m_pForgeMaterialVOList.Find(pData => {
 			return pData.nID == pForgeMaterialVO.nID;
 		});
 		
-		if (pTmpForgeMaterialVO == null) {
+		if (pSelectedForgeMaterialVO == null) {
 			throw new Exception("无法移除");
 		}
 
@@ -263,14 +263,14 @@ public class ForgeEquipSession : TEventDispatcher
 		// returned per call.
 		m_pSelectItemIDList.Remove(pForgeMaterialVO.nID);
 
-		ForgeMaterialAdvancedVO pTMPVO = m_pForgeMaterialAdvancedVOList.Find(pData => {
+		ForgeMaterialAdvancedVO pStockVO = m_pForgeMaterialAdvancedVOList.Find(pData => {
 			return pData.pForgeMaterialVO.nID == pForgeMaterialVO.nID;
 		});
 
 		// Returns one unit to stock. If the entry had been removed at zero, it is recreated with
 		// count 1 and the list is re-sorted to restore display order.
-		if (pTMPVO != null) {
-			pTMPVO.pGemOrMaterialInfo.gm_num += 1;
+		if (pStockVO != null) {
+			pStockVO.pGemOrMaterialInfo.gm_num += 1;
 		} else {
 			GemOrMaterialInfo pGemOrMaterialInfo = new GemOrMaterialInfo();
 			pGemOrMaterialInfo.gm_uid = pForgeMaterialVO.nID;
@@ -280,7 +280,7 @@ public class ForgeEquipSession : TEventDispatcher
 		}
 
 
-		m_pForgeMaterialVOList.Remove(pTmpForgeMaterialVO);
+		m_pForgeMaterialVOList.Remove(pSelectedForgeMaterialVO);
 	}
 
 	/// <summary>
@@ -353,11 +353,11 @@ public class ForgeEquipSession : TEventDispatcher
 			}
 		}
 
-		List<EquipmentVO> pList = EquipmentProxy.GetInstance.GetEquipmentVOByMaterial(strMaterialKey);
+		List<EquipmentVO> pEquipmentVOList = EquipmentProxy.GetInstance.GetEquipmentVOByMaterial(strMaterialKey);
 
 		// When several items share a key, the first returned is the target.
-		if (pList != null && pList.Count > 0) {
-			m_pEquipmentVO = pList[0];
+		if (pEquipmentVOList != null && pEquipmentVOList.Count > 0) {
+			m_pEquipmentVO = pEquipmentVOList[0];
 		} else {
 			m_pEquipmentVO = null;
 		}
