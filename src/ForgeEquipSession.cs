@@ -382,7 +382,7 @@ public class ForgeEquipSession : TEventDispatcher
 		
 		if (pBuildingVOList != null && pBuildingVOList.Count > 0) {
 			foreach (BuildingVO pBuildingVO in pBuildingVOList) {
-				if (pBuildingVO.baseInfo.status != 2 && pBuildingVO.baseInfo.status != 3) {
+				if (pBuildingVO.baseInfo.status != (int)BuildingConst.BUILDING_STATUS_REMOVE && pBuildingVO.baseInfo.status != (int)BuildingConst.BUILDING_STATUS_CUT) {
 					BuildingScaleVO pBuildingScaleVO = BuildingScaleConfProxy.GetInstance.GetBuildingScaleVOByID(pBuildingVO.advancedVO.id);
 					nReducingRate = pBuildingScaleVO.nRate <= nReducingRate ? nReducingRate : pBuildingScaleVO.nRate;
 				}
