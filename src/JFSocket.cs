@@ -43,8 +43,7 @@ public class JFSocket<T> where T : class, new()
 	{
 		get
 		{   
-			bool temp = true;
-		    return ((clientSocket != null) && (clientSocket.Connected == temp));
+		    return ((clientSocket != null) && (clientSocket.Connected));
 		}
 	}
 
