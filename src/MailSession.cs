@@ -171,17 +171,17 @@ public class MailSession : TInstanceWithEventDispatcher<MailSession>
 		}
 		for (int j = 0; j < m_pFromUserIDList.Count; j++)
 		{
-			UserSimpleInfo userSimpleInfoByID = AllianceCreateAndJoinService.instance.getUserSimpleInfoByID(m_pFromUserIDList[j], false);
-			if (userSimpleInfoByID != null)
+			UserSimpleInfo pUserSimpleInfo = AllianceCreateAndJoinService.instance.getUserSimpleInfoByID(m_pFromUserIDList[j], false);
+			if (pUserSimpleInfo != null)
 			{
-				List<MailVO> list = m_pMailVOList.FindAll((MailVO pVO) => pVO.nUID_From == m_pFromUserIDList[j]);
-				m_pFromAllianceIDList.Add(userSimpleInfoByID.union_id);
-				using (List<MailVO>.Enumerator enumerator2 = list.GetEnumerator())
+				List<MailVO> pFromUserMailVOList = m_pMailVOList.FindAll((MailVO pVO) => pVO.nUID_From == m_pFromUserIDList[j]);
+				m_pFromAllianceIDList.Add(pUserSimpleInfo.union_id);
+				using (List<MailVO>.Enumerator enumerator2 = pFromUserMailVOList.GetEnumerator())
 				{
 					while (enumerator2.MoveNext())
 					{
 						MailVO current2 = enumerator2.Current;
-						current2.pUserSimpleInfo = userSimpleInfoByID;
+						current2.pUserSimpleInfo = pUserSimpleInfo;
 					}
 				}
 				m_pFromUserIDList.Remove(m_pFromUserIDList[j]);
@@ -217,11 +217,11 @@ public class MailSession : TInstanceWithEventDispatcher<MailSession>
 		}
 		AllianceCreateAndJoinService.instance.removeEventListener("ON_GET_USER_SIMPLE_INFO", OnGetUserSimpleInfoSuccess);
 		AllianceCreateAndJoinService.instance.removeEventListener("ON_GET_USER_SIMPLE_INFO_FAIL", OnGetUserSimpleInfoFail);
-		List<UserSimpleInfo> list = pEvent.data as List<UserSimpleInfo>;
-		list.ForEach(delegate(UserSimpleInfo pUserSimpleInfo)
+		List<UserSimpleInfo> pUserSimpleInfoList = pEvent.data as List<UserSimpleInfo>;
+		pUserSimpleInfoList.ForEach(delegate(UserSimpleInfo pUserSimpleInfo)
 		{
-			List<MailVO> list2 = m_pMailVOList.FindAll((MailVO pVO) => pVO.nUID_From == pUserSimpleInfo.uin);
-			using (List<MailVO>.Enumerator enumerator = list2.GetEnumerator())
+			List<MailVO> pFromUserMailVOList = m_pMailVOList.FindAll((MailVO pVO) => pVO.nUID_From == pUserSimpleInfo.uin);
+			using (List<MailVO>.Enumerator enumerator = pFromUserMailVOList.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -257,11 +257,11 @@ public class MailSession : TInstanceWithEventDispatcher<MailSession>
 	{
 		AllianceCreateAndJoinService.instance.removeEventListener("ON_GET_ALLIANCE_SIMPLE_INFO", OnGetUnionSimpleInfoSuccess);
 		AllianceCreateAndJoinService.instance.removeEventListener("ON_GET_ALLIANCE_SIMPLE_INFO_FAIL", OnGetUnionSimpleInfoFail);
-		List<UnionSimpleInfo> list = pEvent.data as List<UnionSimpleInfo>;
-		list.ForEach(delegate(UnionSimpleInfo pUnionSimpleInfo)
+		List<UnionSimpleInfo> pUnionSimpleInfoList = pEvent.data as List<UnionSimpleInfo>;
+		pUnionSimpleInfoList.ForEach(delegate(UnionSimpleInfo pUnionSimpleInfo)
 		{
-			List<MailVO> list2 = m_pMailVOList.FindAll((MailVO pVO) => pVO.nUID_From != 0 && pVO.pUserSimpleInfo != null && pVO.pUserSimpleInfo.union_id == pUnionSimpleInfo.union_id);
-			using (List<MailVO>.Enumerator enumerator = list2.GetEnumerator())
+			List<MailVO> pUnionMailVOList = m_pMailVOList.FindAll((MailVO pVO) => pVO.nUID_From != 0 && pVO.pUserSimpleInfo != null && pVO.pUserSimpleInfo.union_id == pUnionSimpleInfo.union_id);
+			using (List<MailVO>.Enumerator enumerator = pUnionMailVOList.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
