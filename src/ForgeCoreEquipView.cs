@@ -58,8 +58,8 @@ public class ForgeCoreEquipView : MonoBehaviour
     {
         // The prefab must live under Resources at this path and carry this component, or the load
         // or GetComponent gives null.
-        GameObject instance = Resources.Load<GameObject>("ui/forge/forgecoreequip/ForgeCoreEquipView");
-        GameObject obj = GameObject.Instantiate(instance) as GameObject;
+        GameObject prefab = Resources.Load<GameObject>("ui/forge/forgecoreequip/ForgeCoreEquipView");
+        GameObject obj = GameObject.Instantiate(prefab) as GameObject;
         ForgeCoreEquipView view = obj.GetComponent<ForgeCoreEquipView>();
 
         return view;
