@@ -24,10 +24,10 @@ public class StrongRenderInfoView : MonoBehaviour
 		/// </summary>
 		public static StrongRenderInfoView create()
 		{
-				GameObject _item =  Resources.Load<GameObject>("ui/building/StrongRenderInfoView");
-				GameObject main = Instantiate(_item) as GameObject;
+				GameObject prefab =  Resources.Load<GameObject>("ui/building/StrongRenderInfoView");
+				GameObject obj = Instantiate(prefab) as GameObject;
 				
-				return main.GetComponent<StrongRenderInfoView>();
+				return obj.GetComponent<StrongRenderInfoView>();
 		}
 	public int buildingRsourceID{
 		get{
@@ -321,10 +321,10 @@ public class StrongRenderInfoView : MonoBehaviour
 		List<BuildingVO> result = new List<BuildingVO>();
 		List<BuildingVO> resources = new List<BuildingVO>();
 		resources=BuildingService.instance.getBuildingList();
-		foreach(BuildingVO temp in resources)
+		foreach(BuildingVO building in resources)
 		{
-			if(temp.advancedVO.type==type){
-				result.Add(temp);
+			if(building.advancedVO.type==type){
+				result.Add(building);
 			}
 		}
 		return result;
@@ -476,23 +476,23 @@ public class StrongRenderInfoView : MonoBehaviour
 	{
 		int num = 0;
 		//求驻守军队的总兵种总数
-		List<TroopVO> temp = new List<TroopVO>();
+		List<TroopVO> troopList = new List<TroopVO>();
 		
 		foreach (data.ArmyDesc ad in LoginService.Instance.loginInfo.home_user_data.army_info.army) {
 			//计算(驻守)军队各兵种的总数
 			TroopVO vo = new TroopVO();
 			// The list is changed inside foreach, so the loop must break right after Remove and
 			// Add or the enumerator throws.
-			foreach(TroopVO val in temp)
+			foreach(TroopVO val in troopList)
 			{
 				if(val.type == ad.soldier_type)
 				{
 					int result = val.num + ad.soldier_num;
-					temp.Remove(val);
+					troopList.Remove(val);
 					
 					vo.type = val.type;
 					vo.num = result;
-					temp.Add(vo);
+					troopList.Add(vo);
 					break;
 				}
 			}
@@ -502,7 +502,7 @@ public class StrongRenderInfoView : MonoBehaviour
 				
 					vo.type =  ad.soldier_type;
 					vo.num =  ad.soldier_num;
-					temp.Add(vo);
+					troopList.Add(vo);
 			
 		}
 
@@ -511,16 +511,16 @@ public class StrongRenderInfoView : MonoBehaviour
 			foreach(data.ArmyDesc ar in ad.army_desc)
 			{
 				TroopVO vo = new TroopVO();
-				foreach(TroopVO val in temp)
+				foreach(TroopVO val in troopList)
 				{
 					if(val.type == ar.soldier_type)
 					{
 						int result = val.num + ar.soldier_num;
-						temp.Remove(val);
+						troopList.Remove(val);
 						
 						vo.type = val.type;
 						vo.num = result;
-						temp.Add(vo);
+						troopList.Add(vo);
 						break;
 					}
 				}
@@ -528,7 +528,7 @@ public class StrongRenderInfoView : MonoBehaviour
 				
 				vo.type =  ar.soldier_type;
 				vo.num =  ar.soldier_num;
-				temp.Add(vo);
+				troopList.Add(vo);
 			}
 		}
 	
@@ -537,16 +537,16 @@ public class StrongRenderInfoView : MonoBehaviour
 			foreach(data.ArmyDesc ar in ad.army_info.army_desc)
 			{
 				TroopVO vo = new TroopVO();
-				foreach(TroopVO val in temp)
+				foreach(TroopVO val in troopList)
 				{
 					if(val.type == ar.soldier_type)
 					{
 						int result = val.num + ar.soldier_num;
-						temp.Remove(val);
+						troopList.Remove(val);
 						
 						vo.type = val.type;
 						vo.num = result;
-						temp.Add(vo);
+						troopList.Add(vo);
 						break;
 					}
 				}
@@ -554,11 +554,11 @@ public class StrongRenderInfoView : MonoBehaviour
 				
 				vo.type =  ar.soldier_type;
 				vo.num =  ar.soldier_num;
-				temp.Add(vo);
+				troopList.Add(vo);
 			}
 		}
 		
-		temp.ForEach((TroopVO obj) =>
+		troopList.ForEach((TroopVO obj) =>
 		             {
 			BattleUnitVO buv = BattleUnitProxy.instance.getUnitVOByID(obj.type);
 			if(buv != null)
