@@ -115,7 +115,7 @@ public class QuestService : TEventDispatcher
     {
         // Kind 0 means all kinds (QuestTypeView sends ALL_MISSION when no data is cached). It is
         // only logged, and the request still goes out.
-        if (kind == 0)
+        if (kind == MissionKind.ALL_MISSION)
         {
             DebugUtil.Log("为什么要获取所有的任务呢?");
         }
@@ -144,7 +144,7 @@ public class QuestService : TEventDispatcher
 	 * */
     public uint reqRefreshQuest(data.MissionKind questKind)
     {
-        if (questKind == 0)
+        if (questKind == MissionKind.ALL_MISSION)
         {
             DebugUtil.Log("为什么要刷新所有的任务呢?");
         }
@@ -288,7 +288,7 @@ public class QuestService : TEventDispatcher
                 {
                     // Type 0 replaces the whole mission_info object. Other types replace only
                     // their own list holder and keep the others.
-                    if (info.rsp_mission.type == 0)
+                    if (info.rsp_mission.type == MissionKind.ALL_MISSION)
                     {
                         // 说明是请求全部任务列表
                         questData = info.rsp_mission.mission_data;
