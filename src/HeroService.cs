@@ -297,21 +297,21 @@ public class HeroService : TInstanceWithEventDispatcher<HeroService>
 		LoginService.Instance.loginInfo.home_user_data.hero_change_info.hero_energy = data.energy;
 		LoginService.Instance.loginInfo.home_user_data.hero_info = data;
 		//修复了服务端返回037协议人体的装备数组被抹掉的bug
-		List<DBHeroEquipItem> tempEquitList = new List<DBHeroEquipItem>();
+		List<DBHeroEquipItem> equipListCopy = new List<DBHeroEquipItem>();
 		foreach(DBHeroEquipItem item in data.equip_list_)
 		{
 			DBHeroEquipItem newItem = new DBHeroEquipItem();
 			newItem.art_tab = item.art_tab;
 			newItem.equit_time = item.equit_time;
 			newItem.pos = item.pos;
-			tempEquitList.Add(newItem);
+			equipListCopy.Add(newItem);
 		}
 		// data is now the stored hero_info, so this clears the same list that was just copied. The
 		// copies are then added back in the original order.
 		LoginService.Instance.loginInfo.home_user_data.hero_info.equip_list_.Clear();
-		if(tempEquitList.Count > 0)
+		if(equipListCopy.Count > 0)
 		{
-			foreach(DBHeroEquipItem item in tempEquitList)
+			foreach(DBHeroEquipItem item in equipListCopy)
 			{
 				LoginService.Instance.loginInfo.home_user_data.hero_info.equip_list_.Add(item);
 			}
@@ -411,33 +411,33 @@ public class HeroService : TInstanceWithEventDispatcher<HeroService>
 	//code 1015, 穿脱装备
 	public void updateEquipmentOnBody(EquipmentAdvancedVO data,CmdRspEquit crEquit,int equipPos)
 	{
-		DBHeroEquipItem ei = null;
+		DBHeroEquipItem slotItem = null;
 		if(LoginService.Instance.loginInfo.home_user_data.hero_info.equip_list_ != null && LoginService.Instance.loginInfo.home_user_data.hero_info.equip_list_.Count > 0)
 		{
 			foreach(DBHeroEquipItem item in LoginService.Instance.loginInfo.home_user_data.hero_info.equip_list_)
 			{
 				if(item != null && item.pos == equipPos)
 				{
-					ei = item;
+					slotItem = item;
 					break;
 				}
 			}
 		}
 		
 		// If no item sits at this slot, the new equipment is added and marked as equipped.
-		if(ei == null)
+		if(slotItem == null)
 		{
 			EquipmentProxy.GetInstance.getOwnEquipmentAdvancedVOByTabID(data.pArticleInfo.art_tab).isEquiped = true;
 			LoginService.Instance.loginInfo.home_user_data.hero_info.equip_list_.Add(crEquit.equit_info);
 		}
 		else
 		{
-			LoginService.Instance.loginInfo.home_user_data.hero_info.equip_list_.Remove(ei);
+			LoginService.Instance.loginInfo.home_user_data.hero_info.equip_list_.Remove(slotItem);
 			// If the item removed from the slot is the same equipment (same art_tab), this is an
 			// unequip. Otherwise the other item is swapped in and marked as equipped. The removed
 			// item's isEquiped flag is only cleared in the first case.
-			if(EquipmentProxy.GetInstance.getOwnEquipmentAdvancedVOByTabID(ei.art_tab).pArticleInfo.art_tab == data.pArticleInfo.art_tab)//换下来的装备等于换上去的装备（指两者的tab相等）
-				EquipmentProxy.GetInstance.getOwnEquipmentAdvancedVOByTabID(ei.art_tab).isEquiped = false;
+			if(EquipmentProxy.GetInstance.getOwnEquipmentAdvancedVOByTabID(slotItem.art_tab).pArticleInfo.art_tab == data.pArticleInfo.art_tab)//换下来的装备等于换上去的装备（指两者的tab相等）
+				EquipmentProxy.GetInstance.getOwnEquipmentAdvancedVOByTabID(slotItem.art_tab).isEquiped = false;
 			else
 			{
 				EquipmentProxy.GetInstance.getOwnEquipmentAdvancedVOByTabID(data.pArticleInfo.art_tab).isEquiped = true;
