@@ -15,7 +15,7 @@ public class PlayerDetailsView : MonoBehaviour
 	System.Action ALorGiftBtn;
 	bool isInAlliance = false;
 	bool isAllyAndNotSelf = false;
-	data.DBUnionUser dbuu;
+	data.DBUnionUser allyUnionUser;
 	bool isSelf = false;
 	data.UserSimpleInfo usInfo;
 	InputField inputfield;
@@ -196,13 +196,13 @@ public class PlayerDetailsView : MonoBehaviour
         {
             if (this.data.union_id > 0){isInAlliance = true;}
             else {isInAlliance = false;}
-			// An ally is someone in the same union as the viewer who is not the viewer; dbuu is
-			// that member's record for the gift session, and it can be null if the member is
-			// missing from user_list.
+			// An ally is someone in the same union as the viewer who is not the viewer;
+			// allyUnionUser is that member's record for the gift session, and it can be null if
+			// the member is missing from user_list.
 			if (LoginService.Instance.loginInfo.union_data != null && LoginService.Instance.loginInfo.union_data.union_id == this.data.union_id && this.data.user != LoginService.Instance.userID)
 			{
 				isAllyAndNotSelf = true;
-				dbuu = LoginService.Instance.loginInfo.union_data.user_list.Find(p => p.user_id == this.data.user);
+				allyUnionUser = LoginService.Instance.loginInfo.union_data.user_list.Find(p => p.user_id == this.data.user);
 			}
 			else
 			{
@@ -610,7 +610,7 @@ public class PlayerDetailsView : MonoBehaviour
 	
 	void allianceGift()
 	{
-        AllianceMemberGiftSession.GetInstance.CreateSession(dbuu);
+        AllianceMemberGiftSession.GetInstance.CreateSession(allyUnionUser);
         AllianceMemberGiftView.Create().InitView(gameObject);
 	}
 	
@@ -626,13 +626,12 @@ public class PlayerDetailsView : MonoBehaviour
 	
 	void button3Mail()
 	{
-        // This local variable hides the usInfo field; the mail view gets a fresh object built only
-        // from data.
-        data.UserSimpleInfo usInfo = new data.UserSimpleInfo();
-        usInfo.uin = data.user;
-        usInfo.name = data.user_name;
-        usInfo.union_id = data.union_id;
-        SendMailView.Create().InitViewWithUserSimpleInfo(usInfo, gameObject);
+        // The mail view gets a fresh object built only from data, not the usInfo field.
+        data.UserSimpleInfo receiverInfo = new data.UserSimpleInfo();
+        receiverInfo.uin = data.user;
+        receiverInfo.name = data.user_name;
+        receiverInfo.union_id = data.union_id;
+        SendMailView.Create().InitViewWithUserSimpleInfo(receiverInfo, gameObject);
     }
 	
 	//close manageAlert
