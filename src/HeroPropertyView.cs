@@ -544,7 +544,7 @@ public class HeroPropertyView : MonoBehaviour
             this.GetTUI<Text>("Panel/bottomPanel/haveHeroPanel/fatiguePanel/Slider/numTxt").text = hci.hero_energy.ToString("N0") + " / " + hci.hero_energy_max.ToString("N0");
             // Seconds until energy is full is the missing energy divided by the per-second rate.
             // For example, max 100, energy 40 and a rate of 0.1 give 600 seconds.
-            int time = (int)((float)((float)hci.hero_energy_max - (float)LoginService.Instance.loginInfo.home_user_data.hero_change_info.hero_energy) / (float)ENGRecoverSpeed);
+            int time = (int)(((float)hci.hero_energy_max - (float)LoginService.Instance.loginInfo.home_user_data.hero_change_info.hero_energy) / ENGRecoverSpeed);
             // When one point or less is missing, the countdown text is hidden instead of showing a
             // near-zero time.
             if (hci.hero_energy_max - LoginService.Instance.loginInfo.home_user_data.hero_change_info.hero_energy > 1)
