@@ -195,90 +195,90 @@ public class HeroPropertyView : MonoBehaviour
 
             if (this.heroInfo.equip_list_.Count > 0)
             {
-                foreach (DBHeroEquipItem curDb in this.heroInfo.equip_list_)
+                foreach (DBHeroEquipItem equipItem in this.heroInfo.equip_list_)
                 {
-                    EquipmentAdvancedVO equipmentAdvancedVO = EquipmentProxy.GetInstance.getOwnEquipmentAdvancedVOByTabID(curDb.art_tab);
+                    EquipmentAdvancedVO equipmentAdvancedVO = EquipmentProxy.GetInstance.getOwnEquipmentAdvancedVOByTabID(equipItem.art_tab);
                         
                     // Positions 1 to 4 live under the left panel and 5 to 8 under the right. Item
                     // positions must stay in 1 to 8 or Find returns nothing.
-                    if (curDb.pos < 5)
+                    if (equipItem.pos < 5)
                     {
-                        this.transform.Find("Panel/equipmentPanel/left/eq_" + curDb.pos + "/emptyImg").gameObject.SetActive(false);
-                        this.transform.Find("Panel/equipmentPanel/left/eq_" + curDb.pos + "/Panel").GetComponent<Image>().sprite = TResources.loadSprite("icon/forge/level/" + equipmentAdvancedVO.pArticleInfo.art_level, "png");
-                        this.transform.Find("Panel/equipmentPanel/left/eq_" + curDb.pos + "/Panel/Img").GetComponent<Image>().sprite = TResources.loadSprite(equipmentAdvancedVO.pEquipmentVO.strIcon, "png");
+                        this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/emptyImg").gameObject.SetActive(false);
+                        this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/Panel").GetComponent<Image>().sprite = TResources.loadSprite("icon/forge/level/" + equipmentAdvancedVO.pArticleInfo.art_level, "png");
+                        this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/Panel/Img").GetComponent<Image>().sprite = TResources.loadSprite(equipmentAdvancedVO.pEquipmentVO.strIcon, "png");
 
                         // All four gem holders are switched off first, then only the positions
                         // listed in embed_gem_info are switched on. gem_pos must therefore be 1 to
                         // 4.
                         if (equipmentAdvancedVO.pArticleInfo.embed_gem_info.Count > 0)
                         {
-                            this.transform.Find("Panel/equipmentPanel/left/eq_" + curDb.pos + "/starPanel").gameObject.SetActive(true);
-                            this.transform.Find("Panel/equipmentPanel/left/eq_" + curDb.pos + "/starPanel/Panel_1").GetComponent<Image>().enabled = false;
-                            this.transform.Find("Panel/equipmentPanel/left/eq_" + curDb.pos + "/starPanel/Panel_2").GetComponent<Image>().enabled = false;
-                            this.transform.Find("Panel/equipmentPanel/left/eq_" + curDb.pos + "/starPanel/Panel_3").GetComponent<Image>().enabled = false;
-                            this.transform.Find("Panel/equipmentPanel/left/eq_" + curDb.pos + "/starPanel/Panel_4").GetComponent<Image>().enabled = false;
+                            this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/starPanel").gameObject.SetActive(true);
+                            this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/starPanel/Panel_1").GetComponent<Image>().enabled = false;
+                            this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/starPanel/Panel_2").GetComponent<Image>().enabled = false;
+                            this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/starPanel/Panel_3").GetComponent<Image>().enabled = false;
+                            this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/starPanel/Panel_4").GetComponent<Image>().enabled = false;
 
                             foreach (var item in equipmentAdvancedVO.pArticleInfo.embed_gem_info)
                             {
                                 var gem_icon = TResources.loadSprite(ForgeJewelConfProxy.GetInstance.GetForgeJewelVOByID(item.gem_id).strIcon, "png");
-                                this.transform.Find("Panel/equipmentPanel/left/eq_" + curDb.pos + "/starPanel/Panel_" + item.gem_pos).GetComponent<Image>().sprite = gem_icon;
-                                this.transform.Find("Panel/equipmentPanel/left/eq_" + curDb.pos + "/starPanel/Panel_" + item.gem_pos).GetComponent<Image>().color = new Color(1f, 1f, 1f);
-                                this.transform.Find("Panel/equipmentPanel/left/eq_" + curDb.pos + "/starPanel/Panel_" + item.gem_pos).gameObject.SetActive(true);
-                                this.transform.Find("Panel/equipmentPanel/left/eq_" + curDb.pos + "/starPanel/Panel_" + item.gem_pos).GetComponent<Image>().enabled = true;
+                                this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/starPanel/Panel_" + item.gem_pos).GetComponent<Image>().sprite = gem_icon;
+                                this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/starPanel/Panel_" + item.gem_pos).GetComponent<Image>().color = new Color(1f, 1f, 1f);
+                                this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/starPanel/Panel_" + item.gem_pos).gameObject.SetActive(true);
+                                this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/starPanel/Panel_" + item.gem_pos).GetComponent<Image>().enabled = true;
                             }
                         }
                         else
                         {
-                            this.transform.Find("Panel/equipmentPanel/left/eq_" + curDb.pos + "/starPanel").gameObject.SetActive(false);
+                            this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/starPanel").gameObject.SetActive(false);
                         }
 
 
                         // An item with art_valid_time above zero shows the lock image on its icon.
                         if (equipmentAdvancedVO.pArticleInfo.art_valid_time > 0)
                         {
-                            this.transform.Find("Panel/equipmentPanel/left/eq_" + curDb.pos + "/Panel/lockImg").gameObject.SetActive(true);
+                            this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/Panel/lockImg").gameObject.SetActive(true);
                         }
                         else
                         {
-                            this.transform.Find("Panel/equipmentPanel/left/eq_" + curDb.pos + "/Panel/lockImg").gameObject.SetActive(false);
+                            this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/Panel/lockImg").gameObject.SetActive(false);
                         }
                     }
                     else
                     {
-                        this.transform.Find("Panel/equipmentPanel/right/eq_" + curDb.pos + "/emptyImg").gameObject.SetActive(false);
-                        this.transform.Find("Panel/equipmentPanel/right/eq_" + curDb.pos + "/Panel").GetComponent<Image>().sprite = TResources.loadSprite("icon/forge/level/" + equipmentAdvancedVO.pArticleInfo.art_level, "png");
-                        this.transform.Find("Panel/equipmentPanel/right/eq_" + curDb.pos + "/Panel/Img").GetComponent<Image>().sprite = TResources.loadSprite(equipmentAdvancedVO.pEquipmentVO.strIcon, "png");
+                        this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/emptyImg").gameObject.SetActive(false);
+                        this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/Panel").GetComponent<Image>().sprite = TResources.loadSprite("icon/forge/level/" + equipmentAdvancedVO.pArticleInfo.art_level, "png");
+                        this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/Panel/Img").GetComponent<Image>().sprite = TResources.loadSprite(equipmentAdvancedVO.pEquipmentVO.strIcon, "png");
 
                         if (equipmentAdvancedVO.pArticleInfo.embed_gem_info.Count > 0)
                         {
-                            this.transform.Find("Panel/equipmentPanel/right/eq_" + curDb.pos + "/starPanel").gameObject.SetActive(true);
-                            this.transform.Find("Panel/equipmentPanel/right/eq_" + curDb.pos + "/starPanel/Panel_1").GetComponent<Image>().enabled = false;
-                            this.transform.Find("Panel/equipmentPanel/right/eq_" + curDb.pos + "/starPanel/Panel_2").GetComponent<Image>().enabled = false;
-                            this.transform.Find("Panel/equipmentPanel/right/eq_" + curDb.pos + "/starPanel/Panel_3").GetComponent<Image>().enabled = false;
-                            this.transform.Find("Panel/equipmentPanel/right/eq_" + curDb.pos + "/starPanel/Panel_4").GetComponent<Image>().enabled = false;
+                            this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/starPanel").gameObject.SetActive(true);
+                            this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/starPanel/Panel_1").GetComponent<Image>().enabled = false;
+                            this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/starPanel/Panel_2").GetComponent<Image>().enabled = false;
+                            this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/starPanel/Panel_3").GetComponent<Image>().enabled = false;
+                            this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/starPanel/Panel_4").GetComponent<Image>().enabled = false;
 
                             foreach (var item in equipmentAdvancedVO.pArticleInfo.embed_gem_info)
                             {
                                 var gem_icon = TResources.loadSprite(ForgeJewelConfProxy.GetInstance.GetForgeJewelVOByID(item.gem_id).strIcon, "png");
-                                this.transform.Find("Panel/equipmentPanel/right/eq_" + curDb.pos + "/starPanel/Panel_" + item.gem_pos).GetComponent<Image>().sprite = gem_icon;
-                                this.transform.Find("Panel/equipmentPanel/right/eq_" + curDb.pos + "/starPanel/Panel_" + item.gem_pos).GetComponent<Image>().color = new Color(1f, 1f, 1f);
-                                this.transform.Find("Panel/equipmentPanel/right/eq_" + curDb.pos + "/starPanel/Panel_" + item.gem_pos).gameObject.SetActive(true);
-                                this.transform.Find("Panel/equipmentPanel/right/eq_" + curDb.pos + "/starPanel/Panel_" + item.gem_pos).GetComponent<Image>().enabled = true;
+                                this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/starPanel/Panel_" + item.gem_pos).GetComponent<Image>().sprite = gem_icon;
+                                this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/starPanel/Panel_" + item.gem_pos).GetComponent<Image>().color = new Color(1f, 1f, 1f);
+                                this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/starPanel/Panel_" + item.gem_pos).gameObject.SetActive(true);
+                                this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/starPanel/Panel_" + item.gem_pos).GetComponent<Image>().enabled = true;
                             }
                         }
                         else
                         {
-                            this.transform.Find("Panel/equipmentPanel/right/eq_" + curDb.pos + "/starPanel").gameObject.SetActive(false);
+                            this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/starPanel").gameObject.SetActive(false);
                         }
 
 
                         if (equipmentAdvancedVO.pArticleInfo.art_valid_time > 0)
                         {
-                            this.transform.Find("Panel/equipmentPanel/right/eq_" + curDb.pos + "/Panel/lockImg").gameObject.SetActive(true);
+                            this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/Panel/lockImg").gameObject.SetActive(true);
                         }
                         else
                         {
-                            this.transform.Find("Panel/equipmentPanel/right/eq_" + curDb.pos + "/Panel/lockImg").gameObject.SetActive(false);
+                            this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/Panel/lockImg").gameObject.SetActive(false);
                         }
                     }
                 }
@@ -323,8 +323,8 @@ public class HeroPropertyView : MonoBehaviour
             {
                 if (i < 5)
                 {
-                    DBHeroEquipItem result = LoginService.Instance.loginInfo.home_user_data.hero_info.equip_list_.Find(p => p.pos == i);
-                    if (result != null)
+                    DBHeroEquipItem slotItem = LoginService.Instance.loginInfo.home_user_data.hero_info.equip_list_.Find(p => p.pos == i);
+                    if (slotItem != null)
                     {
                         continue;
                     }
@@ -334,8 +334,8 @@ public class HeroPropertyView : MonoBehaviour
                 }
                 else
                 {
-                    DBHeroEquipItem result = LoginService.Instance.loginInfo.home_user_data.hero_info.equip_list_.Find(p => p.pos == i);
-                    if (result != null)
+                    DBHeroEquipItem slotItem = LoginService.Instance.loginInfo.home_user_data.hero_info.equip_list_.Find(p => p.pos == i);
+                    if (slotItem != null)
                     {
                         continue;
                     }
@@ -441,35 +441,35 @@ public class HeroPropertyView : MonoBehaviour
 
             if (this.heroInfo.equip_list_.Count > 0)
             {
-                foreach (DBHeroEquipItem dhv in this.heroInfo.equip_list_)
+                foreach (DBHeroEquipItem equipItem in this.heroInfo.equip_list_)
                 {
-                    Sprite sprite;
-                    Sprite sprite2;
+                    Sprite levelSprite;
+                    Sprite iconSprite;
                     // Type 2 items take their icons from the equipment table; any other type takes
                     // them from the forge core table, both looked up by id.
-                    if (dhv.type == 2)
+                    if (equipItem.type == 2)
                     {
-                        EquipmentVO equipmentVO = EquipmentProxy.GetInstance.GetEquipmentVOByID(dhv.id);
-                        sprite = TResources.loadSprite(equipmentVO.strLevelIcon, "png");
-                        sprite2 = TResources.loadSprite(equipmentVO.strIcon, "png");
+                        EquipmentVO equipmentVO = EquipmentProxy.GetInstance.GetEquipmentVOByID(equipItem.id);
+                        levelSprite = TResources.loadSprite(equipmentVO.strLevelIcon, "png");
+                        iconSprite = TResources.loadSprite(equipmentVO.strIcon, "png");
                     }
                     else
                     {
-                        ForgeCoreVO forgeCoreVO = ForgeCoreConfProxy.GetInstance.GetForgeCoreVOByID(dhv.id);
-                        sprite = TResources.loadSprite(forgeCoreVO.strLevelIcon, "png");
-                        sprite2 = TResources.loadSprite(forgeCoreVO.strIcon, "png");
+                        ForgeCoreVO forgeCoreVO = ForgeCoreConfProxy.GetInstance.GetForgeCoreVOByID(equipItem.id);
+                        levelSprite = TResources.loadSprite(forgeCoreVO.strLevelIcon, "png");
+                        iconSprite = TResources.loadSprite(forgeCoreVO.strIcon, "png");
                     }
-                    if (dhv.pos < 5)
+                    if (equipItem.pos < 5)
                     {
-                        this.transform.Find("Panel/equipmentPanel/left/eq_" + dhv.pos + "/emptyImg").gameObject.SetActive(false);
-                        this.transform.Find("Panel/equipmentPanel/left/eq_" + dhv.pos + "/Panel").GetComponent<Image>().sprite = sprite;
-                        this.transform.Find("Panel/equipmentPanel/left/eq_" + dhv.pos + "/Panel/Img").GetComponent<Image>().sprite = sprite2;
+                        this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/emptyImg").gameObject.SetActive(false);
+                        this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/Panel").GetComponent<Image>().sprite = levelSprite;
+                        this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/Panel/Img").GetComponent<Image>().sprite = iconSprite;
                     }
                     else
                     {
-                        this.transform.Find("Panel/equipmentPanel/right/eq_" + dhv.pos + "/emptyImg").gameObject.SetActive(false);
-                        this.transform.Find("Panel/equipmentPanel/right/eq_" + dhv.pos + "/Panel").GetComponent<Image>().sprite = sprite;
-                        this.transform.Find("Panel/equipmentPanel/right/eq_" + dhv.pos + "/Panel/Img").GetComponent<Image>().sprite = sprite2;
+                        this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/emptyImg").gameObject.SetActive(false);
+                        this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/Panel").GetComponent<Image>().sprite = levelSprite;
+                        this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/Panel/Img").GetComponent<Image>().sprite = iconSprite;
                     }
                 }
             }
@@ -483,33 +483,33 @@ public class HeroPropertyView : MonoBehaviour
 
             if (this.heroInfo.equip_list_.Count > 0)
             {
-                foreach (DBHeroEquipItem dhv in this.heroInfo.equip_list_)
+                foreach (DBHeroEquipItem equipItem in this.heroInfo.equip_list_)
                 {
-                    Sprite sprite;
-                    Sprite sprite2;
-                    if (dhv.type == 2)
+                    Sprite levelSprite;
+                    Sprite iconSprite;
+                    if (equipItem.type == 2)
                     {
-                        EquipmentVO equipmentVO = EquipmentProxy.GetInstance.GetEquipmentVOByID(dhv.id);
-                        sprite = TResources.loadSprite(equipmentVO.strLevelIcon, "png");
-                        sprite2 = TResources.loadSprite(equipmentVO.strIcon, "png");
+                        EquipmentVO equipmentVO = EquipmentProxy.GetInstance.GetEquipmentVOByID(equipItem.id);
+                        levelSprite = TResources.loadSprite(equipmentVO.strLevelIcon, "png");
+                        iconSprite = TResources.loadSprite(equipmentVO.strIcon, "png");
                     }
                     else
                     {
-                        ForgeCoreVO forgeCoreVO = ForgeCoreConfProxy.GetInstance.GetForgeCoreVOByID(dhv.id);
-                        sprite = TResources.loadSprite(forgeCoreVO.strLevelIcon, "png");
-                        sprite2 = TResources.loadSprite(forgeCoreVO.strIcon, "png");
+                        ForgeCoreVO forgeCoreVO = ForgeCoreConfProxy.GetInstance.GetForgeCoreVOByID(equipItem.id);
+                        levelSprite = TResources.loadSprite(forgeCoreVO.strLevelIcon, "png");
+                        iconSprite = TResources.loadSprite(forgeCoreVO.strIcon, "png");
                     }
-                    if (dhv.pos < 5)
+                    if (equipItem.pos < 5)
                     {
-                        this.transform.Find("Panel/equipmentPanel/left/eq_" + dhv.pos + "/emptyImg").gameObject.SetActive(false);
-                        this.transform.Find("Panel/equipmentPanel/left/eq_" + dhv.pos + "/Panel").GetComponent<Image>().sprite = sprite;
-                        this.transform.Find("Panel/equipmentPanel/left/eq_" + dhv.pos + "/Panel/Img").GetComponent<Image>().sprite = sprite2;
+                        this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/emptyImg").gameObject.SetActive(false);
+                        this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/Panel").GetComponent<Image>().sprite = levelSprite;
+                        this.transform.Find("Panel/equipmentPanel/left/eq_" + equipItem.pos + "/Panel/Img").GetComponent<Image>().sprite = iconSprite;
                     }
                     else
                     {
-                        this.transform.Find("Panel/equipmentPanel/right/eq_" + dhv.pos + "/emptyImg").gameObject.SetActive(false);
-                        this.transform.Find("Panel/equipmentPanel/right/eq_" + dhv.pos + "/Panel").GetComponent<Image>().sprite = sprite;
-                        this.transform.Find("Panel/equipmentPanel/right/eq_" + dhv.pos + "/Panel/Img").GetComponent<Image>().sprite = sprite2;
+                        this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/emptyImg").gameObject.SetActive(false);
+                        this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/Panel").GetComponent<Image>().sprite = levelSprite;
+                        this.transform.Find("Panel/equipmentPanel/right/eq_" + equipItem.pos + "/Panel/Img").GetComponent<Image>().sprite = iconSprite;
                     }
                 }
             }
