@@ -6,13 +6,13 @@ public class TimeUtil {
     static public string GetTimeFromNowString(uint nTime) {
         string strTime=string.Empty;
         // Seconds since nTime by server clock; 3725 seconds reads as 1 hour and 2 minutes.
-        TimeSpan t=new TimeSpan(0,0,LoginService.Instance.serverTime-(int)nTime);
-        strTime+=t.Days<=0 ? string.Empty:t.Days+LM.getText("com@Day");
-        strTime+=t.Hours<=0 ? string.Empty:t.Hours+LM.getText("com@Hour");
+        TimeSpan elapsed=new TimeSpan(0,0,LoginService.Instance.serverTime-(int)nTime);
+        strTime+=elapsed.Days<=0 ? string.Empty:elapsed.Days+LM.getText("com@Day");
+        strTime+=elapsed.Hours<=0 ? string.Empty:elapsed.Hours+LM.getText("com@Hour");
         // Minutes only show under a day, seconds only under an hour, so a label has at most two
         // parts besides days.
-        strTime+=(t.Days==0&&t.Minutes>0) ? t.Minutes+LM.getText("com@Minute"):string.Empty;
-        strTime+=(t.Days==0&&t.Hours==0&&t.Seconds>0) ? t.Seconds+LM.getText("com@Second"):string.Empty;
+        strTime+=(elapsed.Days==0&&elapsed.Minutes>0) ? elapsed.Minutes+LM.getText("com@Minute"):string.Empty;
+        strTime+=(elapsed.Days==0&&elapsed.Hours==0&&elapsed.Seconds>0) ? elapsed.Seconds+LM.getText("com@Second"):string.Empty;
         if(string.IsNullOrEmpty(strTime)) {
             // Time passed below one second, or a future time, reads as zero seconds.
             strTime="0"+LM.getText("com@Second");
