@@ -185,7 +185,7 @@ public class CommonReportView : MonoBehaviour
         while (indexOfHash != -1)
         {
             // A '#' that does not start a complete placeholder is skipped.
-            if (indexOfHash + 2 >= strTitle.Length || strTitle[indexOfHash + 1] < '0' || strTitle[indexOfHash + 1] > '9' || strTitle[indexOfHash + 2] != '#')
+            if (!MailVO.IsPlaceholderAt(strTitle, indexOfHash))
             {
                 indexOfHash = strTitle.IndexOf('#', indexOfHash + 1);
                 continue;
@@ -285,7 +285,7 @@ public class CommonReportView : MonoBehaviour
         while (indexOfHash != -1)
         {
             // A '#' that does not start a complete placeholder is skipped.
-            if (indexOfHash + 2 >= strTitle.Length || strTitle[indexOfHash + 1] < '0' || strTitle[indexOfHash + 1] > '9' || strTitle[indexOfHash + 2] != '#')
+            if (!MailVO.IsPlaceholderAt(strTitle, indexOfHash))
             {
                 indexOfHash = strTitle.IndexOf('#', indexOfHash + 1);
                 continue;
@@ -310,7 +310,7 @@ public class CommonReportView : MonoBehaviour
         while (indexOfHashDesc != -1)
         {
             // A '#' that does not start a complete placeholder is skipped.
-            if (indexOfHashDesc + 2 >= strDesc.Length || strDesc[indexOfHashDesc + 1] < '0' || strDesc[indexOfHashDesc + 1] > '9' || strDesc[indexOfHashDesc + 2] != '#')
+            if (!MailVO.IsPlaceholderAt(strDesc, indexOfHashDesc))
             {
                 indexOfHashDesc = strDesc.IndexOf('#', indexOfHashDesc + 1);
                 continue;
@@ -335,7 +335,7 @@ public class CommonReportView : MonoBehaviour
         while (indexOfHashInfo != -1)
         {
             // A '#' that does not start a complete placeholder is skipped.
-            if (indexOfHashInfo + 2 >= strInfo.Length || strInfo[indexOfHashInfo + 1] < '0' || strInfo[indexOfHashInfo + 1] > '9' || strInfo[indexOfHashInfo + 2] != '#')
+            if (!MailVO.IsPlaceholderAt(strInfo, indexOfHashInfo))
             {
                 indexOfHashInfo = strInfo.IndexOf('#', indexOfHashInfo + 1);
                 continue;
@@ -713,7 +713,7 @@ public class CommonReportView : MonoBehaviour
         while (indexOfHash != -1)
         {
             // A '#' that does not start a complete placeholder is skipped.
-            if (indexOfHash + 2 >= strInfo.Length || strInfo[indexOfHash + 1] < '0' || strInfo[indexOfHash + 1] > '9' || strInfo[indexOfHash + 2] != '#')
+            if (!MailVO.IsPlaceholderAt(strInfo, indexOfHash))
             {
                 indexOfHash = strInfo.IndexOf('#', indexOfHash + 1);
                 continue;

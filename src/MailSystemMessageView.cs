@@ -124,7 +124,7 @@ public class MailSystemMessageView:MonoBehaviour
         {
             // Only the one character after '#' is read, so indexes above 9 cannot be addressed; a
             // '#' that does not start a complete placeholder is skipped.
-            if (tIndex + 2 >= tInfo.Length || tInfo[tIndex + 1] < '0' || tInfo[tIndex + 1] > '9' || tInfo[tIndex + 2] != '#')
+            if (!MailVO.IsPlaceholderAt(tInfo, tIndex))
             {
                 tIndex = tInfo.IndexOf('#', tIndex + 1);
                 continue;

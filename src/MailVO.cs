@@ -44,7 +44,7 @@ public class MailVO : IComparable
 				while (pIndex != -1)
 				{
 					// A '#' that does not start a complete placeholder is skipped.
-					if (pIndex + 2 >= pFrom.Length || pFrom[pIndex + 1] < '0' || pFrom[pIndex + 1] > '9' || pFrom[pIndex + 2] != '#')
+					if (!IsPlaceholderAt(pFrom, pIndex))
 					{
 						pIndex = pFrom.IndexOf('#', pIndex + 1);
 						continue;
@@ -114,7 +114,7 @@ public class MailVO : IComparable
 					while (pIndex != -1)
 					{
 						// A '#' that does not start a complete placeholder is skipped.
-						if (pIndex + 2 >= pTitle.Length || pTitle[pIndex + 1] < '0' || pTitle[pIndex + 1] > '9' || pTitle[pIndex + 2] != '#')
+						if (!IsPlaceholderAt(pTitle, pIndex))
 						{
 							pIndex = pTitle.IndexOf('#', pIndex + 1);
 							continue;
@@ -215,7 +215,7 @@ public class MailVO : IComparable
 					while (pIndex != -1)
 					{
 						// A '#' that does not start a complete placeholder is skipped.
-						if (pIndex + 2 >= pMessage.Length || pMessage[pIndex + 1] < '0' || pMessage[pIndex + 1] > '9' || pMessage[pIndex + 2] != '#')
+						if (!IsPlaceholderAt(pMessage, pIndex))
 						{
 							pIndex = pMessage.IndexOf('#', pIndex + 1);
 							continue;
@@ -307,6 +307,14 @@ public class MailVO : IComparable
     {
         m_bIsReaded = bIsRead;
     }
+
+	/// <summary>
+	/// True when the '#' at nIndex starts a complete placeholder: "#", one digit, "#".
+	/// </summary>
+	public static bool IsPlaceholderAt(string strText, int nIndex)
+	{
+		return nIndex + 2 < strText.Length && strText[nIndex + 1] >= '0' && strText[nIndex + 1] <= '9' && strText[nIndex + 2] == '#';
+	}
 
 	public int CompareTo(object pObject)
     {
