@@ -63,16 +63,8 @@ public class ForgeTests
 			p.AddForgeItem(4, MATERIAL, 2);
 			p.AddForgeItem(4, MATERIAL2, 1);
 		});
-		forge.OnForgeEquipBtnClick();
-		Game.View<ForgeEquipTypeView>("ForgeEquipTypeView(Clone)").OnEquipBtnClick();
-		Game.View<ForgeEquipSelectEquipView>("ForgeEquipSelectEquipView(Clone)").OnCoreModuleClick();
-		BluePrintSelectView blueprints = Game.View<BluePrintSelectView>("BluePrintSelectView(Clone)");
-		SimpleVList list = blueprints.transform.Find("Panel/Mask/List").GetComponent<SimpleVList>();
-		Game.Until(() => list.getRenderNum() > 0);
-		Game.Frames(0.1);
-		list.getRender(0).GetComponent<BluePrintSelectRender>().OnSelectBtnClick();
-		ForgeEquipView view = Game.View<ForgeEquipView>("ForgeEquipView(Clone)");
-		Game.Frames(0.1);
+		BluePrintSelectView blueprints;
+		ForgeEquipView view = FirstBlueprint(forge, out blueprints);
 		Assert.True(ForgeEquipSession.GetInstance.bCanForge);
 		EquipmentVO made = ForgeEquipSession.GetInstance.pEquipmentVO;
 		Gems(ForgeEquipSession.GetInstance.nCash);
@@ -97,16 +89,8 @@ public class ForgeTests
 			p.AddForgeItem(4, MATERIAL + 1, 1);
 			p.AddForgeItem(4, MATERIAL2, 1);
 		});
-		forge.OnForgeEquipBtnClick();
-		Game.View<ForgeEquipTypeView>("ForgeEquipTypeView(Clone)").OnEquipBtnClick();
-		Game.View<ForgeEquipSelectEquipView>("ForgeEquipSelectEquipView(Clone)").OnCoreModuleClick();
-		BluePrintSelectView blueprints = Game.View<BluePrintSelectView>("BluePrintSelectView(Clone)");
-		SimpleVList list = blueprints.transform.Find("Panel/Mask/List").GetComponent<SimpleVList>();
-		Game.Until(() => list.getRenderNum() > 0);
-		Game.Frames(0.1);
-		list.getRender(0).GetComponent<BluePrintSelectRender>().OnSelectBtnClick();
-		ForgeEquipView view = Game.View<ForgeEquipView>("ForgeEquipView(Clone)");
-		Game.Frames(0.1);
+		BluePrintSelectView blueprints;
+		ForgeEquipView view = FirstBlueprint(forge, out blueprints);
 		Assert.Equal(new[] { MATERIAL + 1, MATERIAL, MATERIAL2 }, ForgeEquipSession.GetInstance.pForgeMaterialVOList.ConvertAll(m => m.nID));
 		Assert.True(ForgeEquipSession.GetInstance.bCanForge);
 		Close(view.gameObject, blueprints.gameObject, forge.gameObject);
@@ -384,6 +368,23 @@ public class ForgeTests
 		Game.Until(() => list.getRenderNum() == 1 && list.getRender(0).GetComponent<ARender>().data is ForgePartAdvancedVO);
 		list.getRender(0).GetComponent<ARender>().onClickRender();
 		Game.Frames(0.1);
+	}
+
+	// From the forge, equipment, then core module: the first blueprint of the list is chosen, and its
+	// forge view opens.
+	static ForgeEquipView FirstBlueprint(ForgeMainView forge, out BluePrintSelectView blueprints)
+	{
+		forge.OnForgeEquipBtnClick();
+		Game.View<ForgeEquipTypeView>("ForgeEquipTypeView(Clone)").OnEquipBtnClick();
+		Game.View<ForgeEquipSelectEquipView>("ForgeEquipSelectEquipView(Clone)").OnCoreModuleClick();
+		blueprints = Game.View<BluePrintSelectView>("BluePrintSelectView(Clone)");
+		SimpleVList list = blueprints.transform.Find("Panel/Mask/List").GetComponent<SimpleVList>();
+		Game.Until(() => list.getRenderNum() > 0);
+		Game.Frames(0.1);
+		list.getRender(0).GetComponent<BluePrintSelectRender>().OnSelectBtnClick();
+		ForgeEquipView view = Game.View<ForgeEquipView>("ForgeEquipView(Clone)");
+		Game.Frames(0.1);
+		return view;
 	}
 
 	// The workshop on its plot and the forge bag changed by give, given through the world and learned
