@@ -132,6 +132,8 @@ public class SocketWrapper : MonoBehaviour
 	/// </summary>
 	public static Dictionary<uint, bool> _transDic = new Dictionary<uint, bool> ();
 
+	private static readonly object transLock = new object ();
+
 	private void onSeverMsg (CsInfo info, HeadStruct head)
 	{
 		lock (this.InfoList)
@@ -139,9 +141,11 @@ public class SocketWrapper : MonoBehaviour
 			this.InfoList.Add(info);
 		}
 		// A reply clears its transaction id whether or not anyone handles the message.
-		if (_transDic.ContainsKey(head.transaction_id)) {
-			_transDic.Remove (head.transaction_id);
-			DebugUtil.Log ("remove trans id " + head.transaction_id);
+		lock (transLock) {
+			if (_transDic.ContainsKey(head.transaction_id)) {
+				_transDic.Remove (head.transaction_id);
+				DebugUtil.Log ("remove trans id " + head.transaction_id);
+			}
 		}
 		if (GameConfig.isDebugingBuild) {
 			DebugUtil.Log (head.transaction_id + "收到回包----------------------------------------------------------------------------------------------------------->>>>>>>>>>>>>> "+ info.cmd+" "+info.result);
@@ -153,12 +157,16 @@ public class SocketWrapper : MonoBehaviour
 		// Id 0 is what SendData returns when nothing was sent, so it never counts as in flight.
 		if (dex <= 0)
 			return false;
-		return _transDic.ContainsKey (dex);
+		lock (transLock) {
+			return _transDic.ContainsKey (dex);
+		}
 	}
 
 	public static void restTrans ()
 	{
-		_transDic = new Dictionary<uint, bool> ();
+		lock (transLock) {
+			_transDic = new Dictionary<uint, bool> ();
+		}
 	}
 
 	protected List<SocketStatusEnum> status = new List<SocketStatusEnum>();
@@ -261,7 +269,9 @@ public class SocketWrapper : MonoBehaviour
 		head.frame_id = (uint)info.id;
 		head.frame_command = (uint)EnumUtil.getEnumValue<CmdID> (info.cmd);
 		head.transaction_id = transIndex;
-		_transDic.Add (transIndex, true);
+		lock (transLock) {
+			_transDic.Add (transIndex, true);
+		}
 		this.socket.SendMessage(stream, head);
 		return transIndex;
 	}
@@ -278,7 +288,9 @@ public class SocketWrapper : MonoBehaviour
 			return;
 		}
 		this.socket.Closed();
-		_transDic = new Dictionary<uint, bool> ();
+		lock (transLock) {
+			_transDic = new Dictionary<uint, bool> ();
+		}
 	}
 
 	private void OnApplicationQuit ()
