@@ -29,15 +29,20 @@ class SocketWrapperChat : SocketWrapper
 		}
 	}
 	public static Dictionary<uint, bool> _transDic = new Dictionary<uint, bool> ();
+	private static readonly object transLock = new object ();
 	public static bool getInTrans (uint dex)
 	{
 		if (dex <= 0)
 			return false;
-		return _transDic.ContainsKey (dex);
+		lock (transLock) {
+			return _transDic.ContainsKey (dex);
+		}
 	}
 	public static void restTrans ()
 	{
-		_transDic = new Dictionary<uint, bool> ();
+		lock (transLock) {
+			_transDic = new Dictionary<uint, bool> ();
+		}
 	}
 
 	public static SocketWrapperChat Instance
@@ -115,7 +120,9 @@ class SocketWrapperChat : SocketWrapper
 		head.frame_id = (uint)info.id;
 		head.frame_command = (uint)EnumUtil.getEnumValue<ChatCmdID> (info.cmd);
 		head.transaction_id = transIndex;
-		_transDic.Add (transIndex, true);
+		lock (transLock) {
+			_transDic.Add (transIndex, true);
+		}
 		this.socket.SendMessage(stream, head);
 		return transIndex;
 	}
@@ -127,9 +134,11 @@ class SocketWrapperChat : SocketWrapper
 		lock (this.InfoList) {
 			this.InfoList.Add(info);
 		}
-		if (_transDic.ContainsKey (head.transaction_id)) {
-			_transDic.Remove (head.transaction_id);
-			DebugUtil.Log ("remove trans id " + head.transaction_id);
+		lock (transLock) {
+			if (_transDic.ContainsKey (head.transaction_id)) {
+				_transDic.Remove (head.transaction_id);
+				DebugUtil.Log ("remove trans id " + head.transaction_id);
+			}
 		}
 		if (GameConfig.isDebugingBuild) {
 			DebugUtil.Log ("聊天收到回包----------------------------------------------------------------------------------------------------------->>>>>>>>>>>>>> " + info.cmd + " " + info.result);
@@ -174,7 +183,9 @@ class SocketWrapperChat : SocketWrapper
 			return;
 		}
 		this.socket.Closed();
-		_transDic = new Dictionary<uint, bool> ();
+		lock (transLock) {
+			_transDic = new Dictionary<uint, bool> ();
+		}
 	}
 	
 	private void OnApplicationQuit ()
