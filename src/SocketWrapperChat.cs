@@ -147,17 +147,18 @@ class SocketWrapperChat : SocketWrapper
 	
 	/// <summary>
 	/// Unlike the base version, a listener exception is not caught here, so it stops the drain for
-	/// this frame.
+	/// this frame; the message that threw is already dropped, so the rest follow next frame.
 	/// </summary>
 	protected override void handleSermsg() {
 		lock (this.InfoList) {
 			while (this.InfoList.Count > 0) {
+				CSChatInfo info = this.InfoList [0];
+				this.InfoList.RemoveAt (0);
 				if (this.OnSeverMsg != null) {
 					if (this.socket.isConnected) {
-						this.OnSeverMsg (this.InfoList [0]);
+						this.OnSeverMsg (info);
 					}
 				}
-				this.InfoList.RemoveAt (0);	
 			}
 		}
 	}

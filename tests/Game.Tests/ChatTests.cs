@@ -45,12 +45,14 @@ public class ChatTests
 	}
 
 	// Lines another player says come to the open window; opened again, it shows the lines kept
-	// (one a second from each player).
+	// (one a second from each player). A listener that fails on a line costs that line alone.
 	[Fact]
 	public void Job105_ReadChat()
 	{
 		ChatView chat = OpenChat();
 		Player friend = Friend("chatfriend105");
+		System.Action<TEvent> failing = e => { if (((CmdRspNoticeChat)e.data).chat_info.word == "first line") throw new System.InvalidOperationException("listener failed"); };
+		ChatService.instance.addEventListener(ChatService.ON_GET_NEW_TALK, failing);
 		using (ChatClient other = new ChatClient(friend))
 		{
 			other.Say("first line");
@@ -58,6 +60,8 @@ public class ChatTests
 			other.Say("second line");
 			Game.Until(() => Line(chat, -1) == "second line");
 		}
+		ChatService.instance.removeEventListener(ChatService.ON_GET_NEW_TALK, failing);
+		Assert.Equal(1, Game.Exceptions.RemoveAll(e => e.Contains("listener failed")));
 		Assert.Equal("first line", Line(chat, -2));
 		Assert.Equal(friend.BaseInfo.user_name, Render(chat, -1).GetTText("txt/nameInfo/nameTxt").text);
 		chat.close();
