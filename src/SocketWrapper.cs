@@ -68,6 +68,7 @@ public class SocketWrapper : MonoBehaviour
 		}
 		else
 		{
+			instance = this;
 			DontDestroyOnLoad (gameObject);
 		}
 	}

@@ -63,6 +63,7 @@ class SocketWrapperChat : SocketWrapper
 		if (hasInstance){
 			Destroy (gameObject);
 		}else{
+			instance = this;
 			DontDestroyOnLoad (gameObject);
 		}
 	}
