@@ -477,9 +477,8 @@ public class MilitaryTroopService:TInstanceWithEventDispatcher<MilitaryTroopServ
     }
 
     /// <summary>
-    /// The first ArmyDesc met for each type is put into the result as the same object, and the
-    /// counts of later entries are added onto it. Calling this therefore raises soldier_num in the
-    /// cached army data itself, and repeated calls keep raising it.
+    /// One new ArmyDesc per type, holding the sum of that type's counts at home, out marching and
+    /// at resource points; the cached army data is left as it is.
     /// </summary>
     public List<ArmyDesc> GetALLTroopList()
     {
@@ -495,7 +494,7 @@ public class MilitaryTroopService:TInstanceWithEventDispatcher<MilitaryTroopServ
                 }
                 else
                 {
-                    pReturnDict[pArmyDesc.soldier_type] = pArmyDesc;
+                    pReturnDict[pArmyDesc.soldier_type] = new ArmyDesc { soldier_type = pArmyDesc.soldier_type, soldier_num = pArmyDesc.soldier_num };
                 }
 
             }
@@ -509,7 +508,7 @@ public class MilitaryTroopService:TInstanceWithEventDispatcher<MilitaryTroopServ
                     }
                     else
                     {
-                        pReturnDict[pArmyDesc.soldier_type] = pArmyDesc;
+                        pReturnDict[pArmyDesc.soldier_type] = new ArmyDesc { soldier_type = pArmyDesc.soldier_type, soldier_num = pArmyDesc.soldier_num };
                     }
                 }
             }
@@ -523,7 +522,7 @@ public class MilitaryTroopService:TInstanceWithEventDispatcher<MilitaryTroopServ
                     }
                     else
                     {
-                        pReturnDict[pArmyDesc.soldier_type] = pArmyDesc;
+                        pReturnDict[pArmyDesc.soldier_type] = new ArmyDesc { soldier_type = pArmyDesc.soldier_type, soldier_num = pArmyDesc.soldier_num };
                     }
                 }
             }

@@ -124,8 +124,41 @@ public class ResearchTests
 		BaseBuilding hospital = Building(HOSPITAL);
 		GameServer.Player me = Game.Me;
 		Troops(10, 6);
+		// 4 more of UNIT are out on a march.
+		ArmyInfo march = new ArmyInfo { show_info = new ArmyShowInfo { id = me.Uin, type = 2, status = 1, begin_time = (int)GameServer.World.Now, total_time = 3600 } };
+		march.army_desc.Add(new ArmyDesc { soldier_type = UNIT, soldier_num = 4 });
+		lock (Game.Server.World)
+		{
+			march.show_info.inst_id = ++me.UserData.army_info.army_inst;
+			me.UserData.army_info.out_army.Add(march);
+		}
 		MilitaryFactoriesView factory = Open<MilitaryFactoriesView>(barracks);
-		Game.Until(() => UnitCount(factory, UNIT) == "10");
+		try
+		{
+			Game.Until(() => UnitCount(factory, UNIT) == "10");
+			// The factory's information counts the soldiers at home and out, each time it opens.
+			string unitName = BattleUnitProxy.instance.getUnitVOByID(UNIT).name;
+			for (int i = 0; i < 2; i++)
+			{
+				factory.OnMoreInfoBtnClick();
+				CommonInfoView info = Made<CommonInfoView>("CommonInfoView(Clone)");
+				Game.Frames(0.1);
+				MilitaryFactoriesInfoSubRender row = Array.Find(info.GetComponentsInChildren<MilitaryFactoriesInfoSubRender>(), r => r.GetTText("Column1/Text").text.StartsWith(unitName + " :"));
+				Assert.Equal(unitName + " : (14)", row.GetTText("Column1/Text").text);
+				UnityEngine.Object.Destroy(info.gameObject);
+				EngineLoop.Frame();
+			}
+			Assert.Equal(10, count(LoginService.Instance.loginInfo.home_user_data.army_info.army, UNIT));
+		}
+		finally
+		{
+			lock (Game.Server.World)
+			{
+				me.UserData.army_info.out_army.Remove(march);
+			}
+		}
+		MilitaryTroopService.GetInstance.UpdateTroopInfo();
+		Game.Until(() => !LoginService.Instance.loginInfo.home_user_data.army_info.out_army.Exists(a => a.show_info.inst_id == march.show_info.inst_id));
 		Select(factory, UNIT, 1).OnAttributeBtnClick();
 		BattleUnitAttributeView attribute = Attribute(4);
 		Assert.Equal(LM.getText("com@ownNumber", 10), attribute.GetTText("MainPanel/Text_Num").text);
