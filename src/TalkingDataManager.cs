@@ -53,15 +53,15 @@ public class TalkingDataManager : TInstance<TalkingDataManager>
     {
         if (m_bIsInit)
         {
-            // Session calls are gated on m_bIsInit; a pause calls OnStart and a resume calls
-            // OnEnd.
+            // Session calls are gated on m_bIsInit; a pause calls OnEnd and a resume calls
+            // OnStart.
             if (bIsPause)
             {
-                TalkingDataGA.OnStart(TInstance<PlatformConfig>.GetInstance.TalkingData_AppID, TInstance<PlatformConfig>.GetInstance.TalkingData_ChannelID);
+                TalkingDataGA.OnEnd();
             }
             else
             {
-                TalkingDataGA.OnEnd();
+                TalkingDataGA.OnStart(TInstance<PlatformConfig>.GetInstance.TalkingData_AppID, TInstance<PlatformConfig>.GetInstance.TalkingData_ChannelID);
             }
         }
     }
