@@ -32,8 +32,8 @@ public class BattleUnitRepairSession : TInstanceWithEventDispatcher <BattleUnitR
         base.OnInitialize();
         m_pRepairUnitVODictionary = new Dictionary<int, RepairUnitVO>();
 
-        // Both services are watched whatever the session type, so the unit list is rebuilt on any
-        // repair update.
+        // Both services are watched whatever the session type; OnUpdate rebuilds the unit list
+        // only on the repair update of the session's own kind.
         TInstanceWithEventDispatcher<MilitaryTroopService>.GetInstance.AddEventListener(MilitaryTroopService.ON_UPDATE_REPAIR, OnUpdate);
         TInstanceWithEventDispatcher<DefenceSystemService>.GetInstance.AddEventListener(DefenceSystemService.ON_UPDATE_REPAIR, OnUpdate);
 
@@ -41,7 +41,12 @@ public class BattleUnitRepairSession : TInstanceWithEventDispatcher <BattleUnitR
     }
     private void OnUpdate(TEvent pEvent)
     {
-        GenerateRepairUnitList();
+        // The other service's update leaves this session's units as they are, so it keeps the
+        // selections and the active unit.
+        if ((pEvent.target is DefenceSystemService) == m_bIsDefenceSystemSession)
+        {
+            GenerateRepairUnitList();
+        }
     }
 
     protected override void OnDispose()

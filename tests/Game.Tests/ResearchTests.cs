@@ -269,6 +269,15 @@ public class ResearchTests
 		Count(select, 3);
 		select.OnRepairingBtnClick();
 		Game.Until(() => Count<DefenceSystemRepairRender>(view, TRAP + 1) == "1");
+		// The hospital's news (as when a heal ends) leaves the defences chosen as they are.
+		bool hospital = false;
+		Action<TEvent> told = e => hospital = true;
+		MilitaryTroopService.GetInstance.AddEventListener(MilitaryTroopService.ON_UPDATE_REPAIR, told);
+		MilitaryTroopService.GetInstance.UpdateRepairInfo();
+		Game.Until(() => hospital);
+		MilitaryTroopService.GetInstance.RemoveEventListener(MilitaryTroopService.ON_UPDATE_REPAIR, told);
+		Game.Frames(0.1);
+		Assert.Equal("1", Count<DefenceSystemRepairRender>(view, TRAP + 1));
 		view.OnRepairBtnClick();
 		Game.Until(() => view.transform.Find("LayOut/MaskBG").gameObject.activeSelf);
 		Assert.Equal(1, count(me.UserData.defence_info.destory_list, TRAP + 1));
