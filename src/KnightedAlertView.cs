@@ -260,8 +260,8 @@ public class KnightedAlertView  : MonoBehaviour {
         KingdomVO pKnightedKingdomVO = null;
         KingdomVO pUnKnightedKingdomVO = null;
         string strTxt = LM.getText("com@Knighted") + m_pKnightedVO.strName;
-        // The removed-only case uses the same KnightedNotice2 text as the granted case, filled
-        // with the removed kingdom.
+        // The removed-only case uses the players' UnKnightedNotice1 text, filled with the removed
+        // kingdom.
         if (m_nKnightedID != 0 && m_nUnKnightedID == 0)
         {
             pKnightedKingdomVO = KingdomProxy.instance.getKingdomVOByID(m_nKnightedID);
@@ -270,7 +270,7 @@ public class KnightedAlertView  : MonoBehaviour {
         else if (m_nKnightedID == 0 && m_nUnKnightedID != 0)
         {
             pUnKnightedKingdomVO = KingdomProxy.instance.getKingdomVOByID(m_nUnKnightedID);
-            strTxt = LM.getText("com@KnightedNotice2", m_pKnightedVO.strName, pUnKnightedKingdomVO != null ? pUnKnightedKingdomVO.name : m_nUnKnightedID.ToString());
+            strTxt = LM.getText("com@UnKnightedNotice1", pUnKnightedKingdomVO != null ? pUnKnightedKingdomVO.name : m_nUnKnightedID.ToString(), m_pKnightedVO.strName);
         }
         else if (m_nKnightedID != 0 && m_nUnKnightedID != 0)
         {

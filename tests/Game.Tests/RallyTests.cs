@@ -436,6 +436,12 @@ public class RallyTests
 		Assert.Empty(Game.Server.World.KingdomTitles(k));
 		Assert.Equal(LM.getText("com@UnKnightedNotice1", enemy.BaseInfo.user_name, name), Notice());
 		Object.Destroy(GameObject.Find("KnightedSelectView(Clone)"));
+
+		// A kingdom's title (type 3) taken from kingdom k with no new holder, as KnightedService
+		// shows the server's notice: the kingdom no longer holds it.
+		KnightedVO kingdomTitle = KnightedConfProxy.GetInstance.GetKnightedVOListByType(3)[0];
+		KnightedAlertView.Show(kingdomTitle.nID, 0, k);
+		Assert.Equal(LM.getText("com@UnKnightedNotice1", KingdomProxy.instance.getKingdomNameByID(k), kingdomTitle.strName), Notice());
 		Assert.Empty(Game.Exceptions);
 	}
 
