@@ -327,18 +327,17 @@ internal class HeroSkillVO : TecVO
 
 
 	/// <summary>
-	/// Every listed prerequisite must be finished. The previous level of the same type is checked
-	/// only inside the loop, so a skill with no preTech skips that check.
+	/// The previous level of the same type and every listed prerequisite must be finished.
 	/// </summary>
 	public override bool fillPreTec {
 		get {
+			var pre = this.preLevelTecAdvancedVO;
+			if (pre != null && !HeroSkillTreeService.instance.getTecFinished (pre.id)) {
+				return false;
+			}
 			int count = advancedVO.preTech.Count;
 			for (int i = 0; i < count; i++) {
 				if (!HeroSkillTreeService.instance.getTecFinished (advancedVO.preTech [i])) {
-					return false;
-				}
-				var pre = this.preLevelTecAdvancedVO;
-				if (pre != null && !HeroSkillTreeService.instance.getTecFinished (pre.id)) {
 					return false;
 				}
 			}	
