@@ -50,9 +50,9 @@ public class HackBaseRender : ARender
     protected override void refreshView()
     {
 
-        // Only the first refresh assigns from data; later refreshes (e.g. after the hero-info
-        // reply) reuse it and do not re-request.
-        if (prisoninfo == null)
+        // Only a refresh with new data (a first one, or a reused row) assigns it; later refreshes
+        // (e.g. after the hero-info reply) reuse it and do not re-request.
+        if (prisoninfo != data)
         {
             prisoninfo = data as DBPrisonInfo;
         }        

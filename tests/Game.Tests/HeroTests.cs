@@ -277,12 +277,13 @@ public class HeroTests
 		Assert.Empty(Game.Exceptions);
 	}
 
-	// Two heroes are held in the Hack Base: one is set free; the other's skills are looked at, and it
-	// is executed once the base has the level for it. (Today's login gift is taken, so that its
-	// window, shown above base level 2, stays shut.)
+	// Three heroes are held in the Hack Base: the first leaves it while its list is open, one is set
+	// free; the other's skills are looked at, and it is executed once the base has the level for it.
+	// (Today's login gift is taken, so that its window, shown above base level 2, stays shut.)
 	[Fact]
 	public void Job39_ReleaseOrExecuteACapturedHero()
 	{
+		Player first = null;
 		Player freed = null;
 		Player executed = null;
 		Player me = WithHero(p =>
@@ -291,10 +292,16 @@ public class HeroTests
 			p.BaseInfo.login_gift_flag = 1;
 			Build(p, HACK_BASE, HACK_BASE_PLOT);
 			p.UserData.prision.hero_list_.Clear();
+			first = Captured("heroes-prisoner-0", p);
 			freed = Captured("heroes-prisoner-1", p);
 			executed = Captured("heroes-prisoner-2", p);
 		});
 		HackBaseRender[] cells = Prisoners();
+		Assert.Equal(first.Hero.hero_name, cells[0].GetTText("leftPanel/upTxt").text);
+		// Set free (as from another device) while the list is open: its rows now show the others.
+		HackBaseService.GetInstance.reqReleaseHero(first.Uin);
+		Game.Until(() => first.Hero.status == Player.HERO_FREE);
+		Game.Frames(0.2);
 		Assert.Equal(freed.Hero.hero_name, cells[0].GetTText("leftPanel/upTxt").text);
 		cells[0].onClickRender();
 		Game.View<HackBaseSecondView>("HackBaseSecondView(Clone)").releaseBtn();
