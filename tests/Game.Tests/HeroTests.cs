@@ -91,6 +91,11 @@ public class HeroTests
 		});
 		Game.Server.Grant(me.Uin, new Cost(), EXP_ITEM, 1, ENERGY_ITEM, 1);
 		HeroPropertyView hero = OpenHero();
+		// Equipment places 7 and 8 stay shut below Workshop levels 16 and 21.
+		hero.transform.Find("Panel/equipmentPanel/right/eq_7").GetComponent<HeroViewEquipmentRender>().onClickRender();
+		Assert.Equal(LM.getText("com@forgeUnlock16"), Game.Ok());
+		hero.transform.Find("Panel/equipmentPanel/right/eq_8").GetComponent<HeroViewEquipmentRender>().onClickRender();
+		Assert.Equal(LM.getText("com@forgeUnlock21"), Game.Ok());
 		hero.addEXPorENG(1);
 		Use(EXP_ITEM);
 		Game.Until(() => me.Hero.hero_level == 5);
