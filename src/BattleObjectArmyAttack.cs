@@ -68,11 +68,10 @@ public class BattleObjectArmyAttack : ISOObject {
     
 	string avatarName {
 		get {
-			// Type 10 maps to the missile avatar and 9 to the nuke avatar, the reverse of the
-			// MISSILE/NUKE values in ArmyActionType; this follows the code as written.
-			if (this.data.type == 10) {
+			// The missile and nuke strikes (ArmyActionType.MISSILE and NUKE) have avatars of their own.
+			if (this.data.type == ArmyActionType.MISSILE) {
 				return "missile_attack";
-			} else if (this.data.type == 9) {
+			} else if (this.data.type == ArmyActionType.NUKE) {
 				return "nuke_attack";
 			}
 			return "army_attack";
