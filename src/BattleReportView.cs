@@ -213,9 +213,8 @@ public class BattleReportView : MonoBehaviour {
     }
 
     /// <summary>
-    /// Builds one line per buff with a positive id, skipping the others, and strips every "0", "%"
-    /// and "." from the whole string after each addition, which affects digits in the descriptions
-    /// too.
+    /// Builds one line per buff with a positive id, skipping the others; each line names the buff
+    /// without its value.
     /// </summary>
     public string replaceBuffString(List<BuffResult> buflist)
     {
@@ -225,10 +224,7 @@ public class BattleReportView : MonoBehaviour {
             if (p.buff_id > 0)
             {
                 FucDescVO fuc = FucDescConf.instance.getFucDescVOByID(p.buff_id);
-                bStr += " " + fuc.GetReplaceDesc(0, p.buff_param, false) + "\n";
-                bStr = bStr.Replace("0", "");
-                bStr = bStr.Replace("%", "");
-                bStr = bStr.Replace(".", "");
+                bStr += " " + fuc.GetReplaceDesc(0, p.buff_param, true) + "\n";
             }
         });
         return bStr;
