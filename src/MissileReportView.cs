@@ -209,7 +209,8 @@ public class MissileReportView : MonoBehaviour {
 	
 	/// <summary>
 	/// Builds one line per buff with a positive id, each prefixed with a space and ending in a
-	/// newline; ids of zero or below are skipped, and an empty list gives an empty string.
+	/// newline, naming the buff without its value; ids of zero or below are skipped, and an empty
+	/// list gives an empty string.
 	/// </summary>
 	public string replaceBuffString(List<data.BuffResult> buflist)
 	{
@@ -219,14 +220,7 @@ public class MissileReportView : MonoBehaviour {
 			{
 				FucDescVO vo=FucDescConf.instance.getFucDescVOByID(p.buff_id);
 				
-				bStr+=" "+vo.GetReplaceDesc(0,p.buff_param,false)+"\n";
-				
-				// These replacements run over the whole accumulated string after every buff, so
-				// every '0', '%' and '.' is removed from all lines, digits inside numbers
-				// included.
-				bStr=bStr.Replace("0",string.Empty);
-				bStr=bStr.Replace("%",string.Empty);
-				bStr=bStr.Replace(".",string.Empty);
+				bStr+=" "+vo.GetReplaceDesc(0,p.buff_param,true)+"\n";
 			}
 		});
 		return bStr;
