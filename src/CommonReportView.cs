@@ -549,9 +549,7 @@ public class CommonReportView : MonoBehaviour
                         {
                             strTroopName = LM.getText("com@BattleUnitType" + data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_type);
 
-                            // Rally troop counts are formatted with user_info.dis_type and not
-                            // with coll_army_info's own type.
-                            strNum = data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_desc.soldier_num <= 0 ? string.Empty : getShowNumber(data.scout_info.user_info.dis_type, data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_desc.soldier_num);
+                            strNum = data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_desc.soldier_num <= 0 ? string.Empty : getShowNumber(data.scout_info.coll_army_info.dis_type, data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_desc.soldier_num);
                             rowList.Add(new string[] { strTroopName, strNum });
                         }
                     }
@@ -560,7 +558,7 @@ public class CommonReportView : MonoBehaviour
                         for (int z = 0; z < data.scout_info.coll_army_info.rein_army_info[i].army_info.Count; z++)
                         {
                             strTroopName = BattleUnitProxy.instance.getUnitVOByID(data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_desc.soldier_type).name;
-                            strNum = data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_desc.soldier_num <= 0 ? string.Empty : getShowNumber(data.scout_info.user_info.dis_type, data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_desc.soldier_num);
+                            strNum = data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_desc.soldier_num <= 0 ? string.Empty : getShowNumber(data.scout_info.coll_army_info.dis_type, data.scout_info.coll_army_info.rein_army_info[i].army_info[z].army_desc.soldier_num);
                             rowList.Add(new string[] { strTroopName, strNum });
                         }
                     }

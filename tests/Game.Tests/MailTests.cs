@@ -44,7 +44,8 @@ public class MailTests
 		Close(view);
 	}
 
-	// Spy, gathering and monster reports open with their parts. A missile report opens from the
+	// Spy, gathering and monster reports open with their parts (a spy report counts a rally in the
+	// city the way the rally's own part says). A missile report opens from the
 	// reports box with both sides' places; its next button steps to the older battle report, where
 	// a tap on the defender's card goes to that place on the world map, as the missile report's
 	// go-to does to the attacker's.
@@ -64,8 +65,12 @@ public class MailTests
 		missile.attack_result = new MissileResult { id = Game.Me.Uin, pos = home, name = Game.Me.BaseInfo.user_name, union_nick = string.Empty };
 		missile.defence_result = new MissileResult { pos = camp, name = "Camp", union_nick = string.Empty };
 		Game.Server.World.FileReport(Game.Me.Uin, 43, new MailDesc { type = 2, missile_fight_result = missile });
-		ScoutInfo scout = new ScoutInfo { type = 1, sourceinfo = new ScoutSourceInfo { source1 = 1200 }, army_info = new ScoutArmyInfo(), coll_army_info = new ScoutReinforceUserInfo(),
+		ScoutInfo scout = new ScoutInfo { type = 1, sourceinfo = new ScoutSourceInfo { source1 = 1200 }, army_info = new ScoutArmyInfo(), coll_army_info = new ScoutReinforceUserInfo { total = 250, dis_type = 4 },
 			user_info = new ScoutReinforceUserInfo(), building_info = new ScoutBuildingInfo(), hero_info = new ScoutHeroInfo(), defence_info = new ScoutDefenceInfo() };
+		// The city has a rally of 250 troops in it and no reinforcements; the rally's counts are exact (dis_type 4).
+		ScoutReinforceArmyInfo rally = new ScoutReinforceArmyInfo { user_id = 1, army_total = 250 };
+		rally.army_info.Add(new ScoutArmy { army_type = 1, army_desc = new ArmyDesc { soldier_type = 1, soldier_num = 250 } });
+		scout.coll_army_info.rein_army_info.Add(rally);
 		Game.Server.World.FileReport(Game.Me.Uin, 22, new MailDesc { type = 3, scout_info = scout }, "Camp").Info.create_time -= 8;
 		Game.Server.World.FileReport(Game.Me.Uin, 42, new MailDesc { type = 3, gather_info = new GatherInfo { source = 1000, param = 1 } }, "1000", "1:120:80").Info.create_time -= 7;
 		Game.Server.World.FileReport(Game.Me.Uin, 50, new MailDesc { type = 3 }, "1", "Bandit Camp").Info.create_time -= 6;
@@ -76,6 +81,8 @@ public class MailTests
 		CommonReportView spy = Report(view, 4);
 		Game.Until(() => spy.GetTText("mask/list/imgContentPanel/titlePanel/Text").text == LM.getText("com@spyonSuccess"));
 		Game.Until(() => Amount(spy) == "1200");
+		Assert.Equal("250", spy.GetTText("mask/list/battlePanel/rallyList/title/rightTxt").text);
+		Assert.Equal(new[] { LM.getText("com@BattleUnitType1"), "250" }, (string[])spy.GetTUI<SimpleVList>("mask/list/battlePanel/rallyList").dataProvider[0]);
 		Assert.Equal("Gathered at 1:120:80...", Row(view, 3).GetTText("Text_Desc").text);
 		CommonReportView gather = Report(view, 3);
 		Game.Until(() => gather.GetTText("mask/list/imgContentPanel/titlePanel/Text").text == "Gathered at 1:120:80.");
