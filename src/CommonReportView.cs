@@ -597,7 +597,7 @@ public class CommonReportView : MonoBehaviour
             transform.Find("mask/list/battlePanel/buffList").gameObject.SetActive(true);
             this.GetTUI<Text>("mask/list/battlePanel/buffList/title/rightTxt").text = string.Empty;
 
-            if (data.scout_info.building_info.build_type != null && data.scout_info.building_info.build_type.Count > 0)
+            if (data.scout_info.func_info != null && data.scout_info.func_info.Count > 0)
             {
 
                 List<System.Array> rowList = new List<System.Array>();

@@ -71,6 +71,8 @@ public class MailTests
 		ScoutReinforceArmyInfo rally = new ScoutReinforceArmyInfo { user_id = 1, army_total = 250 };
 		rally.army_info.Add(new ScoutArmy { army_type = 1, army_desc = new ArmyDesc { soldier_type = 1, soldier_num = 250 } });
 		scout.coll_army_info.rein_army_info.Add(rally);
+		// The scout saw a buff of the city (funclist_c 1) and none of its buildings.
+		scout.func_info.Add(new ScoutArmyFuncInfo { func_id = 1 });
 		Game.Server.World.FileReport(Game.Me.Uin, 22, new MailDesc { type = 3, scout_info = scout }, "Camp").Info.create_time -= 8;
 		Game.Server.World.FileReport(Game.Me.Uin, 42, new MailDesc { type = 3, gather_info = new GatherInfo { source = 1000, param = 1 } }, "1000", "1:120:80").Info.create_time -= 7;
 		Game.Server.World.FileReport(Game.Me.Uin, 50, new MailDesc { type = 3 }, "1", "Bandit Camp").Info.create_time -= 6;
@@ -83,6 +85,7 @@ public class MailTests
 		Game.Until(() => Amount(spy) == "1200");
 		Assert.Equal("250", spy.GetTText("mask/list/battlePanel/rallyList/title/rightTxt").text);
 		Assert.Equal(new[] { LM.getText("com@BattleUnitType1"), "250" }, (string[])spy.GetTUI<SimpleVList>("mask/list/battlePanel/rallyList").dataProvider[0]);
+		Assert.Equal(new[] { "Troop attack +", string.Empty }, (string[])spy.GetTUI<SimpleVList>("mask/list/battlePanel/buffList").dataProvider.Single());
 		Assert.Equal("Gathered at 1:120:80...", Row(view, 3).GetTText("Text_Desc").text);
 		CommonReportView gather = Report(view, 3);
 		Game.Until(() => gather.GetTText("mask/list/imgContentPanel/titlePanel/Text").text == "Gathered at 1:120:80.");
