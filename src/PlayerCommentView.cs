@@ -89,6 +89,7 @@ public class PlayerCommentView : MonoBehaviour
     {
         TInstanceWithEventDispatcher<HeroService>.GetInstance.AddEventListener("RSP_GET_COMMENT_SUCCESS", new Action<TEvent>(this.receiveComment));
         TInstanceWithEventDispatcher<HeroService>.GetInstance.AddEventListener("RSP_DEL_COMMENT", new Action<TEvent>(this.deleteSuccess));
+        TInstanceWithEventDispatcher<HeroService>.GetInstance.AddEventListener("RSP_SEND_COMMENT_SUCCESS", new Action<TEvent>(this.sendSuccess));
         LM.setText(TExtensionMethods.GetTUI<Text>(this, "ViewTopUI/nameTxt"), "com@comment");
     }
 
@@ -266,6 +267,11 @@ public class PlayerCommentView : MonoBehaviour
     private void sendSuccess(TEvent e)
     {
         CmdRspSendUserComment comment = e.data as CmdRspSendUserComment;
+        // A comment posted on another board (a reply to a writer on theirs) is not added here.
+        if (comment.to_uin != this.targetUserID)
+        {
+            return;
+        }
         this.data.user_speak_info.Add(comment.user_speak_info);
         base.CancelInvoke("refreshView");
         base.Invoke("refreshView", 0.015f);
@@ -279,6 +285,7 @@ public class PlayerCommentView : MonoBehaviour
     {
         TInstanceWithEventDispatcher<HeroService>.GetInstance.RemoveEventListener("RSP_GET_COMMENT_SUCCESS", new Action<TEvent>(this.receiveComment));
         TInstanceWithEventDispatcher<HeroService>.GetInstance.RemoveEventListener("RSP_DEL_COMMENT", new Action<TEvent>(this.deleteSuccess));
+        TInstanceWithEventDispatcher<HeroService>.GetInstance.RemoveEventListener("RSP_SEND_COMMENT_SUCCESS", new Action<TEvent>(this.sendSuccess));
         HeroSession.instance.commentUserID = 0;
     }
 }

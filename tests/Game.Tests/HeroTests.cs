@@ -278,6 +278,16 @@ public class HeroTests
 			board = Comments();
 			Assert.Single(board);
 			Assert.Equal("Are you there?", board[0].GetTText("TxtPanel/Panel_2/Text").text);
+
+			// A comment written from the board's own button shows on the board.
+			reply.name = "replied";
+			Game.View<PlayerCommentView>("PlayerCommentView(Clone)").sendComment();
+			PlayerCommentReplyView write = Game.View<PlayerCommentReplyView>("PlayerCommentReplyView(Clone)");
+			Game.Fill(write, "Panel/inputAndSendBtn/InputField", "Welcome");
+			write.sendComment();
+			Game.Until(() => me.Comments.Count == 2);
+			Game.Frames(0.1);
+			Assert.Equal(2, Comments().Length);
 		}
 		Assert.Empty(Game.Exceptions);
 	}
