@@ -1,6 +1,7 @@
 using data;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -211,10 +212,13 @@ public class PlayerCommentView : MonoBehaviour
             user_speak_info = this.data.user_speak_info;
         }
         // A batch of fewer than 10 is treated as having gaps, so a larger request is sent again
-        // from the newest id. The check reads the target's speak_num.
-        if (comment.user_speak_info.Count < 10 && this.heroInfo.user_speak_num >= 10)
+        // from where the batch began: the newest id on the first load, the oldest id held on a
+        // load-more. Once no ids are left to ask for, the short batch is taken as it is. The check
+        // reads the target's speak_num.
+        List<int> retryInstIds = this.getNeedInstIdList((this.data == null) ? this.heroInfo.user_speak_num : this.data.user_speak_info.Min(p => p.inst_id), this.reqMultiple);
+        if (comment.user_speak_info.Count < 10 && this.heroInfo.user_speak_num >= 10 && retryInstIds.Count > 0)
         {
-            TInstanceWithEventDispatcher<HeroService>.GetInstance.reqGetPlayerComments(this.targetUserID, this.getNeedInstIdList(this.heroInfo.user_speak_num, this.reqMultiple));
+            TInstanceWithEventDispatcher<HeroService>.GetInstance.reqGetPlayerComments(this.targetUserID, retryInstIds);
             this.reqMultiple++;
         }
         else

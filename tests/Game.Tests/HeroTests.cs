@@ -292,6 +292,44 @@ public class HeroTests
 		Assert.Empty(Game.Exceptions);
 	}
 
+	// Older comments load past the ones deleted from the board, and a board with fewer than ten left
+	// still shows them.
+	[Fact]
+	public void Job44_LoadOlderCommentsPastDeletedOnes()
+	{
+		Player me = WithHero(p =>
+		{
+			p.Comments.Clear();
+			p.LastCommentInst = 0;
+		});
+		using (SecondPlayer other = new SecondPlayer("heroes-board"))
+		{
+			for (int i = 0; i < 25; i++)
+			{
+				other.Comment(me.Uin, "Note " + i);
+			}
+			lock (Game.Server.World)
+			{
+				me.Comments.RemoveAll(c => c.inst_id >= 10 && c.inst_id <= 15);
+			}
+			OpenProfile().BtnPanelBtn(4);
+			Assert.Equal(10, Comments().Length);
+			Game.View<PlayerCommentView>("PlayerCommentView(Clone)").addMoreComment();
+			Game.Frames(1);
+			Assert.Equal(19, Comments().Length);
+
+			lock (Game.Server.World)
+			{
+				me.Comments.RemoveAll(c => c.inst_id != 25 && c.inst_id != 20);
+			}
+			UnityEngine.Object.Destroy(GameObject.Find("PlayerCommentView(Clone)"));
+			Game.Until(() => GameObject.Find("PlayerDetailsView(Clone)") == null);
+			OpenProfile().BtnPanelBtn(4);
+			Assert.Equal(2, Comments().Length);
+		}
+		Assert.Empty(Game.Exceptions);
+	}
+
 	// Three heroes are held in the Hack Base: the first leaves it while its list is open, one is set
 	// free; the other's skills are looked at, and it is executed once the base has the level for it.
 	// (Today's login gift is taken, so that its window, shown above base level 2, stays shut.)
