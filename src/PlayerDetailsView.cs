@@ -584,7 +584,14 @@ public class PlayerDetailsView : MonoBehaviour
 
     void receiveRankInfo(TEvent e)
     {
-        rankData = e.data as List<data.CmdAllianceRankInfo>;
+        // Each ranked entry carries the player's uin in alliance_id; a reply for another player,
+        // asked by another profile view, is ignored.
+        var info = e.data as List<data.CmdAllianceRankInfo>;
+        if (info.Exists(r => r.alliance_info.Exists(a => a.alliance_id != userID)))
+        {
+            return;
+        }
+        rankData = info;
     }
 
     void receiveHeroHistory(TEvent e)
@@ -680,6 +687,12 @@ public class PlayerDetailsView : MonoBehaviour
 	/// </summary>
 	void changeNotice(TEvent e)
 	{
+        // The notice changed is the logged-in player's; another player's profile open beneath
+        // the own one is left as it is.
+        if (userID != LoginService.Instance.userID)
+        {
+            return;
+        }
         transform.Find("Panel/headPanel/Panel_1/Panel/rollingPanel").GetComponent<RollNoticeBarScript>().Clear();
         transform.Find("Panel/headPanel/Panel_1/Panel/rollingPanel").GetComponent<RollNoticeBarScript>().AddMessage(LoginService.Instance.loginInfo.home_user_data.base_info.notice);
         inputfield.text = string.Empty;

@@ -211,6 +211,22 @@ public class HeroTests
 			Game.Until(() => hero.GetTText("Panel/namePanel/Text").text == other.Player.Hero.hero_name);
 			Assert.False(hero.transform.Find("Panel/bottomPanel/haveHeroPanel").gameObject.activeSelf);
 			Assert.Equal(HERO, HeroService.GetInstance.heroInfo.hero_id);
+
+			// My own profile, opened over theirs, leaves their ranks as they are.
+			Func<PlayerDetailsView, string> ranks = v => string.Join(",", v.transform.Find("Panel/dataMask/totalList/rankList").GetComponent<SimpleVList>().dataProvider.ConvertAll(r => ((string[])r)[1]));
+			Game.Until(() => ranks(theirs) != string.Empty);
+			string theirRanks = ranks(theirs);
+			theirs.name = "theirs";
+			PlayerDetailsView again = OpenProfile();
+			Game.Until(() => ranks(again) != string.Empty);
+			Game.Frames(0.1);
+			Assert.NotEqual(theirRanks, ranks(again));
+			Assert.Equal(theirRanks, ranks(theirs));
+			// My signature, changed there, stays off their profile, whose field stays locked.
+			Game.Fill(again, "Panel/headPanel/Panel_1/Panel/rollingPanel/InputField", "Hi all");
+			again.inputFieldEditEnd();
+			Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
+			Assert.False(theirs.GetTUI<InputField>("Panel/headPanel/Panel_1/Panel/rollingPanel/InputField").interactable);
 		}
 		Assert.Empty(Game.Exceptions);
 	}
