@@ -206,6 +206,11 @@ public class PlayerCommentView : MonoBehaviour
     private void receiveComment(TEvent e)
     {
         CmdRspGetUserComment comment = e.data as CmdRspGetUserComment;
+        // A reply for another board (one opened from this one) is left to that board.
+        if (comment.uin != this.targetUserID)
+        {
+            return;
+        }
         List<UserSpeakInfo> user_speak_info = new List<UserSpeakInfo>();
         if (this.data != null)
         {

@@ -192,6 +192,7 @@ public class HeroTests
 		using (SecondPlayer other = new SecondPlayer("heroes-profile"))
 		{
 			other.Comment(me.Uin, "Hello");
+			other.Comment(other.Player.Uin, "My own board");
 			PlayerDetailsView mine = OpenProfile();
 			Assert.EndsWith(me.BaseInfo.user_name, mine.GetTText("Panel/headPanel/Panel_1/Panel/namePanel/Text").text);
 			Assert.Equal(me.UserData.city_count.city_score.ToString("N0"), mine.GetTText("Panel/headPanel/Panel_2/powerPanel/Panel/Text").text);
@@ -227,6 +228,13 @@ public class HeroTests
 			again.inputFieldEditEnd();
 			Assert.Equal(LM.getText("com@changeSuccess"), Game.Ok());
 			Assert.False(theirs.GetTUI<InputField>("Panel/headPanel/Panel_1/Panel/rollingPanel/InputField").interactable);
+			// Their board, opened from their profile, leaves mine beneath as it is.
+			comment.GetComponentInParent<PlayerCommentView>().name = "my board";
+			Func<string, string> texts = view => string.Join(",", Array.ConvertAll(Comments(view), c => c.GetTText("TxtPanel/Panel_2/Text").text));
+			string myComments = texts("my board");
+			theirs.BtnPanelBtn(4);
+			Assert.Equal("My own board", texts("PlayerCommentView(Clone)"));
+			Assert.Equal(myComments, texts("my board"));
 		}
 		Assert.Empty(Game.Exceptions);
 	}
