@@ -136,7 +136,10 @@ public class MailNameRender : MonoBehaviour
 
     private void OnGetUnionSimpleInfo(TEvent pTEvent)
     {
-        // The listener is removed on the first response, so one request serves one reply.
+        // Replies that do not hold the current alliance id (an older id's, or another component's)
+        // leave the listener in place until the matching one arrives.
+        if (!(pTEvent.data as List<UnionSimpleInfo>).Exists(p => p.union_id == m_nAllianceID))
+            return;
         AllianceCreateAndJoinService.instance.removeEventListener("ON_GET_ALLIANCE_SIMPLE_INFO", OnGetUnionSimpleInfo);
 
         List<UnionSimpleInfo> pList = pTEvent.data as List<UnionSimpleInfo>;
@@ -208,6 +211,10 @@ public class MailNameRender : MonoBehaviour
 
     private void OnCheckUserResponse(TEvent pTEvent)
     {
+        // A reply for another name (one typed before) leaves the listener in place until the
+        // current name's arrives.
+        if ((pTEvent.data as CmdRspCheckName).name != m_strUserName)
+            return;
         AllianceCreateAndJoinService.instance.removeEventListener("ON_CHECK_USER_NAME_RESPONSE", OnCheckUserResponse);
 
         CmdRspCheckName outMsg = pTEvent.data as CmdRspCheckName;

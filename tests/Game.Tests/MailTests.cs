@@ -329,4 +329,38 @@ public class MailTests
 	{
 		return Rows(view).ConvertAll(r => r.GetTText("Text_Title").text);
 	}
+
+	// A mail to an alliance by its id names that alliance, though the id is set again while the
+	// first one's lookup is out.
+	[Fact]
+	public void Job110_WriteToAnAllianceById()
+	{
+		Game.Boot();
+		World world = Game.Server.World;
+		Player a = world.CreatePlayer("mail-alliance-a" + world.Players.Count, "", 0);
+		DBUnionData first = world.CreateAlliance(a, "Ravens" + a.Uin, "R" + (a.Uin % 100).ToString("00"));
+		Player b = world.CreatePlayer("mail-alliance-b" + world.Players.Count, "", 0);
+		DBUnionData second = world.CreateAlliance(b, "Hawks" + b.Uin, "H" + (b.Uin % 100).ToString("00"));
+		SendMailView view = SendMailView.Create();
+		view.InitViewWithAllianceID(first.union_id);
+		view.InitViewWithAllianceID(second.union_id);
+		Text name = view.GetTText("SendMailPanel/Panel_To/Panel_ShowName/MailNameRender/Text");
+		Game.Until(() => name.text == "(" + second.union_nick + ") " + second.union_name);
+		Assert.True(view.GetTUI<MailNameRender>("SendMailPanel/Panel_To/Panel_ShowName/MailNameRender").bIsSatisfy);
+		Object.Destroy(view.gameObject);
+
+		// So does a name typed again while the check of the first one is out.
+		SendMailView typed = SendMailView.Create();
+		typed.InitView();
+		SendMailPanel panel = typed.GetTUI<SendMailPanel>("SendMailPanel");
+		Game.Fill(panel, "Panel_To/Panel_InPutName/InputField_Name", "nobody" + b.Uin);
+		panel.OnNameInputEnd();
+		panel.OnEditNameBtnClick();
+		Game.Fill(panel, "Panel_To/Panel_InPutName/InputField_Name", b.BaseInfo.user_name);
+		panel.OnNameInputEnd();
+		MailNameRender to = panel.GetTUI<MailNameRender>("Panel_To/Panel_ShowName/MailNameRender");
+		Game.Until(() => to.bIsSatisfy);
+		Object.Destroy(typed.gameObject);
+		Assert.Empty(Game.Exceptions);
+	}
 }
