@@ -106,7 +106,7 @@ public class MarketView : MonoBehaviour {
 	int GetSpellByOneChar(char onechar)
 	{
 		string str = onechar.ToString ();
-		byte[] ascii = System.Text.Encoding.Default.GetBytes(str);
+		byte[] ascii = System.Text.Encoding.GetEncoding("gb2312").GetBytes(str);
 		if (ascii.Length > 1)
 		{
 			int ascii1 = ascii[0];

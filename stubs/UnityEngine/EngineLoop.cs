@@ -42,6 +42,11 @@ namespace UnityEngine {
 		internal static bool s_Quit;
 		internal static int s_MainThread;
 
+		// Unity's runtime carries the code pages (GB2312 among them) that .NET keeps in a provider.
+		static EngineLoop() {
+			System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
+		}
+
 		// Registers a scene: build makes its root objects when Application.LoadLevel loads it.
 		public static void AddScene(string name, Action build) {
 			if (!s_Scenes.ContainsKey(name)) {

@@ -119,6 +119,34 @@ public class AllianceActivityTests : System.IDisposable
 		Assert.Empty(Game.Exceptions);
 	}
 
+	// The market lists the members by their names' first letters, a Chinese name by its pinyin's,
+	// after the names in Latin letters.
+	[Fact]
+	public void Job75_TheMarketListsMembersByInitial()
+	{
+		DBUnionData mine = Mine();
+		Member(mine);
+		foreach (string name in new[] { "张三", "王五", "李四" })
+		{
+			Member(mine, name);
+		}
+		int marketClass = ParamConfProxy.instance.GetIntParam("market_class");
+		if (BuildingService.instance.getBuildingListByType(marketClass).Count == 0)
+		{
+			BuildingService.instance.reqGetBuilding(Build(Game.Me, marketClass));
+			Game.Until(() => BuildingService.instance.getBuildingListByType(marketClass).Count == 1);
+			Game.Hint();
+		}
+		Game.Plot(BuildingService.instance.getBuildingListByType(marketClass)[0].baseInfo.pos).building.onClick();
+		SimpleVList list = Game.View<SimpleVList>("MarketView(Clone)/Mask/List");
+		List<string> names = null;
+		Game.Until(() => list.dataProvider != null && (names = list.dataProvider.ConvertAll(d => AllianceCreateAndJoinService.instance.getUserSimpleInfoByID(((DBUnionUser)d).user_id).name)).Contains("李四") && !names.Contains("???"));
+		Assert.StartsWith("Player", names[0]);
+		Assert.Equal(new[] { "李四", "王五", "张三" }, names.GetRange(names.Count - 3, 3));
+		Object.Destroy(list.transform.root.gameObject);
+		Assert.Empty(Game.Exceptions);
+	}
+
 	[Fact]
 	public void Job76_AskTheAllianceToHelpATimer()
 	{
@@ -519,9 +547,10 @@ public class AllianceActivityTests : System.IDisposable
 
 	// A new player joins the alliance through its own session (the alliance made free to join for
 	// it); the guest hears of it as the game does.
-	static Player Member(DBUnionData union)
+	static Player Member(DBUnionData union, string name = null)
 	{
 		Player p = Game.Server.World.CreatePlayer("ally" + Game.Server.World.Players.Count, "", 0);
+		p.BaseInfo.user_name = name ?? p.BaseInfo.user_name;
 		int open = union.open_flag;
 		union.open_flag = 1;
 		AllianceTests.As(p.Uin, new CsInfo { cmd = CmdID.ReqJoinUnion, req_join_union = new CmdReqJoinUnion { union_id = union.union_id } });
