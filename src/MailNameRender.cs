@@ -136,13 +136,13 @@ public class MailNameRender : MonoBehaviour
 
     private void OnGetUnionSimpleInfo(TEvent pTEvent)
     {
+        List<UnionSimpleInfo> pList = pTEvent.data as List<UnionSimpleInfo>;
+
         // Replies that do not hold the current alliance id (an older id's, or another component's)
         // leave the listener in place until the matching one arrives.
-        if (!(pTEvent.data as List<UnionSimpleInfo>).Exists(p => p.union_id == m_nAllianceID))
+        if (!pList.Exists(p => p.union_id == m_nAllianceID))
             return;
         AllianceCreateAndJoinService.instance.removeEventListener("ON_GET_ALLIANCE_SIMPLE_INFO", OnGetUnionSimpleInfo);
-
-        List<UnionSimpleInfo> pList = pTEvent.data as List<UnionSimpleInfo>;
 
         // Only the entry whose id matches the current alliance id is applied, so a reply for an
         // older id is ignored.
@@ -211,17 +211,16 @@ public class MailNameRender : MonoBehaviour
 
     private void OnCheckUserResponse(TEvent pTEvent)
     {
+        CmdRspCheckName outMsg = pTEvent.data as CmdRspCheckName;
+
         // A reply for another name (one typed before) leaves the listener in place until the
         // current name's arrives.
-        if ((pTEvent.data as CmdRspCheckName).name != m_strUserName)
+        if (outMsg.name != m_strUserName)
             return;
         AllianceCreateAndJoinService.instance.removeEventListener("ON_CHECK_USER_NAME_RESPONSE", OnCheckUserResponse);
 
-        CmdRspCheckName outMsg = pTEvent.data as CmdRspCheckName;
-
-        // Confirms only when the response flag is not 1 and the response name still equals the
-        // current name, so a stale reply for an earlier name never confirms.
-        if (outMsg.flag != 1 && outMsg.name == m_strUserName)
+        // Confirms only when the response flag is not 1.
+        if (outMsg.flag != 1)
         {
             m_pBGImage.color = SatisfyColor;
             m_bIsSatisfy = true;
