@@ -220,8 +220,8 @@ public class PlayerCommentView : MonoBehaviour
         // from where the batch began: the newest id on the first load, the oldest id held on a
         // load-more. Once no ids are left to ask for, the short batch is taken as it is. The check
         // reads the target's speak_num.
-        List<int> retryInstIds = this.getNeedInstIdList((this.data == null) ? this.heroInfo.user_speak_num : this.data.user_speak_info.Min(p => p.inst_id), this.reqMultiple);
-        if (comment.user_speak_info.Count < 10 && this.heroInfo.user_speak_num >= 10 && retryInstIds.Count > 0)
+        List<int> retryInstIds = (comment.user_speak_info.Count < 10 && this.heroInfo.user_speak_num >= 10) ? this.getNeedInstIdList((this.data == null) ? this.heroInfo.user_speak_num : this.data.user_speak_info.Min(p => p.inst_id), this.reqMultiple) : new List<int>();
+        if (retryInstIds.Count > 0)
         {
             TInstanceWithEventDispatcher<HeroService>.GetInstance.reqGetPlayerComments(this.targetUserID, retryInstIds);
             this.reqMultiple++;
